@@ -1,0 +1,20 @@
+namespace CA.DataStructure
+{
+    /// <summary>
+    /// The dragged item is left untyped, and receivers must check its type before use.
+    /// </summary>
+    public class ConfRoomDragDropEventArgs : System.EventArgs
+    {
+        private object m_Item;
+
+        public ConfRoomDragDropEventArgs(object Item)
+        {
+            m_Item = Item;
+        }
+
+        public object Item
+        {
+            get { return m_Item; }
+        }
+    }
+}
