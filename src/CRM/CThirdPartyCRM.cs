@@ -15,7 +15,7 @@ using CA.Extension;
 using CA.Main;
 using CA.Display;
 using CA.Chat;
-using CA.Logger;
+using LoggerIF;
 
 namespace CA.CRM
 {

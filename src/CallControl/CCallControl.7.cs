@@ -10,10 +10,9 @@ using ClientEngine.DataStructure;
 using Global;
 using ToolsLib;
 using Std = Global.CStandardCodes;
-using Lng = CA_Languages.CLanguage;
 using CA.CInputs;
 using CA.DAL;
-using CA.Logger;
+using LoggerIF;
 
 namespace CA.CallControl
 {

@@ -16,13 +16,12 @@ using CSTAMsgDataStructureC;
 using ChatEngine;
 using CA.CRM;
 using CA.Global;
-using CA.Languages;
 using CA.Main;
 using CAOIDataContracts;
 using CAOIServiceHost;
 using CSTAMsgDataStructure;
 using CA_ClientEngine;
-using CA.Logger;
+using LoggerIF;
 
 //-------------
 //

@@ -9,7 +9,6 @@ using ClientEngine.API;
 using ClientEngine.DataStructure;
 using CA.CRM;
 using GlobalData;
-using CA.Languages;
 using Languages;
 using LoggerIF;
 using CA.DataBase;

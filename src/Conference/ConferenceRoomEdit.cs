@@ -17,7 +17,6 @@ using Components.CCustomItems;
 using Components.CPasswordTextBox;
 using Components.CTTSToggleButton;
 using Components.CPanel;
-using CA_Languages;
 
 namespace CA.Conference
 {

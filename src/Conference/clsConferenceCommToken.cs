@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Timers;
 using CA.DataStructure;
 using CA.Utility;
-using CA.Languages;
 using CA.Logging;
 
 namespace CA.Conference

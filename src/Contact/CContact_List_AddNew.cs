@@ -2,7 +2,6 @@ using System;
 using Components.CDialog;
 using CA.Main;
 using System.Drawing;
-using LanguageManager;
 using LoggerIF;
 using System.Windows.Forms;
 using ClientEngine.DataStructure;

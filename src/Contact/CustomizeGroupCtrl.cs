@@ -3,7 +3,6 @@ using System.Data;
 using Components.CDialog;
 using CA.DataBase;
 using CA.Main;
-using LanguageManager;
 using LoggerIF;
 
 namespace CA.Contact

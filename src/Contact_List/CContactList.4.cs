@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AxWMPLib;
 using CA.Common;
-using CA.Languages;
 using Components.CForm;
 using DialogMgr;
 using Components.CDialog;

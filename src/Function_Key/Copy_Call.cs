@@ -6,7 +6,6 @@ using CA.Main;
 using CA.Utility;
 using CA.CallControl;
 using CA.Description;
-using CA.Language;
 using CA.LANGUAGE;
 using LoggerIF;
 using CA_AUDIODEVIF;

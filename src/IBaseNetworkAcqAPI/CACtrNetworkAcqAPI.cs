@@ -10,9 +10,8 @@ using ClientEngine.DataStructure.CDataStrucServerInfor;
 using ClientEngine.Controller;
 using CA.NetworkDataStorage;
 using CA.Login;
-using CA.Languages;
 using CA.Main;
-using CA.Logger;
+using LoggerIF;
 using CA.DataAccess;
 
 namespace CA.IBaseNetworkAcqAPI

@@ -16,10 +16,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 
-//Language
-using CA.Languages;
-//End "Language"
-
 namespace CA.Main
 {
     /// <summary>

@@ -12,7 +12,6 @@ using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using ClientEngine.Common;
 using CA.Common;
-using CA.Language;
 using CA.DataBase;
 using CA.PBX.BasicPBX;
 using CA.Main;

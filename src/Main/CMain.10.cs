@@ -15,7 +15,6 @@ using CA.DataAccess;
 using CA.DataBase;
 using CA.Database.SqliteHelper;
 using CA.SingleInstance;
-using CA.Languages;
 using CA.Ldap;
 using CA.Login;
 using CA.Logout;

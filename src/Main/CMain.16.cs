@@ -10,7 +10,6 @@ namespace CA.Main
     using System.Threading;
     using System.Windows.Forms;
     using CA.DataBase;
-    using CA.Language;
     using CA.Login;
     using Components.CCustomItems;
     using Components.CForm;

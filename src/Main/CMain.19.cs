@@ -14,7 +14,6 @@ using ClientEngine.DataStructure;
 using CA.LdapCommunicationsHelper;
 using LdapCommunicationsHelper;
 using System.Threading;
-using CA.Language;
 using CA.CallControl;
 using CA.CallControl.Event;
 using CA.CallControl.Setting;

@@ -25,7 +25,6 @@ using GlobalData.DataStructure;
 using GlobalData.Configuration.InifileConfig;
 using GlobalData.Configuration.UserSetting;
 using CA.DataBase.Standard;
-using CA_Languages;
 
 using Components.CCustomItems;
 using Components.CCustomItems.EventArgsClass;
@@ -43,7 +42,6 @@ using System.Threading;
 using CA.SpecialFeature;
 using CA.SpecialFeature.NetworkMgt;
 using CAOIDataContracts;
-using CA_Logger;
 using GlobalData.Configuration.EEProm;
 
 namespace CA.Main

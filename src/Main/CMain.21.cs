@@ -20,7 +20,6 @@ using CA.DataStructure.ipServiceCenter;
 using CA.DiagnosticTool;
 using CA.Functionlist;
 using CA.Global;
-using CA.Languages;
 using CA.LineMonitor;
 using CA.Login;
 using CA.LogoffComponents;

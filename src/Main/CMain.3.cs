@@ -14,7 +14,6 @@ using CA.Common;
 using CA.DataBase;
 using CA.Login;
 using CA.Properties;
-using CA_Languages;
 using ClientEngine.Controller;
 using Components.CForm;
 using LoggerIF;

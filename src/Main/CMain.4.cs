@@ -20,7 +20,6 @@ using CA.Softphone;
 using CA.Logout;
 using CA.CallControl;
 
-using CA.Language;
 using Components.CDialog;
 using CA.Outlook;
 using Components.Customs;

@@ -95,7 +95,7 @@ namespace CA.Main
             }
             catch (Exception ex)
             {
-                CA.LoggerIF.CErrorLog.writeError("[CMain - UpdateTranslatedFunction] " + ex.Message);
+                LoggerIF.CErrorLog.writeError("[CMain - UpdateTranslatedFunction] " + ex.Message);
             }
         }
 
@@ -167,7 +167,7 @@ namespace CA.Main
             }
             catch (Exception ex)
             {
-                CA.LoggerIF.CErrorLog.writeError("[CMain - GetTranslatedFunction] " + ex.Message);
+                LoggerIF.CErrorLog.writeError("[CMain - GetTranslatedFunction] " + ex.Message);
             }
 
             return str;
@@ -246,7 +246,7 @@ namespace CA.Main
 
         public void DisconnectedDisplay(Boolean bFlag)
         {
-            CA.LoggerIF.CDebugLog.writeInfo("[CMain][DisconnectedDisplay]");
+            LoggerIF.CDebugLog.writeInfo("[CMain][DisconnectedDisplay]");
 
             try
             {            
@@ -322,7 +322,7 @@ namespace CA.Main
             }
             catch (Exception ex)
             {
-                CA.LoggerIF.CErrorLog.writeError("[CMain][DisconnectedDisplay] Exception: " + ex.Message);
+                LoggerIF.CErrorLog.writeError("[CMain][DisconnectedDisplay] Exception: " + ex.Message);
             }
         }
 
@@ -348,7 +348,7 @@ namespace CA.Main
             if (boAcquisitionPBXInfo)
             {
                 boAcquisitionPBXInfo = false;
-                CA.LoggerIF.CDebugLog.writeInfo("[ACQ] Acquisition Fail");
+                LoggerIF.CDebugLog.writeInfo("[ACQ] Acquisition Fail");
                 CALogin.ResetCurrentCAMode();
                 CALogin.saveLoginDisplayInfo(false);
 
@@ -388,7 +388,7 @@ namespace CA.Main
                     CALogin.ShowDefault();
                 }                
             }
-            CA.LoggerIF.CDebugLog.writeInfo("[CAProgressingBar_acquiredFail] Maximum Size: " + this.MaximumSize + " Minimum Size: " + this.MinimumSize + " Window Size: " + this.Size);
+            LoggerIF.CDebugLog.writeInfo("[CAProgressingBar_acquiredFail] Maximum Size: " + this.MaximumSize + " Minimum Size: " + this.MinimumSize + " Window Size: " + this.Size);
         }
 
         private void setCATitle()
@@ -480,7 +480,7 @@ namespace CA.Main
                         // update db to current state
                         if (CDataBuffer.dtblFunctionKey != null && CDataBuffer.dtblFunctionKey.Rows != null && CDataBuffer.dtblFunctionKey.Rows[0] != null)
                         {
-                            CA.LoggerIF.CDebugLog.writeInfo("[CMain - Updating function key state]");
+                            LoggerIF.CDebugLog.writeInfo("[CMain - Updating function key state]");
                             CDataBuffer.dtblFunctionKey.Rows[0]["Parameter"] = (myCA.m_IsFunctionKeyOpen) ? "TRUE" : "FALSE";
                             CA.DataBase.CWrapManager.UpdateTable(CDataBuffer.dtblFunctionKey, CEnum.DBTBL_INTEGER.db_functionKey);
                         }
@@ -489,11 +489,11 @@ namespace CA.Main
                     }
                 }
 
-                CA.LoggerIF.CDebugLog.writeInfo("[CMain_FormClosing] Maximum Size: " + this.MaximumSize + " Minimum Size: " + this.MinimumSize + " Window Size: " + this.Size);
+                LoggerIF.CDebugLog.writeInfo("[CMain_FormClosing] Maximum Size: " + this.MaximumSize + " Minimum Size: " + this.MinimumSize + " Window Size: " + this.Size);
             }
             catch (Exception ex)
             {
-                CA.LoggerIF.CErrorLog.writeInfo("[CMain - CMain_FormClosing" + ex.ToString());
+                LoggerIF.CErrorLog.writeInfo("[CMain - CMain_FormClosing" + ex.ToString());
             }
         }
 
@@ -604,11 +604,11 @@ namespace CA.Main
                 }
                 m_CACurrDisplayMode = CEnum.CAMainUI.normal;
 
-                CA.LoggerIF.CDebugLog.writeInfo("[myCA_NormalModeEvent] Maximum Size: " + this.MaximumSize + " Minimum Size: " + this.MinimumSize + " Window Size: " + this.Size);
+                LoggerIF.CDebugLog.writeInfo("[myCA_NormalModeEvent] Maximum Size: " + this.MaximumSize + " Minimum Size: " + this.MinimumSize + " Window Size: " + this.Size);
             }
             catch (Exception ex)
             {
-                CA.LoggerIF.CErrorLog.writeInfo("[CMain - myCA_NormalModeEvent" + ex.ToString());
+                LoggerIF.CErrorLog.writeInfo("[CMain - myCA_NormalModeEvent" + ex.ToString());
             }
         }
         
@@ -669,11 +669,11 @@ namespace CA.Main
                 }
                 m_CACurrDisplayMode = CEnum.CAMainUI.compact;
 
-                CA.LoggerIF.CDebugLog.writeInfo("[myCA_CompactModeEvent] Maximum Size: " + this.MaximumSize + " Minimum Size: " + this.MinimumSize + " Window Size: " + this.Size);
+                LoggerIF.CDebugLog.writeInfo("[myCA_CompactModeEvent] Maximum Size: " + this.MaximumSize + " Minimum Size: " + this.MinimumSize + " Window Size: " + this.Size);
             }
             catch (Exception ex)
             {
-                CA.LoggerIF.CErrorLog.writeInfo("[CMain - myCA_CompactModeEvent" + ex.ToString());
+                LoggerIF.CErrorLog.writeInfo("[CMain - myCA_CompactModeEvent" + ex.ToString());
             }
         }
 

@@ -10,7 +10,6 @@ using Components.CDialog;
 using CA.CallControl;
 using CA.Functionlist;
 using CA.Action;
-using CA.Languages;
 using CA.DataAccess;
 using CA.DataBase;
 using ClientEngine.Controller;

@@ -29,7 +29,6 @@ using CA.DataAccess;
 using CA.DataTransform;
 using Components.CMenu;
 using Components.CPopWindow;
-using CA.Logger;
 using Microsoft.Win32;
 
 namespace CA.Main

@@ -19,7 +19,6 @@ namespace CA.Main
     using ChatServerAPI;
     using Components.CCustomItems;
     using Components.CForm;
-    using CA.Languages;
     using EmailServerAPI;
     using LoggerIF;
     using Utility;

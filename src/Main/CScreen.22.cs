@@ -23,7 +23,6 @@ using Company.Mileria.CAPIC;
 using CA.Transfer_Find_User;
 using CA.Text_Message;
 using CA.Contact_List;
-using CA.Language;
 using CA.Common;
 using CA.Main;
 using CA.Highlight;

@@ -15,7 +15,6 @@ using CA.Components.CManagingFileLocation;
 using CA.PresenceChat;
 using CA.UMPresence;
 using CA.CAClientMenu;
-using CA.Languages;
 using CA.CLog;
 using CA.SettingUC;
 using CA.CICDGroup;

@@ -10,7 +10,6 @@ using System.Linq;
 using CA.Contact_List;
 using CA.Common;
 using CA.Colleague;
-using CA.Language;
 using CA.Mission;
 using CA.Cellphone_OC;
 using CA.Setting;

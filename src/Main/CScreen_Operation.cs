@@ -10,7 +10,6 @@ using System.Security.Cryptography;
 using Microsoft.Win32;
 using WMPLib;
 using LdapCommunicationsHelper;
-using CA.Languages.DataStructure;
 
 using Global;												// for global message
 using LoggerIF;												// for log action

@@ -15,7 +15,6 @@ using ClientEngine.ChatCenter;
 using ClientEngine.OpenInterface;
 using ClientEngine.NetworkLogic;
 using Components.CEventTextBox;
-using LoggerIF = CA_Logger.LoggerIF;
 using CA.DataBase;
 using Components.CContactList;
 using System.Web;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using CA.Main;
 using CA.DataBase;
-using CA.Languages;
 using CA.Contact_List;
 using CA.CallControl;
 using CA.Ldap;

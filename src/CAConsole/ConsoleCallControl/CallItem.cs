@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using CA.CAConsole.LanguageController;
+using LanguageController;
 using CA.Main;
 using CA.CallControl;
 using CA.Global;
@@ -352,11 +352,11 @@ namespace CA.CAConsole.ConsoleCallControl
             // recording show Stop.
             if (GlobalData.CData.b2WayRec == true)
             {
-                this.tsRecordVM.Text = CA.CAConsole.LanguageController.LanguageControllerMain.GetInstance.GetText("Stop recording");
+                this.tsRecordVM.Text = LanguageController.LanguageControllerMain.GetInstance.GetText("Stop recording");
             }
             else
             {
-                this.tsRecordVM.Text = CA.CAConsole.LanguageController.LanguageControllerMain.GetInstance.GetText("Record to VM");
+                this.tsRecordVM.Text = LanguageController.LanguageControllerMain.GetInstance.GetText("Record to VM");
             }
             tsRetrieveCall.Text = LanguageControllerMain.GetInstance.GetText("Retrieve the call");
             tsSendDTMF.Text = LanguageControllerMain.GetInstance.GetText("Send DTMF");
