@@ -1,0 +1,6 @@
+namespace ClientEngine.DataStructure
+{
+    public class CDataStrucGetCAState
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace ClientEngine.DataStructure
+{
+    public delegate void PBXEventHandler(PBXEventArgs result);
+}
