@@ -31,23 +31,6 @@ namespace CA.Main
 {
     public partial class CMain : Components.CForm.CABaseForm
     {
-        #region Members and Attributes
-
-        public delegate void PrintAllDataThread();
-        public delegate void StartTapiSrv();
-
-        #endregion
-
-        #region delegate function
-        public delegate void Delegate_CATSPMakeCall(string strContactNumber);
-        #endregion
-
-        #region ThirdPartycRM Delegate
-        public delegate void Delegate_ThirdPartyCRM_MakeCall(string strContactNumber);
-
-        public delegate void Delegate_ThirdPartyCRM_Dispose();
-        #endregion
-
         #region Login Function
         public void ProceedAfterGetExtDevData()
         {

@@ -93,48 +93,6 @@ namespace CA.Main
 
         #region EventHandler
 
-        /// <summary>
-        /// Mainが持っているConferenceRoomフォームを閉じるためのデリゲート
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public delegate void Delegate_CloseConferenceRoom(object sender, EventArgs e);
-
-        /// <summary>
-        /// 着信応答を要求するためのデリゲート
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public delegate void Delegate_AnswerCall(object sender, AnswerCallEventArgs e);
-
-        /// <summary>
-        /// Mainが持っているConferenceRoomEditフォームを閉じるためのデリゲート
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public delegate void Delegate_CloseConferenceRoomEdit(object sender, EventArgs e);
-
-        /// <summary>
-        /// Mainが持っているConferenceManagementフォームを閉じるためのデリゲート
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public delegate void Delegate_CloseConferenceManagement(object sender, EventArgs e);
-
-        /// <summary>
-        /// Mainが持っているConferenceRoomフォームを開くためのデリゲート
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public delegate void Delegate_OpenConferenceRoom(object sender, EventArgs e);
-
-        /// <summary>
-        /// Mainが持っているMainWidndowにデータ更新を通知するためのデリゲート
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public delegate void Delegate_NotifyCallEventToUI(object sender, EventArgs e);
-
         // AnswerCall要求
         public Delegate_AnswerCall m_DelAnswerCall;
 
