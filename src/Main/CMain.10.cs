@@ -5,64 +5,35 @@ using System.Media;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using AxWMPLib;
-using CA.AssemblerPartial;
-using CA.BookingService;
 using CA.CallControl;
 using CA.Chat;
 using CA.Common;
 using CA.CRM;
 using CA.DataAccess;
 using CA.DataBase;
-using CA.Database.SqliteHelper;
-using CA.SingleInstance;
 using CA.Ldap;
 using CA.Login;
 using CA.Logout;
 using CA.Main;
-using CA.Property;
-using CA.Report;
-using CA.State;
-using CA.Tray;
-using CA.UtilityTools;
-using CA_ChatEngine;
 using Components.CDialog;
 using Components.CForm;
 using Components.CUtility;
 using CSupervisor;
 using GlobalData.DataStructure;
 using LoggerIF;
-using TrueOffice;
-using UM.Login;
-using UM.Main;
-using UM.Messaging;
-using UM.Models;
 using static ClientEngine.DataStructure.CDataStrucGetCAState;
 using static ClientEngine.DataStructure.CDataStructGetListMember;
 using static ClientEngine.DataStructure.CDataStrucMain;
 using static ClientEngine.DataStructure.CDataStrucPBXControl;
 using static ClientEngine.DataStructure.CDataStrucPBXEvent;
 using static ClientEngine.DataStructure.CDataStrucPBXMngt;
-using static ClientEngine.Spec;
 using static CSupervisor.CSPMain;
-using static UM.Main.UMMainUI;
-using static UM.Login.UMLogon;
 using static ClientEngine.DataStructure.CDataStructCallControl;
-using TrueCRM.Conference;
-using BalloonToolTip;
-using CA.EventTrigger;
 using static GlobalData.Constant.CConstant;
-using CA.Resolution;
 using ClientEngine;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using ClientEngine.Logic;
-using Communications;
-using Communications.CLogger;
-using CSPHttpSender;
 using GlobalData.Constant;
-using LdapCommunicationsHelper;
-using ListView;
-using Outlook2010Style;
 using WMPLib;
 using IniFiles;
 
@@ -186,11 +157,11 @@ namespace CA.Main
                 LANDisconnectedEvent.ascId = CDataBuffer.OwnServerAscId;
                 LANDisconnectedEvent_Event(LANDisconnectedEvent);
             }
-            // In the normal logout case the main form is closed to minimized and nothing below
-            // runs.
+            // In the normal logout case the main form is closed without asking and nothing
+            // below runs.
             if (!CLogout.getCALogoutNonDispose())
             {
-                CAClose(_isToMinimize: true);
+                CAClose(true);
                 return;
             }
             // Shows the login screen only if a logout was waiting for it. The flag is cleared
@@ -496,7 +467,7 @@ namespace CA.Main
                         }
                     }
                 }
-                else if (CDataBuffer.boBasicPBXModeFirstState && CDataBuffer.CurrentCAMode.Equals((CDataStrucMain.CAMode)0) && !CDataBuffer.boIsServerMode)
+                else if (CDataBuffer.boBasicPBXModeFirstState && CDataBuffer.CurrentCAMode.Equals((CEnum.CAMode)0) && !CDataBuffer.boIsServerMode)
                 {
                     // Runs once, for the first state after login in basic PBX mode (mode 0, not
                     // server mode). It records the login call state as "Busy" or "Idle" from the
@@ -566,7 +537,7 @@ namespace CA.Main
                 // On failure, the first-state flag is still cleared so the one-time login check is
                 // not retried. In later answers, a failure shows the phone as Idle. A failure
                 // during a pending pickup changes nothing.
-                if (CDataBuffer.boBasicPBXModeFirstState && CDataBuffer.CurrentCAMode.Equals((CDataStrucMain.CAMode)0) && !CDataBuffer.boIsServerMode)
+                if (CDataBuffer.boBasicPBXModeFirstState && CDataBuffer.CurrentCAMode.Equals((CEnum.CAMode)0) && !CDataBuffer.boIsServerMode)
                 {
                     CDataBuffer.boBasicPBXModeFirstState = false;
                 }

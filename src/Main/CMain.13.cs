@@ -8,9 +8,7 @@ using System.Data;
 
 
 
-using LdapCommunicationsHelper;
 using CA.DataStructure;
-using CAOIDataContracts.DataStructure;
 using GlobalData.DataStructure;
 
 namespace CA.Main
@@ -19,7 +17,6 @@ namespace CA.Main
     using CommonReturn = ClientEngine.DataStructure.CDataStrucMain.CommonReturn;
     using LineStatus = ClientEngine.DataStructure.CDataStrucMain.LineStatus;
     using RequestCommonResult = ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult;
-    using CSTAEventType = ClientEngine.DataStructure.CDataStrucMain.CSTAEvent;
     public partial class CMain : Components.CForm.CABaseForm
     {
         #region CSTA Event Handler

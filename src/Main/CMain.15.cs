@@ -5,28 +5,15 @@ using System.Threading;
 using AxWMPLib;
 using System.Net.Mail;
 
-using CA.Consult;
 using CA.DataStructure;
 using CA.Main;
 using CA.Login;
 using CA.Logout;
-using CA.CallLog;
 using CA.Function_Key;
-using CA.Dial_Button;
-using CA.HoldCall;
-using CA.Panel;
 using CA.Chat;
-using CA.Contacts;
 using CA.CRM;
-using CA.Text_Box;
-using CA.KeyPadForm;
-using CA.Ringtone;
 using CA.Common;
-using CA.Security;
-using CA.DataBaseHelper;
-using CA.UserDataLogger;
 using CA.ICDGroup;
-using CA.Supervisor;
 using CA.CAConsole;
 using CA.Outside_Line_Setting;
 
@@ -48,25 +35,13 @@ using Components.CCustomTooltip;
 using Components.CColorProfessional;
 using Components.CDialog;
 
-using CSupervisor.ConRcdPanel;
-using CSPMain;
 
 using GlobalData.DataStructure;
 
-using LdapCommunicationsHelper;
 
 using LoggerIF;
-using CustomStartUpLdap;
 
-using CA.DateConvetion;
-using CA.Common.Setting;
-using CA.SendKeys;
-using CA.MenuControl;
 using CA.CallControl;
-using CA.LicenseControl;
-using DataProtection;
-using CA.MessageControl;
-using GlobalNotation.DataStructure;
 
 namespace CA.Main
 {

@@ -14,43 +14,18 @@ namespace CA.Main
     using Components.CCustomItems;
     using Components.CForm;
     using MultipleWindowPrompt;
-    using CA.Configurator;
-    using CA.CustomSetting;
     using CA.Global;
-    using ClientEngine.DataStructure.CDataStrucUserManagement;
-    using ClientEngine.DataStructure.CDataStrucNCTS;
-    using ClientEngine.DataStructure.CDataStrucMCDSwitching;
-    using ClientEngine.DataStructure.CDataStrucApplication;
-    using ClientEngine.DataStructure.CDataStructCallControl;
-    using CA.Log;
+    using static ClientEngine.DataStructure.CDataStructCallControl;
     using ClientDataStructure = ClientEngine.DataStructure;
     using System.Reflection.Emit;
-    using ClientEngine.DataStructure.CDataStrucMCDSwitching.CSupervisor;
-    using CA.ContactSetting;
     using CA.TextMemo;
     using System.Media;
     using CA.Chat;
-    using CA.Core;
-    using ClientEngine.DataStructure.CDataStructCall;
     using System.Collections.Generic;
-    using CA.CTIConnect;
-    using ClientEngine.DataStructure.CDataStrucPBXEvent;
-    using ClientEngine.DataStructure.CDataStrucSystemEvent;
-    using ClientEngine.DataStructure.CDataStrucCallStatusEvent;
-    using ClientEngine.DataStructure.CDataStrucIncomingCall;
-    using ClientEngine.DataStructure.CDataStrucJournal;
-    using ClientEngine.DataStructure.CDataStrucCONFForm;
-    using ClientEngine.DataStructure.CDataStrucPreferences;
-    using ClientEngine.DataStructure.CDataStrucMain;
-    using ClientEngine.DataStructure.CDataStrucOthers;
-    using ClientEngine.DataStructure.CDataStrucClickToCon;
-    using ClientEngine.DataStructure.CDataStrucICDGroup;
-    using ClientEngine.DataStructure.CDataStrucConferenceForm;
-    using IniParser;
-    using IniParser.Model;
-    using IniParser.Parser;
-    using CA.ConnectionSetting;
-    using ClientDataStructure;
+    using static ClientEngine.DataStructure.CDataStrucPBXEvent;
+    using static ClientEngine.DataStructure.CDataStrucCallStatusEvent;
+    using static ClientEngine.DataStructure.CDataStrucMain;
+    using static ClientEngine.DataStructure.CDataStrucICDGroup;
 
     public partial class CMain : CABaseForm
 	{
@@ -172,7 +147,7 @@ namespace CA.Main
                                     if (m_DelThirdPartyCRM_MakeCall != null)
                                         m_DelThirdPartyCRM_MakeCall -= new Delegate_ThirdPartyCRM_MakeCall(this.ThirdPartyCRM_MakeCall);
 
-                                    ClientEngine.DataStructure.CDataBuffer.ChatCallBackExtensionList.Clear();
+                                    CDataBuffer.ChatCallBackExtensionList.Clear();
                                     this.CALogin.setConnectionStatus(true);
 
                                     LoggerIF.CDebugLog.writeInfo("[LANDisconnectedEvent_Event] Start Reconnection Timer");
@@ -434,7 +409,7 @@ namespace CA.Main
 				{
 					for (int i = 0; i < CClsCallControl.dtblBroadCast.Rows.Count; i++) 
 					{
-						if (CClsCallControl.dtblBroadCast.Rows[i][(int)CEnum.DTBL_CALLCOL.BC_CALLID].ToString() == strCallID) 
+						if (CClsCallControl.dtblBroadCast.Rows[i][CEnum.DTBL_CALLCOL.BC_CALLID].ToString() == strCallID) 
 						{
 							bRetVal = true;
 							break;
@@ -477,7 +452,7 @@ namespace CA.Main
                                 // calling number must be present and the caller ID must not be
                                 // restricted. The call must not be a doorphone or sensor call, and
                                 // it must not belong to a conference group (m_ConfGroupID 0).
-                                if (!string.IsNullOrEmpty(CCControl_I.strCallingNum) && !strEventCause.Equals(CDataStrucCallStatusEvent.EventCause.RESTRICTED_CALLER_ID.ToString()) && !CCControl_I.strCallType.Equals(CDataStrucCallControl.CallType.Doorphone.ToString()) && !CCControl_I.strCallType.Equals(CDataStrucCallControl.CallType.Sensor.ToString()) && CCControl_I.m_ConfGroupID == 0)
+                                if (!string.IsNullOrEmpty(CCControl_I.strCallingNum) && !strEventCause.Equals(CDataStrucCallStatusEvent.EventCause.RESTRICTED_CALLER_ID.ToString()) && !CCControl_I.strCallType.Equals(CDataStructCallControl.CallType.Doorphone.ToString()) && !CCControl_I.strCallType.Equals(CDataStructCallControl.CallType.Sensor.ToString()) && CCControl_I.m_ConfGroupID == 0)
                                 {
                                     thirdPartyCRM.NotifyIncomingCall(CCControl_I.strCallingNum, CCControl_I.strCallerName);
                                 }

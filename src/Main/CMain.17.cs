@@ -10,7 +10,6 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 
-using _216Checkpoint;
 
 using CA.CAConsole;
 using CA.CallControl;
@@ -24,7 +23,6 @@ using CA.Logout;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 
-using Common;
 
 using Components.CCustomItems;
 using Components.CDialog;

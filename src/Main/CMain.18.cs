@@ -8,7 +8,6 @@ using System.Data;
 using CA;
 using Components;
 using ClientEngine.DataStructure;
-using LanguagesManager;
 using ClientEngine;
 using System.Xml.Serialization;
 using CA.Main;

@@ -4,21 +4,13 @@ using System.Web;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Collections.Generic;
-using CA.Setting;
 using ClientEngine;
 using Microsoft.Win32;
-using CAOIServiceHost;
 using CA.DataStructure;
 using CA.Conference;
 using ClientEngine.DataStructure;
-using CA.LdapCommunicationsHelper;
-using LdapCommunicationsHelper;
 using System.Threading;
 using CA.CallControl;
-using CA.CallControl.Event;
-using CA.CallControl.Setting;
-using ClientEngine.Event;
-using CA.ChatEngine;
 
 namespace CA.Main
 {

@@ -8,11 +8,8 @@ using System.Windows.Forms;
 using CA.CallControl;
 using CA.History;
 using CA.Login;
-using CA.ButtonKeyboard;
 using CA.DataBase;
-using CA.Action;
 using CA.Common;
-using CA.Messaging;
 using CA.DataStructure;
 using CA.Functionlist;
 
@@ -24,7 +21,6 @@ using GlobalData.CmdArguments;
 using GlobalData.DataStructure;
 using GlobalData.Configuration.InifileConfig;
 using GlobalData.Configuration.UserSetting;
-using CA.DataBase.Standard;
 
 using Components.CCustomItems;
 using Components.CCustomItems.EventArgsClass;
@@ -39,9 +35,6 @@ using System.Web;
 using System.Timers;
 using ClientEngine;
 using System.Threading;
-using CA.SpecialFeature;
-using CA.SpecialFeature.NetworkMgt;
-using CAOIDataContracts;
 using GlobalData.Configuration.EEProm;
 
 namespace CA.Main

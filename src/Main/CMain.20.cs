@@ -5,32 +5,18 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using CA.DataStructure;
-using CA.Bubble;
 using CA.Chat;
 using CA.CallControl;
 using CA.Conference;
 using CA.DataAccess;
-using CA.Facebook;
-using CA.Tray;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
 using Components.CForm;
 using Components.CDialog;
-using LdapCommunicationsHelper;
 using LoggerIF;
-using XMLLib.Structs;
-using XMLLib.Structs.Enumerations;
 using System.Linq;
-using CA.Messenger;
 using Components.CLogonForm;
-using CA.WaitDialog;
-using CA.Meeting;
-using CAOIHost.Controller;
-using CAOIHost.DataStructure;
-using CA.Folder;
-using CA.People;
-using CA.Voicemail;
 
 namespace CA.Main
 {
@@ -150,7 +136,7 @@ namespace CA.Main
 
             lock (m_lockJoinInviteInfo)
             {
-                if (ServerType == CDataStructServerInfor.serverType.ownServer)
+                if (ServerType == CDataStrucServerInfor.serverType.ownServer)
                     item = this.m_JoinInviteInfo.Find(delegate(JoinInviteInfo e)
                     {
                         if (!e.Extension.Trim().Equals(Extension.Trim()))
@@ -366,7 +352,7 @@ namespace CA.Main
             // Find Invite Info Data
             JoinInviteInfo info = new JoinInviteInfo();
 
-            if (result.listCALoginState == null || result.listCALoginState.Count < 1 || result.listCALoginState[0].solbetorCaType == SolbetorPbxMessage.PbxLoginType.LOGOUT)
+            if (result.listCALoginState == null || result.listCALoginState.Count < 1 || result.listCALoginState[0].solbetorCaType == CDataStrucMain.ExtensionStatus.LOGOUT)
             {
                 UpdateJoinInviteInfoForLoginState(false, info);
 
@@ -405,7 +391,7 @@ namespace CA.Main
             // Get extension
             string strExtension = User.GetSelectedExt(false);
 
-            if (ServerType == CDataStructServerInfor.serverType.networkServer)
+            if (ServerType == CDataStrucServerInfor.serverType.networkServer)
             {
                 if (strExtension.StartsWith(User.PBXAccessCode.Trim()))
                 {
@@ -413,7 +399,7 @@ namespace CA.Main
                 }
             }
 
-            if (ServerType == CDataStructServerInfor.serverType.ownServer && User.GetSelectedExt(false).Equals(CDataBuffer.strExt.Trim()))
+            if (ServerType == CDataStrucServerInfor.serverType.ownServer && User.GetSelectedExt(false).Equals(CDataBuffer.strExt.Trim()))
             {
                 ResetConfManagementJoinButtonState(GroupNo);
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_OWNEXTISNOTALLOW, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Exclamation);

@@ -16,14 +16,12 @@ using System.Media;
 using System.Resources;
 using AxWMPLib;
 using CA.DataStructure;
-using LDAPConnection;
 using System.Linq;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using CA;
-using ChatEngine;
 using Components.CForm;
 using Components.CCustomItems;
 using Components.CPhoneLines;
@@ -38,40 +36,21 @@ using Components.CMenuControl;
 using Components.CDockableWindow;
 using Components.CMyCommon;
 using LoggerIF;
-using CurDir;
 using CA.DataBase;
-using CA.Langs;
-using CA.ColumnSetting;
-using CA.DialList;
-using CA.HistoryOptions;
 using IniFiles;
 using System.Drawing.Drawing2D;
-using CA.HiddenControlToolTip;
-using CA.ChatLog;
-using CA.GroupControl;
-using CA.SoftwareInfo;
 using System.Xml.XPath;
 using System.Security.Principal;
-using ErrorWarningKind;
-using CA.ConferenceDAL;
-using Lorvolin.CA.CAOIDataContracts;
 using System.Linq.Expressions;
 using CA.Outlook;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
-using CA.CChildForm;
-using CA_Main;
-using CA.Hoteling;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using CA.DataStructure;
 using System.Runtime.CompilerServices;
-using ClientEngine.DataStructure.CDataStructCallControl;
-using CA.CCallControlCommon;
+using static ClientEngine.DataStructure.CDataStructCallControl;
 using ClientEngine;
-using CA.BottomCounters;
-using CA.InfoDocksPanel;
 using CA.Components;
-using CAOIClientLib;
 using System.Runtime.Serialization.Json;
 
 
@@ -658,6 +637,16 @@ namespace CA.Main
                 EventType = eventType;
                 Event = eventObj;
             }
+        }
+
+        /// <summary>
+        /// What CScreen.UpdateMissedCall adds to the missed-call count: Normal counts one more
+        /// missed call; Contact (the history has shown them) clears the count.
+        /// </summary>
+        private enum CssInfo
+        {
+            Contact = 0,
+            Normal = 1
         }
 
         #region Delegates

@@ -11,8 +11,6 @@ using CA.Main;
 using CA.Common;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using CA.AbsentMessage;
-using CA.AppLoader;
 using CA.CAConsole;
 
 using CA.CRM;
@@ -23,9 +21,7 @@ using CA.CallControl;
 using Components.CDialog;
 using CA.Outlook;
 using Components.Customs;
-using Softphone.Form;
 using LDAP = CA.Ldap;
-using ContactList;
 
 namespace CA.Main
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using CA;
 using CA.Global;
 using CA.Global.SettingsManager.Configuration;
-using Com.Media.VideoChat;
 using Components.CCustomItems;
 using Components.CDialog;
 using Components.CExtensionSetting;

@@ -7,40 +7,19 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-using CA.Alarm;
-using CA.AssignCall;
-using CA.CAOIServiceIF;
-using CA.CAOIServiceHostLib;
-using CA.Security;
 using CA.CallControl;
-using CA.ConsultationCall;
-using CA.ContextInfo;
-using CA.Csta;
 using CA.DataBase;
 using CA.Ldap;
-using CA.License;
 using CA.Login;
-using CA.Login.CATenantManagement;
-using CA.License.CAOIInterfaceLicense;
 using CA.Outlook;
-using CA.Presence;
 using CA.Softphone;
-using CA.Unmerged_IBD;
 using LoggerIF;
-using LdapCommunicationsHelper;
-using CA.Kernel;
 
-using CAConstantUIString = Language.CStringUIConstantManager;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
-using CA.URLScript;
 using GlobalData.DataStructure;
 using System.Media;
-using CA.Security.Http;
-using DataContractOI = CAOIDataContracts.DataContracts;
-using DataContractAtt = CAOIDataContracts.DataContracts.ConferenceCooperationServices;
 using Components.CCustomItems;
-using CA.Main.Resource;
 
 namespace CA.Main
 {

@@ -5,22 +5,16 @@ using System.Windows.Forms;
 
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using ClientEngine.Doorphone;
 using LoggerIF;
 
 using CA;
 using CA.CallControl;
 using CA.ClientEngineHandle;
 using CA.CRM;
-using CA.DataMessageForm;
 using CA.Login;
-using CA.MessageWaiting;
-using CA.Sxdp;
 
 using Components.CForm;
 using Components.CControl;
-using CA.Util;
-using Language;
 
 namespace CA.Main
 {

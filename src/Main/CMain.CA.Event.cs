@@ -11,15 +11,10 @@ using GlobalData.Const;
 using CA;
 using CA.Login;
 using CA.CallControl;
-using CA.CallControl.DoorButton;
-using CA.CallControl.DoorForm;
 using CA.DataAccess;
 using LoggerIF;
 using GlobalData.MessageFilter;
-using GlobalFunction.ConstMessage;
-using SubFile;
 using CEnum = GlobalData.Const.CEnum;
-using Networking;
 using GlobalData;
 
 namespace CA.Main
@@ -521,10 +516,10 @@ namespace CA.Main
                     // the table and removed from the console.
                     if (!CClsCallControl.GetCallControlInstance().CallStatusConnectionClearedResult(result))
                     {
-                        this.UpdateCallControlInfo(result.dropCallID);
+                        this.UpdateCallControlInfo(result.dropCallID, false);
                         if (!string.IsNullOrEmpty(strParkDevice))
                         {
-                            this.UpdateCallControlInfo(strParkDevice);
+                            this.UpdateCallControlInfo(strParkDevice, false);
                         }
                     }
                     else
@@ -760,7 +755,7 @@ namespace CA.Main
                         && result.callStatus != CDataStrucCallStatusEvent.CallStatus.RouteRequest
                         || result.eventCause == CDataStrucCallStatusEvent.EventCause.DSSD_CA)
                     {
-                        this.UpdateCallControlInfo(result.connectCallID);
+                        this.UpdateCallControlInfo(result.connectCallID, false);
                     }
 
                     result.parkedDevNo.ToString();
@@ -814,7 +809,7 @@ namespace CA.Main
                             }
 
                             CDataBuffer.AddParkCalledItem(result.connectCallID, result.parkedDevNo.ToString());
-                            this.UpdateLongDistanceCall(result.connectCallID);
+                            UpdateLongDistanceCall(result.connectCallID);
                             frmParkCall.ShowDialog();
                             frmParkCall.Dispose();
                             frmParkCall = null;
@@ -835,7 +830,7 @@ namespace CA.Main
                                 this.myConsole.RemoveCallRow(result.connectCallID);
                             }
                             CClsCallControl.GetCallControlInstance().CloseWebPopUp(result.connectCallID);
-                            this.UpdateLongDistanceCall(result.connectCallID);
+                            UpdateLongDistanceCall(result.connectCallID);
                         }
                         // pRedirect is rebuilt on every non-park divert. It holds the call ID and
                         // diverting device, and stays null when no device is known from the event

@@ -10,7 +10,6 @@ using ClientEngine.Controller;
 using System.Security.Principal;
 using System.Net.NetworkInformation;
 using CA.Global;
-using CA.Screen;
 using System.Data;
 using System.Linq;
 namespace CA.Main

@@ -8,7 +8,6 @@ using AxWMPLib;
 using WMPLib;
 
 using CA.Components.CForm;
-using CA.FreephoneNumberCharges;
 
 namespace CA.Main
 {
