@@ -1,9 +1,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CA.Components.CForm;
+using Components.CForm;
 using CA.CAConsole.ConsoleCallControl;
-using CA.Components.CCustomItems;
+using Components.CCustomItems;
 using System.Runtime.CompilerServices;
 using LoggerIF;
 using CA.Main;

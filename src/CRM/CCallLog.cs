@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Text;
 using CA.CallControl;
-using CA.Components.CDialog;
+using Components.CDialog;
 using CA.Main;
 using LoggerIF;
 

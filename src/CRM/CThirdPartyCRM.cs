@@ -9,8 +9,8 @@ using System.Security.Permissions;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
-using CA.Components.CDialog;
-using CA.Components.CKeyboard;
+using Components.CDialog;
+using Components.CKeyboard;
 using CA.Extension;
 using CA.Main;
 using CA.Display;

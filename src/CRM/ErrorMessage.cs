@@ -1,4 +1,4 @@
-using CA.Components.CDialog;
+using Components.CDialog;
 
 namespace CA.CRM
 {

@@ -10,7 +10,7 @@ using CCustomItems = Components.CCustomItems;
 using ClientEngine.Controller;
 using CA_MakeCall;
 using GlobalData;
-using CA.Components;
+using Components;
 
 namespace CA.CallControl 
 {

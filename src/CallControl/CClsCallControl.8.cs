@@ -24,7 +24,7 @@ using System.Net.Sockets;
 using CA.ChatLogic;
 using CA.DataAccess;
 using CA.ApplicationLogic;
-using CA.Components;
+using Components;
 using CA.NetworkDataStorage;
 using System.Globalization;
 using CAOIContract;

@@ -42,7 +42,7 @@ namespace CA.Common
             // Constants are reloaded before the open forms are updated, so the forms pick up the
             // new text.
             CConstant.ReloadConst();
-            CA.Components.CForm.FormCollector.GetInstance.UpdateLanguage();
+            Components.CForm.FormCollector.GetInstance.UpdateLanguage();
         }
 
         public static void InitLanguage(string availLang)
@@ -50,7 +50,7 @@ namespace CA.Common
             LanguageController.LanguageControllerMain.GetInstance.SetLanguageFolderPath(CLanguageHandler.GetLanguageFolder());
             LanguageController.LanguageControllerMain.GetInstance.InitPreLanguage(availLang);
             CConstant.ReloadConst();
-            CA.Components.CForm.FormCollector.GetInstance.UpdateLanguage();
+            Components.CForm.FormCollector.GetInstance.UpdateLanguage();
         }
 
         public static string GetLanguageFolder() { return CLanguageHandler.GetAppStartUpPath() + "\\language"; }
@@ -62,7 +62,7 @@ namespace CA.Common
             // An empty name is passed on as is; what it selects is decided by the controller.
             LanguageController.LanguageControllerMain.GetInstance.InitPreLanguage("");
             CConstant.ReloadConst();
-            CA.Components.CForm.FormCollector.GetInstance.UpdateLanguage();
+            Components.CForm.FormCollector.GetInstance.UpdateLanguage();
         }
 
         public static bool IsAdditionalLanguage()

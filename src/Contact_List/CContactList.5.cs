@@ -1,7 +1,7 @@
 using System.Windows.Forms;
-using CA.Components.CForm;
-using CA.Components.CUserControl;
-using CA.Components.CDialog;
+using Components.CForm;
+using Components.CUserControl;
+using Components.CDialog;
 using LoggerIF;
 using CA.Main;
 

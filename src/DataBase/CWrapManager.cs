@@ -275,7 +275,7 @@ namespace CA.DataBase
                             // save then fails.
                             DataTable dataTbl = CA.Main.CDataBuffer.dtblContactList.Clone();
                             dataTbl.ImportRow(m_dtTempRow);
-                            ContactChanged(ContactType.Contact, new CA.Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dataTbl));
+                            ContactChanged(ContactType.Contact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dataTbl));
                             dataTbl = null;
                         }
                         flag = CCmdManager.UpdateTable(CA.Main.CEnum.DBTBL_INTEGER.db_contactlist, CA.Main.CEnum.DBTBL_NAME.TBL_CONTACT, CA.Main.CEnum.DB_INTEGER.DB_USER);
@@ -316,7 +316,7 @@ namespace CA.DataBase
         /// of affected rows. Depending on the call, that table holds one detached row or the whole
         /// shared contact list.
         /// </summary>
-        internal static event System.EventHandler<CA.Components.CCustomItems.EventArgs<System.Data.DataRowAction, System.Data.DataTable>> ContactChanged;
+        internal static event System.EventHandler<Components.CCustomItems.EventArgs<System.Data.DataRowAction, System.Data.DataTable>> ContactChanged;
 
         /// <summary>
         /// The Set overloads write into the row chosen by the last Find or Option-style call. With
@@ -1107,7 +1107,7 @@ namespace CA.DataBase
                                 {
                                     DataTable dataTbl = CA.Main.CDataBuffer.dtblContactList.Clone();
                                     dataTbl.ImportRow(m_dtTempRow);
-                                    ContactChanged(ContactType.Contact, new CA.Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, dataTbl));
+                                    ContactChanged(ContactType.Contact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, dataTbl));
                                     dataTbl = null;
                                 }
                             }
@@ -1129,7 +1129,7 @@ namespace CA.DataBase
                                     {
                                         DataTable dataTbl = CA.Main.CDataBuffer.dtblContactList.Clone();
                                         dataTbl.ImportRow(m_dtTempRow);
-                                        ContactChanged(ContactType.Contact, new CA.Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, dataTbl));
+                                        ContactChanged(ContactType.Contact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, dataTbl));
                                         dataTbl = null;
                                     }
                                 }
@@ -1150,7 +1150,7 @@ namespace CA.DataBase
                             {
                                 if (ContactChanged != null)
                                 {
-                                    ContactChanged(ContactType.Contact, new CA.Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, CA.Main.CDataBuffer.dtblContactList));
+                                    ContactChanged(ContactType.Contact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, CA.Main.CDataBuffer.dtblContactList));
                                 }
                                 CCmdManager.ClearTable(CA.Main.CEnum.DBTBL_INTEGER.db_contactlist, CA.Main.CEnum.DBTBL_NAME.TBL_CONTACT, 0);
                             }
@@ -1223,11 +1223,11 @@ namespace CA.DataBase
                             {
                                 if (cpyExt)
                                 {
-                                    ContactChanged(ContactType.Contact, new CA.Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, CA.Main.CScreen.m_dtblTemp));
+                                    ContactChanged(ContactType.Contact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, CA.Main.CScreen.m_dtblTemp));
                                 }
                                 else
                                 {
-                                    ContactChanged(ContactType.Contact, new CA.Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, CA.Main.CDataBuffer.dtblContactList));
+                                    ContactChanged(ContactType.Contact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, CA.Main.CDataBuffer.dtblContactList));
                                 }
                             }
                         }
@@ -1275,7 +1275,7 @@ namespace CA.DataBase
                                     {
                                         DataTable dataTbl = CA.Main.CDataBuffer.dtblContactList.Clone();
                                         dataTbl.ImportRow(m_dtTempRow);
-                                        ContactChanged(ContactType.Contact, new CA.Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Change, dataTbl));
+                                        ContactChanged(ContactType.Contact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Change, dataTbl));
                                         dataTbl = null;
                                     }
                                 }

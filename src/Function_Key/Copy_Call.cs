@@ -54,9 +54,9 @@ namespace CA.Function_Key
                 if (callID == Clipboard.GetText())
                 {
                     Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_Copy_Call,
-                        CA.Components.CDialog.CMessageBox.buttontype.none,
+                        Components.CDialog.CMessageBox.buttontype.none,
                         "Error Copy And Call",
-                        CA.Components.CDialog.CMessageBox.iconType.Warning);
+                        Components.CDialog.CMessageBox.iconType.Warning);
                 }
 
                 // A call is placed only while the current call state is Idle or Hold.

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CA.Components.CForm;
+using Components.CForm;
 using CA.Main;
 using CA.CallControl;
 using ClientEngine.Controller;

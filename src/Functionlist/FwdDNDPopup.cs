@@ -3,7 +3,7 @@
 using System;
 using System.Windows.Forms;
 using CA.CallControl;
-using CA.Components.CDialog;
+using Components.CDialog;
 using CA.Main;
 using ClientEngine;
 using ClientEngine.DataStructure;

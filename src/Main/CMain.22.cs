@@ -70,7 +70,7 @@ using CA.CCallControlCommon;
 using ClientEngine;
 using CA.BottomCounters;
 using CA.InfoDocksPanel;
-using CA.Components;
+using Components;
 using CAOIClientLib;
 using System.Runtime.Serialization.Json;
 

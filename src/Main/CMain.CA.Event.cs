@@ -24,7 +24,7 @@ using GlobalData;
 
 namespace CA.Main
 {
-    public partial class CMain : CA.Components.CForm.CABaseForm
+    public partial class CMain : Components.CForm.CABaseForm
     {
         public void Event_LocationStatusEvent(CDataStrucPBXEvent.LocationStatusEvent result)
         {

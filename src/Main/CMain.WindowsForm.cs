@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CA.Components.CCustomControl;
+using Components.CCustomControl;
 using LoggerIF;
 using System.Drawing;
-using CA.Components.CCustomItems;
+using Components.CCustomItems;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using System.Security.Principal;
@@ -77,7 +77,7 @@ namespace CA.Main
         /// </summary>
         /// <param name="sender"> Object sender</param>
         /// <param name="e"> Event </param>
-        private void UpdateContactListMissedCall_Event(object sender, CA.Components.CCustomItems.EventArgs<int> e)
+        private void UpdateContactListMissedCall_Event(object sender, Components.CCustomItems.EventArgs<int> e)
         {
             myCA.UpdateMissedCall((int)CssInfo.Contact);
         }
@@ -90,7 +90,7 @@ namespace CA.Main
         /// </summary>
         /// <param name="sender"> Object sender</param>
         /// <param name="e"> Event </param>
-        private void myConsole_buttonClicked_Event(object sender, CA.Components.CCustomItems.EventArgs<string, string> e)
+        private void myConsole_buttonClicked_Event(object sender, Components.CCustomItems.EventArgs<string, string> e)
         {
             ///02092019 Bug#55997
             ///To perform transfer, conference and retrieve button on call control, 
@@ -633,7 +633,7 @@ namespace CA.Main
 
         #region Response
 
-        public void UpdateFunctionList_Event(object sender, CA.Components.CCustomItems.EventArgs<List<string>, bool> e)
+        public void UpdateFunctionList_Event(object sender, Components.CCustomItems.EventArgs<List<string>, bool> e)
         {
             //during reconnection, when update function list set active, ClientEngine.DataStructure.CDataStrucServerInfor.serverType.ownServer is not determined
             myCA.updateFunctionList();
@@ -649,7 +649,7 @@ namespace CA.Main
             myCA.UpdateActiveAbsentMsgIcon(null);
         }
 
-        public void UpdateContactAbsentMsg_Event(object sender, CA.Components.CCustomItems.EventArgs<List<string>, bool> e)
+        public void UpdateContactAbsentMsg_Event(object sender, Components.CCustomItems.EventArgs<List<string>, bool> e)
         {
             myCA.UpdateContactAbsentMsg(e.Value1, e.Value2);
         }
@@ -810,7 +810,7 @@ namespace CA.Main
             }
         }
 
-        private void HideLeftWindowChanged_Event(object sender, CA.Components.CCustomItems.EventArgs<int> e)
+        private void HideLeftWindowChanged_Event(object sender, Components.CCustomItems.EventArgs<int> e)
         {
             bIsChangeMode = true;
             // This toggles between normal and console layouts. Returning to normal gives focus

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using AxWMPLib;
 using WMPLib;
 
-using CA.Components.CForm;
+using Components.CForm;
 using CA.FreephoneNumberCharges;
 
 namespace CA.Main

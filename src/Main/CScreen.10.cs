@@ -6,10 +6,10 @@ using System.Windows.Forms;
 
 using CA.Accessory;
 using CA.ClickToDial;
-using CA.Components;
-using CA.Components.Accessories;
-using CA.Components.CForm;
-using CA.Components.CViewer;
+using Components;
+using Components.Accessories;
+using Components.CForm;
+using Components.CViewer;
 using CA.Functionlist;
 using CA.GlobalSettings;
 using CA.html;

@@ -64,7 +64,7 @@ using ClientEngine.DataStructure;
 using CA.Properties;
 using Components.CCustomHelper;
 using CA.DataAccess.Model;
-using CA.Components;
+using Components;
 using System.Collections.Generic;
 using Components.CCustomMessageBox;
 using CA.QueueStatus;

@@ -19,11 +19,11 @@ using CA.Chat;
 using CA.Common;
 using CA.OIDaemon;
 using CA.ClientMgmtSvc;
-using CA.Components.CForm;
-using CA.Components.CDialog;
-using CA.Components.CTable;
-using CA.Components.CUserControls;
-using CA.Components.CCustomItems;
+using Components.CForm;
+using Components.CDialog;
+using Components.CTable;
+using Components.CUserControls;
+using Components.CCustomItems;
 
 using ClientEngine.Controller;
 using ClientEngine.ControllerArguments;

@@ -4,14 +4,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using CA.Common;
-using CA.Components.CThreading;
+using Components.CThreading;
 using CA.CallControl;
 using CA.UserGuide;
 using CA.Functionlist;
 using CA.ChatTransfer;
-using CA.Components.CDialog;
-using CA.Components.CXceed.Grid;
-using CA.Components.CManagingFileLocation;
+using Components.CDialog;
+using Components.CXceed.Grid;
+using Components.CManagingFileLocation;
 using CA.PresenceChat;
 using CA.UMPresence;
 using CA.CAClientMenu;
@@ -42,7 +42,7 @@ namespace CA.Main
     /// <summary>
     /// Class CScreen which extends CForm .
     /// </summary>
-    internal partial class CScreen : CA.Components.CForm.CPanelForm
+    internal partial class CScreen : Components.CForm.CPanelForm
     {
         /// <summary>
         /// Logins the state.

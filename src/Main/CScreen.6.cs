@@ -249,7 +249,7 @@ namespace CA.Main
 
                     DialogResult result = DialogResult.Cancel;
                     //提示框 点击OK继续 点击Cancel返回
-                    result = CA.Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CSVIMPORTCONFIRMATION, CA.Components.CDialog.CMessageBox.buttontype.OKCancel, CConstant.GetInstance.TN_CONTACT, CA.Components.CDialog.CMessageBox.iconType.Question);
+                    result = Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CSVIMPORTCONFIRMATION, Components.CDialog.CMessageBox.buttontype.OKCancel, CConstant.GetInstance.TN_CONTACT, Components.CDialog.CMessageBox.iconType.Question);
                     if (result == DialogResult.OK)
                     {
                         // Lets the confirm box repaint away before the parse, which blocks the UI
@@ -458,7 +458,7 @@ namespace CA.Main
             {
                 strErrorDesc = string.Format("\n{0} content validation checking:\n{1}", (documentType == CEnum.DocumentType.CSV ? "CSV" : "XML"), strErrorDesc);
             }
-            CA.Components.CDialog.CMessageBox.GetInstances().showMsg(string.Format("{0}\n{1}", (documentType == CEnum.DocumentType.CSV ? CConstant.GetInstance.MBX_CSVIMPORTFAIL : CConstant.GetInstance.MBX_XMLIMPORTFAIL), strErrorDesc), CA.Components.CDialog.CMessageBox.buttontype._OK, CConstant.GetInstance.TN_CONTACT, CA.Components.CDialog.CMessageBox.iconType.Warning);
+            Components.CDialog.CMessageBox.GetInstances().showMsg(string.Format("{0}\n{1}", (documentType == CEnum.DocumentType.CSV ? CConstant.GetInstance.MBX_CSVIMPORTFAIL : CConstant.GetInstance.MBX_XMLIMPORTFAIL), strErrorDesc), Components.CDialog.CMessageBox.buttontype._OK, CConstant.GetInstance.TN_CONTACT, Components.CDialog.CMessageBox.iconType.Warning);
         }
         /// <summary>
         /// Builds a single error line with the row number as given and the column as a 1-based

@@ -81,7 +81,7 @@ namespace CA.One_Look_Search
         internal event EventHandler SearchCompleted;
 
 
-        internal event EventHandler<CA.Components.CCustomItems.EventArgs<CA.Main.CEnum.CAContactType>> SearchFinish;
+        internal event EventHandler<Components.CCustomItems.EventArgs<CA.Main.CEnum.CAContactType>> SearchFinish;
         #endregion
 
 

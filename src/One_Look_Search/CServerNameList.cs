@@ -3,7 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 
 using CA.Main;
-using CA.Components.CDialog;
+using Components.CDialog;
 
 
 namespace CA.One_Look_Search
@@ -135,7 +135,7 @@ namespace CA.One_Look_Search
             // Ten names means every slot is in use.
             if (m_lstboxServerNames.Items.Count == 10)
             {
-                CA.Components.CDialog.CMessageBox.GetInstances().showMsg(CA.Main.CConstant.GetInstance.CServerNameList_CannotAddToList,CMessageBox.buttontype.OK,m_AppName,CMessageBox.iconType.Warning);
+                Components.CDialog.CMessageBox.GetInstances().showMsg(CA.Main.CConstant.GetInstance.CServerNameList_CannotAddToList,CMessageBox.buttontype.OK,m_AppName,CMessageBox.iconType.Warning);
                 return;
             }
 
@@ -252,7 +252,7 @@ namespace CA.One_Look_Search
                 return;
             }
 
-            DialogResult Result = CA.Components.CDialog.CMessageBox.GetInstances().showMsg(CA.Main.CConstant.GetInstance.CServerNameList_DeleteServerQuestion,CMessageBox.buttontype.YesNo,m_AppName,CMessageBox.iconType.Question);
+            DialogResult Result = Components.CDialog.CMessageBox.GetInstances().showMsg(CA.Main.CConstant.GetInstance.CServerNameList_DeleteServerQuestion,CMessageBox.buttontype.YesNo,m_AppName,CMessageBox.iconType.Question);
             if (Result == DialogResult.Yes)
             {
                 // Removing a slot shifts later profiles forward, so named entries stay contiguous.

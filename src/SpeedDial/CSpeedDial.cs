@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
 using Components.CForm;
-using CA.Components;
+using Components;
 using CA.Main;
 using CA.Function_Key;
 using Components.CDialog;

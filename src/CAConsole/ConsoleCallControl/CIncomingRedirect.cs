@@ -24,7 +24,7 @@ namespace CA.CAConsole.ConsoleCallControl
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
-        private CA.Components.CEventTextBox.CEventBox cbNum;
+        private Components.CEventTextBox.CEventBox cbNum;
 
         private Rectangle myRec;
         private Graphics g;
@@ -249,7 +249,7 @@ namespace CA.CAConsole.ConsoleCallControl
             this.rbNum = new System.Windows.Forms.RadioButton();
             this.btnOk = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.cbNum = new CA.Components.CEventTextBox.CEventBox();
+            this.cbNum = new Components.CEventTextBox.CEventBox();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanel1.SuspendLayout();
