@@ -10,7 +10,6 @@ using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
 using Components.CDialog;
-using Components.CKeyboard;
 using CA.Extension;
 using CA.Main;
 using CA.Display;

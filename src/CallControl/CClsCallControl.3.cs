@@ -11,7 +11,6 @@ using IniFiles;
 using ClientEngine;
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
-using Components.CCustomItems.CForm;
 using CSTAMsgDataStructureC;
 using ChatEngine;
 using CA.CRM;

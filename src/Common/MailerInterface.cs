@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Components.AppInterfaces;
 using System.Diagnostics;
 using System.Text;
 using CA.DataBase;

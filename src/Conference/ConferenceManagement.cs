@@ -7,7 +7,6 @@ using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using CA.Main;
 using Components.CForm;
-using Components.CButton;
 using Components.CDialog;
 using LoggerIF;
 using CA.DataStructure;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Components.CForm;
-using Components.CUserControl;
 using Components.CDialog;
 using LoggerIF;
 using CA.Main;

@@ -9,7 +9,6 @@ namespace CA.DataBase
     using System.Drawing;
     using System.Windows.Forms;
     using CA.Common;
-    using Components.Common;
     using ClientEngine;
     using System.Collections.Generic;
     internal partial class CCmdManager

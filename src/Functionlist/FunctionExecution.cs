@@ -10,7 +10,6 @@ using CA.Main;
 using CA.Misc;
 using ClientEngine.DataStructure;
 using Components.CDialog;
-using Components.CProgressForm;
 
 namespace CA.Functionlist
 {

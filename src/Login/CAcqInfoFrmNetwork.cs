@@ -31,7 +31,7 @@ namespace CA.Login
         /// <summary>
         /// Event
         /// </summary>
-        internal event EventHandler<CCustomItems.EventArgs<Boolean>> NetworkAcquiredSuccess;
+        internal event EventHandler<Components.CCustomItems.EventArgs<Boolean>> NetworkAcquiredSuccess;
 
         /// <summary>
         /// Get Instance
@@ -357,7 +357,7 @@ namespace CA.Login
                 // No contacts means nothing needs merging, so the remaining requests (absent
                 // message through login state) are skipped and the chain reports success at once.
                 NetworkProgress.ProgressBar_FormClosing(true);
-                NetworkAcquiredSuccess(null, new CCustomItems.EventArgs<bool>(true));
+                NetworkAcquiredSuccess(null, new Components.CCustomItems.EventArgs<bool>(true));
             }
             catch (Exception ex)
             {
@@ -514,7 +514,7 @@ namespace CA.Login
             // subscribers are told the chain succeeded.
             NetworkProgress.ProgressBar_FormClosing(true);
             CClientEngineClientIF.RegisterDeviceExtension(CDataBuffer.lstTempGetExtensionGroupMember, CDataStrucServerInfor.serverType.networkServer);
-            NetworkAcquiredSuccess(null, new CCustomItems.EventArgs<bool>(true));
+            NetworkAcquiredSuccess(null, new Components.CCustomItems.EventArgs<bool>(true));
         }
 
         /// <summary>
@@ -540,7 +540,7 @@ namespace CA.Login
                 // subscribers are told only about failures that happen after login.
                 if (!bIsLoginFail)
                 {
-                    NetworkAcquiredSuccess(null, new CCustomItems.EventArgs<bool>(false));
+                    NetworkAcquiredSuccess(null, new Components.CCustomItems.EventArgs<bool>(false));
                 }
 
                 CDataBuffer.lstTempGetExtensionGroupMember = null;

@@ -28,7 +28,6 @@ using CA.UtilityTools;
 using CA_ChatEngine;
 using Components.CDialog;
 using Components.CForm;
-using Components.CUtility;
 using CSupervisor;
 using GlobalData.DataStructure;
 using LoggerIF;

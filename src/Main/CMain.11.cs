@@ -17,12 +17,7 @@ namespace CA.Main
     using Functionlist;
     using Logout;
     using Components.CForm;
-    using Components.CFormColoringMenu;
-    using Components.CFormTrayIcon;
-    using Components.CGrid;
     using Components.CDialog;
-    using Components.CThreeDPanel;
-    using Components.CFormFlatMenu;
     using Others.ShortcutKeyClass;
     using LoggerIF;
     using Communications;

@@ -33,19 +33,7 @@ using CA.Outside_Line_Setting;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 
-using Components.CButton;
-using Components.CCheckBox;
-using Components.CColorTable;
-using Components.CComboBox;
 using Components.CForm;
-using Components.CLabel;
-using Components.CLink;
-using Components.CLogonBox;
-using Components.CPanel;
-using Components.CPictureBox;
-using Components.CTextBox;
-using Components.CCustomTooltip;
-using Components.CColorProfessional;
 using Components.CDialog;
 
 using CSupervisor.ConRcdPanel;

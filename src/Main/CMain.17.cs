@@ -28,8 +28,6 @@ using Common;
 
 using Components.CCustomItems;
 using Components.CDialog;
-using Components.CGroupWindow;
-using Components.CTabCtrl;
 
 using GlobalData.DataStructure;
 

@@ -28,8 +28,6 @@ using CA.DataBase.Standard;
 using CA_Languages;
 
 using Components.CCustomItems;
-using Components.CCustomItems.EventArgsClass;
-using Components.CResources;
 using Components.CForm;
 
 using LoggerIF;

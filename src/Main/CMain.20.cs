@@ -23,7 +23,6 @@ using XMLLib.Structs;
 using XMLLib.Structs.Enumerations;
 using System.Linq;
 using CA.Messenger;
-using Components.CLogonForm;
 using CA.WaitDialog;
 using CA.Meeting;
 using CAOIHost.Controller;

@@ -23,7 +23,6 @@ using CA.CallControl;
 using CA.Language;
 using Components.CDialog;
 using CA.Outlook;
-using Components.Customs;
 using Softphone.Form;
 using LDAP = CA.Ldap;
 using ContactList;

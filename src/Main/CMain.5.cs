@@ -11,9 +11,7 @@ using CA.Global.SettingsManager.Configuration;
 using Com.Media.VideoChat;
 using Components.CCustomItems;
 using Components.CDialog;
-using Components.CExtensionSetting;
 using Components.CForm;
-using Components.CGoTo;
 using LoggerIF;
 
 

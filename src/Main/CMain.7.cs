@@ -18,7 +18,6 @@ using CA.MessageWaiting;
 using CA.Sxdp;
 
 using Components.CForm;
-using Components.CControl;
 using CA.Util;
 using Language;
 

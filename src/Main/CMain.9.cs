@@ -5,7 +5,6 @@ namespace CA.Main
     using ClientEngine.DataStructure;
     using Components;
     using Components.CForm;
-    using Components.CMessageBox;
     using LoggerIF;
     using System;
     using System.Collections.Generic;

@@ -27,7 +27,6 @@ using System.Globalization;
 using GlobalDataIF;
 using GlobalDataIF.Structure;
 using CA.Contact_List;
-using CA_Components.CWindow;
 using System.Data.SqlClient;
 using GetCAIPAddress = ClientEngine.DataStructure.CDataStrucPBXControl.GetCAIPAddress;
 using CALoginState = ClientEngine.DataStructure.CDataStrucPBXControl.CALoginState;

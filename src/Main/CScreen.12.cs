@@ -19,7 +19,6 @@ using LoggerIF;
 using CAObjectModel;
 using Components.CForm;
 using Components.CCustomItems;
-using Components.CGUI;
 using ClientEngine.DataStructure;
 using CAOIChatEngine;
 using LdapCommunicationsHelper;

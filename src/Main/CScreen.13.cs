@@ -7,7 +7,6 @@ using System.Linq;
 
 
 using Components.CForm;
-using Components.CMsgBox;
 using ResourceIF.CResourceString;
 using CA.ExtensionSetting;
 using CA.Outside_Line_Setting;

@@ -18,17 +18,11 @@ using CA.Function_Key;
 using CA.Message;
 using Components.CContactList;
 using Components.CDialog;
-using Components.CInterface;
-using Components.CFunctionKey;
-using Components.CCAMessage;
-using Components.CCallControlComponents;
 using CA_Global;
 using GlobalData;
 using CA.Common;
 using CA.DataAccess;
 using CA.DataTransform;
-using Components.CMenu;
-using Components.CPopWindow;
 using CA.Logger;
 using Microsoft.Win32;
 

@@ -16,7 +16,6 @@ using LinkUp;
 using GlobalData;
 //UCEngine library
 using ClientEngine.DataStructure;
-using Components.Icf;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
 //One Look
 using CA.PresenceReservedEvent;

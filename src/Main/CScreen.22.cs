@@ -696,7 +696,7 @@ namespace CA.Main
                 int iIndex = cb_ContactListGroup.SelectedIndex;
                 switch (tab_MyList.PreviousTab.TabType)
                 {
-                    case CCustomTabControl.TabCategorize.MYLIST:
+                    case Components.CCustomTabControl.TabCategorize.MYLIST:
                         // Combo index 0 is the "all" entry, so MyList groups sit one below their
                         // combo position. The saved value is the group ID, not the combo index.
                         if (iIndex > 0 && CDataBuffer.dtblMyListContactGroup.Rows.Count >= iIndex)
@@ -710,10 +710,10 @@ namespace CA.Main
                             drTab = null;
                         }
                         break;
-                    case CCustomTabControl.TabCategorize.NETWORK:
+                    case Components.CCustomTabControl.TabCategorize.NETWORK:
                         clsNetworkOperationData.m_singleton.UpdateNetworkContactGroup(tab_MyList.PreviousTab.Index, cb_ContactListGroup.CommitedText);
                         break;
-                    case CCustomTabControl.TabCategorize.PERSONAL:
+                    case Components.CCustomTabControl.TabCategorize.PERSONAL:
                         string strGroupName = string.Empty;
                         // In the personal tab, entries from LastLineIndex onward are local contact
                         // groups and are stored by ID. Entries between 1 and LastLineIndex-1 are
@@ -751,7 +751,7 @@ namespace CA.Main
                 DataRow drTab = null;
                 switch (tab_MyList.ActiveTab.TabType)
                 {
-                    case CCustomTabControl.TabCategorize.MYLIST:
+                    case Components.CCustomTabControl.TabCategorize.MYLIST:
                         drTab = CDataBuffer.dtblMYListTab.Rows.Find(tab_MyList.ActiveTab.Index);
                         if (drTab != null
                             && drTab["ContactListGroup"] != DBNull.Value)
@@ -773,7 +773,7 @@ namespace CA.Main
                             cb_ContactListGroup.SelectedIndex = 0;
                         }
                         break;
-                    case CCustomTabControl.TabCategorize.NETWORK:
+                    case Components.CCustomTabControl.TabCategorize.NETWORK:
                         string strGpName = clsNetworkOperationData.m_singleton.GetNetworkContactGroup(tab_MyList.ActiveTab.Index);
                         if (cb_ContactListGroup.Items.Contains(strGpName))
                         {
@@ -784,7 +784,7 @@ namespace CA.Main
                             cb_ContactListGroup.SelectedIndex = 0;
                         }
                         break;
-                    case CCustomTabControl.TabCategorize.PERSONAL:
+                    case Components.CCustomTabControl.TabCategorize.PERSONAL:
                         string strGroupName = CDataBuffer.dtblLoginInfo.Rows[0]["CB_ContactGroup"].ToString();
                         iIndex = (int)CDataBuffer.dtblLoginInfo.Rows[0]["CB_ContactGroupIndex"];
                         if (iIndex > 0)

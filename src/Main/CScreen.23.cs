@@ -21,8 +21,6 @@ using CA.OIDaemon;
 using CA.ClientMgmtSvc;
 using Components.CForm;
 using Components.CDialog;
-using Components.CTable;
-using Components.CUserControls;
 using Components.CCustomItems;
 
 using ClientEngine.Controller;

@@ -13,11 +13,9 @@ using Components.CContactList;
 using Components.CForm;
 using Components.CCustomItems;
 using Components.CCustomTabControl;
-using Components.CCallFunction;
 using Components.CSVParser;
 using Components.XMLParser;
 using Components.CImageComboBox;
-using Components.Util;
 
 using LoggerIF;
 

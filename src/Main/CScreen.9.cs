@@ -5,12 +5,9 @@ namespace CA.Main
     using CA.ChatEngine;
     using CA.Common;
     using Components;
-    using Components.CContactListControl;
-    using Components.CContactListControl.CContactListInterface;
     using Components.CCustomItems;
     using Components.CDialog;
     using Components.CForm;
-    using Components.CTabView;
     using CA.Contact;
     using CA.Contact.Search;
     using CA.ContactList;

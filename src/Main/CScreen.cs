@@ -16,7 +16,6 @@ using ClientEngine.DataStructure;
 using Components.CCustomItems;
 using IniFiles;
 using Components.CForm;
-using Components.Command;
 using CEnum = CA.Utilities.CEnum;
 
 namespace CA.Main

@@ -718,7 +718,7 @@ namespace CA.Main
 					strDialNum = CA.CallControl.CDialModifier.GetInstance().ModifyPhoneNumber(strDialNum, strAccessCode, bAddNetworkPrefix, pbxId, ref bOutside);
 					if(bOutside && !string.IsNullOrEmpty(GlobalData.CData.PbxNumber ))
 					{
-						CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_CALLNG, CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CDialog.CMessageBox.iconType.INFORMATION);
+						Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_CALLNG, Components.CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.INFORMATION);
 						return;
 					}
 				}

@@ -10,6 +10,7 @@ namespace Components.CDialog
     public class CLoginDialog : Form
     {
         private const int MARGIN = 12;
+        private const int MAX_TEXT_WIDTH = 400;
 
         private readonly Label m_Headline = new Label();
         private readonly Label m_Details = new Label();
@@ -24,13 +25,7 @@ namespace Components.CDialog
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
 
-            m_Headline.AutoSize = true;
-            m_Headline.MaximumSize = new Size(400, 0);
             m_Headline.Font = new Font(this.Font, FontStyle.Bold);
-            m_Headline.Location = new Point(MARGIN, MARGIN);
-
-            m_Details.AutoSize = true;
-            m_Details.MaximumSize = new Size(400, 0);
 
             m_OK.Text = "OK";
             m_OK.DialogResult = DialogResult.OK;
@@ -53,15 +48,21 @@ namespace Components.CDialog
         {
             m_Headline.Text = headline;
             m_Details.Text = details;
-            m_Details.Location = new Point(MARGIN, m_Headline.Top + m_Headline.PreferredSize.Height + MARGIN);
+            m_Headline.Bounds = new Rectangle(new Point(MARGIN, MARGIN), MeasureText(headline, m_Headline.Font));
+            m_Details.Bounds = new Rectangle(new Point(MARGIN, m_Headline.Bottom + MARGIN), MeasureText(details, m_Details.Font));
             m_Cancel.Visible = bShowCancel;
 
-            int buttonTop = m_Details.Top + m_Details.PreferredSize.Height + MARGIN;
-            int width = System.Math.Max(System.Math.Max(m_Headline.PreferredSize.Width, m_Details.PreferredSize.Width) + 2 * MARGIN, 260);
+            int buttonTop = m_Details.Bottom + MARGIN;
+            int width = System.Math.Max(System.Math.Max(m_Headline.Width, m_Details.Width) + 2 * MARGIN, 260);
             m_Cancel.Location = new Point(width - MARGIN - m_Cancel.Width, buttonTop);
             m_OK.Location = new Point((bShowCancel ? m_Cancel.Left - 6 : width - MARGIN) - m_OK.Width, buttonTop);
             this.ClientSize = new Size(width, buttonTop + m_OK.Height + MARGIN);
             return this.ShowDialog();
+        }
+
+        private static Size MeasureText(string text, Font font)
+        {
+            return TextRenderer.MeasureText(text, font, new Size(MAX_TEXT_WIDTH, 0), TextFormatFlags.WordBreak);
         }
 
         /// <summary>

@@ -89,8 +89,6 @@ namespace Components.CDialog
             m_Icon.Size = new Size(32, 32);
             m_Icon.Location = new Point(MARGIN, MARGIN);
 
-            m_Text.AutoSize = true;
-            m_Text.MaximumSize = new Size(MAX_TEXT_WIDTH, 0);
 
             m_Buttons.FlowDirection = FlowDirection.RightToLeft;
             m_Buttons.Dock = DockStyle.Bottom;
@@ -167,16 +165,17 @@ namespace Components.CDialog
                     AddButtons(new string[] { "OK" }, new DialogResult[] { DialogResult.OK });
                     break;
             }
-            m_Buttons.Visible = m_Buttons.Controls.Count > 0;
+            bool hasButtons = m_Buttons.Controls.Count > 0;
+            m_Buttons.Visible = hasButtons;
 
             // The text sits right of the icon; the window grows with the text and the buttons.
-            int textLeft = m_Icon.Visible ? m_Icon.Right + MARGIN : MARGIN;
-            m_Text.Location = new Point(textLeft, MARGIN);
-            Size textSize = m_Text.PreferredSize;
+            int textLeft = m_Icon.Image != null ? m_Icon.Right + MARGIN : MARGIN;
+            Size textSize = TextRenderer.MeasureText(text, m_Text.Font, new Size(MAX_TEXT_WIDTH, 0), TextFormatFlags.WordBreak);
+            m_Text.Bounds = new Rectangle(new Point(textLeft, MARGIN), textSize);
             int buttonsWidth = m_Buttons.Controls.Count * (BUTTON_WIDTH + 6) + 2 * MARGIN;
             int width = Math.Max(textLeft + textSize.Width + MARGIN, buttonsWidth);
-            int height = Math.Max(textSize.Height, m_Icon.Visible ? m_Icon.Height : 0) + 2 * MARGIN;
-            if (m_Buttons.Visible)
+            int height = Math.Max(textSize.Height, m_Icon.Image != null ? m_Icon.Height : 0) + 2 * MARGIN;
+            if (hasButtons)
             {
                 height += m_Buttons.Height;
             }
