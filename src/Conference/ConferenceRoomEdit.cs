@@ -9,14 +9,17 @@ using CA.DataStructure;
 using LoggerIF;
 using CA.Functionality;
 using Components.CDialog;
-using Components.CButton;
 using Components.CForm;
 using Components.CImageComboBox;
 using CA.Properties;
 using Components.CCustomItems;
 using Components.CPasswordTextBox;
+<<<<<<< HEAD
 using Components.CTTSToggleButton;
 using Components.CPanel;
+=======
+using CA_Languages;
+>>>>>>> components
 
 namespace CA.Conference
 {

@@ -27,8 +27,6 @@ using GlobalData.Configuration.UserSetting;
 using CA.DataBase.Standard;
 
 using Components.CCustomItems;
-using Components.CCustomItems.EventArgsClass;
-using Components.CResources;
 using Components.CForm;
 
 using LoggerIF;

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 
 using CA.Accessory;
 using CA.ClickToDial;
-using CA.Components;
-using CA.Components.Accessories;
-using CA.Components.CForm;
-using CA.Components.CViewer;
+using Components;
+using Components.CForm;
 using CA.Functionlist;
 using CA.GlobalSettings;
 using CA.html;

@@ -18,17 +18,17 @@ using CA.Function_Key;
 using CA.Message;
 using Components.CContactList;
 using Components.CDialog;
-using Components.CInterface;
-using Components.CFunctionKey;
-using Components.CCAMessage;
-using Components.CCallControlComponents;
 using CA_Global;
 using GlobalData;
 using CA.Common;
 using CA.DataAccess;
 using CA.DataTransform;
+<<<<<<< HEAD
 using Components.CMenu;
 using Components.CPopWindow;
+=======
+using CA.Logger;
+>>>>>>> components
 using Microsoft.Win32;
 
 namespace CA.Main
