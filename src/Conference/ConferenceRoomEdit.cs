@@ -14,12 +14,6 @@ using Components.CImageComboBox;
 using CA.Properties;
 using Components.CCustomItems;
 using Components.CPasswordTextBox;
-<<<<<<< HEAD
-using Components.CTTSToggleButton;
-using Components.CPanel;
-=======
-using CA_Languages;
->>>>>>> components
 
 namespace CA.Conference
 {

@@ -23,12 +23,6 @@ using GlobalData;
 using CA.Common;
 using CA.DataAccess;
 using CA.DataTransform;
-<<<<<<< HEAD
-using Components.CMenu;
-using Components.CPopWindow;
-=======
-using CA.Logger;
->>>>>>> components
 using Microsoft.Win32;
 
 namespace CA.Main
