@@ -2,59 +2,72 @@ namespace ClientEngine.DataStructure
 {
     public class CDataStrucCallStatusEvent
     {
+        /// <summary>
+        /// Extra detail of a delivered call.
+        /// </summary>
         public enum CallDetail
         {
-            InterflowOut
+            InterflowOut = 1
         }
 
+        /// <summary>
+        /// State of a call as a call-status event reports it. The program keeps the name (ToString) of
+        /// this value as the call's state text ("Talking", "Hold", "Ringing" ...), so every name has a
+        /// value of its own.
+        /// </summary>
         public enum CallStatus
         {
-            Busy,
-            CALL_IDLE,
-            COBusy,
-            CS_CONNECTION_CLEARED,
-            CallStatus_Unknown,
-            Cleared,
-            Conferenced,
-            Hold,
-            InvalidAddress,
-            NetworkReorder,
-            NotValid,
-            OffHook,
-            ProgressIndication,
-            Reorder,
-            Ringing,
-            RouteRequest
+            CallStatus_Unknown = 0,
+            OffHook = 1,
+            Ringing = 2,
+            Talking = 3,
+            Hold = 4,
+            Conferenced = 5,
+            Busy = 6,
+            COBusy = 7,
+            NotValid = 8,
+            DND = 9,
+            Reorder = 10,
+            NetworkReorder = 11,
+            InvalidAddress = 12,
+            ProgressIndication = 13,
+            RouteRequest = 14,
+            Cleared = 15,
+            CS_CONNECTION_CLEARED = 16,
+            CALL_IDLE = 17
         }
 
+        /// <summary>
+        /// Kind of call-status event. The names src uses for one kind share its value.
+        /// </summary>
         public enum CallStatusEvent
         {
-            CONNECTION_CLEARED,
-            CSE_CONFERENCED,
-            CSE_CONNECTIONCLEARED,
-            CSE_DELIVERED,
-            CSE_DIVERTED,
-            CSE_ESTABLISHED,
-            CSE_FAILED,
-            CSE_HELD,
-            CSE_ORIGINATED,
-            CSE_RETRIEVED,
-            CSE_SERVICEINITIATED,
-            CSE_TRANSFERRED,
-            CSE_UNCONFERENCED,
-            CallStatus_Delivered,
-            CallStatus_Established,
-            CallStatus_Failed,
-            CallStatus_Held,
-            CallStatus_Originated,
-            Cleared,
-            Conferenced,
-            Diverted,
-            RetrievedEvent,
-            ServiceInitiated,
-            ServiceInitiatedEvent,
-            TransferredEvent,
-            UnconferencedEvent
+            CSE_ORIGINATED = 1,
+            CallStatus_Originated = CSE_ORIGINATED,
+            CSE_DELIVERED = 2,
+            CallStatus_Delivered = CSE_DELIVERED,
+            CSE_ESTABLISHED = 3,
+            CallStatus_Established = CSE_ESTABLISHED,
+            CSE_HELD = 4,
+            CallStatus_Held = CSE_HELD,
+            CSE_RETRIEVED = 5,
+            RetrievedEvent = CSE_RETRIEVED,
+            CSE_CONFERENCED = 6,
+            Conferenced = CSE_CONFERENCED,
+            CSE_UNCONFERENCED = 7,
+            UnconferencedEvent = CSE_UNCONFERENCED,
+            CSE_TRANSFERRED = 8,
+            TransferredEvent = CSE_TRANSFERRED,
+            CSE_DIVERTED = 9,
+            Diverted = CSE_DIVERTED,
+            CSE_FAILED = 10,
+            CallStatus_Failed = CSE_FAILED,
+            CSE_CONNECTIONCLEARED = 11,
+            CONNECTION_CLEARED = CSE_CONNECTIONCLEARED,
+            Cleared = CSE_CONNECTIONCLEARED,
+            CSE_SERVICEINITIATED = 12,
+            ServiceInitiated = CSE_SERVICEINITIATED,
+            ServiceInitiatedEvent = CSE_SERVICEINITIATED
         }
 
         public class ConferencedEvent : CDataStrucMain.BasePBX
@@ -147,52 +160,56 @@ namespace ClientEngine.DataStructure
             public string networkCallingNumber;
         }
 
+        /// <summary>
+        /// Cause carried by a call-status event (0: no cause). The names src uses for one cause share
+        /// its value.
+        /// </summary>
         public enum EventCause
         {
-            AnswerCall,
-            BUSY,
-            CANNOTGHOLDINGCONFERENCE,
-            CONTROLINITIATORDROPACONFCALL,
-            CallFailed,
-            CauseBChnUnacceptable,
-            CauseBusy,
-            CauseCallTNotImpl,
-            CauseINCallControl,
-            CauseIncompatibleDestination,
-            CauseInitPrefixUnallocated,
-            CauseInvalidNumberFormat,
-            CauseManualINClearSend,
-            CauseNationalCongestionControl,
-            CauseNetworkCongestion,
-            CauseNoRouteforDestination,
-            CauseQoSUnavailable,
-            CauseTemporaryFailure,
-            CauseUnrecognizedPrefix,
-            ConferenceCall,
-            DSSD_CA,
-            DestinationBusy,
-            DestinationNotObtainable,
-            DestinationOutOfOrder,
-            EC_ANSWER_CALL,
-            EC_CallPickup,
-            EC_InvalidNumberFormat,
-            EC_Redirected,
-            EC_SystemReorderTone,
-            EmergencyCall,
-            FACILITYREJECTED,
-            INTERNALERROR,
-            InitiateConference,
-            ListenIn,
-            NOTREGISTER,
-            NewCall,
-            NotAccepted,
-            Qsigct,
-            QueueFull,
-            RESTRICTED_CALLER_ID,
-            SELFCALLNOTALLOWED,
-            TONE_BYPASS,
-            TimerExpiration,
-            UTPark
+            NewCall = 1,
+            AnswerCall = 2,
+            EC_ANSWER_CALL = AnswerCall,
+            EC_CallPickup = 3,
+            EC_Redirected = 4,
+            ListenIn = 5,
+            ConferenceCall = 6,
+            InitiateConference = 7,
+            CANNOTGHOLDINGCONFERENCE = 8,
+            CONTROLINITIATORDROPACONFCALL = 9,
+            BUSY = 10,
+            CauseBusy = BUSY,
+            DestinationBusy = BUSY,
+            DestinationNotObtainable = 11,
+            DestinationOutOfOrder = 12,
+            NOTREGISTER = 13,
+            CallFailed = 14,
+            TimerExpiration = 15,
+            NotAccepted = 16,
+            EC_InvalidNumberFormat = 17,
+            CauseInvalidNumberFormat = EC_InvalidNumberFormat,
+            EC_SystemReorderTone = 18,
+            CauseBChnUnacceptable = 19,
+            CauseCallTNotImpl = 20,
+            CauseINCallControl = 21,
+            CauseIncompatibleDestination = 22,
+            CauseInitPrefixUnallocated = 23,
+            CauseManualINClearSend = 24,
+            CauseNationalCongestionControl = 25,
+            CauseNetworkCongestion = 26,
+            CauseNoRouteforDestination = 27,
+            CauseQoSUnavailable = 28,
+            CauseTemporaryFailure = 29,
+            CauseUnrecognizedPrefix = 30,
+            FACILITYREJECTED = 31,
+            INTERNALERROR = 32,
+            SELFCALLNOTALLOWED = 33,
+            QueueFull = 34,
+            RESTRICTED_CALLER_ID = 35,
+            EmergencyCall = 36,
+            DSSD_CA = 37,
+            Qsigct = 38,
+            TONE_BYPASS = 39,
+            UTPark = 40
         }
 
         public class FailedEvent : CDataStrucMain.BasePBX
@@ -221,9 +238,18 @@ namespace ClientEngine.DataStructure
             public object localConnectionInfo;
         }
 
+        /// <summary>
+        /// Kind of hold. The program keeps the name of this value as the held call's hold type and
+        /// compares it with its own hold-type names (Consultation, Normal, Exclusive), so every name has a
+        /// value of its own.
+        /// </summary>
         public enum HoldType
         {
-            CA
+            Consultation = 0,
+            Normal = 1,
+            Exclusive = 2,
+            // A hold the client itself made for a transfer or conference.
+            CA = 3
         }
 
         public class OriginatedEvent : CDataStrucMain.BasePBX

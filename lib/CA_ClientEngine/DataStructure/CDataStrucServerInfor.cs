@@ -63,10 +63,13 @@ namespace ClientEngine.DataStructure
             ExtensionFunction
         }
 
+        /// <summary>
+        /// Association id of a contact's source: 0 the personal contacts, 1 the own server's common contacts.
+        /// </summary>
         public enum CAServerType
         {
-            COMMON,
-            PERSONAL
+            PERSONAL = 0,
+            COMMON = 1
         }
 
         public class CAServerVerifyLogin : CDataStrucMain.CommonReturn
@@ -82,13 +85,16 @@ namespace ClientEngine.DataStructure
             public bool prompted;
         }
 
+        /// <summary>
+        /// Kind of the party of a missed call.
+        /// </summary>
         public enum ContactType
         {
-            Extension,
-            Forward,
-            Group,
-            Outside,
-            Transfer
+            Extension = 0,
+            Outside = 1,
+            Forward = 2,
+            Group = 3,
+            Transfer = 4
         }
 
         public class GetCAServerComContactList : CDataStrucMain.CommonReturn
@@ -275,17 +281,20 @@ namespace ClientEngine.DataStructure
             public List<CDataStrucServerInfor.LdapInfo> ldapInfoList;
         }
 
+        /// <summary>
+        /// Connection state of a server of the network. The names src uses for one state share its value.
+        /// </summary>
         public enum NetworkStatus
         {
-            Complete,
-            Connected,
-            Init,
-            NOSTATUS,
-            Normal,
-            OFF,
-            ON,
-            connected,
-            pending
+            Init = 0,
+            NOSTATUS = Init,
+            pending = 1,
+            Connected = 2,
+            connected = Connected,
+            ON = Connected,
+            Normal = Connected,
+            Complete = Connected,
+            OFF = 3
         }
 
         public class OtherCAServersInfo
@@ -412,16 +421,23 @@ namespace ClientEngine.DataStructure
         {
         }
 
+        /// <summary>
+        /// Which part of a user profile a request reads.
+        /// </summary>
         public enum extAreaType
         {
-            Administration,
-            In
+            In = 0,
+            Administration = 1
         }
 
-        public enum serverType
+        /// <summary>
+        /// Association ids (ascId) of the servers: the own server is 1, and the first other server of the
+        /// network is 2.
+        /// </summary>
+        public class serverType
         {
-            networkServer,
-            ownServer
+            public const int ownServer = 1;
+            public const int networkServer = 2;
         }
     }
 }
