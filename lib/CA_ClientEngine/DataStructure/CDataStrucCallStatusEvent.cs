@@ -3,6 +3,35 @@ namespace ClientEngine.DataStructure
     public class CDataStrucCallStatusEvent
     {
         /// <summary>
+        /// The parties of a conference after a Conferenced event, one to three of them.
+        /// </summary>
+        public struct ConferenceConnections
+        {
+            public string newConnectionDiallingNo1;
+            public string newConnectionDiallingNo2;
+            public string newConnectionDiallingNo3;
+            public int newConnectionDeviceNo1;
+            public int newConnectionDeviceNo2;
+            public int newConnectionDeviceNo3;
+            public int associatedNIDDeviceDeviceNo1;
+            public int associatedNIDDeviceDeviceNo2;
+            public int associatedNIDDeviceDeviceNo3;
+        }
+
+        /// <summary>
+        /// The new connections after a Transferred event.
+        /// </summary>
+        public struct TransferConnections
+        {
+            public string newConnectCallID1;
+            public string newConnectCallID2;
+            public string newConnectNumber1;
+            public string newConnectNumber2;
+            public int associatedNIDDeviceNo1;
+            public int associatedNIDDeviceNo2;
+        }
+
+        /// <summary>
         /// Extra detail of a delivered call.
         /// </summary>
         public enum CallDetail
@@ -72,9 +101,9 @@ namespace ClientEngine.DataStructure
 
         public class ConferencedEvent : CDataStrucMain.BasePBX
         {
-            public object callStatus;
+            public CallStatus callStatus;
             public string ConferenceCallID;
-            public object conferenceConnections;
+            public ConferenceConnections conferenceConnections;
             public string conferencingDevice;
             public CDataStrucCallStatusEvent.EventCause eventCause;
             public string primaryOldCallID;
@@ -96,18 +125,18 @@ namespace ClientEngine.DataStructure
         public class DeliveredEvent : CDataStrucMain.BasePBX
         {
             public string alertingDevice;
-            public object associatedCalledDevice;
-            public object associatedCallingDevice;
+            public int associatedCalledDevice;
+            public int associatedCallingDevice;
             public int broadcastGroupNo;
             public CDataStrucCallStatusEvent.CallDetail callDetails;
             public string calledDevice;
-            public object calledDeviceNumber;
+            public int calledDeviceNumber;
             public string callingDevice;
             public int callingDeviceNumber;
-            public object callStatus;
+            public CallStatus callStatus;
             public int confGroupNo;
             public string connectionCallID;
-            public object connectionDeviceNo;
+            public int connectionDeviceNo;
             public string consultedDeviceID;
             public string consultedDeviceName;
             public string didName;
@@ -116,8 +145,8 @@ namespace ClientEngine.DataStructure
             public string lastRedirectionDevice;
             public string networkCalledDevice;
             public string networkCalledName;
-            public object networkCalledNumber;
-            public object networkCallingName;
+            public string networkCalledNumber;
+            public string networkCallingName;
             public string networkCallingNumber;
         }
 
@@ -145,10 +174,10 @@ namespace ClientEngine.DataStructure
             public int calledDeviceNumber;
             public string callingDevice;
             public int callingDeviceNumber;
-            public object callStatus;
+            public CallStatus callStatus;
             public int confGroupNo;
             public string establishConnectCallID;
-            public object establishConnectDeviceNo;
+            public int establishConnectDeviceNo;
             public CDataStrucCallStatusEvent.EventCause eventCause;
             public int featureNumber;
             public string lastRedirectionDevice;
@@ -156,7 +185,7 @@ namespace ClientEngine.DataStructure
             public string networkCalledName;
             public string networkCalledNumber;
             public string networkCallingDevice;
-            public object networkCallingName;
+            public string networkCallingName;
             public string networkCallingNumber;
         }
 
@@ -214,15 +243,15 @@ namespace ClientEngine.DataStructure
 
         public class FailedEvent : CDataStrucMain.BasePBX
         {
-            public object associatedCalledDevice;
+            public int associatedCalledDevice;
             public string calledDevice;
             public int calledDeviceNumber;
             public string callingDeive;
             public CDataStrucCallStatusEvent.CallStatus callStatus;
             public CDataStrucCallStatusEvent.EventCause eventCause;
             public string failedConnectCallID;
-            public object failedConnectDevNo;
-            public object failedConnectDiallingNumber;
+            public int failedConnectDevNo;
+            public string failedConnectDiallingNumber;
             public string faillingDevice;
             public int featureNumber;
             public CDataStrucMain.LocalConnectionState localConnectionInfo;
@@ -230,12 +259,12 @@ namespace ClientEngine.DataStructure
 
         public class HeldEvent : CDataStrucMain.BasePBX
         {
-            public object enumHoldType;
+            public HoldType enumHoldType;
             public string heldConnectionCallID;
-            public object heldConnectionDeviceNumber;
+            public string heldConnectionDeviceNumber;
             public string heldConnectionDiallingNumber;
-            public object holdType;
-            public object localConnectionInfo;
+            public HoldType holdType { get { return enumHoldType; } set { enumHoldType = value; } }
+            public CDataStrucMain.LocalConnectionState localConnectionInfo;
         }
 
         /// <summary>
@@ -254,18 +283,18 @@ namespace ClientEngine.DataStructure
 
         public class OriginatedEvent : CDataStrucMain.BasePBX
         {
-            public object associatedCalledDevice;
+            public int associatedCalledDevice;
             public int broadcastGroupNo;
             public string calledDevice;
-            public object calledDeviceNumber;
-            public object callStatus;
+            public int calledDeviceNumber;
+            public CallStatus callStatus;
             public int confGroupNo;
             public string originConCallID;
         }
 
         public class RetrievedEvent : CDataStrucMain.BasePBX
         {
-            public object callStatus;
+            public CallStatus callStatus;
             public string retrieveConCallID;
             public string retrieveConDeviceNumber;
             public string retrieveConDiallingNumber;
@@ -274,9 +303,9 @@ namespace ClientEngine.DataStructure
 
         public class ServiceInitiatedEvent : CDataStrucMain.BasePBX
         {
-            public object AssociatedCallingDeviceID;
+            public string AssociatedCallingDeviceID;
             public int broadcastGroupNo;
-            public object callStatus;
+            public CallStatus callStatus;
             public int confGroupNo;
             public string initiatedConnectCallID;
         }
@@ -288,7 +317,7 @@ namespace ClientEngine.DataStructure
             public int featureNumber;
             public string primaryOldCallID;
             public string secondaryOldCallID;
-            public object transferConnections;
+            public TransferConnections transferConnections;
             public string transferingDevice;
             public int transferringDeviceNumber;
             public string transferToDevice;
@@ -297,10 +326,10 @@ namespace ClientEngine.DataStructure
         public class UnconferencedEvent : CDataStrucMain.BasePBX
         {
             public string primaryCallID;
-            public object primaryConnectionInfo;
+            public CDataStrucMain.LocalConnectionState primaryConnectionInfo;
             public string primaryNID;
             public string secondaryCallID;
-            public object secondaryConnectionInfo;
+            public CDataStrucMain.LocalConnectionState secondaryConnectionInfo;
             public string secondaryNID;
         }
     }

@@ -1,15 +1,24 @@
+using System.Collections.Generic;
+
 namespace ClientEngine.DataStructure
 {
     public class CDataStrucPBXControl
     {
+        /// <summary>
+        /// Call mode used when the conference-group feature is on.
+        /// </summary>
+        public enum GroupCallMode
+        {
+            groupCall = 0
+        }
+
         public class CALogin : CDataStrucMain.CommonReturn
         {
-            public object enumLoginResult;
+            public CDataStrucMain.CALoginError enumLoginResult;
         }
 
         public class CALoginState
         {
-            public object CALoginType;
             public CDataStrucMain.ExtensionStatus kmeCaType;
             public string kmeExtNumber;
             public CDataStrucMain.ExtensionStatus solbetorCaType;
@@ -31,19 +40,19 @@ namespace ClientEngine.DataStructure
 
         public class GetAllTenantSpeedDialRevisionResult : CDataStrucMain.CommonReturn
         {
-            public object revision;
+            public int[] revision;
         }
 
         public class GetCAIPAddress : CDataStrucMain.CommonReturn
         {
             public string ipAddress;
-            public object port;
+            public int port;
             public string targetCallNo;
         }
 
         public class GetCALoginState : CDataStrucMain.CommonReturn
         {
-            public object listCALoginState;
+            public List<CALoginState> listCALoginState;
             public CDataStrucMain.APIFunctonList oriAPICall;
         }
 
@@ -81,26 +90,21 @@ namespace ClientEngine.DataStructure
             public string ctiVersion;
             public CDataStrucMain.PBXType pbxType;
             public string regionCode;
-            public object revision;
+            public int[] revision;
             public string softwareVersion;
             public CDataStrucMain.CATimeInfo timeInfor;
         }
 
         public class GetTimeService : CDataStrucMain.CommonReturn
         {
-            public object mode;
-        }
-
-        public enum GroupCallMode
-        {
-            groupCall
+            public int mode;
         }
 
         public class SetAbsentMessage : CDataStrucMain.CommonReturn
         {
-            public object AbsentMessage;
-            public object ExtensionNumber;
-            public object requestType;
+            public string AbsentMessage;
+            public string ExtensionNumber;
+            public CDataStrucMain.RequestType requestType;
         }
 
         public class SetCAIPAddress : CDataStrucMain.CommonReturn
@@ -109,7 +113,7 @@ namespace ClientEngine.DataStructure
 
         public class SetFwdDnd : CDataStrucMain.CommonReturn
         {
-            public object requestType;
+            public CDataStrucMain.RequestType requestType;
         }
 
         public class SetSystemSpeedDial : CDataStrucMain.CommonReturn

@@ -25,12 +25,12 @@ namespace ClientEngine.DataStructure
 
         public class AllAgentLoginStatusEvent : CDataStrucMain.BasePBX
         {
-            public object htAgentState;
+            public System.Collections.Hashtable htAgentState;
         }
 
         public class BackInServiceEvent : CDataStrucMain.BasePBX
         {
-            public object deviceIDType;
+            public CDataStrucMain.DeviceIDType deviceIDType;
             public int deviceNumber;
             public string dialingNumber;
         }
@@ -63,8 +63,8 @@ namespace ClientEngine.DataStructure
         {
             public string connectionCallID;
             public int featureNumber;
-            public object originatorCallingName;
-            public object originatorCallingNumber;
+            public string originatorCallingName;
+            public string originatorCallingNumber;
         }
 
         public class ConfGroupFlowStatusEvent : CDataStrucMain.BasePBX
@@ -85,7 +85,7 @@ namespace ClientEngine.DataStructure
         {
             public CDataStrucMain.DeviceCallStatusAction action;
             public CDataStrucMain.DeviceIDType deviceIDType;
-            public object deviceNumber;
+            public int deviceNumber;
             public string dialingNumber;
             public int parkArea;
             public string parkCallID;
@@ -99,17 +99,17 @@ namespace ClientEngine.DataStructure
 
         public class DeviceLineStatusEvent : CDataStrucMain.BasePBX
         {
-            public object lineStatusAscId;
+            public int lineStatusAscId;
             public CDataStrucMain.SegmentType lineStatusSegment;
-            public object listLineStatusEvent;
+            public List<LineStatusEventMember> listLineStatusEvent;
         }
 
         public class DeviceServiceStatusEvent : CDataStrucMain.BasePBX
         {
-            public object deviceIDType;
+            public CDataStrucMain.DeviceIDType deviceIDType;
             public int deviceNumber;
             public string dialingNumber;
-            public object status;
+            public CDataStrucMain.DeviceServiceStatus status;
         }
 
         public class ICDGroupMonitorEvent : CDataStrucMain.BasePBX
@@ -127,14 +127,14 @@ namespace ClientEngine.DataStructure
 
         public class LineStatusEventMember
         {
-            public object deviceID;
+            public int deviceID;
             public string extNumber;
             public CDataStrucMain.LineStatus lineStatusInfo;
         }
 
         public class LocalAlarmEvent : CDataStrucMain.BasePBX
         {
-            public object message;
+            public string message;
         }
 
         public class LocationStatusEvent : CDataStrucMain.BasePBX
@@ -150,7 +150,7 @@ namespace ClientEngine.DataStructure
 
         public class OutOfServiceEvent : CDataStrucMain.BasePBX
         {
-            public object deviceIDType;
+            public CDataStrucMain.DeviceIDType deviceIDType;
             public int deviceNumber;
             public string dialingNumber;
         }

@@ -4,6 +4,31 @@ namespace ClientEngine.DataStructure
 {
     public class CDataStrucServerInfor
     {
+        /// <summary>
+        /// The area part of a user profile.
+        /// </summary>
+        public class ExtensionArea
+        {
+            public int type;
+        }
+
+        /// <summary>
+        /// The memo of a missed call kept by the server.
+        /// </summary>
+        public class MissedCallMemo
+        {
+            public MissedCallAdditionalData additionalData;
+        }
+
+        public class MissedCallAdditionalData
+        {
+            public ContactType CallType;
+            public bool blnetworkCallFlag;
+            public int callerDeviceNumber;
+            public bool bltrunkGroupMember;
+            public int trunkGroupMember;
+        }
+
         public class CAFunction
         {
             public string absentMessage;
@@ -43,11 +68,11 @@ namespace ClientEngine.DataStructure
 
         public class CAServerContactAvailabilityEvent : CDataStrucMain.BasePBX
         {
-            public object blChatAvailable;
-            public object blPHomeAvailable;
-            public object blPMobileAvailable;
-            public object blPOfficeAvailable;
-            public object blPSecretaryAvailable;
+            public bool blChatAvailable;
+            public bool blPHomeAvailable;
+            public bool blPMobileAvailable;
+            public bool blPOfficeAvailable;
+            public bool blPSecretaryAvailable;
             public string diallingNumber;
         }
 
@@ -79,7 +104,7 @@ namespace ClientEngine.DataStructure
         public class CallBackNotificationEvent : CDataStrucMain.BasePBX
         {
             public int deviceIDType;
-            public object deviceNumber;
+            public int deviceNumber;
             public string dialingNumber;
             public int ID;
             public bool prompted;
@@ -118,7 +143,7 @@ namespace ClientEngine.DataStructure
 
         public class GetCAServerFunctionName : CDataStrucMain.CommonReturn
         {
-            public object functionNameList;
+            public List<ServerFunctionName> functionNameList;
         }
 
         public class GetCAServerIDResult : CDataStrucMain.CommonReturn
@@ -167,7 +192,7 @@ namespace ClientEngine.DataStructure
             public bool bldepartment;
             public bool blemailAddress;
             public bool blEmailToSMS;
-            public object blExchangeUserAccount;
+            public bool blExchangeUserAccount;
             public bool blextensionArea;
             public bool blfax;
             public bool blfirstName;
@@ -175,7 +200,7 @@ namespace ClientEngine.DataStructure
             public bool blimageFileUseFlag;
             public bool bllastName;
             public bool blmemo;
-            public object blnwkDepartmentNo;
+            public bool blnwkDepartmentNo;
             public bool blphoneHome;
             public bool blphoneMobile;
             public bool blphoneSecretary;
@@ -183,30 +208,30 @@ namespace ClientEngine.DataStructure
             public bool blringFileName;
             public bool blringFileUseFlag;
             public bool blsection;
-            public object blServerEnableExchangeScheduleIntegration;
+            public bool blServerEnableExchangeScheduleIntegration;
             public bool blurl1st;
             public bool blurl2nd;
             public bool blurl3rd;
             public bool bluserAdministrator;
-            public object blUserEnableExchangeScheduleIntegration;
+            public bool blUserEnableExchangeScheduleIntegration;
             public bool blvmNo;
-            public object caMode;
-            public object caStatus;
-            public object changeProfile;
+            public int caMode;
+            public int caStatus;
+            public bool changeProfile;
             public string companyName;
             public string contactName;
             public string department;
             public string emailAddress;
             public string EmailToSMS;
-            public object extensionArea;
+            public ExtensionArea extensionArea;
             public string fax;
             public string firstName;
             public string imageFileName;
             public bool imageFileUseFlag;
             public string lastName;
             public string memo;
-            public object nwkDepartmentNo;
-            public object password;
+            public int nwkDepartmentNo;
+            public string password;
             public string phoneHome;
             public string phoneMobile;
             public string phoneOffice;
@@ -215,11 +240,11 @@ namespace ClientEngine.DataStructure
             public string ringFileName;
             public bool ringFileUseFlag;
             public string section;
-            public object strExchangeUserAccount;
+            public string strExchangeUserAccount;
             public string url1st;
             public string url2nd;
             public string url3rd;
-            public object userAdministrator;
+            public bool userAdministrator;
             public int vmNo;
         }
 
@@ -230,21 +255,21 @@ namespace ClientEngine.DataStructure
 
         public class GetCAServerVersion : CDataStrucMain.CommonReturn
         {
-            public object CAServerVersion;
+            public string CAServerVersion;
         }
 
         public class GetExchangeScheduleKeyword
         {
-            public object bllocationNo;
-            public object blscheduleKeyword;
-            public object locationNo;
-            public object priority;
+            public bool bllocationNo;
+            public bool blscheduleKeyword;
+            public int locationNo;
+            public int priority;
             public string scheduleKeyword;
         }
 
         public class GetExchangeScheduleKeywordList : CDataStrucMain.CommonReturn
         {
-            public object getExchangeScheduleKeywordList;
+            public List<GetExchangeScheduleKeyword> getExchangeScheduleKeywordList;
         }
 
         public class GetSystemDataInfoCallLockLog : CDataStrucMain.CommonReturn
@@ -306,7 +331,7 @@ namespace ClientEngine.DataStructure
             public bool bIsShow;
             public string CAServerFeatureNo;
             public string CAServerIPAddress;
-            public object CAServerLoginPassword;
+            public string CAServerLoginPassword;
             public string CAServerName;
             public int CAServerPortNo;
             public string ServerID;
@@ -343,27 +368,27 @@ namespace ClientEngine.DataStructure
             public bool blmemo;
             public bool blringingTime;
             public int callCondition;
-            public object callerName;
+            public string callerName;
             public string callerNumber;
             public string callFor;
-            public object connectionDuration;
+            public int connectionDuration;
             public CDataStrucMain.CATimeInfo connectionEnd;
             public CDataStrucMain.CATimeInfo connectionStart;
             public int kind;
-            public object memo;
-            public object ringingTime;
+            public MissedCallMemo memo;
+            public int ringingTime;
         }
 
         public class ServerScheduleList
         {
-            public object endTime;
-            public object functionName;
-            public object startTime;
+            public CDataStrucMain.CATimeInfo endTime;
+            public string functionName;
+            public CDataStrucMain.CATimeInfo startTime;
         }
 
         public class ServerVMInfo
         {
-            public object ipAddress;
+            public string ipAddress;
             public string vmName;
             public string vmNumber;
         }
@@ -398,10 +423,10 @@ namespace ClientEngine.DataStructure
 
         public class SetExchangeScheduleKeyword
         {
-            public object bllocationNo;
-            public object blscheduleKeyword;
-            public object locationNo;
-            public object priority;
+            public bool bllocationNo;
+            public bool blscheduleKeyword;
+            public int locationNo;
+            public int priority;
             public CDataStrucServerInfor.ScheduleKeyword scheduleKeyword;
         }
 

@@ -1,10 +1,22 @@
+using System.Collections.Generic;
+
 namespace ClientEngine.DataStructure
 {
     public class CDataStructCallControl
     {
+        /// <summary>
+        /// One call at a device, in the answer to GetCallInfo.
+        /// </summary>
+        public class CallInfo
+        {
+            public string CallID;
+            public string deviceCallNo;
+            public CDataStrucMain.LocalConnectionState localCallState;
+        }
+
         public class AnswerCall : CDataStrucMain.CommonReturn
         {
-            public object CallID;
+            public string CallID;
         }
 
         public class BusyOverride : CDataStrucMain.CommonReturn
@@ -39,8 +51,8 @@ namespace ClientEngine.DataStructure
 
         public class ConferenceCall : CDataStrucMain.CommonReturn
         {
-            public object conferenceCallID;
-            public object orgCallNumber;
+            public string conferenceCallID;
+            public string orgCallNumber;
         }
 
         public class DNDOverride : CDataStrucMain.CommonReturn
@@ -61,7 +73,7 @@ namespace ClientEngine.DataStructure
 
         public class GetCallInfo : CDataStrucMain.CommonReturn
         {
-            public object listCallInfo;
+            public List<CallInfo> listCallInfo;
         }
 
         public class HoldCall : CDataStrucMain.CommonReturn
@@ -81,7 +93,7 @@ namespace ClientEngine.DataStructure
         public class MakeCall : CDataStrucMain.CommonReturn
         {
             public string CallID;
-            public object requestType;
+            public CDataStrucMain.RequestType requestType;
         }
 
         public class ParkCall : CDataStrucMain.CommonReturn
@@ -95,7 +107,7 @@ namespace ClientEngine.DataStructure
         public class PrepareConference : CDataStrucMain.CommonReturn
         {
             public string CallID;
-            public object initiatedCallInfo;
+            public string initiatedCallInfo;
         }
 
         public class PrepareTransfer : CDataStrucMain.CommonReturn
@@ -113,7 +125,7 @@ namespace ClientEngine.DataStructure
 
         public class SendDTMF : CDataStrucMain.CommonReturn
         {
-            public object requestType;
+            public CDataStrucMain.RequestType requestType;
         }
 
         public class SendFlash : CDataStrucMain.CommonReturn

@@ -4,16 +4,34 @@ namespace ClientEngine.DataStructure
 {
     public class CDataStructGetListMember
     {
+        /// <summary>
+        /// The phone of an extension, in its extension data.
+        /// </summary>
+        public class PhoneProperty
+        {
+            public CDataStrucMain.PortType portType;
+            public int phoneCode;
+        }
+
+        /// <summary>
+        /// Whether an extension is logged in to its incoming-call (ICD) groups.
+        /// </summary>
+        public class ICDGroupLoginLogoutState
+        {
+            public string extNumber;
+            public bool loginState;
+        }
+
         public class BroadcastGroupList
         {
-            public object broadcastGroupName;
-            public object broadcastGroupNo;
+            public string broadcastGroupName;
+            public int broadcastGroupNo;
         }
 
         public class BroadcastGroupMember
         {
-            public object dialingNumber;
-            public object groupNo;
+            public string dialingNumber;
+            public int groupNo;
         }
 
         public class COSSettingList
@@ -46,7 +64,7 @@ namespace ClientEngine.DataStructure
             public string CallID;
             public CDataStrucMain.ConfFlowStatus confFlowStatus;
             public string DialingNumber;
-            public object GroupNo;
+            public int GroupNo;
         }
 
         public class ConfGroupMemberList
@@ -63,9 +81,9 @@ namespace ClientEngine.DataStructure
 
         public class ExtensionGroupList
         {
-            public object extGroupName;
+            public string extGroupName;
             public int extGroupNo;
-            public object tenantNo;
+            public int tenantNo;
         }
 
         public class ExtensionGroupMember
@@ -81,9 +99,9 @@ namespace ClientEngine.DataStructure
 
         public class ExternalPager
         {
-            public object deviceNumber;
-            public object extensionNo;
-            public object status;
+            public int deviceNumber;
+            public string extensionNo;
+            public bool status;
         }
 
         public class ExternalSensorList
@@ -96,8 +114,8 @@ namespace ClientEngine.DataStructure
         public class FeatureList
         {
             public string featureDigits;
-            public object featureNo;
-            public object flg;
+            public int featureNo;
+            public bool flg;
         }
 
         public class GetAbsentMessage : CDataStrucMain.CommonReturn
@@ -109,22 +127,22 @@ namespace ClientEngine.DataStructure
 
         public class GetAllAbsentMessage : CDataStrucMain.CommonReturn
         {
-            public object listAbsentMessage;
+            public List<GetAbsentMessage> listAbsentMessage;
         }
 
         public class GetAllCallLockLogResult : CDataStrucMain.CommonReturn
         {
-            public object CallLogLockList;
+            public List<CDataStrucServerInfor.GetSystemDataInfoCallLockLog> CallLogLockList;
         }
 
         public class GetAllFwdDnd : CDataStrucMain.CommonReturn
         {
-            public object listFwdDnd;
+            public List<GetFwdDnd> listFwdDnd;
         }
 
         public class GetAllRemoteLockResult : CDataStrucMain.CommonReturn
         {
-            public object RemoteLockList;
+            public List<CDataStrucServerInfor.GetSystemDataInfoRemoteLock> RemoteLockList;
         }
 
         public class GetAllSxdpMaster : CDataStrucMain.CommonReturn
@@ -134,7 +152,7 @@ namespace ClientEngine.DataStructure
 
         public class GetAllWakeUpListResult : CDataStrucMain.CommonReturn
         {
-            public object WakeUpList;
+            public List<CDataStrucServerInfor.GetSystemDataInfoWakeUp> WakeUpList;
         }
 
         public class GetBroadcastGroupList : CDataStrucMain.CommonReturn
@@ -149,7 +167,7 @@ namespace ClientEngine.DataStructure
 
         public class GetCOSSettingListResult : CDataStrucMain.CommonReturn
         {
-            public object cosSettingList;
+            public List<COSSettingList> cosSettingList;
         }
 
         public class GetCentralizedVMListResult : CDataStrucMain.CommonReturn
@@ -159,12 +177,12 @@ namespace ClientEngine.DataStructure
 
         public class GetConfGroupAttendeeListResult : CDataStrucMain.CommonReturn
         {
-            public object ConfGroupAttendeeList;
+            public List<ConfGroupAttendee> ConfGroupAttendeeList;
         }
 
         public class GetConfGroupListResult : CDataStrucMain.CommonReturn
         {
-            public object ConfGroupList;
+            public List<ConfGroup> ConfGroupList;
         }
 
         public class GetConfGroupMemberListResult : CDataStrucMain.CommonReturn
@@ -181,9 +199,9 @@ namespace ClientEngine.DataStructure
         {
             public string AbsentMessage;
             public string extensionNumber;
-            public object FwdDnd;
+            public GetFwdDnd FwdDnd;
             public List<CDataStructGetListMember.MessageWaiting> listMessageWaiting;
-            public object PhoneProperty;
+            public PhoneProperty PhoneProperty;
         }
 
         public class GetExtensionGroupList : CDataStrucMain.CommonReturn
@@ -193,7 +211,7 @@ namespace ClientEngine.DataStructure
 
         public class GetExtensionGroupMember : CDataStrucMain.CommonReturn
         {
-            public object listExtensionGroupMemberList;
+            public List<ExtensionGroupMember> listExtensionGroupMemberList;
         }
 
         public class GetExternalPager : CDataStrucMain.CommonReturn
@@ -224,7 +242,7 @@ namespace ClientEngine.DataStructure
 
         public class GetICDGroupLoginLogoutState : CDataStrucMain.CommonReturn
         {
-            public object listICDGroupLoginLogoutState;
+            public List<ICDGroupLoginLogoutState> listICDGroupLoginLogoutState;
         }
 
         public class GetIncomingGroupList : CDataStrucMain.CommonReturn
@@ -239,7 +257,7 @@ namespace ClientEngine.DataStructure
 
         public class GetMessageWaiting : CDataStrucMain.CommonReturn
         {
-            public object listMessageWaiting;
+            public List<MessageWaiting> listMessageWaiting;
         }
 
         public class GetNetworkInterfaceDeviceList : CDataStrucMain.CommonReturn
@@ -275,7 +293,7 @@ namespace ClientEngine.DataStructure
 
         public class GetSystemSpeedDial : CDataStrucMain.CommonReturn
         {
-            public object listSystemSpeedDial;
+            public List<SystemSpeedDial> listSystemSpeedDial;
             public int tenantNo;
         }
 
@@ -286,7 +304,7 @@ namespace ClientEngine.DataStructure
 
         public class GetTrunkGroupMember : CDataStrucMain.CommonReturn
         {
-            public object listTrunkGroupMember;
+            public List<TrunkGroupMember> listTrunkGroupMember;
         }
 
         public class GetUMGroupList : CDataStrucMain.CommonReturn
@@ -315,17 +333,17 @@ namespace ClientEngine.DataStructure
 
         public class IncomingGroupList
         {
-            public object acdMode;
+            public int acdMode;
             public string extNumber;
-            public object groupDeviceNumber;
-            public object groupType;
+            public string groupDeviceNumber;
+            public int groupType;
             public string incomingGroupName;
-            public object incomingGroupNo;
+            public int incomingGroupNo;
         }
 
         public class IncomingGroupMember
         {
-            public object extNumber;
+            public string extNumber;
             public string groupDeviceNumber;
         }
 
@@ -336,7 +354,7 @@ namespace ClientEngine.DataStructure
 
         public class NetworkInterfaceDevice
         {
-            public object coNo;
+            public string coNo;
             public int deviceNumber;
             public int locationID;
             public bool status;
@@ -344,8 +362,8 @@ namespace ClientEngine.DataStructure
 
         public class PagingGroup
         {
-            public object deviceNumber;
-            public object status;
+            public int deviceNumber;
+            public bool status;
         }
 
         public class ParkDevice
@@ -365,22 +383,22 @@ namespace ClientEngine.DataStructure
             public string registeredDigits;
             public int serialNumber;
             public string speedDialName;
-            public object tenantNo;
+            public int tenantNo;
         }
 
         public class TrunkGroupList
         {
-            public object tenantNo;
-            public object trunkGroupName;
-            public object trunkGroupNo;
+            public int tenantNo;
+            public string trunkGroupName;
+            public int trunkGroupNo;
         }
 
         public class TrunkGroupMember
         {
-            public object coNo;
-            public object deviceNumber;
+            public int coNo;
+            public int deviceNumber;
             public string memberName;
-            public object trunkGroupNo;
+            public int trunkGroupNo;
         }
 
         public class UMGroupList
