@@ -1,5 +1,8 @@
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// The call-status events the phone system sends for each change of a call, and their causes and states.
+    /// </summary>
     public class CDataStrucCallStatusEvent
     {
         /// <summary>

@@ -2,6 +2,9 @@ using System.Collections.Generic;
 
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// Replies about incoming-call (ICD) groups and their agents.
+    /// </summary>
     public class CDataStrucICDGroup
     {
         public class AgentLoginStatus

@@ -1,7 +1,13 @@
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// Common vocabulary of the client engine: result codes, states and kinds shared by its requests, replies and events, and the base classes of the replies and events.
+    /// </summary>
     public class CDataStrucMain
     {
+        /// <summary>
+        /// Request kinds named when a request id is made (CClientEngineClientIF.GenerateReqID).
+        /// </summary>
         public enum APIFunctonList
         {
             APICheckLoginExt,
@@ -23,6 +29,9 @@ namespace ClientEngine.DataStructure
             StartCAMonitor
         }
 
+        /// <summary>
+        /// How a connection to a server ended.
+        /// </summary>
         public enum AbortType
         {
             NotifiedOnly
@@ -47,11 +56,18 @@ namespace ClientEngine.DataStructure
             Unsupported = NA
         }
 
+        /// <summary>
+        /// Application that logs in to a CA server.
+        /// </summary>
         public enum AppTitle
         {
             CAG_AppNetwork
         }
 
+        /// <summary>
+        /// Base of every reply and event: the association id of the phone system or CA server it came
+        /// from (1 for the own server).
+        /// </summary>
         public class BasePBX
         {
             public int ascId;
@@ -69,6 +85,9 @@ namespace ClientEngine.DataStructure
             ServerBusy = 3
         }
 
+        /// <summary>
+        /// A date and time as the phone system or CA server sends it.
+        /// </summary>
         public struct CATimeInfo
         {
             public int year;
@@ -80,6 +99,9 @@ namespace ClientEngine.DataStructure
             public bool utc;
         }
 
+        /// <summary>
+        /// Whether a conference group is fixed or made for one conference.
+        /// </summary>
         public enum CONFGROUPTYPE
         {
             FIXGROUP = 0,
@@ -98,6 +120,9 @@ namespace ClientEngine.DataStructure
             DBYTE = 2
         }
 
+        /// <summary>
+        /// Base of every reply: the id of the request it answers and its result.
+        /// </summary>
         public class CommonReturn : BasePBX
         {
             public int reqId;
@@ -128,6 +153,9 @@ namespace ClientEngine.DataStructure
             CONF_FLOW_STATUS_ON_HOLD = HOLD
         }
 
+        /// <summary>
+        /// One member of a conference group as SetConfGroupFunctionList sends it.
+        /// </summary>
         public class ConfGroupFunction
         {
             public string DialingNumber;
@@ -148,17 +176,26 @@ namespace ClientEngine.DataStructure
             Stop = 3
         }
 
+        /// <summary>
+        /// Change reported by a device call-status event.
+        /// </summary>
         public enum DeviceCallStatusAction
         {
             Hold,
             Release
         }
 
+        /// <summary>
+        /// Kind of device call-status change.
+        /// </summary>
         public enum DeviceCallStatusType
         {
             RetrieveAfter
         }
 
+        /// <summary>
+        /// Kind of extension data that changed (SystemDataChangedEvent).
+        /// </summary>
         public enum DeviceDatatype
         {
             AbsentMessage,
@@ -169,6 +206,9 @@ namespace ClientEngine.DataStructure
             WakeUpCall
         }
 
+        /// <summary>
+        /// Kind of device a device number names.
+        /// </summary>
         public enum DeviceIDType
         {
             None = 0,
@@ -176,6 +216,9 @@ namespace ClientEngine.DataStructure
             OutsideLine = 2
         }
 
+        /// <summary>
+        /// Service state of a device.
+        /// </summary>
         public enum DeviceServiceStatus
         {
             InService,
@@ -437,6 +480,9 @@ namespace ClientEngine.DataStructure
             SELFLEAVE = 7
         }
 
+        /// <summary>
+        /// Model of the phone system.
+        /// </summary>
         public enum PBXType
         {
             CIX40,
@@ -450,6 +496,9 @@ namespace ClientEngine.DataStructure
             UNKNOWN
         }
 
+        /// <summary>
+        /// When the call window pops up.
+        /// </summary>
         public enum PopupConfig
         {
             Disable
@@ -590,17 +639,26 @@ namespace ClientEngine.DataStructure
             Normal = 3
         }
 
+        /// <summary>
+        /// Which devices a line-status event is about.
+        /// </summary>
         public enum SegmentType
         {
             OutsideLine
         }
 
+        /// <summary>
+        /// Whether system data or extension data changed.
+        /// </summary>
         public enum SystemDataChangedType
         {
             DeviceData,
             SystemData
         }
 
+        /// <summary>
+        /// Kind of system data that changed (SystemDataChangedEvent).
+        /// </summary>
         public enum SystemDataType
         {
             ServiceStatusLockButton,
@@ -608,6 +666,9 @@ namespace ClientEngine.DataStructure
             TrunkGroupMemberInfo
         }
 
+        /// <summary>
+        /// Kind of failure of a request.
+        /// </summary>
         public enum UniversalFailureType
         {
             ERROR,

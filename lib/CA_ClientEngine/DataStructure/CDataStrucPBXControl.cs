@@ -2,6 +2,9 @@ using System.Collections.Generic;
 
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// Replies to the login, monitor and phone-system setting requests.
+    /// </summary>
     public class CDataStrucPBXControl
     {
         /// <summary>
@@ -17,12 +20,16 @@ namespace ClientEngine.DataStructure
             public CDataStrucMain.CALoginError enumLoginResult;
         }
 
+        /// <summary>
+        /// Login state of one extension, in the answer to GetCALoginState. src reads the extension and
+        /// its state under two spellings; both read the same value.
+        /// </summary>
         public class CALoginState
         {
-            public CDataStrucMain.ExtensionStatus kmeCaType;
             public string kmeExtNumber;
-            public CDataStrucMain.ExtensionStatus solbetorCaType;
-            public string solbetorExtNumber;
+            public CDataStrucMain.ExtensionStatus kmeCaType;
+            public string solbetorExtNumber { get { return kmeExtNumber; } set { kmeExtNumber = value; } }
+            public CDataStrucMain.ExtensionStatus solbetorCaType { get { return kmeCaType; } set { kmeCaType = value; } }
         }
 
         public class CALogout : CDataStrucMain.CommonReturn

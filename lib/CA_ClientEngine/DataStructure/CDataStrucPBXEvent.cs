@@ -2,6 +2,9 @@ using System.Collections.Generic;
 
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// Live events of the phone system and the CA server other than the call-status events.
+    /// </summary>
     public class CDataStrucPBXEvent
     {
         public class APIError : CDataStrucMain.BasePBX

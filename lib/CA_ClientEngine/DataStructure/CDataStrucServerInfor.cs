@@ -2,6 +2,9 @@ using System.Collections.Generic;
 
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// Replies, events and records of the CA server: user profiles, function lists, departments, voice mail, missed calls, schedules and the other servers of the network.
+    /// </summary>
     public class CDataStrucServerInfor
     {
         /// <summary>
@@ -357,6 +360,7 @@ namespace ClientEngine.DataStructure
 
         public class ServerFunctionName
         {
+            public int Location;
         }
 
         public class ServerMissedCall

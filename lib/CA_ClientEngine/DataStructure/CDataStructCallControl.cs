@@ -2,8 +2,20 @@ using System.Collections.Generic;
 
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// Replies to the call-control requests (make, answer, hold, transfer, conference, park ...).
+    /// </summary>
     public class CDataStructCallControl
     {
+        /// <summary>
+        /// Kind of the far end of a call, as the console keeps it by name.
+        /// </summary>
+        public enum CallType
+        {
+            Doorphone = 1,
+            Sensor = 2
+        }
+
         /// <summary>
         /// One call at a device, in the answer to GetCallInfo.
         /// </summary>

@@ -2,6 +2,9 @@ using System.Collections.Generic;
 
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// Replies to the list requests of the login download (groups, trunks, speed dials, features, voice mail ...) and the members of those lists.
+    /// </summary>
     public class CDataStructGetListMember
     {
         /// <summary>
