@@ -266,7 +266,17 @@ namespace ClientEngine.DataStructure
             public string heldConnectionCallID;
             public string heldConnectionDeviceNumber;
             public string heldConnectionDiallingNumber;
-            public HoldType holdType { get { return enumHoldType; } set { enumHoldType = value; } }
+            public HoldType holdType
+            {
+                get
+                {
+                    return enumHoldType;
+                }
+                set
+                {
+                    enumHoldType = value;
+                }
+            }
             public CDataStrucMain.LocalConnectionState localConnectionInfo;
         }
 

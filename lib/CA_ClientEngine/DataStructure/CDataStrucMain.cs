@@ -582,11 +582,11 @@ namespace ClientEngine.DataStructure
 
         /// <summary>
         /// Result of a request, carried in reqResult of every reply (CommonReturn).
-        /// A request that acts (call control, Set requests, login) answers None when the phone system or
-        /// server has accepted it; a request that reads (Get requests, the monitors) may answer None first
-        /// when it has been sent, then Success with its data; Fail when it failed. Continue marks a part of
-        /// a list with more parts to follow, NoData an answer without data. The other names src uses for
-        /// these results share their values.
+        /// A request that acts (call control, most Set requests) answers None when the phone system or
+        /// server has accepted it; a request that reads (logins, Get requests, the monitors) may answer None
+        /// first when it has been sent, then Success with its data; either answers Fail when it failed.
+        /// Continue marks a part of a list with more parts to follow, NoData an answer without data. The
+        /// other names src uses for these results share their values.
         /// </summary>
         public enum RequestCommonResult
         {

@@ -28,8 +28,28 @@ namespace ClientEngine.DataStructure
         {
             public string kmeExtNumber;
             public CDataStrucMain.ExtensionStatus kmeCaType;
-            public string solbetorExtNumber { get { return kmeExtNumber; } set { kmeExtNumber = value; } }
-            public CDataStrucMain.ExtensionStatus solbetorCaType { get { return kmeCaType; } set { kmeCaType = value; } }
+            public string solbetorExtNumber
+            {
+                get
+                {
+                    return kmeExtNumber;
+                }
+                set
+                {
+                    kmeExtNumber = value;
+                }
+            }
+            public CDataStrucMain.ExtensionStatus solbetorCaType
+            {
+                get
+                {
+                    return kmeCaType;
+                }
+                set
+                {
+                    kmeCaType = value;
+                }
+            }
         }
 
         public class CALogout : CDataStrucMain.CommonReturn
