@@ -17,7 +17,6 @@ using CA.Logout;
 using CA.Main;
 using Components.CDialog;
 using Components.CForm;
-using Components.CUtility;
 using CSupervisor;
 using GlobalData.DataStructure;
 using LoggerIF;

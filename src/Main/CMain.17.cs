@@ -26,8 +26,6 @@ using ClientEngine.DataStructure;
 
 using Components.CCustomItems;
 using Components.CDialog;
-using Components.CGroupWindow;
-using Components.CTabCtrl;
 
 using GlobalData.DataStructure;
 

@@ -23,8 +23,6 @@ using GlobalData.Configuration.InifileConfig;
 using GlobalData.Configuration.UserSetting;
 
 using Components.CCustomItems;
-using Components.CCustomItems.EventArgsClass;
-using Components.CResources;
 using Components.CForm;
 
 using LoggerIF;

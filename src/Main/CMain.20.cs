@@ -16,7 +16,6 @@ using Components.CForm;
 using Components.CDialog;
 using LoggerIF;
 using System.Linq;
-using Components.CLogonForm;
 
 namespace CA.Main
 {

@@ -24,17 +24,6 @@ using ClientEngine.Controller;
 using CA;
 using Components.CForm;
 using Components.CCustomItems;
-using Components.CPhoneLines;
-using Components.CButtonControl;
-using Components.CButtonForCSTA;
-using Components.CProgressBar;
-using Components.CMsgBoxDefault;
-using Components.CMsgBoxWarning;
-using Components.CGroupDetailControl;
-using Components.CSpeedButton;
-using Components.CMenuControl;
-using Components.CDockableWindow;
-using Components.CMyCommon;
 using LoggerIF;
 using CA.DataBase;
 using IniFiles;
@@ -50,7 +39,7 @@ using CA.DataStructure;
 using System.Runtime.CompilerServices;
 using static ClientEngine.DataStructure.CDataStructCallControl;
 using ClientEngine;
-using CA.Components;
+using Components;
 using System.Runtime.Serialization.Json;
 
 

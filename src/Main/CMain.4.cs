@@ -20,7 +20,6 @@ using CA.CallControl;
 
 using Components.CDialog;
 using CA.Outlook;
-using Components.Customs;
 using LDAP = CA.Ldap;
 
 namespace CA.Main

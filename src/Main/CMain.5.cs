@@ -10,9 +10,7 @@ using CA.Global;
 using CA.Global.SettingsManager.Configuration;
 using Components.CCustomItems;
 using Components.CDialog;
-using Components.CExtensionSetting;
 using Components.CForm;
-using Components.CGoTo;
 using LoggerIF;
 
 

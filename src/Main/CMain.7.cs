@@ -14,7 +14,6 @@ using CA.CRM;
 using CA.Login;
 
 using Components.CForm;
-using Components.CControl;
 
 namespace CA.Main
 {
