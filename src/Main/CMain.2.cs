@@ -731,7 +731,7 @@ namespace CA.Main
             AbsentMessageIcon.updateContactAbsentMsgEvent += new EventHandler<EventArgs<List<string>, bool>>(UpdateContactAbsentMsg_Event);
             CClsCallControl.GetCallControlInstance().MainScreen += new EventHandler(MainScreen_Event);
             CClsCallControl.GetCallControlInstance().UpdateMissCall += new EventHandler(UpdateMissCall_Event);
-            CClsCallControl.GetCallControlInstance().UTPhoneDelayHandler.ConnectionClearedEventHandler += new EventHandler<EventArgs<ConnectionClearedEvent>>(CClsCallControl_ConnectionClearedEventHandler);
+            CClsCallControl.GetCallControlInstance().UTPhoneDelayHandler.ConnectionClearedEventHandler += new EventHandler<EventArgs<ClientEngine.DataStructure.CDataStrucCallStatusEvent.ConnectionClearedEvent>>(CClsCallControl_ConnectionClearedEventHandler);
             myCA.m_HideLeftWindowEvent += new EventHandler<EventArgs<int>>(HideLeftWindowChanged_Event);
             myCA.m_GetMainWindowState += new EventHandler(GetWindowState_Event);
             // This is a static system event. The handler stays subscribed for the life of the
