@@ -715,6 +715,31 @@ namespace CA.Main
     }
 
     /// <summary>
+    /// Columns of the contact table, used by name through ToString().
+    /// </summary>
+    public enum COL_CONTACT_LIST
+    {
+      Contact_Name,
+      Last_Name,
+      First_Name,
+      Phone_Office
+    }
+
+    /// <summary>
+    /// Columns of the table cadb_NetworkConnection in their stored order, used by name through
+    /// ToString().
+    /// </summary>
+    public enum COL_NETWORK_CONNECTION
+    {
+      ID = 0,
+      IP_Address,
+      BIsConnected,
+      PbxName,
+      PortNo,
+      ContactListGroup
+    }
+
+    /// <summary>
     /// This is Static Value to use Checking Function on Common Contactlist Name When LDAP Save it
     /// </summary>
     public enum COMCONTACT_FUN
@@ -912,6 +937,26 @@ namespace CA.Main
       CommunicationMore,
       RCMOnSpace
     }
+
+    /// <summary>
+    /// Index of a list table of the application database in CDBSetting.strAPISQLSelect, the
+    /// same order in which SetupDBApplication loads the tables.
+    /// </summary>
+    public enum DBTBL_CONTACT
+    {
+      db_trunk_member = 1,
+      db_ext_group_list = 2,
+      db_ext_group_member = 3,
+      db_icd_group_list = 4,
+      db_icd_group_member = 5,
+      db_vmgrouplist = 6,
+      db_vmgroupmember = 7,
+      db_broadcast_list = 8,
+      db_broadcast_grpmem = 9,
+      DB_SPEEDDIALLIST = 10,
+      db_trunkgrouplist = 11,
+      db_featurelist = 12
+    }
 		/// <summary>
 		/// This is TableName index No. To increment and decrement it easily
 		/// </summary>
@@ -1031,6 +1076,14 @@ namespace CA.Main
             db_MyUsingPhone,
 		}															//	public enum DBTBL_INTEGER
 
+    /// <summary>
+    /// Index of a table of the user database in CDBSetting.strSQLSelect, used outside the load
+    /// loop of SetupDBUser.
+    /// </summary>
+    public enum DBTBL_SUB
+    {
+      db_message_list = 17
+    }
 
     /// <summary>
     /// Api's Parameter Name To use in querying
@@ -1544,6 +1597,65 @@ namespace CA.Main
       /// </summary>
       DB_APPINFO = 0,
       DB_USER
+    }
+
+    /// <summary>
+    /// Key of the single row of the login information in cadb_appInfo.
+    /// </summary>
+    public enum DB_LOGIN
+    {
+      DB_LOGIN_ID = 1
+    }
+
+    /// <summary>
+    /// Index of each table of the user database in the load order of SetupDBUser, the same
+    /// index as its name in strSQLtable and its prefix in CDBSetting.strSQLSelect.
+    /// </summary>
+    public enum DB_OBJ_INDEX
+    {
+      TBL_FUNCTIONLIST = 0,
+      TBL_OPTION,
+      TBL_LOGIN,
+      TBL_HISTORY,
+      TBL_SPEEDDIAL,
+      TBL_DIALHISTORY,
+      TBL_CONTACT,
+      TBL_KEYMAPPING,
+      TBL_DIALMODIFY,
+      TBL_GRIDVIEWSETTING,
+      TBL_DIRECTCALL,
+      TBL_SUPERVISOR,
+      TBL_FWDINHISTORY,
+      TBL_FWDEXHISTORY,
+      TBL_LDAPSERVERLIST,
+      TBL_LDAPNAMELIST,
+      TBL_CONTACTGROUPLIST,
+      TBL_MESSAGE,
+      TBL_FUNCTIONKEY,
+      TBL_ABSENTMESSAGICON,
+      TBL_ABSENTMESSAGICONLINK,
+      TBL_DEFTRANSLATEDFUNCTLIST,
+      TBL_ACCOUNTHISTORY,
+      TBL_CETRALIZED_VM,
+      TBL_KEYMAPPINGV2,
+      TBL_KEYMAPPINGV2INFO,
+      TBL_CONFGROUP,
+      TBL_CONFGROUPMEMBER,
+      TBL_USERSETTINGS,
+      TBL_MYLIST,
+      TBL_MYLISTTAB,
+      TBL_SERVER,
+      TBL_MYLISTCONTACTGROUP,
+      TBL_FOLLOWME,
+      TBL_MYUSINGPHONE
+    }
+
+    /// <summary>
+    /// Key of the single row of cadb_option.
+    /// </summary>
+    public enum DB_OPTION
+    {
+      DB_OPTION_ID = 1
     }
 
     /// <summary>
