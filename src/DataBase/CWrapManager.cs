@@ -1070,6 +1070,14 @@ namespace CA.DataBase
         }
 
         /// <summary>
+        /// Imports the contacts of a CSV file: they replace the whole contact list.
+        /// </summary>
+        public static bool ContactList(DataTable dt_Contacts)
+        {
+            return ContactList(dt_Contacts, -1, true, false);
+        }
+
+        /// <summary>
         /// Writes contacts. strModifiedKeys == -1 adds rows. Any other value updates existing rows,
         /// matched by the ContactID column when the input has one, otherwise by strModifiedKeys.
         /// With csvImport or cpyExt set, every input row is taken. Otherwise only the first input
