@@ -67,8 +67,8 @@ namespace CA.DataBase
         }
 
         /// <summary>
-        /// Opens the file at strPath as the application or the user connection, closing the one
-        /// held before. Returns true when the new connection is open.
+        /// Opens the file at strPath as the application or the user connection. The connection
+        /// held before must be closed by the caller. Returns true when the new connection is open.
         /// </summary>
         public static bool OpenConn(string strPath, CEnum.DB_INTEGER iDatabase)
         {
@@ -81,12 +81,10 @@ namespace CA.DataBase
                 sConn.Open();
                 if (iDatabase == CEnum.DB_INTEGER.DB_APPINFO)
                 {
-                    CloseConnection(CDB_SETTING.APP_SQCONN);
                     CDB_SETTING.APP_SQCONN = sConn;
                 }
                 else
                 {
-                    CloseConnection(CDB_SETTING.USER_SQCONN);
                     CDB_SETTING.USER_SQCONN = sConn;
                 }
                 blnRet = CWrapManager.IsConnectionOn(sConn);
