@@ -27,7 +27,6 @@ using CA.UtilityTools;
 using CA_ChatEngine;
 using Components.CDialog;
 using Components.CForm;
-using Components.CUtility;
 using CSupervisor;
 using GlobalData.DataStructure;
 using LoggerIF;

@@ -4,13 +4,10 @@ namespace CA.Main
     using CA.CallControl;
     using CA.ChatEngine;
     using CA.Common;
-    using CA.Components;
-    using CA.Components.CContactListControl;
-    using CA.Components.CContactListControl.CContactListInterface;
-    using CA.Components.CCustomItems;
-    using CA.Components.CDialog;
-    using CA.Components.CForm;
-    using CA.Components.CTabView;
+    using Components;
+    using Components.CCustomItems;
+    using Components.CDialog;
+    using Components.CForm;
     using CA.Contact;
     using CA.Contact.Search;
     using CA.ContactList;

@@ -2,8 +2,36 @@ using System.Collections.Generic;
 
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// Replies, events and records of the CA server: user profiles, function lists, departments, voice mail, missed calls, schedules and the other servers of the network.
+    /// </summary>
     public class CDataStrucServerInfor
     {
+        /// <summary>
+        /// The area part of a user profile.
+        /// </summary>
+        public class ExtensionArea
+        {
+            public int type;
+        }
+
+        /// <summary>
+        /// The memo of a missed call kept by the server.
+        /// </summary>
+        public class MissedCallMemo
+        {
+            public MissedCallAdditionalData additionalData;
+        }
+
+        public class MissedCallAdditionalData
+        {
+            public ContactType CallType;
+            public bool blnetworkCallFlag;
+            public int callerDeviceNumber;
+            public bool bltrunkGroupMember;
+            public int trunkGroupMember;
+        }
+
         public class CAFunction
         {
             public string absentMessage;
@@ -43,11 +71,11 @@ namespace ClientEngine.DataStructure
 
         public class CAServerContactAvailabilityEvent : CDataStrucMain.BasePBX
         {
-            public object blChatAvailable;
-            public object blPHomeAvailable;
-            public object blPMobileAvailable;
-            public object blPOfficeAvailable;
-            public object blPSecretaryAvailable;
+            public bool blChatAvailable;
+            public bool blPHomeAvailable;
+            public bool blPMobileAvailable;
+            public bool blPOfficeAvailable;
+            public bool blPSecretaryAvailable;
             public string diallingNumber;
         }
 
@@ -63,10 +91,13 @@ namespace ClientEngine.DataStructure
             ExtensionFunction
         }
 
+        /// <summary>
+        /// Association id of a contact's source: 0 the personal contacts, 1 the own server's common contacts.
+        /// </summary>
         public enum CAServerType
         {
-            COMMON,
-            PERSONAL
+            PERSONAL = 0,
+            COMMON = 1
         }
 
         public class CAServerVerifyLogin : CDataStrucMain.CommonReturn
@@ -76,19 +107,22 @@ namespace ClientEngine.DataStructure
         public class CallBackNotificationEvent : CDataStrucMain.BasePBX
         {
             public int deviceIDType;
-            public object deviceNumber;
+            public int deviceNumber;
             public string dialingNumber;
             public int ID;
             public bool prompted;
         }
 
+        /// <summary>
+        /// Kind of the party of a missed call.
+        /// </summary>
         public enum ContactType
         {
-            Extension,
-            Forward,
-            Group,
-            Outside,
-            Transfer
+            Extension = 0,
+            Outside = 1,
+            Forward = 2,
+            Group = 3,
+            Transfer = 4
         }
 
         public class GetCAServerComContactList : CDataStrucMain.CommonReturn
@@ -112,7 +146,7 @@ namespace ClientEngine.DataStructure
 
         public class GetCAServerFunctionName : CDataStrucMain.CommonReturn
         {
-            public object functionNameList;
+            public List<ServerFunctionName> functionNameList;
         }
 
         public class GetCAServerIDResult : CDataStrucMain.CommonReturn
@@ -161,7 +195,7 @@ namespace ClientEngine.DataStructure
             public bool bldepartment;
             public bool blemailAddress;
             public bool blEmailToSMS;
-            public object blExchangeUserAccount;
+            public bool blExchangeUserAccount;
             public bool blextensionArea;
             public bool blfax;
             public bool blfirstName;
@@ -169,7 +203,7 @@ namespace ClientEngine.DataStructure
             public bool blimageFileUseFlag;
             public bool bllastName;
             public bool blmemo;
-            public object blnwkDepartmentNo;
+            public bool blnwkDepartmentNo;
             public bool blphoneHome;
             public bool blphoneMobile;
             public bool blphoneSecretary;
@@ -177,30 +211,30 @@ namespace ClientEngine.DataStructure
             public bool blringFileName;
             public bool blringFileUseFlag;
             public bool blsection;
-            public object blServerEnableExchangeScheduleIntegration;
+            public bool blServerEnableExchangeScheduleIntegration;
             public bool blurl1st;
             public bool blurl2nd;
             public bool blurl3rd;
             public bool bluserAdministrator;
-            public object blUserEnableExchangeScheduleIntegration;
+            public bool blUserEnableExchangeScheduleIntegration;
             public bool blvmNo;
-            public object caMode;
-            public object caStatus;
-            public object changeProfile;
+            public int caMode;
+            public int caStatus;
+            public bool changeProfile;
             public string companyName;
             public string contactName;
             public string department;
             public string emailAddress;
             public string EmailToSMS;
-            public object extensionArea;
+            public ExtensionArea extensionArea;
             public string fax;
             public string firstName;
             public string imageFileName;
             public bool imageFileUseFlag;
             public string lastName;
             public string memo;
-            public object nwkDepartmentNo;
-            public object password;
+            public int nwkDepartmentNo;
+            public string password;
             public string phoneHome;
             public string phoneMobile;
             public string phoneOffice;
@@ -209,11 +243,11 @@ namespace ClientEngine.DataStructure
             public string ringFileName;
             public bool ringFileUseFlag;
             public string section;
-            public object strExchangeUserAccount;
+            public string strExchangeUserAccount;
             public string url1st;
             public string url2nd;
             public string url3rd;
-            public object userAdministrator;
+            public bool userAdministrator;
             public int vmNo;
         }
 
@@ -224,21 +258,21 @@ namespace ClientEngine.DataStructure
 
         public class GetCAServerVersion : CDataStrucMain.CommonReturn
         {
-            public object CAServerVersion;
+            public string CAServerVersion;
         }
 
         public class GetExchangeScheduleKeyword
         {
-            public object bllocationNo;
-            public object blscheduleKeyword;
-            public object locationNo;
-            public object priority;
+            public bool bllocationNo;
+            public bool blscheduleKeyword;
+            public int locationNo;
+            public int priority;
             public string scheduleKeyword;
         }
 
         public class GetExchangeScheduleKeywordList : CDataStrucMain.CommonReturn
         {
-            public object getExchangeScheduleKeywordList;
+            public List<GetExchangeScheduleKeyword> getExchangeScheduleKeywordList;
         }
 
         public class GetSystemDataInfoCallLockLog : CDataStrucMain.CommonReturn
@@ -275,17 +309,20 @@ namespace ClientEngine.DataStructure
             public List<CDataStrucServerInfor.LdapInfo> ldapInfoList;
         }
 
+        /// <summary>
+        /// Connection state of a server of the network. The names src uses for one state share its value.
+        /// </summary>
         public enum NetworkStatus
         {
-            Complete,
-            Connected,
-            Init,
-            NOSTATUS,
-            Normal,
-            OFF,
-            ON,
-            connected,
-            pending
+            Init = 0,
+            NOSTATUS = Init,
+            pending = 1,
+            Connected = 2,
+            connected = Connected,
+            ON = Connected,
+            Normal = Connected,
+            Complete = Connected,
+            OFF = 3
         }
 
         public class OtherCAServersInfo
@@ -297,7 +334,7 @@ namespace ClientEngine.DataStructure
             public bool bIsShow;
             public string CAServerFeatureNo;
             public string CAServerIPAddress;
-            public object CAServerLoginPassword;
+            public string CAServerLoginPassword;
             public string CAServerName;
             public int CAServerPortNo;
             public string ServerID;
@@ -323,6 +360,7 @@ namespace ClientEngine.DataStructure
 
         public class ServerFunctionName
         {
+            public int Location;
         }
 
         public class ServerMissedCall
@@ -334,27 +372,27 @@ namespace ClientEngine.DataStructure
             public bool blmemo;
             public bool blringingTime;
             public int callCondition;
-            public object callerName;
+            public string callerName;
             public string callerNumber;
             public string callFor;
-            public object connectionDuration;
+            public int connectionDuration;
             public CDataStrucMain.CATimeInfo connectionEnd;
             public CDataStrucMain.CATimeInfo connectionStart;
             public int kind;
-            public object memo;
-            public object ringingTime;
+            public MissedCallMemo memo;
+            public int ringingTime;
         }
 
         public class ServerScheduleList
         {
-            public object endTime;
-            public object functionName;
-            public object startTime;
+            public CDataStrucMain.CATimeInfo endTime;
+            public string functionName;
+            public CDataStrucMain.CATimeInfo startTime;
         }
 
         public class ServerVMInfo
         {
-            public object ipAddress;
+            public string ipAddress;
             public string vmName;
             public string vmNumber;
         }
@@ -389,10 +427,10 @@ namespace ClientEngine.DataStructure
 
         public class SetExchangeScheduleKeyword
         {
-            public object bllocationNo;
-            public object blscheduleKeyword;
-            public object locationNo;
-            public object priority;
+            public bool bllocationNo;
+            public bool blscheduleKeyword;
+            public int locationNo;
+            public int priority;
             public CDataStrucServerInfor.ScheduleKeyword scheduleKeyword;
         }
 
@@ -412,16 +450,23 @@ namespace ClientEngine.DataStructure
         {
         }
 
+        /// <summary>
+        /// Which part of a user profile a request reads.
+        /// </summary>
         public enum extAreaType
         {
-            Administration,
-            In
+            In = 0,
+            Administration = 1
         }
 
-        public enum serverType
+        /// <summary>
+        /// Association ids (ascId) of the servers: the own server is 1, and the first other server of the
+        /// network is 2.
+        /// </summary>
+        public class serverType
         {
-            networkServer,
-            ownServer
+            public const int ownServer = 1;
+            public const int networkServer = 2;
         }
     }
 }
