@@ -1,11 +1,8 @@
 using CA.Main;
 using ClientEngine;
 using ClientEngine.DataStructure;
-using CustomSettingsIF;
-using DBMigration;
 using LdapCommunicationsHelper;
 using LoggerIF;
-using MessageHelper;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,10 +5,7 @@ using System.Data.SQLite;
 using System.IO;
 using CA.DataBase;
 using LdapCommunicationsHelper;
-using CA.WrapMessaging;
 using CA.Main;
-using CA.Com;
-using CA.ContactModule;
 using CA.Forms;
 
 

@@ -13,11 +13,8 @@ using System.Data.SQLite;
 
 using CA.Main;
 
-using CA.DataTransfer;
 
-using buildTimeVer;
 
-using clientVer;
 
 namespace CA.DataBase
 

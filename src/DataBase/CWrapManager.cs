@@ -2,7 +2,6 @@ namespace CA.DataBase
 {
     using ClientEngine.DataStructure;
     using ClientEngine.Event;
-    using CommonUtil;
     using LoggerIF;
     using Lorvolin.CA.OutlookIntegrationDataContracts;
     using System;
