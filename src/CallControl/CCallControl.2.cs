@@ -4,7 +4,7 @@ using System.Data;
 
 using CA.Common;
 using CA.Main;
-using CA.Main.CEnum;
+using static CA.Main.CEnum;
 using CA.DataAccess;
 using GlobalData;
 

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 using CA.UI;
-using CA.Global;
+using CA.Main;
 using CA.Utility;
 using CA.CallControl;
 

@@ -11,8 +11,8 @@ using CA.Main;
 using CA.Function_Key;
 using ClientEngine.Controller;
 
-using GlobalData = GlobalData;
-using CA.Main.CEnum;
+using GlobalData;
+using static CA.Main.CEnum;
 
 namespace CA.CallControl
 {

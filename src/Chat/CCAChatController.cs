@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using CA.Global;
 using TALVINIX.Shared.ChatEngine;
 using CA.DataBase;
 using CA.Main;

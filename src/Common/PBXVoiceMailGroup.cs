@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CA.Main;
-using CA.Global;
 using ClientEngine.DataStructure;
 
 namespace CA.Common

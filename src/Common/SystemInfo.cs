@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Security;
-using CA.Global;//log
+using CA.Main;//log
 
 namespace CA.Common
 {

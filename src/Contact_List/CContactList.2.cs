@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Windows.Forms;
-using CA.Main.CEnum;
+using static CA.Main.CEnum;
 using Components.CCustomItems;
 using Components.CCustomItems.CListViewColumnSorter;
 using Components.CCustomItems.CTextBoxValidate;

@@ -22,9 +22,7 @@ using WMPLib;
 using System.Data.SQLite;
 using System.Data;
 using WCFServiceWebRole;
-using CA_Global.Enums;
 using OutlookInterface;
-using CA_Global.Constants;
 
 namespace CA.Contact_List
 {

@@ -380,6 +380,14 @@ namespace CA.Main
 
 
     /// <summary>
+    /// Auto_Idle option: 0 turns idle tracking on
+    /// </summary>
+    public enum AutoIdle
+    {
+      SET_AUTO_IDLE = 0
+    }
+
+    /// <summary>
     /// Indicate broadcast call status
     /// </summary>
     public struct BroadcastCallStatus
@@ -408,6 +416,14 @@ namespace CA.Main
       MoveUp,		//Move UP Button Clicked
       MoveDown	//Move Down Button Clicked      
     }															//	public enum ButtonClickType
+
+    /// <summary>
+    /// Call state of the own extension, as CDataBuffer.strCallStatus holds it
+    /// </summary>
+    public enum CACallStatus
+    {
+      NOT_IN_CALL = (int)ClientEngine.DataStructure.CDataStrucMain.LineStatus.EXT_IDLE
+    }
 
     /// <summary>
     /// Indicate Contact's Availability Type : Such as Phone-Office
@@ -477,14 +493,54 @@ namespace CA.Main
     {
       /// <summary>
       /// Personal 0 through MYList 5; a new contact source should go at the end to keep the
-      /// existing numbers.
+      /// existing numbers. CAContactList and CAMyList are other names of Personal and MYList.
       /// </summary>
       Personal = 0,
       Common,
       SpeedDial,
       Ldap,
       Network,
-      MYList
+      MYList,
+      MagixPerAndSharedContact,
+      PersonalGroup,
+      CAContactList = Personal,
+      CAMyList = MYList
+    }
+
+    /// <summary>
+    /// Operation buttons of the contact panel, as the operation index ExecuteOperation takes;
+    /// in supervisor mode ExecuteICDOperation reads Mobile, Home, VoiceMsg and EMail as redirect,
+    /// login, logout and listen-in.
+    /// </summary>
+    public enum CAControlButton
+    {
+      Office = 0,
+      Mobile = 1,
+      Home = 2,
+      VoiceMsg = 10,
+      EMail = 11,
+      WebAccess = 12,
+      Chat = 13,
+      ChatCallback = 15
+    }
+
+    /// <summary>
+    /// Kind of a call event in the CA server's call log
+    /// </summary>
+    public enum CAEventKind
+    {
+      VOICE_PLACED = 0,
+      VOICE_RECEIVED,
+      VOICE_HELD,
+      VOICE_RETRIEVED
+    }
+
+    /// <summary>
+    /// Ext_Flag of a contact: 0 when the number is an extension of the phone system
+    /// </summary>
+    public enum CAExtensionFlag
+    {
+      CHECK_OFF = 0
     }
 
     /// <summary>
@@ -637,6 +693,17 @@ namespace CA.Main
       initial = 3
     }
 
+    /// <summary>
+    /// Fixed icons of imgContactStatus
+    /// </summary>
+    public enum CAMajorStatus
+    {
+      SharedIndividual = 18,
+      Normal = 19,
+      ComPC = 20,
+      ComMobile = 21
+    }
+
 		/// <summary>
 		/// This is Menu Item's Operation Type
 		/// </summary>
@@ -661,19 +728,48 @@ namespace CA.Main
       CL_DOORPHONE	//DoorPhone
     }
     /// <summary>
+    /// Offsets added to CAPcMode.PersonalContact to pick a status icon of imgContactStatus:
+    /// logged in +2, starred absent message +4, and talking or ringing moves the idle row (6) to
+    /// the calling row (12).
+    /// </summary>
+    public enum CAMinorStatus
+    {
+      BusyClosed = 2,
+      Lew = 4,
+      Busy = 6,
+      Ring = 6
+    }
+
+    /// <summary>
     /// CA Mode(Smart version)
     /// </summary>
     public enum CAMode
     {
         /// <summary>
-        /// Explicit values 0 to 5; each trial mode sits right after its full mode.
+        /// Explicit values 0 to 5; each trial mode sits right after its full mode. The modes from
+        /// 6 on are ones the program compares with but never sets.
         /// </summary>
         basic = 0,
         pro = 1,
         protrial = 2,
         supervisor = 3,
         console = 4,
-        consoletrial = 5
+        consoletrial = 5,
+        OPERATOR_MODE = 6,
+        Station = 7,
+        Unknown = 8,
+        advance = 9,
+        client = 10,
+        home = 11,
+        none = 12,
+        normal = 13,
+        operation = 14,
+        personal = 15,
+        personalplus = 16,
+        professional = 17,
+        smallGroup = 18,
+        standard = 19,
+        user = 20
     }
     /// <summary>
     /// MyList(Callcontrol) Operation Button
@@ -712,6 +808,14 @@ namespace CA.Main
       OP_OUTLOOKINTEGRATION,
       OP_ABOUT,
       LENGTH
+    }
+
+    /// <summary>
+    /// First status icon of a personal contact in imgContactStatus: the idle row
+    /// </summary>
+    public enum CAPcMode
+    {
+      PersonalContact = 6
     }
 
     /// <summary>
@@ -810,7 +914,8 @@ namespace CA.Main
             CALLMODE_PRECONFERENCE,
             CALLMODE_CONFERENCE,
             CALLMODE_BROADCAST,
-            CALLMODE_TAKEOVER
+            CALLMODE_TAKEOVER,
+            CALLMODE_READY
         }
 
     /// <summary>
@@ -859,6 +964,28 @@ namespace CA.Main
     }
 
     /// <summary>
+    /// Call states whose names the call tables store as text
+    /// </summary>
+    public enum Call_Status
+    {
+      Idle = 0,
+      Talking,
+      Busy,
+      COBusy,
+      OffHook,
+      NotValid
+    }
+
+    /// <summary>
+    /// Device type of a callback
+    /// </summary>
+    public enum CallbackID
+    {
+      PHONE = 0,
+      CO = 1
+    }
+
+    /// <summary>
     /// This is Enumerated about Callback Type
     /// </summary>
     internal enum CallbackUIMode
@@ -874,6 +1001,15 @@ namespace CA.Main
     }
 
     /// <summary>
+    /// The clear result kept in CCallControl.pClearListenIn: None when no request waits for the
+    /// listen-in to end
+    /// </summary>
+    public enum ClearCallAfterListenIn
+    {
+      None = 0
+    }
+
+    /// <summary>
     /// This is Mode of Displaying CommonContact
     /// </summary>
     public enum CommonContactDisplayMode
@@ -883,6 +1019,14 @@ namespace CA.Main
       /// </summary>
       None = 0,
       Bracket
+    }
+
+    /// <summary>
+    /// States of the conference of the conference room
+    /// </summary>
+    public struct ConferenceState
+    {
+      public const CA.DataAccess.clsConferenceData.CONFSTATUS Normal = CA.DataAccess.clsConferenceData.CONFSTATUS.STARTED;
     }
 
     /// <summary>
@@ -1547,6 +1691,44 @@ namespace CA.Main
     }
 
     /// <summary>
+    /// CC_Mode and Park_Mode: 0 is the expanded (details) view, 1 the compact view
+    /// </summary>
+    public enum DISPLAY_MODE
+    {
+      DETAILS_MODE = 0
+    }
+
+    /// <summary>
+    /// Values of dcCallState in the call tables
+    /// </summary>
+    public struct DTBL_CALLState
+    {
+      public const string CT_IDLE = "Idle";
+      public const string CT_OFFHOOK = "OffHook";
+      public const string CT_CONFERENCED = "Conferenced";
+      public const string CT_NOTVALID = "NotValid";
+    }
+
+    /// <summary>
+    /// Values of dcConfMark in the call tables
+    /// </summary>
+    public struct DTBL_CALL_CONFMARK
+    {
+      public const string CF_NOTVALID = "NotValid";
+    }
+
+    /// <summary>
+    /// Columns of the contact data table, by name
+    /// </summary>
+    public enum DTBL_CONTACTCOL
+    {
+      ContactType,
+      CAStatus,
+      IsICDGroup,
+      IsICDLogin
+    }
+
+    /// <summary>
     /// Structure of DataTable Column for Device Line Status
     /// </summary>
     public struct DTBL_DEVICELINESTATUS
@@ -1557,6 +1739,14 @@ namespace CA.Main
       public const string DLS_EXT = "dcLineExt";
       public const string DLS_STATUS = "dcLineStatus";
       public const string DLS_SERVERTYPE = "dcLineServerType";
+    }
+
+    /// <summary>
+    /// Columns of the option data table, by name
+    /// </summary>
+    public enum DTBL_OPTIONCOL
+    {
+      P_Auto_Transfer
     }
 
     /// <summary>
@@ -1714,6 +1904,26 @@ namespace CA.Main
       public const string UMPRESENCENO = "UMPresenceNo";
     }
     /// <summary>
+    /// AM_Mode of a function: the absent message is the function name (0), the stored message
+    /// (1), the date and time (2) or "Available" (3)
+    /// </summary>
+    public enum FL_ModeEnum
+    {
+      Default = 0,
+      CustomMessage = 1,
+      DateTime = 2,
+      AvailabilityStatus = 3
+    }
+
+    /// <summary>
+    /// Feature numbers of the phone system's feature list, for CGlobalDialModifier.GetFeatureNum
+    /// </summary>
+    public struct FeatureID
+    {
+      public const int FeatureID_OutsideLinePrefix = 2;
+    }
+
+    /// <summary>
     /// Enumerated Type of Import File
     /// </summary>
     public enum FileType
@@ -1744,12 +1954,13 @@ namespace CA.Main
     public enum FollowMeType
     {
       /// <summary>
-      /// Same order as FollowMeStrType; Custom is 3.
+      /// Same order as FollowMeStrType; Custom is 3. Off (follow-me not in use) has no text there.
       /// </summary>
       Office = 0,
       Mobile = 1,
       Home = 2,
-      Custom = 3
+      Custom = 3,
+      Off = 4
     }
 
     /// <summary>
@@ -1772,6 +1983,29 @@ namespace CA.Main
       public const string COL_EXTSETTING = "EXT_Setting"; 
       public const string COL_OUTSIDELINE = "Outside_Setting";
     }
+    /// <summary>
+    /// Call conditions of the CA server's call log (NoAnswer, Abandoned, Busy, Unknown) and of
+    /// the history's Call_Con column (Blank 0, Busy 1 for not answered, Question 5)
+    /// </summary>
+    public enum HISTORY_CALLCONDITION
+    {
+      Blank = 0,
+      Busy = 1,
+      NoAnswer = 2,
+      Abandoned = 3,
+      Unknown = 4,
+      Question = 5
+    }
+
+    /// <summary>
+    /// History Type of a missed incoming call: 0 not answered, 1 the line was reached
+    /// </summary>
+    public enum HISTORY_DIRECTION
+    {
+      NoAnswer = 0,
+      Busy = 1
+    }
+
 		/// <summary>
 		/// Hold Mode
 		/// </summary>
@@ -1847,6 +2081,15 @@ namespace CA.Main
       Talking = 4
     }
 
+    /// <summary>
+    /// Feature access codes; BNR access reaches a number of another PBX in the network, the
+    /// network call feature (5)
+    /// </summary>
+    public enum IPOFeatureAccessCode
+    {
+      FA_Code_BNRAccess = 5
+    }
+
 		/// <summary>
 		/// Specify the KeyModifiers for HotKey
 		/// </summary>
@@ -1887,6 +2130,22 @@ namespace CA.Main
       public const string functionName = "Function Name";
 
       public const string dummyCol = "Dummy"; //For Stackable GridView's Label Column
+    }
+
+    /// <summary>
+    /// Windows messages
+    /// </summary>
+    public enum Msg
+    {
+      WM_HOTKEY = 0x0312
+    }
+
+    /// <summary>
+    /// Columns of the contact list grid, by name
+    /// </summary>
+    public enum NameOfDGView
+    {
+      Contact
     }
 
 		/// <summary>
@@ -1930,6 +2189,33 @@ namespace CA.Main
     }
 
     /// <summary>
+    /// Follow-me state in which outgoing calls are kept in the history: at the office
+    /// </summary>
+    public enum ON_OFF_DUTY
+    {
+      ON_DUTY = (int)FollowMeType.Office
+    }
+
+    /// <summary>
+    /// Option_Sheet: the option pages of the local (basic) or the server mode
+    /// </summary>
+    public enum OptionSheet
+    {
+      BASIC = 0,
+      SERVER = 1
+    }
+
+    /// <summary>
+    /// PhoneType of a search result, as the contact device of the CSV file: phone, door, sensor
+    /// </summary>
+    public enum PhoneType
+    {
+      PhoneNumber = 0,
+      Door = 1,
+      Sensor = 2
+    }
+
+    /// <summary>
     /// This is Presence Status
     /// Using when i set the combobox in PreselectionAlarm
     /// </summary>
@@ -1946,6 +2232,16 @@ namespace CA.Main
       All
     }
 
+    /// <summary>
+    /// AM_Mode of a function as the absent message icon reads it
+    /// </summary>
+    public enum REMOTE_TYPE
+    {
+      NORMAL = 0,
+      SPECIAL = 1,
+      NONE = 2
+    }
+
 		/// <summary>
 		/// Define Table Name And Database case
 		/// </summary>
@@ -1960,6 +2256,14 @@ namespace CA.Main
       ParkCall,
       TwoWayRec,
       VMTransfer
+    }
+
+    /// <summary>
+    /// WParam of the softphone's message to CA: its window handle is in LParam
+    /// </summary>
+    public enum SPWParamForCAMsg
+    {
+      CURRENT_HANDLE = 1
     }
 
 		/// <summary>
@@ -1981,6 +2285,26 @@ namespace CA.Main
       LogoutIdle
     }
 
+    /// <summary>
+    /// Positions in the revision list of the phone system; they match the list numbers in
+    /// CConstant (TRUNK_GROUP_LIST 1 ... BROADCAST_GROUP_MEMBER 13)
+    /// </summary>
+    public enum TableType
+    {
+      FEATURE_LIST = 0,
+      TRUNK_GROUP = 1,
+      EXTENSION_GROUP = 2,
+      INCOMING_GROUP = 5,
+      VM_GROUP = 6,
+      TRUNK_GROUP_MEMBER = 7,
+      EXTENSION_GROUP_MEMBER = 8,
+      INCOMING_GROUP_MEMBER = 9,
+      VM_GROUP_MEMBER = 10,
+      SYSTEM_SPEED_DIAL = 11,
+      BROADCAST_GR = 12,
+      BROADCAST_GR_MEMBER = 13
+    }
+
     public enum UTHoldType
     {
       /// <summary>
@@ -1993,6 +2317,14 @@ namespace CA.Main
       Unknown = 0
     }
 
+    /// <summary>
+    /// Window height of a console or supervisor user on a small screen
+    /// </summary>
+    public enum WindowResizeLEHeight
+    {
+      CallLog = 600
+    }
+
     public enum WindowType
     {
         /// <summary>
@@ -2000,6 +2332,14 @@ namespace CA.Main
         /// </summary>
         Call = 0,
         MemoReminder
+    }
+
+    /// <summary>
+    /// CA modes by the names the database code uses
+    /// </summary>
+    public struct eCA_MODE
+    {
+      public const CAMode BASIC_MODE = CAMode.basic;
     }
     #endregion
     }									//	public class CEnum

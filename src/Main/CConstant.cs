@@ -37,6 +37,56 @@ namespace CA.Main
 		public const string CALLTYPE_NETWORK = "Network" ;
 		public const string CALLTYPE_DISA = "DISA" ;
 		/// <summary>
+		/// Call states, directions and trunk kinds as the call tables store them, untranslated.
+		/// </summary>
+		public const string CT_RINGING = "Ringing";
+		public const string CT_BUSY = "Busy";
+		public const string CT_COBUSY = "COBusy";
+		public const string CT_DND = "DND";
+		public const string CT_TALKING = "Talking";
+		public const string CT_HOLD = "Hold";
+		public const string CT_CONFERENCED = "Conferenced";
+		public const string DIRECTION_CALLIN = "IN";
+		public const string DIRECTION_CALLOUT = "OUT";
+		public const string TRUNK_INTERNAL = "Internal";
+		public const string TRUNK_EXTERNAL = "External";
+		/// <summary>
+		/// Column names of the call tables (see CEnum.DTBL_CALLCOL).
+		/// </summary>
+		public const string DB_COL_DC_CALLSTATE = "dcCallState";
+		public const string DB_COL_DC_IS_HELD = "dcIsHeld";
+		public const string DTBL_COL_CALL_DETAIL = "dcCallDetail";
+		public const string DTBL_COL_CONF_GROUP_NO = "dcConfGroupNo";
+		public const string DTBL_COL_CONF_GROUP_NAME = "dcConfGroupName";
+		public const string DTBL_COL_CONF_CALL_DIRECTION = "dcConfCallDirection";
+		public const string DTBL_COL_FEATURE_NUMBER = "dcFeatureNumber";
+		public const string STR_SPACE = " ";
+		/// <summary>
+		/// Category and rule of the code-analysis message that an unused private member raises.
+		/// </summary>
+		public const string SUPPRESS_QUALITY = "Microsoft.CodeQuality";
+		public const string SUPPRESS_QUALITY_UNUSED = "IDE0051:RemoveUnusedPrivateMembers";
+
+		/// <summary>
+		/// Feature numbers of the phone system's feature list: 2 is the outside line (automatic
+		/// line access).
+		/// </summary>
+		public enum FeatureCodeType
+		{
+			OUTSIDEAUTO = 2
+		}
+
+		/// <summary>
+		/// Contact menu operations, as the operation index CScreen.ExecuteOperation takes.
+		/// </summary>
+		public enum MenuIndex
+		{
+			MENUINDEX_LOADFROMCSV = 8,
+			MENUINDEX_SAVECONTACTTOCSV = 9,
+			MENUINDEX_SAVECONTACTTOXML = 22,
+			MENUINDEX_LOADFROMXML = 23
+		}
+		/// <summary>
 		/// Language ids are not translated. They do not change when the display language changes.
 		/// </summary>
 		public const string LANG_FOLDER="language";

@@ -91,7 +91,7 @@ namespace CA.Main
 			set
 			{
 				currentCAMode = value;
-				GlobalData.CData.CurrentCAMode = value;
+				GlobalData.CData.CurrentCAMode = (GlobalData.CData.CAMode)value;
 			}
 		}
 
@@ -227,6 +227,89 @@ namespace CA.Main
             public static string m_strOptionBrowseRingOutsideFile = Environment.CurrentDirectory;
             public static string m_strOptionBrowseRingIntercomFile = Environment.CurrentDirectory;
             public static string m_strOptionBrowseRingSensorFile = Environment.CurrentDirectory;
+        }
+
+        /// <summary>
+        /// Columns of the call tables the console reads, by name
+        /// </summary>
+        public enum CAcqDataPrivateUserCall
+        {
+            id,
+            dcCallState,
+            dcCallType,
+            dcCallExtension,
+            dcCallfor,
+            dcCallTrunkUsed,
+            dcCallStartTime,
+            dcAssociatedDevice,
+            dcLastRedirectDev,
+            dcDDIName,
+            dcExtraInfo,
+            dcIsHeld,
+            dcVMCallInfo,
+            dcFeatureNumber,
+            dcConfGroupNo,
+            dcConfGroupName
+        }
+
+        /// <summary>
+        /// Column names and values of the call tables (see CEnum.DTBL_CALLCOL and CEnum.CallStatus)
+        /// </summary>
+        public const string CALL_EXTENTION = "dcCallExtension";
+        public const string CALL_CALL_FOR = "dcCallfor";
+        public const string CALL_FEATURE_NUMBER = "dcFeatureNumber";
+        public const string CALL_LOG_START_TIME = "dcCallStartTime";
+        public const string CALL_LOG_END_TIME = "dcCallEndTime";
+        public const string CALL_LOG_HISTORY_START_TIME = "dcHistoryStartTime";
+        public const string CALL_LOG_RING_END_TIME = "dcRingEndTime";
+        public const string CALL_LOG_PRV_STATE = "dcPrevCallState";
+        public const string CALL_LOG_EXTRA_INFO = "dcExtraInfo";
+        public const string CALL_CALL_TYPE_PHONE = "Phone";
+        public const string CALL_DIR_INCOMING = "IN";
+        public const string CALL_STATE_TALKING = "Talking";
+        public const string CALL_STATE_HOLD = "Hold";
+        public const string CALL_STATE_CONFERENCED = "Conferenced";
+
+        /// <summary>
+        /// ExtFlag of a contact: 0 for an extension of the phone system (friend or common contact)
+        /// </summary>
+        public enum ContactFlag
+        {
+            Friend = 0
+        }
+
+        /// <summary>
+        /// Forward/DND menu items, as the index ExecuteFwdDndFunction takes
+        /// </summary>
+        public enum FwdDND
+        {
+            CancelFwdDND = 0,
+            FwdVM = 1,
+            FwdPhoneMobile = 2,
+            FwdPhoneHome = 3,
+            FwdPhoneSecretary = 4,
+            DND = 5,
+            AdvanceSetting = 6
+        }
+
+        /// <summary>
+        /// Option_SearchDial (iSearchDial): typing goes to the search box (0) or the dial box (1)
+        /// </summary>
+        public enum SearchDial
+        {
+            Search = 0,
+            Dial = 1
+        }
+
+        /// <summary>
+        /// The key mappings, kept in GlobalData.CData for the parts that do not know this class
+        /// </summary>
+        public static GlobalData.DataAccess.clsKeyMappingData KeyMappingData
+        {
+            get
+            {
+                return GlobalData.CData.KeyMappingData;
+            }
         }
 
         public static CEnum.DocumentType DocumentType = CEnum.DocumentType.CSV;		//imports/exports with ToolStripMenuItem - document type

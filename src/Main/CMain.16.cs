@@ -17,7 +17,6 @@ namespace CA.Main
     using MultipleWindowPrompt;
     using CA.Configurator;
     using CA.CustomSetting;
-    using CA.Global;
     using ClientEngine.DataStructure.CDataStrucUserManagement;
     using ClientEngine.DataStructure.CDataStrucNCTS;
     using ClientEngine.DataStructure.CDataStrucMCDSwitching;

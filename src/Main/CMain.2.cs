@@ -17,13 +17,7 @@ using CA.DataStructure;
 using CA.Functionlist;
 
 using GlobalData;
-using GlobalData.ResourceHandling;
-using GlobalData.CommonFunc;
-using GlobalData.Configuration.BranchConfiguration;
-using GlobalData.CmdArguments;
 using GlobalData.DataStructure;
-using GlobalData.Configuration.InifileConfig;
-using GlobalData.Configuration.UserSetting;
 using CA.DataBase.Standard;
 using CA_Languages;
 

@@ -18,7 +18,7 @@ using CA_Languages;
 using ClientEngine.Controller;
 using Components.CForm;
 using LoggerIF;
-using CEnum = CA_Global.CEnum;
+using CEnum = CA.Main.CEnum;
 
 namespace CA.Main
 {
@@ -228,7 +228,7 @@ namespace CA.Main
             DispAllChildWindows();
             #endregion
 
-            if (this.Visible && this.WindowState != FormWindowState.Minimized && CDataBuffer.CurrentCAMode != CA_Global.CEnum.CAMode.console && CDataBuffer.CurrentCAMode != CA_Global.CEnum.CAMode.consoletrial)
+            if (this.Visible && this.WindowState != FormWindowState.Minimized && CDataBuffer.CurrentCAMode != CEnum.CAMode.console && CDataBuffer.CurrentCAMode != CEnum.CAMode.consoletrial)
             {
                 foreach (DictionaryEntry de in sortedHTActiveCalls)
                 {
@@ -275,7 +275,7 @@ namespace CA.Main
             }
             else
             {
-                if (CDataBuffer.CurrentCAMode == CA_Global.CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CA_Global.CEnum.CAMode.consoletrial) // If it's console, put Call Backs in front because blinking function is not available
+                if (CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial) // If it's console, put Call Backs in front because blinking function is not available
                 {
                     if (CA.CallControl.CWindowsMediaPlayer.GetPlayerInstance().IsBalloonVisible())
                     {

@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using CA;
-using CA.Global;
-using CA.Global.SettingsManager.Configuration;
 using Com.Media.VideoChat;
 using Components.CCustomItems;
 using Components.CDialog;
@@ -28,19 +26,19 @@ namespace CA.Main
                 List<string> changedFunctionLst = new List<string>();
 
                 bool boIsFunctionExist = false;
-                for (int i = 0, j = CA.Global.CDataBuffer.dtblFunctionList.Rows.Count; i < j; i++)
+                for (int i = 0, j = CDataBuffer.dtblFunctionList.Rows.Count; i < j; i++)
                 {
-                    int id = int.Parse(Global.CDataBuffer.dtblFunctionList.Rows[i]["ID"].ToString());
+                    int id = int.Parse(CDataBuffer.dtblFunctionList.Rows[i]["ID"].ToString());
                     
-                    int num = (int)Global.CDataBuffer.dtblFunctionList.Rows[i]["Sequence"];
+                    int num = (int)CDataBuffer.dtblFunctionList.Rows[i]["Sequence"];
                     // Only sequences 1 to 6 are the built-in presence labels that have
                     // translations. Rows outside this range keep their text as it is.
                     if (num > 0 && num < 7)
                     {
-                        string str = Global.CDataBuffer.dtblFunctionList.Rows[i]["FN_Name"].ToString();
-                        string strAbsent = Global.CDataBuffer.dtblFunctionList.Rows[i]["AM_Message"].ToString();
-                        string fn = GetTranslatedFunction(Global.CDataBuffer.dtblFunctionList.Rows[i]["FN_Name"].ToString(), num);
-                        string msg = GetTranslatedFunction(Global.CDataBuffer.dtblFunctionList.Rows[i]["AM_Message"].ToString(), num);
+                        string str = CDataBuffer.dtblFunctionList.Rows[i]["FN_Name"].ToString();
+                        string strAbsent = CDataBuffer.dtblFunctionList.Rows[i]["AM_Message"].ToString();
+                        string fn = GetTranslatedFunction(CDataBuffer.dtblFunctionList.Rows[i]["FN_Name"].ToString(), num);
+                        string msg = GetTranslatedFunction(CDataBuffer.dtblFunctionList.Rows[i]["AM_Message"].ToString(), num);
 
                         // A row counts as changed when either its function name or its absence
                         // message differs from the translated form. Both translated strings are
@@ -64,16 +62,16 @@ namespace CA.Main
                         // The row is written back even when nothing changed. GetTranslatedFunction
                         // returns its input when no translation matches, so an unchanged row keeps
                         // its value.
-                        Global.CDataBuffer.dtblFunctionList.Rows[i]["FN_Name"] = GetTranslatedFunction(Global.CDataBuffer.dtblFunctionList.Rows[i]["FN_Name"].ToString(), num);
-                        Global.CDataBuffer.dtblFunctionList.Rows[i]["AM_Message"] = GetTranslatedFunction(Global.CDataBuffer.dtblFunctionList.Rows[i]["AM_Message"].ToString(), num);
+                        CDataBuffer.dtblFunctionList.Rows[i]["FN_Name"] = GetTranslatedFunction(CDataBuffer.dtblFunctionList.Rows[i]["FN_Name"].ToString(), num);
+                        CDataBuffer.dtblFunctionList.Rows[i]["AM_Message"] = GetTranslatedFunction(CDataBuffer.dtblFunctionList.Rows[i]["AM_Message"].ToString(), num);
 
                         // In local mode each row is saved by its ID as the loop runs. In server
                         // mode the whole table is sent once after the loop.
-                        if (!Global.CDataBuffer.boIsServerMode)
+                        if (!CDataBuffer.boIsServerMode)
                         {
                             if (boIsFunctionExist)
                             {
-                                CA.DataBase.CWrapManager.FunctionList(CA.Global.CDataBuffer.dtblFunctionList, id);
+                                CA.DataBase.CWrapManager.FunctionList(CDataBuffer.dtblFunctionList, id);
                             }
                         }
                     }
@@ -81,9 +79,9 @@ namespace CA.Main
 
                 if (boIsFunctionExist)
                 {
-                    if (Global.CDataBuffer.boIsServerMode)
+                    if (CDataBuffer.boIsServerMode)
                     {
-                        SaveFunctionListToServer(Global.CDataBuffer.dtblFunctionList, true);
+                        SaveFunctionListToServer(CDataBuffer.dtblFunctionList, true);
                     }
                     else
                     {
@@ -127,39 +125,39 @@ namespace CA.Main
                     switch (seq)
                     {
                         case 1:
-                            if (strTrans.Equals(CA.Global.CConstant.GetInstance.FL_EN_AVAILABLE))
+                            if (strTrans.Equals(CConstant.GetInstance.FL_EN_AVAILABLE))
                             {
-                                str = CA.Global.CConstant.GetInstance.FL_AVAILABLE;
+                                str = CConstant.GetInstance.FL_AVAILABLE;
                             }
                             break;
                         case 2:
-                            if (strTrans.Equals(CA.Global.CConstant.GetInstance.FL_EN_URGENT_ONLY))
+                            if (strTrans.Equals(CConstant.GetInstance.FL_EN_URGENT_ONLY))
                             {
-                                str = CA.Global.CConstant.GetInstance.FL_URGENT_ONLY;
+                                str = CConstant.GetInstance.FL_URGENT_ONLY;
                             }
                             break;
                         case 3:
-                            if (strTrans.Equals(CA.Global.CConstant.GetInstance.FL_EN_WILLRETURNSOON))
+                            if (strTrans.Equals(CConstant.GetInstance.FL_EN_WILLRETURNSOON))
                             {
-                                str = CA.Global.CConstant.GetInstance.FL_WILLRETURNSOON;
+                                str = CConstant.GetInstance.FL_WILLRETURNSOON;
                             }
                             break;
                         case 4:
-                            if (strTrans.Equals(CA.Global.CConstant.GetInstance.FL_EN_INAMEETING))
+                            if (strTrans.Equals(CConstant.GetInstance.FL_EN_INAMEETING))
                             {
-                                str = CA.Global.CConstant.GetInstance.FL_INAMEETING;
+                                str = CConstant.GetInstance.FL_INAMEETING;
                             }
                             break;
                         case 5:
-                            if (strTrans.Equals(CA.Global.CConstant.GetInstance.FL_EN_NOTATMYDESK))
+                            if (strTrans.Equals(CConstant.GetInstance.FL_EN_NOTATMYDESK))
                             {
-                                str = CA.Global.CConstant.GetInstance.FL_NOTATMYDESK;
+                                str = CConstant.GetInstance.FL_NOTATMYDESK;
                             }
                             break;
                         case 6:
-                            if (strTrans.Equals(CA.Global.CConstant.GetInstance.FL_EN_GONEHOME))
+                            if (strTrans.Equals(CConstant.GetInstance.FL_EN_GONEHOME))
                             {
-                                str = CA.Global.CConstant.GetInstance.FL_GONEHOME;
+                                str = CConstant.GetInstance.FL_GONEHOME;
                             }
                             break;
                     }
@@ -234,7 +232,7 @@ namespace CA.Main
             if (bTimerHold1s)
             {
                 Console.WriteLine("[CMain] holdTimer_Tick");
-                CA.Global.CDataBuffer.bIsHold = false;
+                CDataBuffer.bIsHold = false;
                 bTimerHold1s = false;
             }
             else
@@ -354,9 +352,9 @@ namespace CA.Main
 
                 // These modes use the wide layout with the pnl_ICD panel, so the minimum size and
                 // the panel are reset before the window shrinks to its login size.
-                if (Global.CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor
-                    || Global.CDataBuffer.CurrentCAMode == CEnum.CAMode.console
-                    || Global.CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial)
+                if (CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor
+                    || CDataBuffer.CurrentCAMode == CEnum.CAMode.console
+                    || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial)
                 {
                     this.MinimumSize = fixedSize;
                     this.pnl_ICD.Visible = false;
@@ -393,23 +391,23 @@ namespace CA.Main
 
         private void setCATitle()
         {
-            if (Global.CDataBuffer.CurrentCAMode == CEnum.CAMode.basic)
+            if (CDataBuffer.CurrentCAMode == CEnum.CAMode.basic)
             {
                 this.Text = "Communication Assistant Basic-Express";
             }
-            else if (Global.CDataBuffer.CurrentCAMode == CEnum.CAMode.pro)
+            else if (CDataBuffer.CurrentCAMode == CEnum.CAMode.pro)
             {
                 this.Text = "Communication Assistant Pro";
             }
-            else if (Global.CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor)
+            else if (CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor)
             {
                 // A console or console-trial mode that also matched here would get the Supervisor
                 // title, so this branch order matters only for supervisor itself; console and
                 // console trial fall through to the next branch.
                 this.Text = "Communication Assistant Supervisor";
             }
-            else if (Global.CDataBuffer.CurrentCAMode == CEnum.CAMode.console
-                    || Global.CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial)
+            else if (CDataBuffer.CurrentCAMode == CEnum.CAMode.console
+                    || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial)
             {
                 this.Text = "Communication Assistant Operator Console";
             }
@@ -426,7 +424,7 @@ namespace CA.Main
         private void CAClose(bool bForce)
         {
             // The trial run date is saved only when the trial's first file exists.
-            if (CA.Login.CLogin.CAUserMode == Global.CEnum.CAMode.protrial && CA.Login.TrialValidation.firstFileExist())
+            if (CA.Login.CLogin.CAUserMode == CEnum.CAMode.protrial && CA.Login.TrialValidation.firstFileExist())
             {
                 CA.Login.TrialValidation.saveLastRunDate();
             }
@@ -519,7 +517,7 @@ namespace CA.Main
             {
                 int adjustedHeight = 0;
 
-                if (Global.CDataBuffer.iSearchDial.Equals(1))
+                if (CDataBuffer.iSearchDial.Equals(1))
                 {
                     // The fixed numbers are the content heights for each search and dial layout.
                     // The difference between Height and ClientSize.Height is the border and title
@@ -552,7 +550,7 @@ namespace CA.Main
                 // stored height of 0 means none was ever saved.
                 if (iLastHeight == -1)
                 {   
-                    iLastHeight = (int)CA.Global.CDataBuffer.dtblAppInfo.Rows[0]["Y_Height"];
+                    iLastHeight = (int)CDataBuffer.dtblAppInfo.Rows[0]["Y_Height"];
                     if (iLastHeight == 0)
                     {
                         if (SystemInformation.PrimaryMonitorSize.Height <= CMain.m_HeightOfWindow)
@@ -626,7 +624,7 @@ namespace CA.Main
 
                 // The normal mode client height is saved before switching, so a later switch back
                 // can restore it. It is not saved while already compact or while maximized.
-                if (this.m_CACurrDisplayMode != Global.CEnum.CAMainUI.compact && iLastHeight != -1 && this.WindowState != FormWindowState.Maximized)
+                if (this.m_CACurrDisplayMode != CEnum.CAMainUI.compact && iLastHeight != -1 && this.WindowState != FormWindowState.Maximized)
                 {
                     this.iLastHeight = this.ClientSize.Height;
                 }

@@ -9,7 +9,6 @@ using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using System.Security.Principal;
 using System.Net.NetworkInformation;
-using CA.Global;
 using CA.Screen;
 using System.Data;
 using System.Linq;

@@ -24,8 +24,6 @@ using CA.Ldap;
 using CA.RedirectedAlert;
 using System.Text;
 using System.Globalization;
-using GlobalDataIF;
-using GlobalDataIF.Structure;
 using CA.Contact_List;
 using CA_Components.CWindow;
 using System.Data.SqlClient;
@@ -771,7 +769,7 @@ namespace CA.Main
                     }
                     else
                     {
-                        CMessageBox.GetInstances().showMsg(Languages.CConstant.GetInstance.MBX_CHAT_FAILESTABLISHCHAT);
+                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CHAT_FAILESTABLISHCHAT);
 
                         if (strOutlookChatExt.Equals(chatPartyExtNumber))
                             strOutlookChatExt = string.Empty;
@@ -929,9 +927,9 @@ namespace CA.Main
                     if (!blAvailable)
                     {
                         string noAddBlockMsg = string.Empty;
-                        noAddBlockMsg += Languages.CConstant.GetInstance.ES_EXTENSION;
+                        noAddBlockMsg += CConstant.GetInstance.ES_EXTENSION;
                         noAddBlockMsg += ctt_temp;
-                        noAddBlockMsg += Languages.CConstant.GetInstance.CHAT_MBX_CHATDISABLECBCANCEL;
+                        noAddBlockMsg += CConstant.GetInstance.CHAT_MBX_CHATDISABLECBCANCEL;
 
                         CMessageBox cmb;
                         cmb = new CMessageBox();

@@ -15,7 +15,6 @@ using CA.CallControl;
 using CA.DataBase;
 using CA.Contact;
 using CA.Function_Key;
-using CA.Message;
 using Components.CContactList;
 using Components.CDialog;
 using Components.CInterface;
@@ -47,7 +46,7 @@ namespace CA.Main
         {
             // When iSearchDial is not 1, the key passes through untouched and bIsMouseScroll is
             // not reset.
-            if (CA.DataBase.CDataBuffer.iSearchDial.Equals(1))
+            if (CDataBuffer.iSearchDial.Equals(1))
             {
                 // This subscribes the wheel handler again on every key press. Each extra copy of
                 // the handler only sets the same flag and refocuses, but the invocation list keeps
@@ -443,7 +442,7 @@ namespace CA.Main
 				// mode. For example, "Sales" becomes "[Sales]".
 				if (contactType == CEnum.CAContactType.Common || contactType == CEnum.CAContactType.Network )
 				{
-					if (CDataBuffer.eComContactDispMode == CA.DataBase.CEnum.CommonContactDisplayMode.Bracket)
+					if (CDataBuffer.eComContactDispMode == CEnum.CommonContactDisplayMode.Bracket)
 					{
 						displayName = string.Format("[{0}]", displayName);
 					}
@@ -655,7 +654,7 @@ namespace CA.Main
                                 sb.Append(Name);
                                 if (string.IsNullOrEmpty(PhoneOffice) == false)
                                 {
-                                    sb.Append("\n" + CA.Message.CConstant.GetInstance.CB_PN + ": " + PhoneOffice);
+                                    sb.Append("\n" + CConstant.GetInstance.CB_PN + ": " + PhoneOffice);
                                 }
                             }
                             else
@@ -663,27 +662,27 @@ namespace CA.Main
                                 sb.Append(Name);
                                 if (string.IsNullOrEmpty(PhoneOffice) == false)
                                 {
-                                    sb.Append("\n" + CA.Message.CConstant.GetInstance.LB_PNOFFICE + " " + PhoneOffice);
+                                    sb.Append("\n" + CConstant.GetInstance.LB_PNOFFICE + " " + PhoneOffice);
                                 }
                                 if (string.IsNullOrEmpty(PhoneMobile) == false)
                                 {
-                                    sb.Append("\n" + CA.Message.CConstant.GetInstance.LB_PNMOBILE + " " + PhoneMobile);
+                                    sb.Append("\n" + CConstant.GetInstance.LB_PNMOBILE + " " + PhoneMobile);
                                 }
                                 if (string.IsNullOrEmpty(PhoneHome) == false)
                                 {
-                                    sb.Append("\n" + CA.Message.CConstant.GetInstance.LB_PNHOME + " " + PhoneHome);
+                                    sb.Append("\n" + CConstant.GetInstance.LB_PNHOME + " " + PhoneHome);
                                 }
                                 if (string.IsNullOrEmpty(PhoneSecretary) == false)
                                 {
-                                    sb.Append("\n" + CA.Message.CConstant.GetInstance.LBL_PHONESECRETARY + " " + PhoneSecretary);
+                                    sb.Append("\n" + CConstant.GetInstance.LBL_PHONESECRETARY + " " + PhoneSecretary);
                                 }
                                 if (string.IsNullOrEmpty(Email) == false)
                                 {
-                                    sb.Append("\n" + CA.Message.CConstant.GetInstance.CA_HDREMAIL + ": " + Email);
+                                    sb.Append("\n" + CConstant.GetInstance.CA_HDREMAIL + ": " + Email);
                                 }
                                 if (string.IsNullOrEmpty(EmailToSMS) == false)
                                 {
-                                    sb.Append("\n" + CA.Message.CConstant.GetInstance.CA_HDREMAILTOSMS + ": " + EmailToSMS);
+                                    sb.Append("\n" + CConstant.GetInstance.CA_HDREMAILTOSMS + ": " + EmailToSMS);
                                 }
                             }
                         }
@@ -692,7 +691,7 @@ namespace CA.Main
                             sb.Append(Name);
                             if (string.IsNullOrEmpty(Door) == false)
                             {
-                                sb.Append("\n" + CA.Message.CConstant.GetInstance.LBL_DOOR + " " + Door);
+                                sb.Append("\n" + CConstant.GetInstance.LBL_DOOR + " " + Door);
                             }
                         }
                         else
@@ -700,7 +699,7 @@ namespace CA.Main
                             sb.Append(Name);
                             if (string.IsNullOrEmpty(Sensor) == false)
                             {
-                                sb.Append("\n" + CA.Message.CConstant.GetInstance.LBL_SENSOR + " " + Sensor);
+                                sb.Append("\n" + CConstant.GetInstance.LBL_SENSOR + " " + Sensor);
                             }
                         }
 					}
@@ -1024,7 +1023,7 @@ namespace CA.Main
                     {
                         if (btnMore.Focused == true || btnMoreSmall.Focused == true)
                         {
-                            if (CA.DataBase.CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CA.DataBase.CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial)
+                            if (CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial)
                             {
                                 OnFocusEventMain(null, new Components.CCustomItems.EventArgs<string>("{TAB}"));
                                 return true;
@@ -1035,7 +1034,7 @@ namespace CA.Main
                 case Keys.Shift | Keys.Tab:
                     if (m_bIsHideLeftWindow == true && msFunctionList.Focused == true)
                     {
-                        if (CA.DataBase.CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CA.DataBase.CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial)
+                        if (CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial)
                         {
                             OnFocusEventMain(null, new Components.CCustomItems.EventArgs<string>("+{TAB}"));
                             return true;
@@ -1095,7 +1094,7 @@ namespace CA.Main
             switch (keyData)
             {
                 case "Speed Dial":
-                    if (CA.DataBase.CDataBuffer.boIsSpeedDialRestrict == true)
+                    if (CDataBuffer.boIsSpeedDialRestrict == true)
                     {
                         break;
                     }

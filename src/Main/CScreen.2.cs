@@ -27,7 +27,6 @@ namespace CA.Main
   using Components.CCustomItems;
   using Components.CForm;
   using GlobalData;
-  using GlobalData.CData;
   using GlobalData.DataStructure;
   using LanguageResource;
   using System.Linq;

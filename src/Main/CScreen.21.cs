@@ -12,7 +12,6 @@ namespace CA.Main
     #endregion .NET defined namespace
 
     #region UC defined namespace
-    using CA.Global;
     using CA.Common;
     using CA.DataAccess;
     using CA.CallControl;

@@ -28,7 +28,7 @@ using CA.NetworkDataStorage;
 using CA.UpdateAcquisition;
 using CA.DataBase;
 using CA.ClientEngine.DataStructure;
-using CEnum = CA.Languages.CEnum;
+using CEnum = CA.Main.CEnum;
 using LineStatus = CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus;
 using LocalConnectionState = CA.ClientEngine.DataStructure.CDataStrucMain.LocalConnectionState;
 using CA.Login;
@@ -81,8 +81,8 @@ namespace CA.Main
                             // This condition reduces to "not personal mode, or personal mode in
                             // server mode". Personal clients without a server never run the
                             // call-control status check.
-                            if (CDataBuffer.CurrentCAMode != CA.Languages.CEnum.CAMode.personal ||
-                                (CDataBuffer.CurrentCAMode == CA.Languages.CEnum.CAMode.personal && CDataBuffer.boIsServerMode))
+                            if (CDataBuffer.CurrentCAMode != CEnum.CAMode.personal ||
+                                (CDataBuffer.CurrentCAMode == CEnum.CAMode.personal && CDataBuffer.boIsServerMode))
                             {
                                 CA.CallControl.CClsCallControl.GetCallControlInstance().CheckCAStatusList(temp1.solbetorExtNumber, ascId);
                             }
@@ -112,8 +112,8 @@ namespace CA.Main
                                 dr.AcceptChanges();
                                 SetupContactStatus(temp2.solbetorExtNumber, ascId, CEnum.PresenceStatus.LoginLogout);
 
-                                if (CDataBuffer.CurrentCAMode != CA.Languages.CEnum.CAMode.personal ||
-                                (CDataBuffer.CurrentCAMode == CA.Languages.CEnum.CAMode.personal && CDataBuffer.boIsServerMode))
+                                if (CDataBuffer.CurrentCAMode != CEnum.CAMode.personal ||
+                                (CDataBuffer.CurrentCAMode == CEnum.CAMode.personal && CDataBuffer.boIsServerMode))
                                 {
                                     CA.CallControl.CClsCallControl.GetCallControlInstance().CheckCAStatusList(temp2.solbetorExtNumber, ascId);
                                 }
@@ -388,7 +388,7 @@ namespace CA.Main
 
                 // The contact-list refresh is skipped during acquisition and in personal mode, but
                 // the call-control check below still runs for non-personal or server mode.
-                if (bIsAcq || CDataBuffer.CurrentCAMode == CA.Languages.CEnum.CAMode.personal)
+                if (bIsAcq || CDataBuffer.CurrentCAMode == CEnum.CAMode.personal)
                 {
                     // Do nothing
                 }
@@ -398,8 +398,8 @@ namespace CA.Main
                    SetupContactStatus(strExtNum, ascId, CEnum.PresenceStatus.AbsentMessage);
                 }
 
-                if (CDataBuffer.CurrentCAMode != CA.Languages.CEnum.CAMode.personal ||
-                    (CDataBuffer.CurrentCAMode == CA.Languages.CEnum.CAMode.personal && CDataBuffer.boIsServerMode))
+                if (CDataBuffer.CurrentCAMode != CEnum.CAMode.personal ||
+                    (CDataBuffer.CurrentCAMode == CEnum.CAMode.personal && CDataBuffer.boIsServerMode))
                 {
                     CA.CallControl.CClsCallControl.GetCallControlInstance().CheckCAStatusList(strExtNum, ascId);
                 }                      
@@ -469,7 +469,7 @@ namespace CA.Main
 
                 // As with absent messages, the per-contact refresh waits until acquisition has
                 // finished and never runs in personal mode.
-                if (bIsAcq || CDataBuffer.CurrentCAMode == CA.Languages.CEnum.CAMode.personal)
+                if (bIsAcq || CDataBuffer.CurrentCAMode == CEnum.CAMode.personal)
                 {
                     // Do nothing
                 }
@@ -511,15 +511,15 @@ namespace CA.Main
 
             if (status.Equals(LineStatus.NoLine))
             {
-                CDataBuffer.CurrentStatus = CA.Languages.CEnum.ICDStatus.Ready;
+                CDataBuffer.CurrentStatus = CEnum.ICDStatus.Ready;
             }
             else if (status.Equals(LineStatus.Busy) && CDataBuffer.AllAgentStatus != CEnum.ICDStatus.Not__Ready)
             {
-                CDataBuffer.CurrentStatus = CA.Languages.CEnum.ICDStatus.Talking;
+                CDataBuffer.CurrentStatus = CEnum.ICDStatus.Talking;
             }
             else if (status.Equals(LineStatus.Ringing))
             {
-                CDataBuffer.CurrentStatus = CA.Languages.CEnum.ICDStatus.Ringing;
+                CDataBuffer.CurrentStatus = CEnum.ICDStatus.Ringing;
             }
 
             // The status display is refreshed even when no branch above changed the state, for
@@ -614,7 +614,7 @@ namespace CA.Main
                                     break;
                             }
                         }
-                        else if (((CEnum.AgentState)htAgent[strExt]) == CEnum.AgentState.NotReady && ICDLoginLogoutState != CA.Languages.CEnum.ICDGroupLoginState.AllLogout)
+                        else if (((CEnum.AgentState)htAgent[strExt]) == CEnum.AgentState.NotReady && ICDLoginLogoutState != CEnum.ICDGroupLoginState.AllLogout)
                         {
                             // The group display opens automatically only when entering Not__Ready,
                             // not on repeated NotReady events.
@@ -627,7 +627,7 @@ namespace CA.Main
                         }
 
                         /*WrapUp status flows - start*/
-                        else if (((CEnum.AgentState)htAgent[strExt]) == CEnum.AgentState.WorkingAfterCall && ICDLoginLogoutState != CA.Languages.CEnum.ICDGroupLoginState.AllLogout && CDataBuffer.CurrentStatus != CEnum.ICDStatus.Wrap_Up)
+                        else if (((CEnum.AgentState)htAgent[strExt]) == CEnum.AgentState.WorkingAfterCall && ICDLoginLogoutState != CEnum.ICDGroupLoginState.AllLogout && CDataBuffer.CurrentStatus != CEnum.ICDStatus.Wrap_Up)
                         {
                             // Wrap-up counts as Not__Ready for the overall agent state, while the
                             // current status shows Wrap_Up.
@@ -734,7 +734,7 @@ namespace CA.Main
 
                         }
                         else if (ext == CDataBuffer.strExt
-                            && ICDLoginLogoutState != CA.Languages.CEnum.ICDGroupLoginState.AllLogout)
+                            && ICDLoginLogoutState != CEnum.ICDGroupLoginState.AllLogout)
                         {
                             CA.Common.ContactStatusCtrl.m_singleton.SetPhoneStatus(ext,
                                 CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown, false);

@@ -27,8 +27,8 @@ using System.Text.RegularExpressions;
 using System.Data;
 using CA.Functionlist;
 using CA.Contact_List;
-using CA_Main.GlobalData;
-using CA_Main.GlobalData.DataStructure;
+using GlobalData;
+using GlobalData.DataStructure;
 using Components.CForm;
 using Components.CDialog;
 

@@ -505,7 +505,7 @@ namespace CA.Main
                             {
                                 isOpRespondFinish = false;
 
-                                CClientEngineClientIF.GetCAServerUserProfile(GlobalData.GlobalData.CData.strExt,
+                                CClientEngineClientIF.GetCAServerUserProfile(GlobalData.CData.strExt,
                                     CDataStrucServerInfor.extAreaType.Administration);
                             }
 
@@ -990,8 +990,8 @@ namespace CA.Main
         public static bool ICDGroupMemberUpdate(string strExtNo)
         {
             // ContainsKey throws on a null strExtNo.
-            if(GlobalData.GlobalData.CAcqInfo.IncomingGroupMemberDictionary != null)
-                return GlobalData.GlobalData.CAcqInfo.IncomingGroupMemberDictionary.ContainsKey(strExtNo);
+            if(GlobalData.CAcqInfo.IncomingGroupMemberDictionary != null)
+                return GlobalData.CAcqInfo.IncomingGroupMemberDictionary.ContainsKey(strExtNo);
             else
                 return false;
         }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using CA.CAConsole.LanguageController;
 using CA.Main;
 using CA.CallControl;
-using CA.Global;
 using GlobalData;
 using System.Collections.Generic;
 using ClientEngine.DataStructure;
