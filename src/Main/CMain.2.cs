@@ -19,7 +19,6 @@ using CA.Functionlist;
 using GlobalData;
 using GlobalData.DataStructure;
 using CA.DataBase.Standard;
-using CA_Languages;
 
 using Components.CCustomItems;
 using Components.CCustomItems.EventArgsClass;
@@ -37,7 +36,6 @@ using System.Threading;
 using CA.SpecialFeature;
 using CA.SpecialFeature.NetworkMgt;
 using CAOIDataContracts;
-using CA_Logger;
 using GlobalData.Configuration.EEProm;
 
 namespace CA.Main
