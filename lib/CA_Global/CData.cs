@@ -40,15 +40,14 @@ namespace GlobalData
         }
 
         /// <summary>
-        /// The port types the console compares Port_Type with, as values of the client engine's
-        /// own PortType, since Port_Type holds that type.
+        /// Names of the port types the console compares Port_Type with.
         /// </summary>
         public static class PortType
         {
-            public const CDataStrucMain.PortType CTI = CDataStrucMain.PortType.CTI;
-            public const CDataStrucMain.PortType CTI_CONSOLE_JTAPI = CDataStrucMain.PortType.CTI_CONSOLE_JTAPI;
-            public const CDataStrucMain.PortType CTI_CONSOLE_TAPI = CDataStrucMain.PortType.CTI_CONSOLE_TAPI;
-            public const CDataStrucMain.PortType VPhone = CDataStrucMain.PortType.VPhone;
+            public const string CTI = "CTI";
+            public const string CTI_CONSOLE_JTAPI = "CTI_CONSOLE_JTAPI";
+            public const string CTI_CONSOLE_TAPI = "CTI_CONSOLE_TAPI";
+            public const string VPhone = "VPhone";
         }
 
         /// <summary>
@@ -78,7 +77,10 @@ namespace GlobalData
         public static string strExt = string.Empty;
         public static string PbxNumber = string.Empty;
         public static CAMode CurrentCAMode;
-        public static CDataStrucMain.PortType Port_Type = CDataStrucMain.PortType.SOCKET;
+        /// <summary>
+        /// Name of the client engine's port type (CDataStrucMain.PortType) of the login.
+        /// </summary>
+        public static string Port_Type = CDataStrucMain.PortType.SOCKET.ToString();
         public static bool boIsServerMode = false;
         public static bool bIsDisconnected = false;
 

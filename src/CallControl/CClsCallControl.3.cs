@@ -15,7 +15,6 @@ using Components.CCustomItems.CForm;
 using CSTAMsgDataStructureC;
 using ChatEngine;
 using CA.CRM;
-using CA.Global;
 using CA.Main;
 using CAOIDataContracts;
 using CAOIServiceHost;

@@ -1018,14 +1018,6 @@ namespace CA.Main
     }
 
     /// <summary>
-    /// States of the conference of the conference room
-    /// </summary>
-    public struct ConferenceState
-    {
-      public const CA.DataAccess.clsConferenceData.CONFSTATUS Normal = CA.DataAccess.clsConferenceData.CONFSTATUS.STARTED;
-    }
-
-    /// <summary>
     /// This is Enumerated about Contact Tab Operation
     /// </summary>
     internal enum ContactListOp

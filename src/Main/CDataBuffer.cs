@@ -324,7 +324,7 @@ namespace CA.Main
             set
             {
                 port_Type = value;
-                GlobalData.CData.Port_Type = value;
+                GlobalData.CData.Port_Type = value.ToString();
             }
         }
         public static string pbxAccessCode = string.Empty;

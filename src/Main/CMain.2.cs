@@ -36,7 +36,6 @@ using System.Threading;
 using CA.SpecialFeature;
 using CA.SpecialFeature.NetworkMgt;
 using CAOIDataContracts;
-using GlobalData.Configuration.EEProm;
 
 namespace CA.Main
 {

@@ -19,7 +19,6 @@ using CA.DataStructure;
 using CA.DataStructure.ipServiceCenter;
 using CA.DiagnosticTool;
 using CA.Functionlist;
-using CA.Global;
 using CA.LineMonitor;
 using CA.Login;
 using CA.LogoffComponents;

@@ -21,7 +21,6 @@ using Components.CInterface;
 using Components.CFunctionKey;
 using Components.CCAMessage;
 using Components.CCallControlComponents;
-using CA_Global;
 using GlobalData;
 using CA.Common;
 using CA.DataAccess;

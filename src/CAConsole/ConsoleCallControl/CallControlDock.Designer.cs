@@ -433,7 +433,7 @@ namespace CA.CAConsole.ConsoleCallControl
         {
             int iIndex = 0;
             //FWk#154 FT and One-cell use UT Hold, then not allow transfer. Use CTI to trigger, then allow.
-            bEnableTransfer = ((CDataBuffer.Port_Type == CDataStrucMain.PortType.FT) || (CDataBuffer.Port_Type == CDataStrucMain.PortType.OneCell)) && !CClsCallControl.GetCallControlInstance().CheckUTHoldType(CEnum.UTHoldType.TransferHoldByCA)
+            bEnableTransfer = ((CDataBuffer.Port_Type == CDataStrucMain.PortType.FT) || (CDataBuffer.Port_Type == CDataStrucMain.PortType.OneCell)) && !CClsCallControl.GetCallControlInstance().CheckUTHoldType(Main.CEnum.UTHoldType.TransferHoldByCA)
                           ? false : bEnableTransfer;
 
             // Current Call
@@ -1612,7 +1612,7 @@ namespace CA.CAConsole.ConsoleCallControl
             }
             else if ((CurrentExpandItem.BIsHeld == true.ToString()) ||
                      ((CurrentExpandItem.StrCallState == CTypeDef.CSBCallState.Talking) && isExistHoldPending()) ||
-                     (CClsCallControl.GetCallControlInstance().CheckUTHoldType(CEnum.UTHoldType.Unknown))
+                     (CClsCallControl.GetCallControlInstance().CheckUTHoldType(Main.CEnum.UTHoldType.Unknown))
                     )
             {
                 // FWk 246 #108 Button can click when state is talking and extra state is Hold - blinking
