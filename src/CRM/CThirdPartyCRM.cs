@@ -9,8 +9,7 @@ using System.Security.Permissions;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
-using CA.Components.CDialog;
-using CA.Components.CKeyboard;
+using Components.CDialog;
 using CA.Extension;
 using CA.Main;
 using CA.Display;

@@ -8,13 +8,9 @@ using System.Text.RegularExpressions;
 
 using CA.Main;
 using CA.Common;
-using CA.Components.CDialog;
-using CA.Components.CChart;
-using CA.Components.CForm;
-using CA.Components.CComboBox;
-using CA.Components.CLabel;
-using CA.Components.CFilter;
-using CA.Components.CImageComboBox;
+using Components.CDialog;
+using Components.CForm;
+using Components.CImageComboBox;
 using CA.Authentication;
 using CA.DataAccess;
 using CA.ChatEngine;

@@ -21,8 +21,6 @@ using GlobalData.DataStructure;
 using CA.DataBase.Standard;
 
 using Components.CCustomItems;
-using Components.CCustomItems.EventArgsClass;
-using Components.CResources;
 using Components.CForm;
 
 using LoggerIF;

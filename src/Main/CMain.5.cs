@@ -9,9 +9,7 @@ using CA;
 using Com.Media.VideoChat;
 using Components.CCustomItems;
 using Components.CDialog;
-using Components.CExtensionSetting;
 using Components.CForm;
-using Components.CGoTo;
 using LoggerIF;
 
 

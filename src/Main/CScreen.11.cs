@@ -24,7 +24,6 @@ using CA.RedirectedAlert;
 using System.Text;
 using System.Globalization;
 using CA.Contact_List;
-using CA_Components.CWindow;
 using System.Data.SqlClient;
 using GetCAIPAddress = ClientEngine.DataStructure.CDataStrucPBXControl.GetCAIPAddress;
 using CALoginState = ClientEngine.DataStructure.CDataStrucPBXControl.CALoginState;

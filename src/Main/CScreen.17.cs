@@ -17,16 +17,10 @@ using CA.Contact;
 using CA.Function_Key;
 using Components.CContactList;
 using Components.CDialog;
-using Components.CInterface;
-using Components.CFunctionKey;
-using Components.CCAMessage;
-using Components.CCallControlComponents;
 using GlobalData;
 using CA.Common;
 using CA.DataAccess;
 using CA.DataTransform;
-using Components.CMenu;
-using Components.CPopWindow;
 using Microsoft.Win32;
 
 namespace CA.Main
