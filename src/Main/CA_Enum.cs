@@ -1986,12 +1986,13 @@ namespace CA.Main
     }
 
     /// <summary>
-    /// History Type of a missed incoming call: 0 not answered, 1 the line was reached
+    /// History Type of a missed call: 0, an incoming call not answered, whether it rang out or
+    /// found the line busy
     /// </summary>
     public enum HISTORY_DIRECTION
     {
       NoAnswer = 0,
-      Busy = 1
+      Busy = NoAnswer
     }
 
 		/// <summary>
