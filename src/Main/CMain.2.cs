@@ -17,13 +17,7 @@ using CA.DataStructure;
 using CA.Functionlist;
 
 using GlobalData;
-using GlobalData.ResourceHandling;
-using GlobalData.CommonFunc;
-using GlobalData.Configuration.BranchConfiguration;
-using GlobalData.CmdArguments;
 using GlobalData.DataStructure;
-using GlobalData.Configuration.InifileConfig;
-using GlobalData.Configuration.UserSetting;
 using CA.DataBase.Standard;
 
 using Components.CCustomItems;
@@ -40,7 +34,6 @@ using System.Threading;
 using CA.SpecialFeature;
 using CA.SpecialFeature.NetworkMgt;
 using CAOIDataContracts;
-using GlobalData.Configuration.EEProm;
 
 namespace CA.Main
 {
