@@ -1,7 +1,6 @@
 using CA.Main;
 using ClientEngine;
 using ClientEngine.DataStructure;
-using LdapCommunicationsHelper;
 using LoggerIF;
 using System;
 using System.Collections.Generic;

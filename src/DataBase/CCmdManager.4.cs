@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using CDB_SETTING = CA.DataBase.CDBSetting;
 using CA.Main;
 using LoggerIF;
-using CA.Communication;
 
 
 namespace CA.DataBase

@@ -4,9 +4,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using CA.DataBase;
-using LdapCommunicationsHelper;
 using CA.Main;
-using CA.Forms;
 
 
 namespace CA.DataBase

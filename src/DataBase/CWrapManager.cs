@@ -1,7 +1,6 @@
 namespace CA.DataBase
 {
     using ClientEngine.DataStructure;
-    using ClientEngine.Event;
     using LoggerIF;
     using Lorvolin.CA.OutlookIntegrationDataContracts;
     using System;
