@@ -27,7 +27,6 @@ using CA.ApplicationLogic;
 using CA.Components;
 using CA.NetworkDataStorage;
 using System.Globalization;
-using CAOIContract;
 using IniFiles;
 using InControlLayout;
 using CA.Common;

@@ -7,7 +7,6 @@ using LoggerIF;
 using System.Windows.Forms;
 using ClientEngine.DataStructure;
 using CA.Common;
-using x = CAOIServiceHost;
 using CA.DataBase;
 using ClientEngine.DataStructure.Request;
 using SettingDataHandlerIF;

@@ -17,7 +17,6 @@ using CA.Components.CFilter;
 using CA.Components.CImageComboBox;
 using CA.Authentication;
 using CA.DataAccess;
-using CA.ChatEngine;
 using ClientEngine;
 using LoggerIF;
 using ServiceHostIF;

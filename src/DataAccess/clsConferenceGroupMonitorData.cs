@@ -5,7 +5,6 @@ using System.Threading;
 using ClientEngine;
 using ClientEngine.DataStructure;
 using CA.DataStructure;
-using CA_ChatEngine;
 
 namespace CA.DataAccess
 {

@@ -27,7 +27,6 @@ using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using CA.CRMStructure;
 using CA.ChildRmvPg;
-using Interop.CommAssistChatEngineLib;
 
 namespace CA.Function_Key
 {

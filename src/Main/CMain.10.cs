@@ -25,7 +25,6 @@ using CA.Report;
 using CA.State;
 using CA.Tray;
 using CA.UtilityTools;
-using CA_ChatEngine;
 using Components.CDialog;
 using Components.CForm;
 using Components.CUtility;

@@ -46,7 +46,6 @@ namespace CA.Main
     using ClientEngine.DataStructure;
     using ClientEngine.Controller;
     using System.ServiceModel;
-    using CAOIDataContracts;
     using System.Xml.Schema;
     using CallLog.Event;
     using System.Net.NetworkInformation;

@@ -10,7 +10,6 @@ using System.Data;
 
 using LdapCommunicationsHelper;
 using CA.DataStructure;
-using CAOIDataContracts.DataStructure;
 using GlobalData.DataStructure;
 
 namespace CA.Main

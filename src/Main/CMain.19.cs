@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using CA.Setting;
 using ClientEngine;
 using Microsoft.Win32;
-using CAOIServiceHost;
 using CA.DataStructure;
 using CA.Conference;
 using ClientEngine.DataStructure;
@@ -19,7 +18,6 @@ using CA.CallControl;
 using CA.CallControl.Event;
 using CA.CallControl.Setting;
 using ClientEngine.Event;
-using CA.ChatEngine;
 
 namespace CA.Main
 {

@@ -42,7 +42,6 @@ using ClientEngine;
 using System.Threading;
 using CA.SpecialFeature;
 using CA.SpecialFeature.NetworkMgt;
-using CAOIDataContracts;
 using CA_Logger;
 using GlobalData.Configuration.EEProm;
 

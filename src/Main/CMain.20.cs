@@ -26,8 +26,6 @@ using CA.Messenger;
 using Components.CLogonForm;
 using CA.WaitDialog;
 using CA.Meeting;
-using CAOIHost.Controller;
-using CAOIHost.DataStructure;
 using CA.Folder;
 using CA.People;
 using CA.Voicemail;

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CA.CallControl;
-using CA.CAOIProxy;
 using CA.Chat;
 using CA.Components;
 using CA.Components.CCustomItems;

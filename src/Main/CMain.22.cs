@@ -23,7 +23,6 @@ using System.ServiceModel;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using CA;
-using ChatEngine;
 using Components.CForm;
 using Components.CCustomItems;
 using Components.CPhoneLines;
@@ -54,7 +53,6 @@ using System.Xml.XPath;
 using System.Security.Principal;
 using ErrorWarningKind;
 using CA.ConferenceDAL;
-using Lorvolin.CA.CAOIDataContracts;
 using System.Linq.Expressions;
 using CA.Outlook;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
@@ -71,7 +69,6 @@ using ClientEngine;
 using CA.BottomCounters;
 using CA.InfoDocksPanel;
 using CA.Components;
-using CAOIClientLib;
 using System.Runtime.Serialization.Json;
 
 

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 
 using CA.Alarm;
 using CA.AssignCall;
-using CA.CAOIServiceIF;
-using CA.CAOIServiceHostLib;
 using CA.Security;
 using CA.CallControl;
 using CA.ConsultationCall;
@@ -21,7 +19,6 @@ using CA.Ldap;
 using CA.License;
 using CA.Login;
 using CA.Login.CATenantManagement;
-using CA.License.CAOIInterfaceLicense;
 using CA.Outlook;
 using CA.Presence;
 using CA.Softphone;
@@ -37,8 +34,6 @@ using CA.URLScript;
 using GlobalData.DataStructure;
 using System.Media;
 using CA.Security.Http;
-using DataContractOI = CAOIDataContracts.DataContracts;
-using DataContractAtt = CAOIDataContracts.DataContracts.ConferenceCooperationServices;
 using Components.CCustomItems;
 using CA.Main.Resource;
 

@@ -20,49 +20,25 @@ using CA.RecordingCallLog;
 using CA.Send_Message_Result_Notifier;
 using CA.SystemLog;
 
-using CAOperatorIFServiceHost;
 
 using Components.CForm;
 using Components.CDialog;
 
 using CA.ExceptionLog;
 
-using CAChatEngine.Common;
-using CAChatEngine.DevExpressControl.TabbedFormDockingManager;
-using CAChatEngine.DevExpressControl.XtraTabbedControl;
-using CAChatEngine.Environment;
-using CAChatEngine.Utils;
-using CAChatEngine.Controller;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
 
 using CA.Loading;
-using CAChatEngine.DevExpressControl.TaskDialogType;
 using ClientEngine.Base;
 using DevExpress.XtraBars;
-using CAChatEngine.PresentationLogicLayer.ShowChatForm;
-using CAChatEngine.Model.Communication.MeetingChat;
-using CAChatEngine.DevExpressControl;
-using CAChatEngine.PresentationLogicLayer.Config;
-using CAChatEngine.PresentationLogicLayer.Info;
-using CAChatEngine.DataLogicLayer.Info;
-using CAChatEngine.DataLogicLayer.Config;
 using System.Collections.Generic;
 using CA.DataStructure.Global_Data;
 using System.Linq;
-using CAChatEngine.Model.Communication;
-using CAChatEngine.DevExpressControl.TaskDialogBackStageView;
 using System.Web.UI.HtmlControls;
-using CAChatEngine.Common.Json;
 using LDAP;
-using CAOperatorIFServiceHost.Enum;
 using System.Diagnostics.Eventing.Reader;
-using CAChatEngine.PresentationLogicLayer.ShowChatForm.ConferenceParticipantsManagement;
-using CAChatEngine.CottentManager;
 using CA.ContentsManager;
-using CAChatEngine.PresentationLogicLayer.NoteManagement;
-using CAChatEngine.FrameWork;
-using CAChatEngine.GlobalOption;
 using CA.Call_Handling.Call_List;
 using CA.System_Log;
 using CA.System_Extension_Setting;
@@ -72,7 +48,6 @@ using LDAP.Controller;
 using LoggerIF;
 using CA.CADBWrapper;
 using CA.CADTDWrapper;
-using CAChatEngine.DataLogicLayer;
 using CA.DataStructure.FrameWork;
 
 namespace CA.Main

@@ -22,7 +22,6 @@ using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 
 using CustomControls;
-using CAOIServiceContracts;
 using LoggerIF;
 using MissedCallsLibrary.ViewModel;
 

@@ -30,7 +30,6 @@ using System.Web;
 using CA.Info;
 using CommunicationObject = CA.CO.DataContract;
 using ClientEngine.ClientThread;
-using CAOIParser;
 using ClientEngine.ClientRequest;
 using ClientEngine.ClientCommand;
 using CA.Aspect;

@@ -21,7 +21,6 @@ using ClientEngine.DataStructure;
 using CA.Login;
 using CA.Options;
 using ChatCommunication; 
-using CA.CAOISync;
 
 #endregion
 

@@ -20,7 +20,6 @@ using Components.Icf;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
 //One Look
 using CA.PresenceReservedEvent;
-using CAOIDataContracts;
 using HistoryDBContracts;
 using ClientEngine.Controller;
 using ClientEngine.Presenter;

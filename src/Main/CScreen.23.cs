@@ -33,7 +33,6 @@ using Communication_Assistant.Skill;
 
 using SIPLocation = CA.CallControl.CAPIWrapper.SIPLocation;
 using AddressBookIntegration;
-using CAOIServiceHost;
 using SketchFlow.Objects;
 
 using CA.CallControl;
@@ -46,8 +45,6 @@ using System.Net.NetworkInformation;
 
 using Lorvolin.CA;
 
-using CAOIDataContracts;
-using DataContract = CAOIDataContracts.DataContract;
 
 using CA.Notification;
 using LdapCommunicationsHelper;

@@ -2,7 +2,6 @@ namespace CA.Main
 {
     using CA.Advertise;
     using CA.CallControl;
-    using CA.ChatEngine;
     using CA.Common;
     using CA.Components;
     using CA.Components.CContactListControl;

@@ -10,7 +10,6 @@ using CA.Forms;
 using CA.History;
 using CA.Utilities;
 using CA.Properties;
-using CA_ChatEngine;
 
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
