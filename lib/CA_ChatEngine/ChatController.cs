@@ -33,7 +33,9 @@ namespace TALVINIX.Shared.ChatEngine
 
         /// <summary>
         /// What an incoming event reports. The chat instance raises the Chat*, OPR*, PBX* and CONF*
-        /// types, the conference instance the Conf* and Connection* types and AbortScenario.
+        /// types; the conference instance raises ConfRequestAck, the Connection* types and
+        /// AbortScenario. PCCConfRequestAck and ConfEnd are handled by callers but never raised
+        /// between two clients.
         /// </summary>
         public enum MessageType
         {
