@@ -24,7 +24,6 @@ using CA.Report;
 using CA.State;
 using CA.Tray;
 using CA.UtilityTools;
-using CA_ChatEngine;
 using Components.CDialog;
 using Components.CForm;
 using CSupervisor;

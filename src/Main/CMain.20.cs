@@ -25,8 +25,6 @@ using System.Linq;
 using CA.Messenger;
 using CA.WaitDialog;
 using CA.Meeting;
-using CAOIHost.Controller;
-using CAOIHost.DataStructure;
 using CA.Folder;
 using CA.People;
 using CA.Voicemail;
