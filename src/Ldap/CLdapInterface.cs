@@ -11,7 +11,7 @@ namespace CA.Ldap
     {
         /// <summary>
         /// Bare file name, so Windows resolves it through the normal DLL search order, starting
-        /// with the application directory. All three entry points bind to this one library, and a
+        /// with the application directory. Both entry points bind to this one library, and a
         /// missing file or export only fails with an exception at the first call, not at startup.
         /// </summary>
         private const string LDAP_COMMUNICATIONS_WRAPPER = "LdapCommunicationsWrapper.dll";
@@ -28,8 +28,10 @@ namespace CA.Ldap
         /// <summary>
         /// The operation carried out when the client to the LDAP server is ended.
         /// </summary>
-        [DllImport(LDAP_COMMUNICATIONS_WRAPPER, EntryPoint = "EndLdapClient")]
-        public static extern void EndLdapClient();
+        public static void EndLdapClient()
+        {
+            One_Look_Search.CLdapClientWrapper.Disconnect();
+        }
 
         /// <summary>
         /// The operation carried out when a make call request has ended.
