@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using System.Data;
 using CA.Main;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using ClientEngine.Util;
 using ClientEngine.DataStructure;
 using CA.NetworkDataStorage;

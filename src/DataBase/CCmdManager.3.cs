@@ -3,7 +3,7 @@ using ClientEngine;
 using ClientEngine.DataStructure;
 using CustomSettingsIF;
 using DBMigration;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using LoggerIF;
 using MessageHelper;
 using System;

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using CA.DataBase;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using CA.WrapMessaging;
 using CA.Main;
 using CA.Com;

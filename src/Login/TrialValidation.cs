@@ -9,7 +9,7 @@ using ClientEngine.Controller;
 using Gajatko.IniFiles;
 using ClientEngine.UserInfoManager;
 using Microsoft.Win32;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using CA.DataBase;
 using LoggerIF;
 

@@ -60,7 +60,7 @@ using Communications;
 using Communications.CLogger;
 using CSPHttpSender;
 using GlobalData.Constant;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using ListView;
 using Outlook2010Style;
 using WMPLib;

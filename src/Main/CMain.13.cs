@@ -8,7 +8,7 @@ using System.Data;
 
 
 
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using CA.DataStructure;
 using CAOIDataContracts.DataStructure;
 using GlobalData.DataStructure;

@@ -53,7 +53,7 @@ using CSPMain;
 
 using GlobalData.DataStructure;
 
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 
 using LoggerIF;
 using CustomStartUpLdap;

@@ -17,7 +17,7 @@ using ClientEngine.DataStructure;
 using Components.CCustomItems;
 using Components.CForm;
 using Components.CDialog;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using LoggerIF;
 using XMLLib.Structs;
 using XMLLib.Structs.Enumerations;

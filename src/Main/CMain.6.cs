@@ -27,7 +27,7 @@ using CA.Presence;
 using CA.Softphone;
 using CA.Unmerged_IBD;
 using LoggerIF;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using CA.Kernel;
 
 using CAConstantUIString = Language.CStringUIConstantManager;

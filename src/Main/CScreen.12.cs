@@ -22,7 +22,7 @@ using CA.Components.CCustomItems;
 using CA.Components.CGUI;
 using ClientEngine.DataStructure;
 using CAOIChatEngine;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using CA.Ldap;
 using CA.Softphone;
 using CA.CallControl;

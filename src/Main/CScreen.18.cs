@@ -12,7 +12,7 @@ namespace CA.Main
     
     using CA_Main.MyWebService;
     using Lorvolin.CA.OutlookIntegrationDataContracts;
-    using LdapCommunicationsHelper;
+    using global::Ldap.LdapCommunicationsHelper;
     using LoggerIF;
     using ClientEngine.Controller;
     using CA.Helpers;

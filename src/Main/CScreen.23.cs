@@ -50,7 +50,7 @@ using CAOIDataContracts;
 using DataContract = CAOIDataContracts.DataContract;
 
 using CA.Notification;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 
 namespace CA.Main
 {

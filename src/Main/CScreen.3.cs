@@ -34,7 +34,7 @@ using CA.Login;
 using CA.RichChat;
 using CA.UI;
 using System.Linq;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 
 namespace CA.Main
 {

@@ -17,7 +17,7 @@ using CA.Contact;
 using CA.DataBase;
 using Plugin;
 using System.Xml.Linq;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using CA.CTLogger;
 using Common.Winsock;
 using LoggerIF;

@@ -6,7 +6,7 @@ using System.Data;
 
 using Timer = System.Windows.Forms.Timer;
 
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 
 using CA.CADataType;
 using CA.CallControl;

@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 using WMPLib;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 
 using Global;												// for global message
 using LoggerIF;												// for log action

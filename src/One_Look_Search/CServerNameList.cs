@@ -53,7 +53,7 @@ namespace CA.One_Look_Search
         /// serverProfiles must hold at least ten entries; only the first ten are copied.
         /// selectedServerProfile is a listbox index, or -1 to select the first name.
         /// </summary>
-        public CServerNameList(Ldap.LdapCommunicationsHelper.StServerProfile[] serverProfiles, string appName, InternationalizationDelegateType internationalizationDelegate, int selectedServerProfile)
+        public CServerNameList(global::Ldap.LdapCommunicationsHelper.StServerProfile[] serverProfiles, string appName, InternationalizationDelegateType internationalizationDelegate, int selectedServerProfile)
         {
             if (internationalizationDelegate != null)
             {
@@ -119,7 +119,7 @@ namespace CA.One_Look_Search
 
             for (int i=0; i<m_ServerProfiles.Count; i++)
             {
-                Ldap.LdapCommunicationsHelper.StServerProfile tempProfile = (Ldap.LdapCommunicationsHelper.StServerProfile)m_ServerProfiles[i];
+                global::Ldap.LdapCommunicationsHelper.StServerProfile tempProfile = (global::Ldap.LdapCommunicationsHelper.StServerProfile)m_ServerProfiles[i];
 
                 if (!string.IsNullOrEmpty(tempProfile.m_ProfileName))
                 {
@@ -139,7 +139,7 @@ namespace CA.One_Look_Search
                 return;
             }
 
-            Ldap.LdapCommunicationsHelper.StServerProfile tempProfile = new Ldap.LdapCommunicationsHelper.StServerProfile();
+            global::Ldap.LdapCommunicationsHelper.StServerProfile tempProfile = new global::Ldap.LdapCommunicationsHelper.StServerProfile();
 
             m_LDAPServerSettings = new CLdapServerSettings(tempProfile, m_AppName,m_InternationalizationDelegate);
             DialogResult Result = m_LDAPServerSettings.ShowDialog();
@@ -197,7 +197,7 @@ namespace CA.One_Look_Search
                 return;
             }
 
-            Ldap.LdapCommunicationsHelper.StServerProfile tempProfile = (Ldap.LdapCommunicationsHelper.StServerProfile)m_ServerProfiles[ServerIndex];
+            global::Ldap.LdapCommunicationsHelper.StServerProfile tempProfile = (global::Ldap.LdapCommunicationsHelper.StServerProfile)m_ServerProfiles[ServerIndex];
 
             m_LDAPServerSettings = new CLdapServerSettings(tempProfile, m_AppName,m_InternationalizationDelegate);
             DialogResult Result = m_LDAPServerSettings.ShowDialog();
@@ -276,7 +276,7 @@ namespace CA.One_Look_Search
                     m_lstboxServerNames.SelectedIndex = ServerIndex - 1;
                 }
 
-                m_ServerProfiles.Add(new Ldap.LdapCommunicationsHelper.StServerProfile());
+                m_ServerProfiles.Add(new global::Ldap.LdapCommunicationsHelper.StServerProfile());
             }
         }
         # endregion
@@ -321,7 +321,7 @@ namespace CA.One_Look_Search
                 return;
             }
 
-            Ldap.LdapCommunicationsHelper.StServerProfile TempProfile = (Ldap.LdapCommunicationsHelper.StServerProfile)m_ServerProfiles[index1];
+            global::Ldap.LdapCommunicationsHelper.StServerProfile TempProfile = (global::Ldap.LdapCommunicationsHelper.StServerProfile)m_ServerProfiles[index1];
             m_ServerProfiles[index1] = m_ServerProfiles[index2];
             m_ServerProfiles[index2] = TempProfile;
         }
