@@ -33,12 +33,6 @@ using ClientEngine;
 using System.Threading;
 using CA.SpecialFeature;
 using CA.SpecialFeature.NetworkMgt;
-<<<<<<< HEAD
-using CAOIDataContracts;
-=======
-using CA_Logger;
-using GlobalData.Configuration.EEProm;
->>>>>>> chatoutlook
 
 namespace CA.Main
 {

@@ -57,12 +57,7 @@ using CA.CCallControlCommon;
 using ClientEngine;
 using CA.BottomCounters;
 using CA.InfoDocksPanel;
-<<<<<<< HEAD
 using Components;
-using CAOIClientLib;
-=======
-using CA.Components;
->>>>>>> chatoutlook
 using System.Runtime.Serialization.Json;
 
 
