@@ -17,12 +17,7 @@ namespace CA.Main
     using Functionlist;
     using Logout;
     using Components.CForm;
-    using Components.CFormColoringMenu;
-    using Components.CFormTrayIcon;
-    using Components.CGrid;
     using Components.CDialog;
-    using Components.CThreeDPanel;
-    using Components.CFormFlatMenu;
     using Others.ShortcutKeyClass;
     using LoggerIF;
     using Communications;
@@ -46,7 +41,6 @@ namespace CA.Main
     using ClientEngine.DataStructure;
     using ClientEngine.Controller;
     using System.ServiceModel;
-    using CAOIDataContracts;
     using System.Xml.Schema;
     using CallLog.Event;
     using System.Net.NetworkInformation;

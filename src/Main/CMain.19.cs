@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using CA.Setting;
 using ClientEngine;
 using Microsoft.Win32;
-using CAOIServiceHost;
 using CA.DataStructure;
 using CA.Conference;
 using ClientEngine.DataStructure;
@@ -17,7 +16,6 @@ using CA.CallControl;
 using CA.CallControl.Event;
 using CA.CallControl.Setting;
 using ClientEngine.Event;
-using CA.ChatEngine;
 
 namespace CA.Main
 {

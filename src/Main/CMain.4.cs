@@ -22,7 +22,6 @@ using CA.CallControl;
 
 using Components.CDialog;
 using CA.Outlook;
-using Components.Customs;
 using Softphone.Form;
 using LDAP = CA.Ldap;
 using ContactList;

@@ -16,11 +16,9 @@ using LinkUp;
 using GlobalData;
 //UCEngine library
 using ClientEngine.DataStructure;
-using Components.Icf;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
 //One Look
 using CA.PresenceReservedEvent;
-using CAOIDataContracts;
 using HistoryDBContracts;
 using ClientEngine.Controller;
 using ClientEngine.Presenter;

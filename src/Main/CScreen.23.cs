@@ -19,11 +19,9 @@ using CA.Chat;
 using CA.Common;
 using CA.OIDaemon;
 using CA.ClientMgmtSvc;
-using CA.Components.CForm;
-using CA.Components.CDialog;
-using CA.Components.CTable;
-using CA.Components.CUserControls;
-using CA.Components.CCustomItems;
+using Components.CForm;
+using Components.CDialog;
+using Components.CCustomItems;
 
 using ClientEngine.Controller;
 using ClientEngine.ControllerArguments;
@@ -33,7 +31,6 @@ using Communication_Assistant.Skill;
 
 using SIPLocation = CA.CallControl.CAPIWrapper.SIPLocation;
 using AddressBookIntegration;
-using CAOIServiceHost;
 using SketchFlow.Objects;
 
 using CA.CallControl;
@@ -46,8 +43,6 @@ using System.Net.NetworkInformation;
 
 using Lorvolin.CA;
 
-using CAOIDataContracts;
-using DataContract = CAOIDataContracts.DataContract;
 
 using CA.Notification;
 using Ldap.LdapCommunicationsHelper;
