@@ -19,7 +19,7 @@ using CAObjectModel;
 using Components.CForm;
 using Components.CCustomItems;
 using ClientEngine.DataStructure;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using CA.Ldap;
 using CA.Softphone;
 using CA.CallControl;

@@ -45,7 +45,7 @@ using Lorvolin.CA;
 
 
 using CA.Notification;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 
 namespace CA.Main
 {
