@@ -1,0 +1,524 @@
+// Stand-in for the phone system: the calls between extensions and outside numbers, their call-status events, and the far end typed on standard input.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ClientEngine.DataStructure;
+using CSTA_API;
+using C = ClientEngine.DataStructure.CDataStructCallControl;
+using E = ClientEngine.DataStructure.CDataStrucCallStatusEvent;
+
+namespace PbxServer
+{
+    enum PartyState
+    {
+        Initiated,
+        Alerting,
+        Connected,
+        Held,
+    }
+
+    /// <summary>
+    /// One device in a call: an extension, or an outside number (Outside).
+    /// </summary>
+    class CParty
+    {
+        public string Device;
+        public PartyState State;
+        public bool Outside;
+    }
+
+    class CCall
+    {
+        public string Id;
+        public string Calling;
+        public string Called;
+        public List<CParty> Parties = new List<CParty>();
+
+        public CParty Party(string device)
+        {
+            return Parties.FirstOrDefault(p => p.Device == device);
+        }
+    }
+
+    partial class CPbxServer
+    {
+        private readonly List<CCall> m_Calls = new List<CCall>();
+        private int m_LastCallId = 1000;
+
+        private void AddCallHandlers()
+        {
+            On("MakeCall", (s, r) =>
+            {
+                string ext = r.Arg<string>("ext");
+                CCall call = FindCall(r.Arg<string>("callId"));
+                C.MakeCall reply = Ok<C.MakeCall>();
+                if (m_Data.FindExtension(ext) == null)
+                {
+                    SetResult(reply, false);
+                    Reply(s, r, reply);
+                    return;
+                }
+                bool dialTone = call != null && call.Party(ext) != null && call.Party(ext).State == PartyState.Initiated;
+                if (!dialTone)
+                    call = NewCall(ext);
+                reply.CallID = call.Id;
+                Reply(s, r, reply);
+                if (!dialTone)
+                    SendServiceInitiated(call, ext);
+                Dial(call, ext, r.Arg<string>("dest"));
+            });
+
+            On("DialDigits", (s, r) =>
+            {
+                CCall call = FindCall(r.Arg<string>("callId"));
+                ReplyResult(s, r, call != null);
+                if (call != null && call.Parties.Count == 1 && call.Parties[0].State == PartyState.Initiated)
+                    Dial(call, r.Arg<string>("ext"), r.Arg<string>("digits"));
+            });
+
+            On("AnswerCall", (s, r) =>
+            {
+                CCall call = FindCall(r.Arg<string>("callId"));
+                CParty party = call == null ? null : call.Party(r.Arg<string>("ext"));
+                C.AnswerCall reply = party != null && party.State == PartyState.Alerting ? Ok<C.AnswerCall>() : Failed<C.AnswerCall>();
+                reply.CallID = r.Arg<string>("callId");
+                Reply(s, r, reply);
+                if (party != null && party.State == PartyState.Alerting)
+                    Answer(call, party, E.EventCause.AnswerCall);
+            });
+
+            On("ClearConnection", (s, r) =>
+            {
+                CCall call = FindCall(r.Arg<string>("callId"));
+                CParty party = call == null ? null : call.Party(r.Arg<string>("ext"));
+                C.ClearConnection reply = party != null ? Ok<C.ClearConnection>() : Failed<C.ClearConnection>();
+                reply.CallID = r.Arg<string>("callId");
+                reply.RequestID = r.ReqId;
+                Reply(s, r, reply);
+                if (party != null)
+                    Drop(call, party);
+            });
+
+            On("HoldCall", (s, r) =>
+            {
+                CCall call = FindCall(r.Arg<string>("callId"));
+                CParty party = call == null ? null : call.Party(r.Arg<string>("ext"));
+                bool ok = party != null && party.State == PartyState.Connected;
+                C.HoldCall reply = ok ? Ok<C.HoldCall>() : Failed<C.HoldCall>();
+                reply.CallID = r.Arg<string>("callId");
+                Reply(s, r, reply);
+                if (ok)
+                {
+                    Hold(call, party, E.HoldType.Normal);
+                    SendServiceInitiated(NewCall(party.Device), party.Device);
+                }
+            });
+
+            On("RetrieveCall", (s, r) =>
+            {
+                CCall call = FindCall(r.Arg<string>("callId"));
+                CParty party = call == null ? null : call.Party(r.Arg<string>("ext"));
+                bool ok = party != null && party.State == PartyState.Held;
+                ReplyResult(s, r, ok);
+                if (ok)
+                    Retrieve(call, party);
+            });
+
+            // Consultation: the call is held and a new call goes to dest.
+            On("PrepareTransfer", (s, r) => Consult(s, r, Ok<C.PrepareTransfer>()));
+            On("PrepareConference", (s, r) => Consult(s, r, Ok<C.PrepareConference>()));
+
+            // The other parties of the held call join the consultation call; the extension leaves.
+            On("TransferCall", (s, r) =>
+            {
+                string ext = r.Arg<string>("ext");
+                CCall held = FindCall(r.Arg<string>("heldCallId"));
+                CCall active = FindCall(r.Arg<string>("callId"));
+                bool ok = held != null && active != null && held != active && held.Party(ext) != null && active.Party(ext) != null;
+                ReplyResult(s, r, ok);
+                if (!ok)
+                    return;
+                List<string> before = Devices(held).Union(Devices(active)).ToList();
+                held.Parties.RemoveAll(p => p.Device == ext);
+                active.Parties.RemoveAll(p => p.Device == ext);
+                foreach (CParty p in held.Parties)
+                {
+                    p.State = p.State == PartyState.Held ? PartyState.Connected : p.State;
+                    active.Parties.Add(p);
+                }
+                m_Calls.Remove(held);
+                E.TransferredEvent e = Blank<E.TransferredEvent>();
+                e.primaryOldCallID = held.Id;
+                e.secondaryOldCallID = active.Id;
+                e.transferingDevice = ext;
+                e.transferToDevice = active.Called;
+                foreach (string device in before)
+                    SendEvent(device, "CallStatusTransferred", e);
+                LineStatusChanged(before);
+            });
+
+            // The held call and the consultation call become one conference.
+            On("ConferenceCall", (s, r) =>
+            {
+                string ext = r.Arg<string>("ext");
+                CCall held = FindCall(r.Arg<string>("heldCallId"));
+                CCall active = FindCall(r.Arg<string>("callId"));
+                bool ok = held != null && active != null && held != active && held.Party(ext) != null && active.Party(ext) != null;
+                C.ConferenceCall reply = ok ? Ok<C.ConferenceCall>() : Failed<C.ConferenceCall>();
+                reply.conferenceCallID = active == null ? string.Empty : active.Id;
+                reply.orgCallNumber = ext;
+                Reply(s, r, reply);
+                if (!ok)
+                    return;
+                foreach (CParty p in held.Parties.Where(p => p.Device != ext))
+                {
+                    p.State = PartyState.Connected;
+                    active.Parties.Add(p);
+                }
+                active.Party(ext).State = PartyState.Connected;
+                m_Calls.Remove(held);
+                E.ConferencedEvent e = Blank<E.ConferencedEvent>();
+                e.ConferenceCallID = active.Id;
+                e.primaryOldCallID = held.Id;
+                e.secondaryOldCallID = active.Id;
+                e.conferencingDevice = ext;
+                SendToParties(active, "CallStatusConferenced", e);
+                LineStatusChanged(Devices(active));
+            });
+
+            // Talks to callId alone and holds otherCallId.
+            On("SplitCall", (s, r) =>
+            {
+                string ext = r.Arg<string>("ext");
+                CCall talk = FindCall(r.Arg<string>("callId"));
+                CCall other = FindCall(r.Arg<string>("otherCallId"));
+                bool ok = talk != null && talk.Party(ext) != null;
+                ReplyResult(s, r, ok);
+                if (!ok)
+                    return;
+                if (other != null && other.Party(ext) != null && other.Party(ext).State == PartyState.Connected)
+                    Hold(other, other.Party(ext), E.HoldType.Consultation);
+                if (talk.Party(ext).State == PartyState.Held)
+                    Retrieve(talk, talk.Party(ext));
+            });
+
+            // The extension leaves the call; the other party waits held at the park number.
+            On("ParkCall", (s, r) =>
+            {
+                CCall call = FindCall(r.Arg<string>("callId"));
+                CParty party = call == null ? null : call.Party(r.Arg<string>("ext"));
+                ReplyResult(s, r, party != null);
+                if (party == null)
+                    return;
+                CParty park = new CParty();
+                park.Device = "P" + r.Arg<int>("parkNo");
+                park.State = PartyState.Held;
+                park.Outside = true;
+                call.Parties.Add(park);
+                Drop(call, party);
+            });
+
+            // An arriving call goes on to dest.
+            On("RedirectCall", (s, r) =>
+            {
+                string ext = r.Arg<string>("ext");
+                string dest = r.Arg<string>("dest");
+                CCall call = r.Arg<bool>("byCallId") ? FindCall(r.Arg<string>("callId")) : m_Calls.FirstOrDefault(c => c.Party(ext) != null && c.Party(ext).State == PartyState.Alerting);
+                CParty party = call == null ? null : call.Party(ext);
+                bool ok = party != null && party.State == PartyState.Alerting && !string.IsNullOrEmpty(dest);
+                ReplyResult(s, r, ok);
+                if (ok)
+                    Divert(call, party, dest);
+            });
+
+            // The call that rings at device is taken by the extension.
+            On("CallPickup", (s, r) =>
+            {
+                string ext = r.Arg<string>("ext");
+                CCall call = FindCall(r.Arg<string>("callId"));
+                CParty ringing = call == null ? null : call.Party(r.Arg<string>("device"));
+                bool ok = ringing != null && ringing.State == PartyState.Alerting && call.Party(ext) == null;
+                ReplyResult(s, r, ok);
+                if (!ok)
+                    return;
+                Divert(call, ringing, ext);
+                Answer(call, call.Party(ext), E.EventCause.EC_CallPickup);
+            });
+
+            On("GetCallInfo", (s, r) =>
+            {
+                string ext = r.Arg<string>("ext");
+                C.GetCallInfo reply = Ok<C.GetCallInfo>();
+                List<C.CallInfo> list = new List<C.CallInfo>();
+                foreach (CCall call in m_Calls.Where(c => c.Party(ext) != null))
+                {
+                    C.CallInfo info = new C.CallInfo();
+                    info.CallID = call.Id;
+                    info.deviceCallNo = ext;
+                    list.Add(info);
+                }
+                reply.listCallInfo = list;
+                Reply(s, r, reply);
+            });
+        }
+
+        #region call steps
+
+        private CCall FindCall(string callId)
+        {
+            return string.IsNullOrEmpty(callId) ? null : m_Calls.FirstOrDefault(c => c.Id == callId);
+        }
+
+        private static List<string> Devices(CCall call)
+        {
+            return call.Parties.Where(p => !p.Outside).Select(p => p.Device).ToList();
+        }
+
+        /// <summary>
+        /// The extension goes off hook: a call with one party (dial tone).
+        /// </summary>
+        private CCall NewCall(string ext)
+        {
+            CCall call = new CCall();
+            call.Id = (++m_LastCallId).ToString();
+            call.Calling = ext;
+            CParty party = new CParty();
+            party.Device = ext;
+            party.State = PartyState.Initiated;
+            call.Parties.Add(party);
+            m_Calls.Add(call);
+            return call;
+        }
+
+        private void SendServiceInitiated(CCall call, string ext)
+        {
+            E.ServiceInitiatedEvent e = Blank<E.ServiceInitiatedEvent>();
+            e.initiatedConnectCallID = call.Id;
+            SendEvent(ext, "CallStatusServiceInitiated", e);
+            LineStatusChanged(new List<string> { ext });
+        }
+
+        /// <summary>
+        /// The extension dials dest: originated, then delivered at dest (an extension or an
+        /// outside number), or failed when dest is empty, itself or busy.
+        /// </summary>
+        private void Dial(CCall call, string ext, string dest)
+        {
+            call.Called = dest;
+            call.Party(ext).State = PartyState.Connected;
+            E.OriginatedEvent o = Blank<E.OriginatedEvent>();
+            o.originConCallID = call.Id;
+            o.calledDevice = dest;
+            SendEvent(ext, "CallStatusOriginated", o);
+            CExtension target = m_Data.FindExtension(dest);
+            bool busy = target != null && m_Calls.Any(c => c != call && c.Party(dest) != null && c.Party(dest).State != PartyState.Held);
+            if (string.IsNullOrEmpty(dest) || dest == ext || busy)
+            {
+                E.FailedEvent f = Blank<E.FailedEvent>();
+                f.failedConnectCallID = call.Id;
+                f.calledDevice = dest;
+                f.callingDeive = ext;
+                f.faillingDevice = dest;
+                f.eventCause = busy ? E.EventCause.BUSY : E.EventCause.DestinationNotObtainable;
+                SendEvent(ext, "CallStatusFailed", f);
+                LineStatusChanged(new List<string> { ext });
+                return;
+            }
+            CParty called = new CParty();
+            called.Device = dest;
+            called.Outside = target == null;
+            called.State = PartyState.Alerting;
+            call.Parties.Add(called);
+            SendDelivered(call, called, E.EventCause.NewCall);
+        }
+
+        private void SendDelivered(CCall call, CParty alerting, E.EventCause cause)
+        {
+            E.DeliveredEvent d = Blank<E.DeliveredEvent>();
+            d.connectionCallID = call.Id;
+            d.alertingDevice = alerting.Device;
+            d.callingDevice = call.Calling;
+            d.calledDevice = call.Called;
+            d.eventCause = cause;
+            SendToParties(call, "CallStatusDelivered", d);
+            LineStatusChanged(Devices(call));
+        }
+
+        private void Answer(CCall call, CParty party, E.EventCause cause)
+        {
+            foreach (CParty p in call.Parties.Where(p => p.State != PartyState.Held))
+                p.State = PartyState.Connected;
+            E.EstablishedEvent e = Blank<E.EstablishedEvent>();
+            e.establishConnectCallID = call.Id;
+            e.answeringDevice = party.Device;
+            e.callingDevice = call.Calling;
+            e.calledDevice = call.Called;
+            e.eventCause = cause;
+            SendToParties(call, "CallStatusEstablished", e);
+            LineStatusChanged(Devices(call));
+        }
+
+        /// <summary>
+        /// A party leaves. A call left with one party ends for that party too, unless the call
+        /// waits at a park number.
+        /// </summary>
+        private void Drop(CCall call, CParty party)
+        {
+            List<string> devices = Devices(call);
+            SendCleared(call, party);
+            call.Parties.Remove(party);
+            bool parked = call.Parties.Any(IsPark);
+            int talking = call.Parties.Count(p => !IsPark(p));
+            if (talking == 0 || (talking == 1 && !parked))
+            {
+                foreach (CParty rest in call.Parties.ToList())
+                {
+                    SendCleared(call, rest);
+                    call.Parties.Remove(rest);
+                }
+                m_Calls.Remove(call);
+            }
+            LineStatusChanged(devices);
+        }
+
+        private static bool IsPark(CParty party)
+        {
+            return party.Outside && party.Device.StartsWith("P");
+        }
+
+        private void SendCleared(CCall call, CParty party)
+        {
+            E.ConnectionClearedEvent e = Blank<E.ConnectionClearedEvent>();
+            e.dropCallID = call.Id;
+            e.dropDeviceNumber = party.Device;
+            e.dropDiallingNumber = party.Device;
+            e.releasingDevice = party.Device;
+            SendToParties(call, "CallStatusConnectionCleared", e);
+        }
+
+        private void Hold(CCall call, CParty party, E.HoldType holdType)
+        {
+            party.State = PartyState.Held;
+            E.HeldEvent e = Blank<E.HeldEvent>();
+            e.heldConnectionCallID = call.Id;
+            e.heldConnectionDiallingNumber = party.Device;
+            e.heldConnectionDeviceNumber = party.Device;
+            e.holdType = holdType;
+            e.enumHoldType = holdType;
+            SendToParties(call, "CallStatusHeld", e);
+            LineStatusChanged(Devices(call));
+        }
+
+        /// <summary>
+        /// Takes a held call back; a dial tone that the hold left is dropped first.
+        /// </summary>
+        private void Retrieve(CCall call, CParty party)
+        {
+            foreach (CCall dialTone in m_Calls.Where(c => c.Parties.Count == 1 && c.Parties[0].Device == party.Device && c.Parties[0].State == PartyState.Initiated).ToList())
+                Drop(dialTone, dialTone.Parties[0]);
+            party.State = PartyState.Connected;
+            E.RetrievedEvent e = Blank<E.RetrievedEvent>();
+            e.retrieveConCallID = call.Id;
+            e.retrieveConDeviceNumber = party.Device;
+            e.retrieveConDiallingNumber = party.Device;
+            e.retrievingDevice = party.Device;
+            SendToParties(call, "CallStatusRetrieved", e);
+            LineStatusChanged(Devices(call));
+        }
+
+        /// <summary>
+        /// The call stops ringing at party and rings at dest instead.
+        /// </summary>
+        private void Divert(CCall call, CParty party, string dest)
+        {
+            E.DivertedEvent e = Blank<E.DivertedEvent>();
+            e.connectCallID = call.Id;
+            e.divertingDevice = party.Device;
+            e.newDestination = dest;
+            e.callingDevice = call.Calling;
+            e.calledDevice = call.Called;
+            SendToParties(call, "CallStatusDiverted", e);
+            List<string> devices = Devices(call);
+            call.Parties.Remove(party);
+            CParty next = new CParty();
+            next.Device = dest;
+            next.Outside = m_Data.FindExtension(dest) == null;
+            next.State = PartyState.Alerting;
+            call.Parties.Add(next);
+            LineStatusChanged(devices);
+            SendDelivered(call, next, E.EventCause.EC_Redirected);
+        }
+
+        /// <summary>
+        /// Holds the extension's call and calls dest for a consultation; the reply carries the
+        /// consultation call's id in its CallID.
+        /// </summary>
+        private void Consult<T>(CSession s, CstaMessage r, T reply) where T : CDataStrucMain.CommonReturn
+        {
+            string ext = r.Arg<string>("ext");
+            CCall call = FindCall(r.Arg<string>("callId"));
+            CParty party = call == null ? null : call.Party(ext);
+            if (party == null || party.State == PartyState.Alerting || m_Data.FindExtension(ext) == null)
+            {
+                SetResult(reply, false);
+                Reply(s, r, reply);
+                return;
+            }
+            CCall consult = NewCall(ext);
+            typeof(T).GetField("CallID").SetValue(reply, consult.Id);
+            Reply(s, r, reply);
+            if (party.State == PartyState.Connected)
+                Hold(call, party, E.HoldType.Consultation);
+            SendServiceInitiated(consult, ext);
+            Dial(consult, ext, r.Arg<string>("dest"));
+        }
+
+        /// <summary>
+        /// Sends a call-status event to every extension in the call.
+        /// </summary>
+        private void SendToParties(CCall call, string name, object data)
+        {
+            foreach (string device in Devices(call).Distinct())
+                SendEvent(device, name, data);
+        }
+
+        /// <summary>
+        /// A new event with empty strings in place of nulls.
+        /// </summary>
+        private static T Blank<T>() where T : new()
+        {
+            T data = new T();
+            foreach (System.Reflection.FieldInfo field in typeof(T).GetFields())
+            {
+                if (field.FieldType == typeof(string))
+                    field.SetValue(data, string.Empty);
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Sends the line status of these extensions to every client that asked for them.
+        /// </summary>
+        private void LineStatusChanged(IEnumerable<string> devices)
+        {
+            foreach (string device in devices.Distinct().ToList())
+            {
+                foreach (CSession session in m_Sessions.Where(x => x.Devices.Contains(device)))
+                    SendLineStatus(session, device);
+            }
+        }
+
+        private void SendLineStatus(CSession session, string device)
+        {
+            CDataStrucPBXEvent.LineStatusEventMember member = new CDataStrucPBXEvent.LineStatusEventMember();
+            member.extNumber = device;
+            member.deviceID = m_Data.Extensions.FindIndex(x => x.Number == device) + 1;
+            member.lineStatusInfo = m_Calls.Any(c => c.Party(device) != null) ? CDataStrucMain.LineStatus.BUSY : CDataStrucMain.LineStatus.EXT_IDLE;
+            CDataStrucPBXEvent.DeviceLineStatusEvent e = new CDataStrucPBXEvent.DeviceLineStatusEvent();
+            e.listLineStatusEvent = new List<CDataStrucPBXEvent.LineStatusEventMember> { member };
+            SendEvent(session, "DeviceLineStatus", e);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,104 @@
+// Stand-in for the phone system: the far end of calls, driven by commands typed on standard input.
+using System;
+using System.Linq;
+using E = ClientEngine.DataStructure.CDataStrucCallStatusEvent;
+
+namespace PbxServer
+{
+    partial class CPbxServer
+    {
+        public const string Help =
+            "commands:\n" +
+            "  ring <ext> [from]      an outside number (default 0311112222) calls extension ext\n" +
+            "  answer <callId|number> the far end answers (an outside number, or an extension without a client)\n" +
+            "  hangup <callId|number> the far end hangs up\n" +
+            "  calls | clients | help | quit";
+
+        /// <summary>
+        /// Runs one typed command; false for quit.
+        /// </summary>
+        public bool Command(string line)
+        {
+            string[] words = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return true;
+            lock (m_Lock)
+            {
+                switch (words[0].ToLowerInvariant())
+                {
+                    case "ring":
+                        if (words.Length < 2 || m_Data.FindExtension(words[1]) == null)
+                            Console.WriteLine("no such extension");
+                        else
+                            Ring(words[1], words.Length > 2 ? words[2] : "0311112222");
+                        break;
+                    case "answer":
+                    case "hangup":
+                        FarEnd(words[0].ToLowerInvariant() == "answer", words.Length > 1 ? words[1] : string.Empty);
+                        break;
+                    case "calls":
+                        foreach (CCall call in m_Calls)
+                            Console.WriteLine("call {0}: {1}", call.Id, string.Join(", ", call.Parties.Select(p => p.Device + " " + p.State).ToArray()));
+                        break;
+                    case "clients":
+                        foreach (CSession session in m_Sessions)
+                            Console.WriteLine("client {0}", session);
+                        break;
+                    case "quit":
+                        return false;
+                    default:
+                        Console.WriteLine(Help);
+                        break;
+                }
+            }
+            return true;
+        }
+
+        private void Ring(string ext, string from)
+        {
+            CCall call = new CCall();
+            call.Id = (++m_LastCallId).ToString();
+            call.Calling = from;
+            call.Called = ext;
+            CParty caller = new CParty();
+            caller.Device = from;
+            caller.Outside = true;
+            caller.State = PartyState.Connected;
+            CParty called = new CParty();
+            called.Device = ext;
+            called.State = PartyState.Alerting;
+            call.Parties.Add(caller);
+            call.Parties.Add(called);
+            m_Calls.Add(call);
+            Console.WriteLine("call {0}: {1} rings {2}", call.Id, from, ext);
+            SendDelivered(call, called, E.EventCause.NewCall);
+        }
+
+        /// <summary>
+        /// The far end of a call (found by call id or by number) answers or hangs up: an outside
+        /// party, or an extension that has no client logged in.
+        /// </summary>
+        private void FarEnd(bool answer, string key)
+        {
+            CCall call = m_Calls.FirstOrDefault(c => c.Id == key) ?? m_Calls.FirstOrDefault(c => c.Party(key) != null);
+            if (call == null)
+            {
+                Console.WriteLine("no such call");
+                return;
+            }
+            CParty party = call.Parties.FirstOrDefault(p => p.Device == key)
+                ?? call.Parties.FirstOrDefault(p => (p.Outside && !IsPark(p)) || !IsLoggedIn(p.Device));
+            if (party == null)
+            {
+                Console.WriteLine("call {0} has no far end", call.Id);
+                return;
+            }
+            if (!answer)
+                Drop(call, party);
+            else if (party.State == PartyState.Alerting)
+                Answer(call, party, E.EventCause.AnswerCall);
+            else
+                Console.WriteLine("{0} is not ringing", party.Device);
+        }
+    }
+}

@@ -1,0 +1,122 @@
+// Stand-in for the phone system and its CA server: login, logout, login states and the monitoring requests.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ClientEngine.DataStructure;
+using CSTA_API;
+
+namespace PbxServer
+{
+    partial class CPbxServer
+    {
+        private void AddLoginHandlers()
+        {
+            // A client logs in with its extension and that extension's password.
+            On("CALogin", (s, r) =>
+            {
+                CExtension ext = m_Data.FindExtension(r.Arg<string>("ext"));
+                CDataStrucPBXControl.CALogin reply = Ok<CDataStrucPBXControl.CALogin>();
+                if (ext == null || ext.Password != r.Arg<string>("password"))
+                {
+                    SetResult(reply, false);
+                    reply.enumLoginResult = CDataStrucMain.CALoginError.InvalidLoginPassword;
+                    Reply(s, r, reply);
+                    return;
+                }
+                reply.enumLoginResult = CDataStrucMain.CALoginError.SUCCESS_PASSWORD_CORRECT;
+                s.Extension = ext.Number;
+                Reply(s, r, reply);
+                SendLoginState(ext.Number, true);
+            });
+
+            // Another CA server of the network logs in with this server's network password.
+            On("CAServerLogin", (s, r) =>
+            {
+                CDataStrucPBXControl.CALogin reply = Ok<CDataStrucPBXControl.CALogin>();
+                if (r.Arg<string>("password") != m_Data.ServerPassword)
+                {
+                    SetResult(reply, false);
+                    reply.enumLoginResult = CDataStrucMain.CALoginError.InvalidLoginPassword;
+                }
+                else
+                {
+                    reply.enumLoginResult = CDataStrucMain.CALoginError.LoginSuccess;
+                    s.IsServerLogin = true;
+                }
+                Reply(s, r, reply);
+            });
+
+            On("CALogout", (s, r) =>
+            {
+                ReplyResult(s, r, true);
+                if (s.Extension != null)
+                    LoggedOut(s);
+                s.Extension = null;
+                s.IsServerLogin = false;
+            });
+
+            On("GetCALoginState", (s, r) =>
+            {
+                string asked = r.Arg<string>("ext");
+                CDataStrucPBXControl.GetCALoginState reply = Ok<CDataStrucPBXControl.GetCALoginState>();
+                reply.oriAPICall = r.Arg<CDataStrucMain.APIFunctonList>("oriAPICall");
+                List<CDataStrucPBXControl.CALoginState> states = new List<CDataStrucPBXControl.CALoginState>();
+                foreach (CExtension ext in m_Data.Extensions.Where(e => string.IsNullOrEmpty(asked) || e.Number == asked))
+                {
+                    CDataStrucPBXControl.CALoginState state = new CDataStrucPBXControl.CALoginState();
+                    state.solbetorExtNumber = ext.Number;
+                    state.kmeExtNumber = ext.Number;
+                    state.solbetorCaType = LoginStatus(IsLoggedIn(ext.Number));
+                    state.kmeCaType = state.solbetorCaType;
+                    states.Add(state);
+                }
+                reply.listCALoginState = states;
+                Reply(s, r, reply);
+            });
+
+            // The devices whose line status this client wants; it gets their present status at once.
+            On("RegisterDeviceExtension", (s, r) =>
+            {
+                List<string> devices = r.Arg<List<string>>("devices") ?? new List<string>();
+                foreach (string device in devices)
+                    s.Devices.Add(device);
+                foreach (string device in devices.Where(d => m_Data.FindExtension(d) != null))
+                    SendLineStatus(s, device);
+            });
+
+            On("LoginComplete", (s, r) => { });
+        }
+
+        private bool IsLoggedIn(string extension)
+        {
+            return m_Sessions.Any(x => x.Extension == extension);
+        }
+
+        private static CDataStrucMain.ExtensionStatus LoginStatus(bool loggedIn)
+        {
+            return loggedIn ? CDataStrucMain.ExtensionStatus.LOGIN : CDataStrucMain.ExtensionStatus.LOGOUT;
+        }
+
+        /// <summary>
+        /// Tells every other logged-in client that extension logged in or out of CA.
+        /// </summary>
+        private void SendLoginState(string extension, bool loggedIn)
+        {
+            foreach (CSession other in m_Sessions.Where(x => x.Extension != null && x.Extension != extension))
+            {
+                CDataStrucPBXEvent.CALoginStateEvent e = new CDataStrucPBXEvent.CALoginStateEvent();
+                e.extensionNo = extension;
+                e.caType = LoginStatus(loggedIn);
+                SendEvent(other, "CALoginState", e);
+            }
+        }
+
+        private void LoggedOut(CSession session)
+        {
+            string extension = session.Extension;
+            session.Extension = null;
+            if (!IsLoggedIn(extension))
+                SendLoginState(extension, false);
+        }
+    }
+}

@@ -1,0 +1,231 @@
+// Stand-in for the CA server: user profiles, common contacts, stored lists, the other servers of the network, the licence (always refused) and the conference groups.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using ClientEngine.DataStructure;
+using CSTA_API;
+using S = ClientEngine.DataStructure.CDataStrucServerInfor;
+
+namespace PbxServer
+{
+    partial class CPbxServer
+    {
+        private readonly Dictionary<string, KeyValuePair<string, int>> m_ChatAddresses = new Dictionary<string, KeyValuePair<string, int>>();
+
+        private void AddServerHandlers()
+        {
+            On("GetGenericServerVersion", (s, r) =>
+            {
+                S.GetCAServerVersion reply = Ok<S.GetCAServerVersion>();
+                reply.CAServerVersion = "1.0";
+                Reply(s, r, reply);
+            });
+
+            On("GetGenericNetworkServerID", (s, r) =>
+            {
+                S.GetCAServerIDResult reply = Ok<S.GetCAServerIDResult>();
+                reply.uniqueCAServerID = m_Data.ServerId;
+                Reply(s, r, reply);
+            });
+
+            // The licence is always refused.
+            On("GetCAServerLicenseInfo", (s, r) =>
+            {
+                S.GetCAServerLicenseInfo reply = Ok<S.GetCAServerLicenseInfo>();
+                reply.enhancedFeatureAvailable = false;
+                Reply(s, r, reply);
+            });
+
+            On("GetCAServerOtherCAServersInfo", (s, r) =>
+            {
+                S.GetCAServerOtherCAServersInfo reply = Ok<S.GetCAServerOtherCAServersInfo>();
+                foreach (COtherServer o in m_Data.OtherServers)
+                {
+                    S.OtherCAServersInfo one = new S.OtherCAServersInfo();
+                    one.AscId = o.AscId;
+                    one.CAServerIPAddress = o.IPAddress;
+                    one.CAServerPortNo = o.PortNo;
+                    one.CAServerName = o.Name;
+                    one.CAServerLoginPassword = o.Password;
+                    one.bIsShow = true;
+                    reply.listOtherCAServers.Add(one);
+                }
+                Reply(s, r, reply);
+            });
+
+            On("GetCAServerVMInfo", (s, r) =>
+            {
+                S.GetCAServerVMInfo reply = Ok<S.GetCAServerVMInfo>();
+                foreach (CNamedNumber g in m_Data.VMGroups)
+                {
+                    S.ServerVMInfo one = new S.ServerVMInfo();
+                    one.vmNumber = g.Number;
+                    one.vmName = g.Name;
+                    reply.listServerVMInfo.Add(one);
+                }
+                Reply(s, r, reply);
+            });
+
+            On("GetCAServerUserProfile", (s, r) =>
+            {
+                CExtension ext = m_Data.FindExtension(r.Arg<string>("ext"));
+                Reply(s, r, ext == null ? Failed<S.GetCAServerUserProfile>() : Profile(ext));
+            });
+
+            On("SetCAServerUserProfile", (s, r) =>
+            {
+                m_Data.Lists["UserProfile:" + r.Arg<string>("ext")] = r.Args["profile"];
+                m_Data.Save();
+                ReplyResult(s, r, true);
+            });
+
+            On("GetCAServerComContactList", (s, r) =>
+            {
+                S.GetCAServerComContactList reply = Ok<S.GetCAServerComContactList>();
+                reply.dtTable = ContactTable();
+                Reply(s, r, reply);
+            });
+
+            On("GetCAServerDialModification", (s, r) =>
+            {
+                S.GetCAServerDialModification reply = Ok<S.GetCAServerDialModification>();
+                reply.dialMod = Stored<S.ServerDialMod>("DialModification") ?? new S.ServerDialMod();
+                Reply(s, r, reply);
+            });
+
+            On("GetCAServerFunctionList", (s, r) => ReplyStored(s, r, "FunctionList:" + r.Arg<string>("ext")));
+            On("SetCAServerFunctionList", (s, r) => Store(s, r, "FunctionList:" + r.Arg<string>("ext"), r.Args["functions"]));
+            On("GetExchangeScheduleKeywordList", (s, r) => ReplyStored(s, r, "ScheduleKeyword:" + r.Arg<string>("ext")));
+            On("SetExchangeScheduleKeywordList", (s, r) => Store(s, r, "ScheduleKeyword:" + r.Arg<string>("ext"), r.Args["keywords"]));
+
+            On("GetCAServerFunctionName", (s, r) => ReplyStored(s, r, "FunctionName:" + r.Arg<string>("ext")));
+            On("SetCAServerFunctionName", (s, r) =>
+            {
+                string key = "FunctionName:" + r.Arg<string>("ext");
+                Dictionary<int, string> names = Stored<Dictionary<int, string>>(key) ?? new Dictionary<int, string>();
+                names[r.Arg<int>("locationNo")] = r.Arg<string>("name");
+                Store(s, r, key, names);
+            });
+
+            // The chat address of each logged-in client, kept while the server runs.
+            On("SetCAIPAddress", (s, r) =>
+            {
+                m_ChatAddresses[r.Arg<string>("ext")] = new KeyValuePair<string, int>(r.Arg<string>("ip"), r.Arg<int>("port"));
+                ReplyResult(s, r, true);
+            });
+
+            On("GetCAIPAddress", (s, r) =>
+            {
+                KeyValuePair<string, int> address;
+                CDataStrucPBXControl.GetCAIPAddress reply = Ok<CDataStrucPBXControl.GetCAIPAddress>();
+                reply.targetCallNo = r.Arg<string>("ext");
+                if (m_ChatAddresses.TryGetValue(reply.targetCallNo, out address))
+                {
+                    reply.ipAddress = address.Key;
+                    reply.port = address.Value;
+                }
+                else
+                    SetResult(reply, false);
+                Reply(s, r, reply);
+            });
+
+            On("StartConfGroupMonitor", (s, r) => ReplyConfGroup(s, r));
+            On("StopConfGroupMonitor", (s, r) => ReplyConfGroup(s, r));
+            On("SetConfGroupFunctionList", (s, r) => ReplyConfGroup(s, r));
+            On("SetConfGroupFlowStatus", (s, r) => ReplyConfGroup(s, r));
+            On("DeleteMissedCall", (s, r) => { });
+        }
+
+        private void ReplyConfGroup(CSession session, CstaMessage request)
+        {
+            PBXEventArgs reply = new PBXEventArgs();
+            SetResult(reply, true);
+            Reply(session, request, reply);
+        }
+
+        private T Stored<T>(string key) where T : class
+        {
+            object value;
+            return m_Data.Lists.TryGetValue(key, out value) ? value as T : null;
+        }
+
+        private void Store(CSession session, CstaMessage request, string key, object value)
+        {
+            m_Data.Lists[key] = value;
+            m_Data.Save();
+            ReplyResult(session, request, true);
+        }
+
+        /// <summary>
+        /// Answers a Get request with what its Set request stored: the stored value goes into the
+        /// reply's field of the same type.
+        /// </summary>
+        private void ReplyStored(CSession session, CstaMessage request, string key)
+        {
+            Type type = ReplyType(request.Name);
+            object reply = Activator.CreateInstance(type);
+            FillLists(reply);
+            SetResult(reply, true);
+            object value = Stored<object>(key);
+            if (value != null)
+            {
+                foreach (FieldInfo field in type.GetFields())
+                {
+                    if (field.DeclaringType == type && field.FieldType.IsInstanceOfType(value))
+                    {
+                        field.SetValue(reply, value);
+                        break;
+                    }
+                }
+            }
+            Reply(session, request, reply);
+        }
+
+        /// <summary>
+        /// The stored profile of an extension, or one made from its number and name.
+        /// </summary>
+        private S.GetCAServerUserProfile Profile(CExtension ext)
+        {
+            S.GetCAServerUserProfile profile = Stored<S.GetCAServerUserProfile>("UserProfile:" + ext.Number);
+            if (profile == null)
+            {
+                profile = new S.GetCAServerUserProfile();
+                profile.phoneOffice = ext.Number;
+                profile.contactName = ext.Name;
+                profile.firstName = ext.Name;
+                foreach (FieldInfo field in typeof(S.GetCAServerUserProfile).GetFields().Where(f => f.Name.StartsWith("bl") && f.FieldType == typeof(bool)))
+                    field.SetValue(profile, true);
+                foreach (FieldInfo field in typeof(S.GetCAServerUserProfile).GetFields().Where(f => f.FieldType == typeof(string) && f.GetValue(profile) == null))
+                    field.SetValue(profile, string.Empty);
+            }
+            FillLists(profile);
+            SetResult(profile, true);
+            return profile;
+        }
+
+        /// <summary>
+        /// The common contact list: one row per extension, one column per profile field.
+        /// </summary>
+        private DataTable ContactTable()
+        {
+            DataTable table = new DataTable("ComContact");
+            FieldInfo[] fields = typeof(S.GetCAServerUserProfile).GetFields().Where(f => f.DeclaringType == typeof(S.GetCAServerUserProfile)).ToArray();
+            foreach (FieldInfo field in fields)
+                table.Columns.Add(field.Name, field.FieldType == typeof(bool) || field.FieldType == typeof(int) ? field.FieldType : typeof(string));
+            foreach (CExtension ext in m_Data.Extensions)
+            {
+                S.GetCAServerUserProfile profile = Profile(ext);
+                DataRow row = table.NewRow();
+                foreach (FieldInfo field in fields)
+                {
+                    object value = field.GetValue(profile);
+                    row[field.Name] = value == null ? DBNull.Value : table.Columns[field.Name].DataType == typeof(string) ? (object)value.ToString() : value;
+                }
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+    }
+}
