@@ -59,7 +59,6 @@ namespace PbxServer
             {
                 string asked = r.Arg<string>("ext");
                 CDataStrucPBXControl.GetCALoginState reply = Ok<CDataStrucPBXControl.GetCALoginState>();
-                reply.oriAPICall = r.Arg<CDataStrucMain.APIFunctonList>("oriAPICall");
                 List<CDataStrucPBXControl.CALoginState> states = new List<CDataStrucPBXControl.CALoginState>();
                 foreach (CExtension ext in m_Data.Extensions.Where(e => string.IsNullOrEmpty(asked) || e.Number == asked))
                 {

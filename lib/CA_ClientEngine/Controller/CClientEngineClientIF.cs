@@ -32,7 +32,15 @@ namespace ClientEngine.Controller
             public string Name;
             public int AscId;
             public DateTime SentAt;
+
+            /// <summary>
+            /// Request arguments that the reply carries back to the program (requestType,
+            /// oriAPICall): who asked, not what the server answers.
+            /// </summary>
+            public Dictionary<string, object> CarriedBack = new Dictionary<string, object>();
         }
+
+        private static readonly string[] s_CarriedBack = { "requestType", "oriAPICall" };
 
         private static int s_LastReqId;
         private static readonly Dictionary<int, CPendingRequest> s_Pending = new Dictionary<int, CPendingRequest>();
@@ -201,6 +209,14 @@ namespace ClientEngine.Controller
             pending.Name = name == "CAServerLogin" ? "CALogin" : name;
             pending.AscId = ascId;
             pending.SentAt = DateTime.UtcNow;
+            foreach (string carried in s_CarriedBack)
+            {
+                if (message.Args.ContainsKey(carried))
+                {
+                    pending.CarriedBack[carried] = message.Args[carried];
+                    message.Args.Remove(carried);
+                }
+            }
             lock (s_Pending)
                 s_Pending[reqId] = pending;
             if (user.Link.Send(message))
@@ -243,14 +259,14 @@ namespace ClientEngine.Controller
                 else if (pending.Name == "CALogin" && !LoginSucceeded(message.Data))
                     Disconnect(user.AscId);
                 Delegate handler = GetHandler(s_ReplyHandlers, pending.Name);
-                CMessageLoop.Post(delegate { Deliver(handler, message.Data, message.ReqId, user.AscId, null); });
+                CMessageLoop.Post(delegate { Deliver(handler, message.Data, message.ReqId, user.AscId, null, pending.CarriedBack); });
             }
             else if (message.Kind == CstaMessageKind.Event)
             {
                 Delegate callStatus = GetHandler(s_CallStatusHandlers, message.Name);
                 if (callStatus != null)
                 {
-                    Action work = delegate { Deliver(callStatus, message.Data, 0, user.AscId, null); };
+                    Action work = delegate { Deliver(callStatus, message.Data, 0, user.AscId, null, null); };
                     lock (s_HeldCallStatusEvents)
                     {
                         if (s_IsAcquisitionState)
@@ -261,7 +277,7 @@ namespace ClientEngine.Controller
                     return;
                 }
                 Delegate handler = GetHandler(s_EventHandlers, message.Name);
-                CMessageLoop.Post(delegate { Deliver(handler, message.Data, 0, user.AscId, null); });
+                CMessageLoop.Post(delegate { Deliver(handler, message.Data, 0, user.AscId, null, null); });
             }
         }
 
@@ -276,7 +292,7 @@ namespace ClientEngine.Controller
             CUserInfoManager.Remove(user);
             FailPending(user.AscId, CDataStrucMain.RequestCommonResult.resultFAIL);
             Delegate handler = GetHandler(s_EventHandlers, "LANDisconnected");
-            CMessageLoop.Post(delegate { Deliver(handler, null, 0, user.AscId, CDataStrucMain.RequestCommonResult.resultFAIL); });
+            CMessageLoop.Post(delegate { Deliver(handler, null, 0, user.AscId, null, null); });
         }
 
         private static void CheckTimeOuts(object state)
@@ -321,15 +337,15 @@ namespace ClientEngine.Controller
         private static void Complete(int reqId, CPendingRequest pending, CDataStrucMain.RequestCommonResult result)
         {
             Delegate handler = GetHandler(s_ReplyHandlers, pending.Name);
-            CMessageLoop.Post(delegate { Deliver(handler, null, reqId, pending.AscId, result); });
+            CMessageLoop.Post(delegate { Deliver(handler, null, reqId, pending.AscId, result, pending.CarriedBack); });
         }
 
         /// <summary>
         /// Calls a callback with the data of a reply or event. Missing data is made as an empty
-        /// object of the callback's type carrying the given result. reqId and ascId are set on
-        /// the data.
+        /// object of the callback's type carrying the given result. ascId, reqId and the
+        /// arguments carried back are set on the data.
         /// </summary>
-        private static void Deliver(Delegate handler, object data, int reqId, int ascId, CDataStrucMain.RequestCommonResult? result)
+        private static void Deliver(Delegate handler, object data, int reqId, int ascId, CDataStrucMain.RequestCommonResult? result, Dictionary<string, object> carriedBack)
         {
             if (handler == null)
                 return;
@@ -343,33 +359,31 @@ namespace ClientEngine.Controller
             if (data == null)
             {
                 data = Activator.CreateInstance(type);
-                if (result.HasValue)
-                    SetMember(data, "reqResult", result.Value);
+                if (result.HasValue && data is CDataStrucMain.CommonReturn)
+                    ((CDataStrucMain.CommonReturn)data).reqResult = result.Value;
             }
             if (!type.IsInstanceOfType(data))
                 return;
-            if (reqId > 0)
-                SetMember(data, "reqId", reqId);
-            SetMember(data, "ascId", ascId);
-            handler.DynamicInvoke(data);
-        }
-
-        private static void SetMember(object data, string name, object value)
-        {
-            FieldInfo field = data.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance);
-            if (field != null)
+            if (data is CDataStrucMain.BasePBX)
+                ((CDataStrucMain.BasePBX)data).ascId = ascId;
+            if (data is CDataStrucMain.CommonReturn && reqId > 0)
+                ((CDataStrucMain.CommonReturn)data).reqId = reqId;
+            if (carriedBack != null)
             {
-                field.SetValue(data, value);
-                return;
+                foreach (KeyValuePair<string, object> carried in carriedBack)
+                {
+                    FieldInfo field = type.GetField(carried.Key);
+                    if (field != null && field.FieldType.IsInstanceOfType(carried.Value))
+                        field.SetValue(data, carried.Value);
+                }
             }
-            PropertyInfo prop = data.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
-            if (prop != null && prop.CanWrite)
-                prop.SetValue(data, value, null);
+            handler.DynamicInvoke(data);
         }
 
         private static bool LoginSucceeded(object data)
         {
-            return true;
+            CDataStrucPBXControl.CALogin login = data as CDataStrucPBXControl.CALogin;
+            return login != null && login.reqResult == CDataStrucMain.RequestCommonResult.Success;
         }
 
         #endregion
