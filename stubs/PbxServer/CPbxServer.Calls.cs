@@ -139,6 +139,8 @@ namespace PbxServer
                 if (!ok)
                     return;
                 List<string> before = Devices(held).Union(Devices(active)).ToList();
+                List<string> heldParties = held.Parties.Where(p => p.Device != ext).Select(p => p.Device).ToList();
+                List<string> consulted = active.Parties.Where(p => p.Device != ext).Select(p => p.Device).ToList();
                 held.Parties.RemoveAll(p => p.Device == ext);
                 active.Parties.RemoveAll(p => p.Device == ext);
                 foreach (CParty p in held.Parties)
@@ -147,13 +149,12 @@ namespace PbxServer
                     active.Parties.Add(p);
                 }
                 m_Calls.Remove(held);
-                E.TransferredEvent e = Blank<E.TransferredEvent>();
-                e.primaryOldCallID = held.Id;
-                e.secondaryOldCallID = active.Id;
-                e.transferingDevice = ext;
-                e.transferToDevice = active.Called;
-                foreach (string device in before)
-                    SendEvent(device, "CallStatusTransferred", e);
+                // Each party hears of the transfer under the call id it knew, with its new partner.
+                SendEvent(ext, "CallStatusTransferred", Transferred(ext, consulted, held.Id, active.Id, active.Id, consulted));
+                foreach (string device in consulted.Where(d => m_Data.FindExtension(d) != null))
+                    SendEvent(device, "CallStatusTransferred", Transferred(ext, consulted, active.Id, held.Id, active.Id, heldParties));
+                foreach (string device in heldParties.Where(d => m_Data.FindExtension(d) != null))
+                    SendEvent(device, "CallStatusTransferred", Transferred(ext, consulted, held.Id, active.Id, active.Id, consulted));
                 LineStatusChanged(before);
             });
 
@@ -177,12 +178,22 @@ namespace PbxServer
                 }
                 active.Party(ext).State = PartyState.Connected;
                 m_Calls.Remove(held);
-                E.ConferencedEvent e = Blank<E.ConferencedEvent>();
-                e.ConferenceCallID = active.Id;
-                e.primaryOldCallID = held.Id;
-                e.secondaryOldCallID = active.Id;
-                e.conferencingDevice = ext;
-                SendToParties(active, "CallStatusConferenced", e);
+                List<string> heldParties = held.Parties.Select(p => p.Device).ToList();
+                foreach (CParty p in active.Parties.Where(p => !p.Outside))
+                {
+                    // Each party hears of the conference under the call id it knew.
+                    bool wasHeld = heldParties.Contains(p.Device) && p.Device != ext;
+                    E.ConferencedEvent e = Blank<E.ConferencedEvent>();
+                    e.ConferenceCallID = active.Id;
+                    e.primaryOldCallID = wasHeld ? held.Id : p.Device == ext ? held.Id : active.Id;
+                    e.secondaryOldCallID = wasHeld || p.Device == ext ? active.Id : held.Id;
+                    e.conferencingDevice = ext;
+                    List<string> all = active.Parties.Select(x => x.Device).ToList();
+                    e.conferenceConnections.newConnectionDiallingNo1 = all.Count > 0 ? all[0] : string.Empty;
+                    e.conferenceConnections.newConnectionDiallingNo2 = all.Count > 1 ? all[1] : string.Empty;
+                    e.conferenceConnections.newConnectionDiallingNo3 = all.Count > 2 ? all[2] : string.Empty;
+                    SendEvent(p.Device, "CallStatusConferenced", e);
+                }
                 LineStatusChanged(Devices(active));
             });
 
@@ -471,6 +482,19 @@ namespace PbxServer
                 Hold(call, party, E.HoldType.Consultation);
             SendServiceInitiated(consult, ext);
             Dial(consult, ext, r.Arg<string>("dest"));
+        }
+
+        private static E.TransferredEvent Transferred(string ext, List<string> consulted, string primary, string secondary, string newCallId, List<string> partners)
+        {
+            E.TransferredEvent e = Blank<E.TransferredEvent>();
+            e.transferingDevice = ext;
+            e.transferToDevice = consulted.FirstOrDefault() ?? string.Empty;
+            e.primaryOldCallID = primary;
+            e.secondaryOldCallID = secondary;
+            e.transferConnections.newConnectCallID1 = newCallId;
+            e.transferConnections.newConnectNumber1 = partners.FirstOrDefault() ?? string.Empty;
+            e.transferConnections.newConnectNumber2 = e.transferConnections.newConnectNumber1;
+            return e;
         }
 
         /// <summary>

@@ -10,8 +10,8 @@ namespace PbxServer
         public const string Help =
             "commands:\n" +
             "  ring <ext> [from]      an outside number (default 0311112222) calls extension ext\n" +
-            "  answer <callId|number> the far end answers (an outside number, or an extension without a client)\n" +
-            "  hangup <callId|number> the far end hangs up\n" +
+            "  answer <callId|number> the call is picked up where it rings (the far end, or the extension's phone)\n" +
+            "  hangup <callId|number> the far end (that number, else the outside party) hangs up\n" +
             "  calls | clients | help | quit";
 
         /// <summary>
@@ -75,8 +75,9 @@ namespace PbxServer
         }
 
         /// <summary>
-        /// The far end of a call (found by call id or by number) answers or hangs up: an outside
-        /// party, or an extension that has no client logged in.
+        /// The far end of a call (found by call id or by number) answers or hangs up. answer picks
+        /// up where the call rings; hangup drops the named number, else the outside party, else
+        /// an extension that has no client logged in.
         /// </summary>
         private void FarEnd(bool answer, string key)
         {
@@ -86,19 +87,22 @@ namespace PbxServer
                 Console.WriteLine("no such call");
                 return;
             }
-            CParty party = call.Parties.FirstOrDefault(p => p.Device == key)
-                ?? call.Parties.FirstOrDefault(p => (p.Outside && !IsPark(p)) || !IsLoggedIn(p.Device));
-            if (party == null)
+            if (answer)
             {
-                Console.WriteLine("call {0} has no far end", call.Id);
+                CParty ringing = call.Parties.FirstOrDefault(p => p.State == PartyState.Alerting);
+                if (ringing == null)
+                    Console.WriteLine("call {0} is not ringing", call.Id);
+                else
+                    Answer(call, ringing, E.EventCause.AnswerCall);
                 return;
             }
-            if (!answer)
-                Drop(call, party);
-            else if (party.State == PartyState.Alerting)
-                Answer(call, party, E.EventCause.AnswerCall);
+            CParty party = call.Party(key)
+                ?? call.Parties.FirstOrDefault(p => p.Outside && !IsPark(p))
+                ?? call.Parties.FirstOrDefault(p => !IsLoggedIn(p.Device));
+            if (party == null)
+                Console.WriteLine("call {0} has no far end", call.Id);
             else
-                Console.WriteLine("{0} is not ringing", party.Device);
+                Drop(call, party);
         }
     }
 }

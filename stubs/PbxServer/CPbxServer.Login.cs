@@ -101,7 +101,7 @@ namespace PbxServer
         /// </summary>
         private void SendLoginState(string extension, bool loggedIn)
         {
-            foreach (CSession other in m_Sessions.Where(x => x.Extension != null && x.Extension != extension))
+            foreach (CSession other in m_Sessions.Where(x => x.LoggedIn && x.Extension != extension))
             {
                 CDataStrucPBXEvent.CALoginStateEvent e = new CDataStrucPBXEvent.CALoginStateEvent();
                 e.extensionNo = extension;
