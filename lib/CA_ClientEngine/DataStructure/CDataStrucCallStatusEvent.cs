@@ -1,5 +1,8 @@
 namespace ClientEngine.DataStructure
 {
+    /// <summary>
+    /// The call-status events the phone system sends for each change of a call, and their causes and states.
+    /// </summary>
     public class CDataStrucCallStatusEvent
     {
         /// <summary>
@@ -263,7 +266,17 @@ namespace ClientEngine.DataStructure
             public string heldConnectionCallID;
             public string heldConnectionDeviceNumber;
             public string heldConnectionDiallingNumber;
-            public HoldType holdType { get { return enumHoldType; } set { enumHoldType = value; } }
+            public HoldType holdType
+            {
+                get
+                {
+                    return enumHoldType;
+                }
+                set
+                {
+                    enumHoldType = value;
+                }
+            }
             public CDataStrucMain.LocalConnectionState localConnectionInfo;
         }
 
