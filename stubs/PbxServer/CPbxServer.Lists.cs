@@ -311,6 +311,18 @@ namespace PbxServer
                 Reply(s, r, reply);
             });
 
+            On("GetAllWakeup", (s, r) =>
+            {
+                L.GetAllWakeUpListResult reply = Ok<L.GetAllWakeUpListResult>();
+                foreach (KeyValuePair<string, object> stored in m_Data.Lists.Where(x => x.Key.StartsWith("WakeUp:")))
+                {
+                    CDataStrucServerInfor.GetSystemDataInfoWakeUp one = stored.Value as CDataStrucServerInfor.GetSystemDataInfoWakeUp;
+                    if (one != null)
+                        reply.WakeUpList.Add(one);
+                }
+                Reply(s, r, reply);
+            });
+
             On("SetSystemDataInfoWakeUp", (s, r) =>
             {
                 m_Data.Lists["WakeUp:" + r.Arg<string>("ext")] = r.Args["wakeUp"];

@@ -97,17 +97,32 @@ namespace PbxServer
 
             On("GetCAServerFunctionList", (s, r) => ReplyStored(s, r, "FunctionList:" + r.Arg<string>("ext")));
             On("SetCAServerFunctionList", (s, r) => Store(s, r, "FunctionList:" + r.Arg<string>("ext"), r.Args["functions"]));
-            On("GetExchangeScheduleKeywordList", (s, r) => ReplyStored(s, r, "ScheduleKeyword:" + r.Arg<string>("ext")));
+            // Keywords are saved as the client sends them and answered in the form it reads.
             On("SetExchangeScheduleKeywordList", (s, r) => Store(s, r, "ScheduleKeyword:" + r.Arg<string>("ext"), r.Args["keywords"]));
+            On("GetExchangeScheduleKeywordList", (s, r) =>
+            {
+                S.GetExchangeScheduleKeywordList reply = Ok<S.GetExchangeScheduleKeywordList>();
+                foreach (S.SetExchangeScheduleKeyword set in Stored<List<S.SetExchangeScheduleKeyword>>("ScheduleKeyword:" + r.Arg<string>("ext")) ?? new List<S.SetExchangeScheduleKeyword>())
+                {
+                    S.GetExchangeScheduleKeyword one = new S.GetExchangeScheduleKeyword();
+                    one.bllocationNo = set.bllocationNo;
+                    one.blscheduleKeyword = set.blscheduleKeyword;
+                    one.locationNo = set.locationNo;
+                    one.priority = set.priority;
+                    one.scheduleKeyword = set.scheduleKeyword == null ? string.Empty : set.scheduleKeyword.Keyword;
+                    reply.getExchangeScheduleKeywordList.Add(one);
+                }
+                Reply(s, r, reply);
+            });
 
-            On("GetCAServerFunctionName", (s, r) => ReplyStored(s, r, "FunctionName:" + r.Arg<string>("ext")));
+            // The function that an extension has switched on, by its location.
             On("SetCAServerFunctionName", (s, r) =>
             {
-                string key = "FunctionName:" + r.Arg<string>("ext");
-                Dictionary<int, string> names = Stored<Dictionary<int, string>>(key) ?? new Dictionary<int, string>();
-                names[r.Arg<int>("locationNo")] = r.Arg<string>("name");
-                Store(s, r, key, names);
+                S.ServerFunctionName active = new S.ServerFunctionName();
+                active.Location = r.Arg<int>("locationNo");
+                Store(s, r, "FunctionName:" + r.Arg<string>("ext"), new List<S.ServerFunctionName> { active });
             });
+            On("GetCAServerFunctionName", (s, r) => ReplyStored(s, r, "FunctionName:" + r.Arg<string>("ext")));
 
             // The chat address of each logged-in client, kept while the server runs.
             On("SetCAIPAddress", (s, r) =>
@@ -136,6 +151,7 @@ namespace PbxServer
             On("SetConfGroupFunctionList", (s, r) => ReplyConfGroup(s, r));
             On("SetConfGroupFlowStatus", (s, r) => ReplyConfGroup(s, r));
             On("DeleteMissedCall", (s, r) => { });
+            On("GetCAServerLdapInfo", (s, r) => Reply(s, r, Ok<S.LdapInfoListResult>()));
         }
 
         private void ReplyConfGroup(CSession session, CstaMessage request)

@@ -52,10 +52,7 @@ namespace ClientEngine.Controller
         private static bool s_IsAcquisitionState;
         private static readonly Timer s_TimeOutTimer = new Timer(CheckTimeOuts, null, 500, 500);
 
-        private static int OwnServer
-        {
-            get { return (int)CDataStrucServerInfor.serverType.ownServer; }
-        }
+        private const int OwnServer = CDataStrucServerInfor.serverType.ownServer;
 
         /// <summary>
         /// True while the program downloads its data after a login. Call-status events that
