@@ -185,6 +185,7 @@ namespace PbxServer
                     bool wasHeld = heldParties.Contains(p.Device) && p.Device != ext;
                     E.ConferencedEvent e = Blank<E.ConferencedEvent>();
                     e.ConferenceCallID = active.Id;
+                    e.callStatus = E.CallStatus.Conferenced;
                     e.primaryOldCallID = wasHeld ? held.Id : p.Device == ext ? held.Id : active.Id;
                     e.secondaryOldCallID = wasHeld || p.Device == ext ? active.Id : held.Id;
                     e.conferencingDevice = ext;
@@ -305,6 +306,7 @@ namespace PbxServer
         {
             E.ServiceInitiatedEvent e = Blank<E.ServiceInitiatedEvent>();
             e.initiatedConnectCallID = call.Id;
+            e.callStatus = E.CallStatus.OffHook;
             SendEvent(ext, "CallStatusServiceInitiated", e);
             LineStatusChanged(new List<string> { ext });
         }
@@ -319,6 +321,7 @@ namespace PbxServer
             call.Party(ext).State = PartyState.Connected;
             E.OriginatedEvent o = Blank<E.OriginatedEvent>();
             o.originConCallID = call.Id;
+            o.callStatus = E.CallStatus.Ringing;
             o.calledDevice = dest;
             SendEvent(ext, "CallStatusOriginated", o);
             CExtension target = m_Data.FindExtension(dest);
@@ -327,6 +330,7 @@ namespace PbxServer
             {
                 E.FailedEvent f = Blank<E.FailedEvent>();
                 f.failedConnectCallID = call.Id;
+                f.callStatus = busy ? E.CallStatus.Busy : E.CallStatus.InvalidAddress;
                 f.calledDevice = dest;
                 f.callingDeive = ext;
                 f.faillingDevice = dest;
@@ -347,6 +351,7 @@ namespace PbxServer
         {
             E.DeliveredEvent d = Blank<E.DeliveredEvent>();
             d.connectionCallID = call.Id;
+            d.callStatus = E.CallStatus.Ringing;
             d.alertingDevice = alerting.Device;
             d.callingDevice = call.Calling;
             d.calledDevice = call.Called;
@@ -361,6 +366,7 @@ namespace PbxServer
                 p.State = PartyState.Connected;
             E.EstablishedEvent e = Blank<E.EstablishedEvent>();
             e.establishConnectCallID = call.Id;
+            e.callStatus = E.CallStatus.Talking;
             e.answeringDevice = party.Device;
             e.callingDevice = call.Calling;
             e.calledDevice = call.Called;
@@ -401,6 +407,7 @@ namespace PbxServer
         {
             E.ConnectionClearedEvent e = Blank<E.ConnectionClearedEvent>();
             e.dropCallID = call.Id;
+            e.callStatus = E.CallStatus.Cleared;
             e.dropDeviceNumber = party.Device;
             e.dropDiallingNumber = party.Device;
             e.releasingDevice = party.Device;
@@ -430,6 +437,7 @@ namespace PbxServer
             party.State = PartyState.Connected;
             E.RetrievedEvent e = Blank<E.RetrievedEvent>();
             e.retrieveConCallID = call.Id;
+            e.callStatus = E.CallStatus.Talking;
             e.retrieveConDeviceNumber = party.Device;
             e.retrieveConDiallingNumber = party.Device;
             e.retrievingDevice = party.Device;
@@ -444,6 +452,7 @@ namespace PbxServer
         {
             E.DivertedEvent e = Blank<E.DivertedEvent>();
             e.connectCallID = call.Id;
+            e.callStatus = E.CallStatus.Ringing;
             e.divertingDevice = party.Device;
             e.newDestination = dest;
             e.callingDevice = call.Calling;
@@ -488,6 +497,7 @@ namespace PbxServer
         {
             E.TransferredEvent e = Blank<E.TransferredEvent>();
             e.transferingDevice = ext;
+            e.callStatus = E.CallStatus.Talking;
             e.transferToDevice = consulted.FirstOrDefault() ?? string.Empty;
             e.primaryOldCallID = primary;
             e.secondaryOldCallID = secondary;
