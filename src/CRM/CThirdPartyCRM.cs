@@ -9,13 +9,12 @@ using System.Security.Permissions;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
-using CA.Components.CDialog;
-using CA.Components.CKeyboard;
+using Components.CDialog;
 using CA.Extension;
 using CA.Main;
 using CA.Display;
 using CA.Chat;
-using CA.Logger;
+using LoggerIF;
 
 namespace CA.CRM
 {

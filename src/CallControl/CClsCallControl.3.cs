@@ -11,18 +11,12 @@ using IniFiles;
 using ClientEngine;
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
-using Components.CCustomItems.CForm;
 using CSTAMsgDataStructureC;
-using ChatEngine;
 using CA.CRM;
-using CA.Global;
-using CA.Languages;
 using CA.Main;
-using CAOIDataContracts;
-using CAOIServiceHost;
 using CSTAMsgDataStructure;
 using CA_ClientEngine;
-using CA.Logger;
+using LoggerIF;
 
 //-------------
 //

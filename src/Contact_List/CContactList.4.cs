@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AxWMPLib;
 using CA.Common;
-using CA.Languages;
 using Components.CForm;
 using DialogMgr;
 using Components.CDialog;
@@ -22,9 +21,7 @@ using WMPLib;
 using System.Data.SQLite;
 using System.Data;
 using WCFServiceWebRole;
-using CA_Global.Enums;
 using OutlookInterface;
-using CA_Global.Constants;
 
 namespace CA.Contact_List
 {

@@ -10,14 +10,12 @@ namespace CA.Main
     using System.Threading;
     using System.Windows.Forms;
     using CA.DataBase;
-    using CA.Language;
     using CA.Login;
     using Components.CCustomItems;
     using Components.CForm;
     using MultipleWindowPrompt;
     using CA.Configurator;
     using CA.CustomSetting;
-    using CA.Global;
     using ClientEngine.DataStructure.CDataStrucUserManagement;
     using ClientEngine.DataStructure.CDataStrucNCTS;
     using ClientEngine.DataStructure.CDataStrucMCDSwitching;

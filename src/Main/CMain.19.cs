@@ -7,19 +7,15 @@ using System.Collections.Generic;
 using CA.Setting;
 using ClientEngine;
 using Microsoft.Win32;
-using CAOIServiceHost;
 using CA.DataStructure;
 using CA.Conference;
 using ClientEngine.DataStructure;
-using CA.LdapCommunicationsHelper;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using System.Threading;
-using CA.Language;
 using CA.CallControl;
 using CA.CallControl.Event;
 using CA.CallControl.Setting;
 using ClientEngine.Event;
-using CA.ChatEngine;
 
 namespace CA.Main
 {

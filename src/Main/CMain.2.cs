@@ -17,19 +17,10 @@ using CA.DataStructure;
 using CA.Functionlist;
 
 using GlobalData;
-using GlobalData.ResourceHandling;
-using GlobalData.CommonFunc;
-using GlobalData.Configuration.BranchConfiguration;
-using GlobalData.CmdArguments;
 using GlobalData.DataStructure;
-using GlobalData.Configuration.InifileConfig;
-using GlobalData.Configuration.UserSetting;
 using CA.DataBase.Standard;
-using CA_Languages;
 
 using Components.CCustomItems;
-using Components.CCustomItems.EventArgsClass;
-using Components.CResources;
 using Components.CForm;
 
 using LoggerIF;
@@ -42,9 +33,6 @@ using ClientEngine;
 using System.Threading;
 using CA.SpecialFeature;
 using CA.SpecialFeature.NetworkMgt;
-using CAOIDataContracts;
-using CA_Logger;
-using GlobalData.Configuration.EEProm;
 
 namespace CA.Main
 {

@@ -20,10 +20,8 @@ using CA.Softphone;
 using CA.Logout;
 using CA.CallControl;
 
-using CA.Language;
 using Components.CDialog;
 using CA.Outlook;
-using Components.Customs;
 using Softphone.Form;
 using LDAP = CA.Ldap;
 using ContactList;

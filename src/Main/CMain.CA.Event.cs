@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using GlobalData.DataStructure;
-using GlobalData.Const;
 using CA;
 using CA.Login;
 using CA.CallControl;
@@ -15,16 +14,15 @@ using CA.CallControl.DoorButton;
 using CA.CallControl.DoorForm;
 using CA.DataAccess;
 using LoggerIF;
-using GlobalData.MessageFilter;
 using GlobalFunction.ConstMessage;
 using SubFile;
-using CEnum = GlobalData.Const.CEnum;
+using CEnum = CA.Main.CEnum;
 using Networking;
 using GlobalData;
 
 namespace CA.Main
 {
-    public partial class CMain : CA.Components.CForm.CABaseForm
+    public partial class CMain : Components.CForm.CABaseForm
     {
         public void Event_LocationStatusEvent(CDataStrucPBXEvent.LocationStatusEvent result)
         {

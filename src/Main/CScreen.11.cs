@@ -10,7 +10,6 @@ using Components.CDialog;
 using CA.CallControl;
 using CA.Functionlist;
 using CA.Action;
-using CA.Languages;
 using CA.DataAccess;
 using CA.DataBase;
 using ClientEngine.Controller;
@@ -24,10 +23,7 @@ using CA.Ldap;
 using CA.RedirectedAlert;
 using System.Text;
 using System.Globalization;
-using GlobalDataIF;
-using GlobalDataIF.Structure;
 using CA.Contact_List;
-using CA_Components.CWindow;
 using System.Data.SqlClient;
 using GetCAIPAddress = ClientEngine.DataStructure.CDataStrucPBXControl.GetCAIPAddress;
 using CALoginState = ClientEngine.DataStructure.CDataStrucPBXControl.CALoginState;
@@ -771,7 +767,7 @@ namespace CA.Main
                     }
                     else
                     {
-                        CMessageBox.GetInstances().showMsg(Languages.CConstant.GetInstance.MBX_CHAT_FAILESTABLISHCHAT);
+                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CHAT_FAILESTABLISHCHAT);
 
                         if (strOutlookChatExt.Equals(chatPartyExtNumber))
                             strOutlookChatExt = string.Empty;
@@ -929,9 +925,9 @@ namespace CA.Main
                     if (!blAvailable)
                     {
                         string noAddBlockMsg = string.Empty;
-                        noAddBlockMsg += Languages.CConstant.GetInstance.ES_EXTENSION;
+                        noAddBlockMsg += CConstant.GetInstance.ES_EXTENSION;
                         noAddBlockMsg += ctt_temp;
-                        noAddBlockMsg += Languages.CConstant.GetInstance.CHAT_MBX_CHATDISABLECBCANCEL;
+                        noAddBlockMsg += CConstant.GetInstance.CHAT_MBX_CHATDISABLECBCANCEL;
 
                         CMessageBox cmb;
                         cmb = new CMessageBox();

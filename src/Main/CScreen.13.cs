@@ -7,7 +7,6 @@ using System.Linq;
 
 
 using Components.CForm;
-using Components.CMsgBox;
 using ResourceIF.CResourceString;
 using CA.ExtensionSetting;
 using CA.Outside_Line_Setting;
@@ -30,7 +29,6 @@ using System.Web;
 using CA.Info;
 using CommunicationObject = CA.CO.DataContract;
 using ClientEngine.ClientThread;
-using CAOIParser;
 using ClientEngine.ClientRequest;
 using ClientEngine.ClientCommand;
 using CA.Aspect;

@@ -12,14 +12,12 @@ namespace CA.Main
     #endregion .NET defined namespace
 
     #region UC defined namespace
-    using CA.Global;
     using CA.Common;
     using CA.DataAccess;
     using CA.CallControl;
     using ChatServerAPI;
     using Components.CCustomItems;
     using Components.CForm;
-    using CA.Languages;
     using EmailServerAPI;
     using LoggerIF;
     using Utility;

@@ -10,13 +10,11 @@ using CA.Forms;
 using CA.History;
 using CA.Utilities;
 using CA.Properties;
-using CA_ChatEngine;
 
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
 using IniFiles;
 using Components.CForm;
-using Components.Command;
 using CEnum = CA.Utilities.CEnum;
 
 namespace CA.Main

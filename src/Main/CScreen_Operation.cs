@@ -9,8 +9,7 @@ using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 using WMPLib;
-using LdapCommunicationsHelper;
-using CA.Languages.DataStructure;
+using Ldap.LdapCommunicationsHelper;
 
 using Global;												// for global message
 using LoggerIF;												// for log action
@@ -718,7 +717,7 @@ namespace CA.Main
 					strDialNum = CA.CallControl.CDialModifier.GetInstance().ModifyPhoneNumber(strDialNum, strAccessCode, bAddNetworkPrefix, pbxId, ref bOutside);
 					if(bOutside && !string.IsNullOrEmpty(GlobalData.CData.PbxNumber ))
 					{
-						CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_CALLNG, CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CDialog.CMessageBox.iconType.INFORMATION);
+						Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_CALLNG, Components.CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.INFORMATION);
 						return;
 					}
 				}
