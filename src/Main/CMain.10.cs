@@ -28,11 +28,11 @@ using static ClientEngine.DataStructure.CDataStrucPBXEvent;
 using static ClientEngine.DataStructure.CDataStrucPBXMngt;
 using static CSupervisor.CSPMain;
 using static ClientEngine.DataStructure.CDataStructCallControl;
-using static GlobalData.Constant.CConstant;
+using static CA.Main.CConstant;
 using ClientEngine;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using GlobalData.Constant;
+using Ldap.LdapCommunicationsHelper;
 using WMPLib;
 using IniFiles;
 

@@ -8,6 +8,7 @@ using System.Data;
 
 
 
+using Ldap.LdapCommunicationsHelper;
 using CA.DataStructure;
 using GlobalData.DataStructure;
 

@@ -26,6 +26,7 @@ using Components.CDialog;
 
 using GlobalData.DataStructure;
 
+using Ldap.LdapCommunicationsHelper;
 
 using LoggerIF;
 

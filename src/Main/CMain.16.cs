@@ -14,7 +14,6 @@ namespace CA.Main
     using Components.CCustomItems;
     using Components.CForm;
     using MultipleWindowPrompt;
-    using CA.Global;
     using static ClientEngine.DataStructure.CDataStructCallControl;
     using ClientDataStructure = ClientEngine.DataStructure;
     using System.Reflection.Emit;

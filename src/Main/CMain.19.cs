@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using CA.DataStructure;
 using CA.Conference;
 using ClientEngine.DataStructure;
+using Ldap.LdapCommunicationsHelper;
 using System.Threading;
 using CA.CallControl;
 

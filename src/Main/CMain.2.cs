@@ -14,13 +14,7 @@ using CA.DataStructure;
 using CA.Functionlist;
 
 using GlobalData;
-using GlobalData.ResourceHandling;
-using GlobalData.CommonFunc;
-using GlobalData.Configuration.BranchConfiguration;
-using GlobalData.CmdArguments;
 using GlobalData.DataStructure;
-using GlobalData.Configuration.InifileConfig;
-using GlobalData.Configuration.UserSetting;
 
 using Components.CCustomItems;
 using Components.CForm;
@@ -33,7 +27,6 @@ using System.Web;
 using System.Timers;
 using ClientEngine;
 using System.Threading;
-using GlobalData.Configuration.EEProm;
 
 namespace CA.Main
 {

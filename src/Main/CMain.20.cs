@@ -14,6 +14,7 @@ using ClientEngine.DataStructure;
 using Components.CCustomItems;
 using Components.CForm;
 using Components.CDialog;
+using Ldap.LdapCommunicationsHelper;
 using LoggerIF;
 using System.Linq;
 

@@ -16,7 +16,6 @@ using CA.DataAccess;
 using CA.DataBase;
 using CA.DataStructure;
 using CA.Functionlist;
-using CA.Global;
 using CA.Login;
 using CA.Network;
 using CA.Network_Reconnection;

@@ -14,6 +14,7 @@ using CA.Login;
 using CA.Outlook;
 using CA.Softphone;
 using LoggerIF;
+using Ldap.LdapCommunicationsHelper;
 
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;

@@ -7,14 +7,12 @@ using System.Windows.Forms;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using GlobalData.DataStructure;
-using GlobalData.Const;
 using CA;
 using CA.Login;
 using CA.CallControl;
 using CA.DataAccess;
 using LoggerIF;
-using GlobalData.MessageFilter;
-using CEnum = GlobalData.Const.CEnum;
+using CEnum = CA.Main.CEnum;
 using GlobalData;
 
 namespace CA.Main
