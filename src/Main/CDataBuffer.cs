@@ -10,10 +10,8 @@ using System.Diagnostics;
 
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using ClientEngine.Common;
 using CA.Common;
 using CA.DataBase;
-using CA.PBX.BasicPBX;
 using CA.Main;
 using CA.DataStructure;
 using CA.Logout;
