@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using CA.CallControl.Log;
 using CA.Main;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
 using System.Windows.Forms;
 using CCustomItems = Components.CCustomItems;
 using ClientEngine.Controller;
-using CA_MakeCall;
 using GlobalData;
 using Components;
 
@@ -17,7 +15,6 @@ namespace CA.CallControl
     public partial class CCallControl: CBaseCallControl
     {
         #region Member(s)
-        public static int iGenericReqID;
         #endregion
 
         #region Event

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CA;
 using CA.DataAccess;
-using CA.EXCEPTIONS;
 using CA.Main;
 using CA.TextMemo;
 using ClientEngine.DataStructure;
@@ -23,8 +22,6 @@ namespace CA.CallControl
     {
         #region 欄位
 
-        public static CTextMemo frmTextMemo;
-        public static int iGenericReqID;
 
         #endregion
 

@@ -14,8 +14,6 @@ namespace CA.CallControl
 {
     public partial class CCallControl : CBaseCallControl
     {
-        public static CA.TextMemo.CTextMemo frmTextMemo;
-        public static Pair pClearListenIn;
 
         #region KeyMapping - Hotkey
         /// <summary>
@@ -223,9 +221,9 @@ namespace CA.CallControl
                                 dr.AcceptChanges();
                             }
 
-                            if (dh != null)
+                            if (outlookNameObtain != null)
                             {
-                                dh(this, new Components.CCustomItems.EventArgs<string, string>(CallID, CDataBuffer.OutlookFindName));
+                                outlookNameObtain(this, new Components.CCustomItems.EventArgs<string, string>(CallID, CDataBuffer.OutlookFindName));
                             }
 
                             // Clears the shared result after use so other call windows polling the

@@ -5,9 +5,7 @@ using System.Threading;
 using System.ComponentModel;
 using System.Drawing;
 
-using CA.UI;
 using CA.Main;
-using CA.Utility;
 using CA.CallControl;
 
 namespace CA.CallControl
@@ -50,7 +48,7 @@ namespace CA.CallControl
 			this.timerblinking = new System.Windows.Forms.Timer(this.components);
 			this.timerGetOutlook = new System.Windows.Forms.Timer(this.components);
 			this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
-			this.tsOpCallControl = new CA.UI.ToolStripEx();
+			this.tsOpCallControl = new CA.CallControl.ToolStripEx();
 			this.tsSetCallBack = new System.Windows.Forms.ToolStripButton();
 			this.tsWaitSendCallWaiting = new System.Windows.Forms.ToolStripButton();
 			this.tsLeaveMessageWaiting = new System.Windows.Forms.ToolStripButton();
@@ -73,7 +71,7 @@ namespace CA.CallControl
 			this.tsOpenDoor = new System.Windows.Forms.ToolStripButton();
 			this.tsHangUp = new System.Windows.Forms.ToolStripButton();
 			this.tsRetrieveCall = new System.Windows.Forms.ToolStripButton();
-			this.tsSmallIcon = new CA.UI.ToolStripEx();
+			this.tsSmallIcon = new CA.CallControl.ToolStripEx();
 			this.tsb_SetCallBack = new System.Windows.Forms.ToolStripButton();
 			this.tsb_callwaiting = new System.Windows.Forms.ToolStripButton();
 			this.tsb_leaveMessageWaiting = new System.Windows.Forms.ToolStripButton();

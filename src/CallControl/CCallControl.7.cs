@@ -1,17 +1,8 @@
 using System.Web;
 using System.Web.UI;
 using System.Windows.Forms;
-using NsCallControl;
-using NsDataStrucMain;
-using NsMain;
-using NsTimer;
 using ClientEngine;
 using ClientEngine.DataStructure;
-using Global;
-using ToolsLib;
-using Std = Global.CStandardCodes;
-using CA.CInputs;
-using CA.DAL;
 using LoggerIF;
 
 namespace CA.CallControl
@@ -39,7 +30,6 @@ namespace CA.CallControl
             public string callStatus;
         }
 
-        private enum CallControlMode { Compact, Expand };
 
         private delegate void Delegate_UpdateConfGroupFlowStatus(CDataStrucMain.ConfFlowStatus flowStatus);
         private delegate void Delegate_UpdateStartChatButton(bool bvalue);

@@ -2,21 +2,15 @@ using System;
 using System.Data;
 using System.Threading;
 using System.Windows.Forms;
-using CA.Configurator;
 using CA.DataAccess;
-using CA.Help;
-using CA.LanguagesResource;
 using CA.Main;
-using CA.ParkingSlot;
 using IniFiles;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using ClientEngine.CLogger;
 using Components.CCustomItems;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
 using AxWMPLib;
 using WMPLib;
-using Communication.Directory;
 
 namespace CA.CallControl {
     /// <summary>

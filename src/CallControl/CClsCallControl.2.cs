@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Web.UI;
 using Components.CCustomItems;
-using CA_C.LanguagesDictionary;
 namespace CA.CallControl
 {
     internal partial class CClsCallControl
@@ -169,9 +168,9 @@ namespace CA.CallControl
 
                         // Raised only when a handler is attached; it receives the resolved
                         // contact.
-                        if (dp != null)
+                        if (ConnectedCallNotificationEvent != null)
                         {
-                            dp(
+                            ConnectedCallNotificationEvent(
                                               this,
                                               new EventArgs<string>(iContact));
                         }

@@ -11,14 +11,8 @@ using IniFiles;
 using ClientEngine;
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
-using CSTAMsgDataStructureC;
-using ChatEngine;
 using CA.CRM;
 using CA.Main;
-using CAOIDataContracts;
-using CAOIServiceHost;
-using CSTAMsgDataStructure;
-using CA_ClientEngine;
 using LoggerIF;
 
 //-------------
@@ -530,10 +524,10 @@ namespace CA.CallControl
                             dNewRow[CDataBuffer.CALL_FEATURE_NUMBER] = result.featureNumber;
                             dtblIncomingCall.Rows.Add(dNewRow);
 
-                            // Subscribers to dn are told the new caller's number after the row is
+                            // Subscribers to IncomingCallNotificationEvent are told the new caller's number after the row is
                             // added.
-                            if (dn != null)
-                                dn(this, new EventArgs<string>(result.transferConnections.newConnectNumber1));
+                            if (IncomingCallNotificationEvent != null)
+                                IncomingCallNotificationEvent(this, new EventArgs<string>(result.transferConnections.newConnectNumber1));
                         }
                     }
                     else

@@ -490,7 +490,7 @@ namespace CA.CallControl
 
                                     if (result)
                                     {
-                                        dl(this, new EventArgs());
+                                        UpdateMissCall(this, new EventArgs());
                                     }
 
                                     bICDIncomingCall = null;
@@ -500,7 +500,7 @@ namespace CA.CallControl
 
                             else
                             {
-                                dl(this, new EventArgs());
+                                UpdateMissCall(this, new EventArgs());
                             }
                         }
 

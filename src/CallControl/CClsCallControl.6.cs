@@ -5,13 +5,10 @@ using System.Data;
 using CA.DataAccess;
 
 using CA.Main;
-using CA.Error;
 using CA.DataBase;
 using System.Windows.Forms;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using HelperUtil.Utility;
-using HelperUtil.Logger;
 using GlobalVar = CA.Main.CDataBuffer;
 using CDialog = Components.CDialog;
 using CA.DataStructure;
@@ -545,8 +542,8 @@ namespace CA.CallControl
                 evt.dropCallID = callId;
                 evt.releasingDevice = CDataBuffer.strExt;
                 evt.dropDiallingNumber = CDataBuffer.strExt;
-                if (dq != null)
-                    dq(this, new EventArgs<CDataStrucCallStatusEvent.ConnectionClearedEvent>(evt));
+                if (connectionClearedHandler != null)
+                    connectionClearedHandler(this, new EventArgs<CDataStrucCallStatusEvent.ConnectionClearedEvent>(evt));
             }
         }
 
@@ -559,12 +556,12 @@ namespace CA.CallControl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                dq += value;
+                connectionClearedHandler += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                dq -= value;
+                connectionClearedHandler -= value;
             }
         }
 
@@ -1031,8 +1028,8 @@ namespace CA.CallControl
         #region RaiseSetFocusNotification
         public void SetFocusToMain(string strFormName)
         {
-            if (dj != null)
-                dj(strFormName, new EventArgs());
+            if (MainScreen != null)
+                MainScreen(strFormName, new EventArgs());
         }
         #endregion
 

@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using CA.Main;
-using CA.Main.CUtility;
 using ClientEngine.DataStructure;
 using GlobalData;
 using CA.Common;
 using CA.DataBase;
-using CA.Global_Forms.Forms.frmInformation;
-using CA.Global_Forms.Forms.Position;
 using ClientEngine.Controller;
 using Components.CDialog;
 using LoggerIF;
-using GlobalMethods;
 using Constants = CA.Main.CConstant;
 using System.Text.RegularExpressions;
 
@@ -871,8 +867,8 @@ namespace CA.CallControl
                     CCallControl.frmTextMemo.inthistory = _iID;
                 }
                 // Listeners are not notified while a hold is ending.
-                if (dk != null && !CDataBuffer.bIsHoldingEnd)
-                    dk(this, new EventArgs());
+                if (UpdateHistory != null && !CDataBuffer.bIsHoldingEnd)
+                    UpdateHistory(this, new EventArgs());
             }            
         }
 

@@ -6,14 +6,9 @@ using Components.CDialog;
 using Components.CCustomItems;
 using System.Data;
 using System.Data.SQLite;
-using CCustomFlowlayoutpanel;
-using ClientEngine.ClsPacket;
 using ClientEngine.DataStructure;
-using ClientEngine.APEventArgs;
-using ClientEngine.CstaAPIPacket;
 using System.Collections.Generic;
 using CA.DataBase;
-using CA.DBAccess;
 using System.Drawing;
 using System.Diagnostics;
 using Microsoft.Win32;
@@ -21,18 +16,12 @@ using System.IO;
 using CA.TextMemo;
 using System.Threading;
 using System.Net.Sockets;
-using CA.ChatLogic;
 using CA.DataAccess;
-using CA.ApplicationLogic;
 using Components;
 using CA.NetworkDataStorage;
 using System.Globalization;
-using CAOIContract;
 using IniFiles;
-using InControlLayout;
 using CA.Common;
-using CA.ServerConnection;
-using CA.Interworking;
 
 namespace CA.CallControl
 {
@@ -1177,9 +1166,9 @@ namespace CA.CallControl
         public void startchat(string strextnum)
         {
             // The chat event is raised only when a handler is attached.
-            if (dm != null)
+            if (startchatevent != null)
             {
-                dm(this, new EventArgs<string>(strextnum));
+                startchatevent(this, new EventArgs<string>(strextnum));
             }
         }
         /// <summary>

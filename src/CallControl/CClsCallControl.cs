@@ -5,16 +5,12 @@ using System.Diagnostics;
 using System.Timers;
 using System.Web.UI;
 using System.Windows.Forms;
-using ClientEngine.API;
 using ClientEngine.DataStructure;
 using CA.CRM;
 using GlobalData;
-using Languages;
 using LoggerIF;
 using CA.DataBase;
-using CA.Feature;
 using CA.Main;
-using CA.Conferencing;
 using Components.CDialog;
 using Components.CCustomItems;
 

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 
 using CA.Main;
 using LoggerIF;
-using CA.OIInterface;
-using CA.OIService;
 
 namespace CA.CallControl
 {	
