@@ -792,7 +792,7 @@ namespace CA.CallControl
                             strActualCallDuration += ":" + (imin < 10 ? ("0" + imin.ToString()) : imin.ToString());
                             strActualCallDuration += ":" + (isec < 10 ? ("0" + isec.ToString()) : isec.ToString());
 
-                            this.CallDuration = strActualCallDuration.ToString();
+                            CallDuration = strActualCallDuration.ToString();
                             TotalCallDuration = CallDuration;
                         }
                     }

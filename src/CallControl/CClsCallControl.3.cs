@@ -468,8 +468,8 @@ namespace CA.CallControl
 
                     // Both old calls are removed from this client after the transfer, because
                     // neither remains on this extension.
-                    this.GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
-                    this.GetCallControlInstance().RemoveActiveCallItem(result.secondaryOldCallID, true);
+                    GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
+                    GetCallControlInstance().RemoveActiveCallItem(result.secondaryOldCallID, true);
                 }
                 else if (result.transferToDevice == CDataBuffer.strExt)// Received or after consultation 
                 {
@@ -512,7 +512,7 @@ namespace CA.CallControl
                             dNewRow[CDataBuffer.CALL_LOG_PRV_STATE] = "Ringing";
                             dNewRow[CDataBuffer.CALL_EXTENTION] = result.transferConnections.newConnectNumber1;
 
-                            dNewRow["dcCallfor"] = this.GetCallForInfo(result.transferingDevice.ToString(), result.transferConnections.newConnectCallID1, CDataBuffer.CALL_DIR_INCOMING);
+                            dNewRow["dcCallfor"] = GetCallForInfo(result.transferingDevice.ToString(), result.transferConnections.newConnectCallID1, CDataBuffer.CALL_DIR_INCOMING);
                             dNewRow["dcAssociatedDevice"] = result.transferConnections.associatedNIDDeviceNo1;
                             dNewRow["dcTrunkGroupNo"] = GetCOLineInfo(result.transferConnections.associatedNIDDeviceNo1.ToString(), true);
                             dNewRow["dcCallTrunkUsed"] = GetTrunkUsed(result.transferConnections.associatedNIDDeviceNo1.ToString());
@@ -553,7 +553,7 @@ namespace CA.CallControl
                             dr.AcceptChanges();
 
                         }
-                        this.GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
+                        GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
                         // This runs only if RemoveActiveCallItem left the window in place, which
                         // the check on htActiveCalls allows for. A voicemail-transfer window is
                         // then moved to talking under the new id rather than closed.
@@ -567,7 +567,7 @@ namespace CA.CallControl
                         {
                             strVM = result.transferConnections.newConnectNumber1;
                         }                       
-                        this.GetCallControlInstance().UpdateCallList(result.transferConnections.newConnectCallID1, result.callStatus.ToString(), result.transferConnections.newConnectNumber1, CDataBuffer.CALL_DIR_INCOMING.ToString(),
+                        GetCallControlInstance().UpdateCallList(result.transferConnections.newConnectCallID1, result.callStatus.ToString(), result.transferConnections.newConnectNumber1, CDataBuffer.CALL_DIR_INCOMING.ToString(),
                             result.transferConnections.associatedNIDDeviceNo1.ToString(), voicemail, string.Empty, CDataBuffer.CALL_CALL_TYPE_PHONE, callfor, true,
                             false, string.Empty, strConsultedDevice, result.confGroupNo, string.Empty, result.featureNumber, strVM);
 
@@ -580,7 +580,7 @@ namespace CA.CallControl
                             {
                                 int intext = 0;
                                 int.TryParse(ext, out intext);
-                                if (this.GetCallControlInstance().IsDISA(intext) == "15500")
+                                if (GetCallControlInstance().IsDISA(intext) == "15500")
                                 {
                                     GetCallControlInstance().OpenWebPopUp(dNewRow["dcCallExtension"].ToString(), dNewRow["dcCallType"].ToString(), result.transferConnections.newConnectCallID1);
                                 }
@@ -614,7 +614,7 @@ namespace CA.CallControl
                     {
                         strVM = result.transferConnections.newConnectNumber2;
                     }
-                    this.GetCallControlInstance().UpdateCallList(result.transferConnections.newConnectCallID1, CDataBuffer.CALL_STATE_TALKING, result.transferConnections.newConnectNumber2, CDataBuffer.CALL_DIR_INCOMING.ToString(),
+                    GetCallControlInstance().UpdateCallList(result.transferConnections.newConnectCallID1, CDataBuffer.CALL_STATE_TALKING, result.transferConnections.newConnectNumber2, CDataBuffer.CALL_DIR_INCOMING.ToString(),
                                       result.transferConnections.associatedNIDDeviceNo2.ToString(), string.Empty, string.Empty, CDataBuffer.CALL_CALL_TYPE_PHONE, string.Empty, true,
                                       false, string.Empty, string.Empty, result.confGroupNo, string.Empty, result.featureNumber, strVM);
 
@@ -659,7 +659,7 @@ namespace CA.CallControl
                     
                     // The old call's window is removed only after its data has been copied to the
                     // new row.
-                    this.GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
+                    GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
                     #endregion
                 }
 
@@ -819,7 +819,7 @@ namespace CA.CallControl
                     else if (result.secondaryConnectionInfo.Equals(CDataStrucMain.LocalConnectionState.ESTABLISHED))
                     {
                         //After transfer the conferenced call will be in NULL connection state, so we use this to update Consult table.
-                        string callListId = this.FindSpecificCallType(CDataBuffer.CALL_STATE_CONFERENCED);
+                        string callListId = FindSpecificCallType(CDataBuffer.CALL_STATE_CONFERENCED);
                         
                         if (!string.IsNullOrEmpty(callListId))
                         {
@@ -885,7 +885,7 @@ namespace CA.CallControl
                     else if (result.primaryConnectionInfo.Equals(CDataStrucMain.LocalConnectionState.ESTABLISHED))
                     {
                         //After transfer the conferenced call will be in NULL connection state, so we use this to update Consult table.
-                        string callListId = this.FindSpecificCallType(CDataBuffer.CALL_STATE_CONFERENCED);
+                        string callListId = FindSpecificCallType(CDataBuffer.CALL_STATE_CONFERENCED);
 
                         if (!string.IsNullOrEmpty(callListId))
                         {

@@ -306,7 +306,7 @@ namespace CA.CallControl
 
                 if (strCalledNum != null && strCalledNum != "")
                 {
-                    string strMasterExt = this.GetSxdpMasterExtension(strCalledNum);
+                    string strMasterExt = GetSxdpMasterExtension(strCalledNum);
                     //IPマスタ設定されている場合は、AscIDNoが変更になったら、Mail登録情報を再登録できるようにする。
                     if ((!row["dcCallExtension"].ToString().Equals(strCalledNum)) && (strMasterExt != row["dcCallExtension"].ToString()))
                     {

@@ -94,7 +94,7 @@ namespace CA.CallControl
         }
 
         public static string GetCOLineInfo
-            (string strAssDev, bool boCOLine)
+            (string strAssDev, bool boCOLine = false)
         {
             string sRet = null;
             string sCONo = "";

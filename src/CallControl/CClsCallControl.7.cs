@@ -423,7 +423,7 @@ namespace CA.CallControl
         /// <param name="strCallID">Call ID</param>
         /// <param name="dtblIncomingRow">incoming data row for no memo</param>
         /// </summary>
-        void SetupHistory(DataTable dtblCallActive, string strCallID, DataTable dtblIncoming)
+        void SetupHistory(DataTable dtblCallActive, string strCallID, DataTable dtblIncoming = null)
         {
             try
             {

@@ -89,10 +89,10 @@ namespace CA.CallControl
                     // Despite its name, isOutgoingCall is true only when the id came from the
                     // incoming lookup. That is why the true branch casts to
                     // CCallControl_IncomingCall and reads htIncomingCalls.
-                    string callId = this.FindSpecificCallID(strExtNumber, "OUT", ascId);
+                    string callId = FindSpecificCallID(strExtNumber, "OUT", ascId);
                     if (string.IsNullOrEmpty(callId))
                     {
-                        callId = this.FindSpecificCallID(strExtNumber, "IN", ascId);
+                        callId = FindSpecificCallID(strExtNumber, "IN", ascId);
                         isOutgoingCall = true;
                     }
 
@@ -104,7 +104,7 @@ namespace CA.CallControl
                             // NULL and the call control reports chat availability. The cast
                             // assumes the id found is present in the matching hashtable. Any
                             // exception is caught and logged below.
-                            if ((aStatus.CALoginStatus != NetworkStatus.Status.NULL) && ((CCallControl)CMain.htActiveCalls[callId]).CheckStartChatAvailability())
+                            if ((aStatus.CALoginStatus != CDataStrucMain.ExtensionStatus.None) && ((CCallControl)CMain.htActiveCalls[callId]).CheckStartChatAvailability())
                             {
                                 bIsMultiDocking = true;
                             }
@@ -115,7 +115,7 @@ namespace CA.CallControl
                         }
                         else
                         {
-                            if ((aStatus.CALoginStatus != NetworkStatus.Status.NULL) && ((CCallControl_IncomingCall)CMain.htIncomingCalls[callId]).CheckStartChatAvailability())
+                            if ((aStatus.CALoginStatus != CDataStrucMain.ExtensionStatus.None) && ((CCallControl_IncomingCall)CMain.htIncomingCalls[callId]).CheckStartChatAvailability())
                             {
                                 bIsMultiDocking = true;
                             }
