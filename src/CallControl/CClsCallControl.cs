@@ -60,6 +60,25 @@ namespace CA.CallControl
 
         private static EventHandler<EventArgs<CDataStrucCallStatusEvent.ConnectionClearedEvent>> connectionClearedHandler;
 
+        /// <summary>
+        /// The conference calls of the conference data, as the main window reaches them.
+        /// </summary>
+        public static CA.DataAccess.clsConferenceCallData ConfCallData
+        {
+            get { return CDataBuffer.m_ConferenceData.ConferenceCallData; }
+        }
+
+        /// <summary>
+        /// The engine requests the main window sends through the call control.
+        /// </summary>
+        public static class clientEngine
+        {
+            public static bool ClearConnection(string extension, int device, string callId, ref int reqId)
+            {
+                return ClientEngine.Controller.CClientEngineClientIF.ClearConnection(extension, device, callId, ref reqId);
+            }
+        }
+
         #endregion
 
         //CRM
