@@ -186,10 +186,27 @@ namespace PbxServer
             Reply(session, request, data);
         }
 
+        /// <summary>
+        /// Requests that a phone system answers with None (0) when it accepts them: call control
+        /// and settings. Logins and lists answer Success with their data.
+        /// </summary>
+        private static readonly HashSet<string> s_AcceptedIsNone = new HashSet<string>
+        {
+            "MakeCall", "AnswerCall", "HoldCall", "PrepareConference", "ConferenceCall", "ParkCall", "TransferToVM",
+            "TwoWayRec", "SendDTMF", "SendFlash", "SplitCall", "CallPickup", "ChangeLoginPassword", "SetAbsentMessage",
+            "GetSupervisorReport", "BusyOverride", "ListenIn", "ParkRetrieve", "RedirectCall", "TakeOver",
+            "DeleteMessageWaiting", "LeaveMessageWaiting", "ICDGroupLogin", "ICDGroupLogout", "SetWrapUp", "CancelWrapUp",
+            "StartMonitorICDGroup", "SetCAServerFunctionList", "SetCAServerFunctionName", "SetCAServerUserProfile",
+            "SetExchangeScheduleKeywordList"
+        };
+
         private void Reply(CSession session, CstaMessage request, object data)
         {
             if (request.ReqId <= 0)
                 return;
+            CDataStrucMain.CommonReturn common = data as CDataStrucMain.CommonReturn;
+            if (common != null && common.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS && s_AcceptedIsNone.Contains(request.Name))
+                common.reqResult = CDataStrucMain.RequestCommonResult.None;
             CstaMessage reply = new CstaMessage(CstaMessageKind.Reply, request.Name, request.ReqId, request.AscId);
             reply.Data = data;
             Console.WriteLine("-> {0} {1} {2}", session, reply, ResultOf(data));

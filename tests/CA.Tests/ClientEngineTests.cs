@@ -114,7 +114,7 @@ namespace CA.Tests
             Assert.True(CClientEngineClientIF.MakeCall("101", "102", "", ""));
             CDataStructCallControl.MakeCall reply;
             Assert.True(made.TryTake(out reply, WaitMs));
-            Assert.Equal(CDataStrucMain.RequestCommonResult.Success, reply.reqResult);
+            Assert.Equal(CDataStrucMain.RequestCommonResult.None, reply.reqResult);
             Assert.False(string.IsNullOrEmpty(reply.CallID));
 
             string seen;
