@@ -1,8 +1,6 @@
 namespace CA.DataBase
 {
     using ClientEngine.DataStructure;
-    using ClientEngine.Event;
-    using CommonUtil;
     using LoggerIF;
     using Lorvolin.CA.OutlookIntegrationDataContracts;
     using System;
@@ -1067,6 +1065,14 @@ namespace CA.DataBase
                 return rowArray[0];
             }
             return null;
+        }
+
+        /// <summary>
+        /// Imports the contacts of a CSV file: they replace the whole contact list.
+        /// </summary>
+        public static bool ContactList(DataTable dt_Contacts)
+        {
+            return ContactList(dt_Contacts, -1, true, false);
         }
 
         /// <summary>

@@ -8,9 +8,8 @@ using System.Data;
 
 
 
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using CA.DataStructure;
-using CAOIDataContracts.DataStructure;
 using GlobalData.DataStructure;
 
 namespace CA.Main

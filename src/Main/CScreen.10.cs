@@ -20,7 +20,6 @@ using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 
 using CustomControls;
-using CAOIServiceContracts;
 using LoggerIF;
 using MissedCallsLibrary.ViewModel;
 

@@ -19,7 +19,6 @@ using ClientEngine.DataStructure;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
 //One Look
 using CA.PresenceReservedEvent;
-using CAOIDataContracts;
 using HistoryDBContracts;
 using ClientEngine.Controller;
 using ClientEngine.Presenter;
