@@ -4,25 +4,15 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using CA.Accessory;
-using CA.ClickToDial;
 using Components;
 using Components.CForm;
 using CA.Functionlist;
-using CA.GlobalSettings;
-using CA.html;
-using CA.oIPlugin;
-using CA.PopupScreen;
 using CA.CRM;
-using CLHelper.ViewModels;
 
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 
-using CustomControls;
-using CAOIServiceContracts;
 using LoggerIF;
-using MissedCallsLibrary.ViewModel;
 
 namespace CA.Main
 {

@@ -7,18 +7,13 @@ using System.Linq;
 
 
 using Components.CForm;
-using ResourceIF.CResourceString;
 using CA.ExtensionSetting;
 using CA.Outside_Line_Setting;
-using ResourceIF.CTableString;
-using ResourceIF.CConsString;
 
 
-using CA.SplashScreen;
 using Components.CDialog;
 using CA.Function_Key;
 
-using CA.CommunicationDevice ;
 
 using CA.Contact;
 using ClientEngine;
@@ -26,16 +21,6 @@ using ClientEngine.DataStructure;
 using CA.CallControl;
 using Components;
 using System.Web;
-using CA.Info;
-using CommunicationObject = CA.CO.DataContract;
-using ClientEngine.ClientThread;
-using CAOIParser;
-using ClientEngine.ClientRequest;
-using ClientEngine.ClientCommand;
-using CA.Aspect;
-using CA.ExternalIF;
-using CA.Desktop;
-using CA.Property;
 
 namespace CA.Main 
 {
@@ -50,24 +35,6 @@ namespace CA.Main
         public CFunctionKey m_FunctionKey;
         public CContactListPopup cContactListPopup;
         private CA.History.CHistory History;
-        private System.Windows.Forms.ImageList imgContactStatus;
-        private Components.CContactList.CCAContactList dgvContactList;
-        private CheckBox chkbox_ICDDisplay;      
-        
-        private DataGridViewImageColumn AbsentMsgIcon;
-        private DataGridViewTextBoxColumn ExtStatus;
-        private DataGridViewTextBoxColumn contactID;
-        private DataGridViewTextBoxColumn ExtFlag;
-        private DataGridViewTextBoxColumn AbsentMsg;
-        private DataGridViewTextBoxColumn CAStatus;
-        private DataGridViewTextBoxColumn ContactType;
-
-
-
-        private string strCurrentPopUp;
-        private CEnum.COMCONTACT_FUN m_CommonContactFunc;
-        private DataRow CurrentContactPopupData { get; set; }        
-        private bool bIsMyListTab { get; }
 
         #region Common Contact
 

@@ -15,13 +15,10 @@ using IniFiles;
 using CA.DataBase;
 using CA.Main;
 using CA.CallControl;
-using CA.SyncOL;
 using LoggerIF;
 using ClientEngine.DataStructure;
 using CA.Login;
 using CA.Options;
-using ChatCommunication; 
-using CA.CAOISync;
 
 #endregion
 

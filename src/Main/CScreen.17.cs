@@ -15,14 +15,11 @@ using CA.CallControl;
 using CA.DataBase;
 using CA.Contact;
 using CA.Function_Key;
-using CA.Message;
 using Components.CContactList;
 using Components.CDialog;
-using CA_Global;
 using GlobalData;
 using CA.Common;
 using CA.DataAccess;
-using CA.DataTransform;
 using Microsoft.Win32;
 
 namespace CA.Main

@@ -10,12 +10,9 @@ namespace CA.Main
     using System.Text;
     using System.Windows.Forms;
     
-    using CA_Main.MyWebService;
     using Lorvolin.CA.OutlookIntegrationDataContracts;
-    using LdapCommunicationsHelper;
     using LoggerIF;
     using ClientEngine.Controller;
-    using CA.Helpers;
     using Components.CCustomTabControl;
     using Components.CContactList;
     using Components.CCustomItems;
@@ -23,7 +20,6 @@ namespace CA.Main
     using Components.CForm;
     using Components;
     using ClientEngine.DataStructure;
-    using CA.Enum_TerminalService;
 
     partial class CScreen : Components.CForm.CPanelForm
     {

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 
 using CA.Common;
 using CA.DataBase;
-using ClientEngine.DataStructure.CDataStrucCsta;
-using ClientEngine.DataStructure.CDataStrucMain;
+using static ClientEngine.DataStructure.CDataStrucMain;
 using CA.DataAccess;
-using CA.MyListView;
 
 namespace CA.Main
 {

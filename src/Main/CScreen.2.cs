@@ -13,23 +13,15 @@ namespace CA.Main
   using AxWMPLib;
   using CA.CallControl;
   using CA.Common;
-  using CA.ContextMenus;
   using CA.DataBase;
-  using CA.FAX;
   using CA.Functionlist;
   using CA.Login;
   using CA.Properties;
-  using CA.Voice_Mail_System;
-  using CLCallReceivedLog;
-  using CLFollowMeHistoryLog;
-  using CLSeqCall;
   using Components;
   using Components.CCustomItems;
   using Components.CForm;
   using GlobalData;
-  using GlobalData.CData;
   using GlobalData.DataStructure;
-  using LanguageResource;
   using System.Linq;
 
   internal partial class CScreen : Components.CForm.CPanelForm

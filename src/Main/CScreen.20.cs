@@ -8,21 +8,15 @@ using System.Windows.Forms;
 
 using LoggerIF;
 //Connection Library
-using Connection;
 //database library
 using CA.DataBase;
-using LinkUp;
 //Global library
 using GlobalData;
 //UCEngine library
 using ClientEngine.DataStructure;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
 //One Look
-using CA.PresenceReservedEvent;
-using CAOIDataContracts;
-using HistoryDBContracts;
 using ClientEngine.Controller;
-using ClientEngine.Presenter;
 using System.Linq;
 namespace CA.Main
 {

@@ -12,18 +12,13 @@ namespace CA.Main
     #endregion .NET defined namespace
 
     #region UC defined namespace
-    using CA.Global;
     using CA.Common;
     using CA.DataAccess;
     using CA.CallControl;
-    using ChatServerAPI;
     using Components.CCustomItems;
     using Components.CForm;
-    using EmailServerAPI;
     using LoggerIF;
-    using Utility;
     using WMPLib;
-    using CA.ClientEngine;
     #endregion UC defined namespace
     #endregion Using referenced namespace
 

@@ -7,11 +7,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using CA.CallControl;
-using CA.Refuse_Message;
-using CA.Caller_ID;
 using ClientEngine.Controller;
 using Components.CCustomItems;
-using Global;
 using LoggerIF;
 using ClientEngine.DataStructure;
 using CA.DataBase;
@@ -19,16 +16,11 @@ using CA.DataAccess;
 using CA.One_Look_Search;
 using Components.CCustomTabControl;
 using CA.Contact;
-using Company.Mileria.CAPIC;
-using CA.Transfer_Find_User;
-using CA.Text_Message;
 using CA.Contact_List;
 using CA.Common;
 using CA.Main;
-using CA.Highlight;
 using System.Data.SQLite;
 using CA.Chat;
-using CA.AccessWEB;
 using System.Timers;
 
 

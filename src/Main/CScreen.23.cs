@@ -1,7 +1,4 @@
-using CA.Setting;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
-using MaintenanceController;
-using ICDGroupAgentStatusMonitor;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,42 +10,25 @@ using System.Windows.Forms;
 using WMPLib;
 
 using Microsoft.Win32;
-using Diagnostics_Library;
 
 using CA.Chat;
 using CA.Common;
-using CA.OIDaemon;
-using CA.ClientMgmtSvc;
 using Components.CForm;
 using Components.CDialog;
 using Components.CCustomItems;
 
 using ClientEngine.Controller;
-using ClientEngine.ControllerArguments;
 
-using Communication_Assistant.QuickMessage;
-using Communication_Assistant.Skill;
 
-using SIPLocation = CA.CallControl.CAPIWrapper.SIPLocation;
-using AddressBookIntegration;
-using CAOIServiceHost;
-using SketchFlow.Objects;
 
 using CA.CallControl;
-using CA.Chat.Subsequent_window;
-using CA.Utility;
 using CA.Outlook;
-using CA.Search;
 using CA.Function_Key;
 using System.Net.NetworkInformation;
 
 using Lorvolin.CA;
 
-using CAOIDataContracts;
-using DataContract = CAOIDataContracts.DataContract;
 
-using CA.Notification;
-using LdapCommunicationsHelper;
 
 namespace CA.Main
 {

@@ -5,33 +5,16 @@ using System.Data;
 using System.Windows.Forms;
 using CA.Common;
 using CA.CallControl;
-using CA.UserGuide;
 using CA.Functionlist;
-using CA.ChatTransfer;
 using Components.CDialog;
-using CA.PresenceChat;
-using CA.UMPresence;
-using CA.CAClientMenu;
-using CA.CLog;
-using CA.SettingUC;
-using CA.CICDGroup;
-using CA.ClientEngine;
-using CA.ClientEngine.Controller;
-using CA.CM.CController.Entity;
-using CA.CM.Core.Entity;
 using CA.Contact;
 using CA.NetworkDataStorage;
-using CA.UpdateAcquisition;
 using CA.DataBase;
-using CA.ClientEngine.DataStructure;
-using CEnum = CA.Languages.CEnum;
-using LineStatus = CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus;
-using LocalConnectionState = CA.ClientEngine.DataStructure.CDataStrucMain.LocalConnectionState;
+using CEnum = CA.Main.CEnum;
+using LineStatus = ClientEngine.DataStructure.CDataStrucMain.LineStatus;
+using LocalConnectionState = ClientEngine.DataStructure.CDataStrucMain.LocalConnectionState;
 using CA.Login;
-using CA.RichChat;
-using CA.UI;
 using System.Linq;
-using LdapCommunicationsHelper;
 
 namespace CA.Main
 {

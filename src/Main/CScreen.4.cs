@@ -9,17 +9,10 @@ using System.Linq;
 
 using CA.Contact_List;
 using CA.Common;
-using CA.Colleague;
-using CA.Mission;
-using CA.Cellphone_OC;
-using CA.Setting;
-using CA.Phone_Software;
-using CA.NetworkSetting;
 using CA.Outlook;
 
 using ClientEngine;
 using ClientEngine.DataStructure;
-using NetworkConnector;
 using Components.CCustomItems;
 using CA.DataAccess;
 using Lorvolin.CA.OutlookIntegrationDataContracts;

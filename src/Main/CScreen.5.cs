@@ -21,16 +21,12 @@ using LoggerIF;
 
 using CA.Chat;
 using CA.DataAccess;
-using CA.Localization;
 using CA.DataBase;
 using CA.Functionlist;
 using CA.Properties;
 using CA.Contact_List;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using ClientEngine.Parser;
-using BXCAMessage;
-using BXCAMessage.Chat;
 
 namespace CA.Main
 {

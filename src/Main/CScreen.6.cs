@@ -1,7 +1,5 @@
-using CA.CDataBaseSqlite;
 using CA.Common;
 using CA.DataBase;
-using CSSDK;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -15,11 +15,7 @@ using System.Windows.Forms;
 
 using CA.Contact;
 using CA.DataBase;
-using Plugin;
 using System.Xml.Linq;
-using LdapCommunicationsHelper;
-using CA.CTLogger;
-using Common.Winsock;
 using LoggerIF;
 
 using CA.CallControl;
@@ -27,8 +23,6 @@ using System.Text.RegularExpressions;
 using System.Data;
 using CA.Functionlist;
 using CA.Contact_List;
-using CA_Main.GlobalData;
-using CA_Main.GlobalData.DataStructure;
 using Components.CForm;
 using Components.CDialog;
 

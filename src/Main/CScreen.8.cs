@@ -6,9 +6,7 @@ using System.Data;
 
 using Timer = System.Windows.Forms.Timer;
 
-using LdapCommunicationsHelper;
 
-using CA.CADataType;
 using CA.CallControl;
 using CA.Contact_List;
 using CA.DataAccess;
@@ -16,13 +14,11 @@ using CA.DataBase;
 using CA.Function_Key;
 using CA.History;
 using CA.Ldap;
-using CA.MessageHandlerIF;
 using CA.One_Look_Search;
 using CA.SpeedDial;
 
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using ClientEngine.TRSAccess;
 
 using Components.CContactList;
 using Components.CCustomItems;
@@ -37,7 +33,6 @@ using GlobalData;
 
 using LoggerIF;
 
-using Utility;
 
 namespace CA.Main
 {

@@ -1,51 +1,23 @@
 namespace CA.Main
 {
-    using CA.Advertise;
     using CA.CallControl;
-    using CA.ChatEngine;
     using CA.Common;
     using Components;
     using Components.CCustomItems;
     using Components.CDialog;
     using Components.CForm;
     using CA.Contact;
-    using CA.Contact.Search;
-    using CA.ContactList;
-    using CA.Controls;
-    using CA.Controls.FollowMe;
-    using CA.Data;
     using CA.DataBase;
-    using CA.FilterGroups;
     using CA.Functionlist;
     using CA.ICDGroup;
-    using CA.IO.CSV;
-    using CA.LanguageModule;
-    using CA.Lib;
-    using CA.Main.CMainOptions;
-    using CA.Search.CContactSearchNew;
-    using CA.Search.CContactSearchNew.CQuerySQL;
-    using CA.Search.CContactSearchNew.CUIHandl;
-    using CA.Search.CContactSearchNew.CUIHandl.Contact;
-    using CA.Search.CContactSearchNew.CUIHandl.HistorySearch;
-    using CA.Setting;
-    using CA.Trans;
-    using CAClient.Screens;
-    using CALib.NativeFunctionsManager;
-    using ClientCommand.CClientCommand;
     using ClientEngine.Controller;
-    using Global;
     using LoggerIF;
-    using Elderix.CommManager.Contact;
-    using Elderix.CommManager.Contact.PBXExtensionList;
-    using Elderix.CommManager.History;
-    using NativeFunctionsManager;
     using System;
     using System.Collections;
     using System.Data;
     using System.Drawing;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
-    using IsCSVFormatResult = CA.IO.CSV.IsCSVResult;
 
     internal partial class CScreen : CPanelForm
     {

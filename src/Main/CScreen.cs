@@ -4,19 +4,15 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using CA.Login;
-using CA.Communication;
 using CA.Contact;
-using CA.Forms;
 using CA.History;
-using CA.Utilities;
 using CA.Properties;
-using CA_ChatEngine;
 
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
 using IniFiles;
 using Components.CForm;
-using CEnum = CA.Utilities.CEnum;
+using CEnum = CA.Main.CEnum;
 
 namespace CA.Main
 {

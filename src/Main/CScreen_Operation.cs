@@ -9,31 +9,15 @@ using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 using WMPLib;
-using LdapCommunicationsHelper;
 
-using Global;												// for global message
 using LoggerIF;												// for log action
 using CA.DataStructure;						// for user database
 using ClientEngine.DataStructure;
-using FPING;												// for network ping
-using QUEUE;												// for queuing
-using MCP;													// for MCP
-using DataBaseIF;											// for communication with database
-using UnitTest;												// for unit test
-using CometMessageCenter;
 using System.Web;
-using Communication_Assistant.Global;
-using Communication_Assistant.MCP;
-using RmtCtrl;
 
-using CA.Communication;										// for communication to remote control
-using LDAPIF;
 using CA.Main;
 using Components;
 using Components.CCustomItems;
-using CCustomCombobox;
-using skype_toolbar;
-using VideoCallProcess;
 
 /*
  * This file contains all the button click event code
