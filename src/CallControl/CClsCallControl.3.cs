@@ -14,7 +14,6 @@ using Components.CCustomItems;
 using CSTAMsgDataStructureC;
 using ChatEngine;
 using CA.CRM;
-using CA.Global;
 using CA.Main;
 using CAOIDataContracts;
 using CAOIServiceHost;

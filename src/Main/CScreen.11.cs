@@ -764,7 +764,7 @@ namespace CA.Main
                     }
                     else
                     {
-                        CMessageBox.GetInstances().showMsg(Languages.CConstant.GetInstance.MBX_CHAT_FAILESTABLISHCHAT);
+                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CHAT_FAILESTABLISHCHAT);
 
                         if (strOutlookChatExt.Equals(chatPartyExtNumber))
                             strOutlookChatExt = string.Empty;
@@ -922,9 +922,9 @@ namespace CA.Main
                     if (!blAvailable)
                     {
                         string noAddBlockMsg = string.Empty;
-                        noAddBlockMsg += Languages.CConstant.GetInstance.ES_EXTENSION;
+                        noAddBlockMsg += CConstant.GetInstance.ES_EXTENSION;
                         noAddBlockMsg += ctt_temp;
-                        noAddBlockMsg += Languages.CConstant.GetInstance.CHAT_MBX_CHATDISABLECBCANCEL;
+                        noAddBlockMsg += CConstant.GetInstance.CHAT_MBX_CHATDISABLECBCANCEL;
 
                         CMessageBox cmb;
                         cmb = new CMessageBox();

@@ -23,6 +23,8 @@ using System.Text.RegularExpressions;
 using System.Data;
 using CA.Functionlist;
 using CA.Contact_List;
+using GlobalData;
+using GlobalData.DataStructure;
 using Components.CForm;
 using Components.CDialog;
 
