@@ -209,7 +209,7 @@ namespace CA.Main
                             if (tbSearchBox.Focused == false && cbDialBox.Focused == false && (LineStatus)currentContact["ExtStatus"] == LineStatus.Ringing)
                             {
                                 CDebugLog.writeInfo("[CScreen_KeyDown] KeyPickup");
-                                ExecuteOperation(Operation.Pickup);
+                                ExecuteOperation(3);
                             }
                             break;
 
@@ -1013,12 +1013,12 @@ namespace CA.Main
         public void Chat_GetLoginState(List<CALoginState> list, int serverType)
         {
             //target not login
-            if (list == null || list.Count < 1 || list[0].kmeCaType == CALoginState.CALoginType.NOLOGIN)
+            if (list == null || list.Count < 1 || list[0].kmeCaType == ExtensionStatus.LOGOUT)
             {
                 if (list == null || list.Count < 1)
                     return;
 
-                if (list[0].kmeCaType == CALoginState.CALoginType.NOLOGIN)
+                if (list[0].kmeCaType == ExtensionStatus.LOGOUT)
                 {
                     // The not-logged-in state is recorded for the extension. The error is shown
                     // only when the request was not a call back.

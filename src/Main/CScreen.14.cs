@@ -767,7 +767,7 @@ namespace CA.Main
                             drCurIndex.AcceptChanges();
 
                             //call in case of friend Suport CAStatus
-                            if (m_ContactPresenceChanged != null)
+                            if (PresenceStatusChanged != null)
                                 {
                                     // All friend updates share one networkStatus object holding
                                     // default values, and they are sent together as a single event
@@ -793,8 +793,8 @@ namespace CA.Main
                         CallControl.CClsCallControl.GetCallControlInstance().CheckCAStatusList(drCurIndex["PhoneOffice"].ToString(), ascId);
                     }
                     networkStatus = null;
-                    if (m_ContactPresenceChanged != null)
-                        m_ContactPresenceChanged.Invoke(this, new EventArgs<List<PresenceServiceEvtArgs>>(lsIndex));
+                    if (PresenceStatusChanged != null)
+                        PresenceStatusChanged.Invoke(this, new EventArgs<List<PresenceServiceEvtArgs>>(lsIndex));
                     lsIndex = null;
                 }
                 dgvContactList.Refresh();
@@ -851,7 +851,7 @@ namespace CA.Main
             {
                 int height = 0;
                 if (m_GetMainWindowState != null) m_GetMainWindowState(this, new EventArgs());
-                if (m_SetMainWindowState != null)
+                if (m_HideLeftWindowEvent != null)
                 {
                     if (m_bIsHideLeftWindow)
                     {
@@ -867,7 +867,7 @@ namespace CA.Main
                             LoadMode(CEnum.CAMainUI.normal);
                     }
 
-                    m_SetMainWindowState(this, new EventArgs<int>(height));
+                    m_HideLeftWindowEvent(this, new EventArgs<int>(height));
                 }
 
             }

@@ -825,7 +825,7 @@ namespace CA.Main
 
                 // Row 0 of dtblOption and of dtblAppInfo must exist, and these casts require
                 // non-null values.
-                gg(this, new EventArgs<int, bool, int>
+                SetAutoMinimizeEvent(this, new EventArgs<int, bool, int>
                     ((int)CDataBuffer.dtblOption.Rows[0]["Min_App"],
                       (bool)CDataBuffer.dtblOption.Rows[0]["AutoMin"],
                       (int)CDataBuffer.dtblAppInfo.Rows[0]["Auto_Login"])

@@ -636,7 +636,7 @@ namespace CA.Main
                         int phoneType = (int)dgvContactList.Rows[e.RowIndex].Cells["PhoneType"].Value;
                         CEnum.CAContactType contactType = (CEnum.CAContactType)dgvContactList.Rows[e.RowIndex].Cells["ContactType"].Value;
 
-                        if (phoneType.Equals((int)CADoorControlType.PhoneNo))
+                        if (phoneType.Equals((int)CEnum.PhoneType.PhoneNumber))
                         {
                             // Speed-dial entries show only the name and their single number. Other
                             // contacts list every number and address that is not empty.
@@ -677,7 +677,7 @@ namespace CA.Main
                                 }
                             }
                         }
-                        else if (phoneType.Equals((int)CADoorControlType.Door))
+                        else if (phoneType.Equals((int)CEnum.PhoneType.Door))
                         {
                             sb.Append(Name);
                             if (string.IsNullOrEmpty(Door) == false)

@@ -248,11 +248,11 @@ namespace CA.Main
                             // This cast throws if PBXAssocId is DBNull; the catch below then turns
                             // that into a null result.
                             int intPBXAssId = (int)drRow["PBXAssocId"];
-                            DataRow drContactList = this.SelectOwnOrNetworkComContact(strPhoneOffice, intPBXAssId);
+                            DataRow drContactList = SelectOwnOrNetworkComContact(strPhoneOffice, intPBXAssId);
 
                             if (drContactList != null)
                             {
-                                drOutput = this.ParseComContact(drContactList, intPBXAssId);
+                                drOutput = ParseComContact(drContactList, intPBXAssId);
                             }
                         }
                         break;
@@ -697,7 +697,7 @@ namespace CA.Main
             TabProperties currentTab = tab_MyList.ActiveTab;
             if (Fm_ContactGroupCustomize == null || Fm_ContactGroupCustomize.IsDisposed)
             {
-                Fm_ContactGroupCustomize = new Contact.CContactListGroup(CA.Contact.Mode.MyListTab);
+                Fm_ContactGroupCustomize = new CA.Contact.CContactListGroup(CA.Contact.Mode.MyListTab);
             }
             Fm_ContactGroupCustomize.ShowDialog();
             resDlg = Fm_ContactGroupCustomize.m_dlgResult;
@@ -900,7 +900,7 @@ namespace CA.Main
                         {
                             dtResult.ImportRow(dr);
                         }
-                        ContactChanged(ContactType.MyList, new EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dtResult));
+                        ContactChanged(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.MyList, new EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dtResult));
                         dtResult = null;
                         drRows = null;
                     }
@@ -1005,7 +1005,7 @@ namespace CA.Main
 
                 if (ContactChanged != null)
                 {
-                    ContactChanged(ContactType.MyList, new EventArgs<DataRowAction, DataTable>(DataRowAction.Add, dtblCacheData));
+                    ContactChanged(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.MyList, new EventArgs<DataRowAction, DataTable>(DataRowAction.Add, dtblCacheData));
                 }
                 dtblCacheData = null;
             }

@@ -128,8 +128,8 @@ namespace CA.Main
                 CCmdManager.UpdateTable(CEnum.DBTBL_INTEGER.db_myList, "cadb_myListContact", CEnum.DB_INTEGER.DB_USER);
 
                 // Supervisor Mode for syncing outlook
-                if (gp != null)
-                    gp(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.SupervisorMyContact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, myImportedList));
+                if (ContactChanged != null)
+                    ContactChanged(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.SupervisorMyContact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, myImportedList));
 
                 myImportedList = null;
             }
@@ -223,11 +223,11 @@ namespace CA.Main
 
 
                 // Supervisor Outlook Syncing
-                if (gp != null)
+                if (ContactChanged != null)
                 {
                     DataTable myImportedList = CDataBuffer.dtblMyList.Clone();
                     myImportedList.ImportRow(newdr);
-                    gp(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.SupervisorMyContact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, myImportedList));
+                    ContactChanged(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.SupervisorMyContact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, myImportedList));
                     myImportedList = null;
                 }
 

@@ -250,7 +250,7 @@ namespace CA.Main
         if ((CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option)) &&
             (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_appInfo)))
         {
-          gg(this,new Components.CCustomItems.EventArgs<int, bool, int>(
+          SetAutoMinimizeEvent(this,new Components.CCustomItems.EventArgs<int, bool, int>(
             (int)CDataBuffer.dtblOption.Rows[0]["Min_App"],             // To Enable Minimize CA Window Option,determines whether Auto minimize is checked or not.
             (bool)CDataBuffer.dtblOption.Rows[0]["AutoMin"],            // AutoMinimize the Window if the mouse leaves the CA window i.e.DOWN INTO ICON FORM
             (int)CDataBuffer.dtblAppInfo.Rows[0]["Auto_Login"]));       //Check the Auto Login Check Box if enabled
@@ -785,7 +785,7 @@ namespace CA.Main
         h = (tblpInfoPanel.Height + tblpCallandSearch.Height - heightAddedForCompact);
 
         bNormalMode = false;
-        gf(this,new Components.CCustomItems.EventArgs<int>(h));
+        CompactModeEvent(this,new Components.CCustomItems.EventArgs<int>(h));
         dgvContactList.Visible = false;
         tblpLargeButtonBone.Visible = false;
         tblpChangeButton.Visible = false;
@@ -800,7 +800,7 @@ namespace CA.Main
         btnCAMode.Image = Resources.compact2a_hide;
         btnCAMode1.Image = Resources.compact2a_hide;
         bNormalMode = true;
-       ge(this, new Components.CCustomItems.EventArgs<int>(tblpCScreen.Height));
+       NormalModeEvent(this, new Components.CCustomItems.EventArgs<int>(tblpCScreen.Height));
    
         dgvContactList.Visible = true;
         tblpChangeButton.Visible = true;

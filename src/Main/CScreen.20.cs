@@ -549,14 +549,14 @@ namespace CA.Main
                         DataRow drfind = CDataBuffer.dtblMyList.Rows.Find(iContID);
                         if (drfind != null)
                         {
-                            if (gp != null)
+                            if (ContactChanged != null)
                             {
                                 // The integration receives a one-row copy, taken before Delete
                                 // marks the source row as deleted and its values can no longer be
                                 // read.
                                 DataTable dtContact = CDataBuffer.dtblMyList.Clone();
                                 dtContact.ImportRow(drfind);
-                                gp((Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.MYList), (new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dtContact)));
+                                ContactChanged((Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.MYList), (new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dtContact)));
                                 dtContact = null;
                             }
                             // Order matters here: Delete marks the row, UpdateTable writes the
@@ -607,11 +607,11 @@ namespace CA.Main
                         DataRow drfind = CDataBuffer.dtblMyList.Rows.Find((int)dgvr.Cells["contactID"].Value);
                         if (drfind != null)
                         {
-                            if (gp != null)
+                            if (ContactChanged != null)
                             {
                                 DataTable dtContact = CDataBuffer.dtblMyList.Clone();
                                 dtContact.ImportRow(drfind);
-                                gp((Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.MYList), (new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dtContact)));
+                                ContactChanged((Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.MYList), (new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dtContact)));
                                 dtContact = null;
                             }
                             drfind.Delete();
@@ -651,11 +651,11 @@ namespace CA.Main
                     }
 
                     
-                    if (gp != null)
+                    if (ContactChanged != null)
                     {
                         // All deleted personal rows go to the integration as one table. An empty
                         // table is still sent when no personal rows were selected.
-                        gp((Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.Personal), (new Components.CCustomItems.EventArgs<DataRowAction, System.Data.DataTable>(DataRowAction.Delete, dtContact)));
+                        ContactChanged((Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.Personal), (new Components.CCustomItems.EventArgs<DataRowAction, System.Data.DataTable>(DataRowAction.Delete, dtContact)));
                     }
                     dtContact = null;
                     

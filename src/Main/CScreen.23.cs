@@ -697,7 +697,7 @@ namespace CA.Main
     /// Returns exactly two entries: index 0 is the start chat item and index 1 is the chat callback
     /// item. When chat is disabled, all flags stay false and both items are hidden.
     /// </summary>
-    private List<ItemProperty> GetStartChatProperty(Contact contact)
+    private List<ItemProperty> GetStartChatProperty(Lorvolin.CA.OutlookIntegrationDataContracts.Contact contact)
     {
       List<ItemProperty> prop = new List<ItemProperty>();
       bool ChatSession = false;
@@ -727,7 +727,7 @@ namespace CA.Main
         if ((contact.PhoneType == PhoneType.DeskAndMobile) && AssociatedIPT)
         {
           // if this Communication Assistant is running as Server
-          if (CDataBuffer.CurrentCAMode == CAMode.Server)
+          if (CDataBuffer.CurrentCAMode == CEnum.CAMode.Server)
           {
             enableToChat = true;
             ChatSession = true;
@@ -744,7 +744,7 @@ namespace CA.Main
               // Client mode: a non-group contact whose PC is not logged in gets the invite and
               // callback item instead of start chat. Otherwise start chat is shown and is enabled
               // only while the PC is logged in.
-              if ((contact.ContactType != ContactType.Group) && !bPCStatus)
+              if ((contact.ContactType != Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.Group) && !bPCStatus)
               {
                 // Offline view in Chat window
                 ChatSession = false;
@@ -794,7 +794,7 @@ namespace CA.Main
     }
 
     // function for ContactController_GetContactMenuProperty
-    public void ContactController_GetContactMenuProperty(object sender, Components.CCustomItems.EventArgs<Contact> e)
+    public void ContactController_GetContactMenuProperty(object sender, Components.CCustomItems.EventArgs<Lorvolin.CA.OutlookIntegrationDataContracts.Contact> e)
     {
       bool enableTransfer = false;
       bool autoTransfer = true;
@@ -802,7 +802,7 @@ namespace CA.Main
       Dictionary<ContextMenuPropertyType, ItemProperty> result
         = new Dictionary<ContextMenuPropertyType, ItemProperty>();
 
-      Contact contact = e.Value1;
+      Lorvolin.CA.OutlookIntegrationDataContracts.Contact contact = e.Value1;
       if (contact == null)
         return;
 

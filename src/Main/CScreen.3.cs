@@ -8,6 +8,7 @@ using CA.CallControl;
 using CA.Functionlist;
 using Components.CDialog;
 using CA.Contact;
+using ClientEngine.Controller;
 using CA.NetworkDataStorage;
 using CA.DataBase;
 using CEnum = CA.Main.CEnum;
@@ -28,7 +29,7 @@ namespace CA.Main
         /// </summary>
         /// <param name="lstLoginState">State of the LST login.</param>
         /// <param name="ascId">The asc id.</param>
-        internal void LoginState(List<CA.ClientEngine.DataStructure.CDataStrucPBXControl.CALoginState> lstLoginState, int ascId)
+        internal void LoginState(List<ClientEngine.DataStructure.CDataStrucPBXControl.CALoginState> lstLoginState, int ascId)
         {
             // Every exception in this handler is only logged, so one bad entry stops the rest of
             // the list from being applied.
@@ -41,7 +42,7 @@ namespace CA.Main
                     return;
                 }
 
-                if (ascId == CA.ClientEngine.DataStructure.CDataStrucServerInfor.serverType.ownServer)
+                if (ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.ownServer)
                 {
                     // While initial acquisition runs, the whole list goes to ContactStatusCtrl in
                     // one call. The per-contact display refresh and call-control checks are
@@ -53,7 +54,7 @@ namespace CA.Main
                     }
                     else
                     {
-                        foreach (CA.ClientEngine.DataStructure.CDataStrucPBXControl.CALoginState temp1 in lstLoginState)
+                        foreach (ClientEngine.DataStructure.CDataStrucPBXControl.CALoginState temp1 in lstLoginState)
                         {
                             CA.Common.ContactStatusCtrl.m_singleton.SetCALoginStatus(temp1.solbetorExtNumber, temp1.solbetorCaType);
                             SetupContactStatus(temp1.solbetorExtNumber, ascId, CEnum.PresenceStatus.LoginLogout);
@@ -76,7 +77,7 @@ namespace CA.Main
                     DataRow dr = null;
                     if (null != dt)
                     {
-                        foreach (CA.ClientEngine.DataStructure.CDataStrucPBXControl.CALoginState temp2 in lstLoginState)
+                        foreach (ClientEngine.DataStructure.CDataStrucPBXControl.CALoginState temp2 in lstLoginState)
                         {
                             // Rows.Find looks up by primary key, so the cached table must be keyed
                             // on the extension number, or Find throws and the handler logs it.
@@ -241,7 +242,7 @@ namespace CA.Main
                 // The calls below name the own server, so this chain fetches only data for the own
                 // server.
                 case CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetAbsentMessage:
-                    if (!CClientEngineClientIF.GetAllFwdDnd(CA.ClientEngine.DataStructure.CDataStrucServerInfor.serverType.ownServer))
+                    if (!CClientEngineClientIF.GetAllFwdDnd(ClientEngine.DataStructure.CDataStrucServerInfor.serverType.ownServer))
                     {
                         UpdateProgressBar(false);
                     }
@@ -296,7 +297,7 @@ namespace CA.Main
 
                 // For the own server, status goes into ContactStatusCtrl. For any other server, it
                 // goes into that server's contact row.
-                if (ascId == CA.ClientEngine.DataStructure.CDataStrucServerInfor.serverType.ownServer)
+                if (ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.ownServer)
                 {
                     CA.Common.ContactStatusCtrl.m_singleton.SetAbsentMessageStatus(strExtNum, strAbsentMsg);
 
@@ -395,7 +396,7 @@ namespace CA.Main
         /// </summary>
         /// <param name="fwdDnd">The FWD DND.</param>
         /// <param name="ascId">The asc id.</param>
-        internal void ForwardSetting(CA.ClientEngine.DataStructure.CDataStructGetListMember.GetFwdDnd fwdDnd, int ascId)
+        internal void ForwardSetting(ClientEngine.DataStructure.CDataStructGetListMember.GetFwdDnd fwdDnd, int ascId)
         {
             LoggerIF.CDebugLog.writeInfo("[MAIN] Forward DND setting Change.");          
 
@@ -408,7 +409,7 @@ namespace CA.Main
                     UpdateProgressBar(true);
                 }
 
-                if (ascId == CA.ClientEngine.DataStructure.CDataStrucServerInfor.serverType.ownServer)
+                if (ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.ownServer)
                 {
                     // The whole forward/DND record goes to the shared status store before the
                     // user's own copy is taken.
@@ -510,13 +511,13 @@ namespace CA.Main
         /// Delegate for UpdateStatus 
         /// </summary>
         /// <param name="result"></param>
-        delegate void Delegate_UpdateICDGroupStatus(CA.ClientEngine.DataStructure.CDataStrucPBXEvent.AllAgentLoginStatusEvent result);
+        delegate void Delegate_UpdateICDGroupStatus(ClientEngine.DataStructure.CDataStrucPBXEvent.AllAgentLoginStatusEvent result);
 
         /// <summary>
         /// Ics the group check status.
         /// </summary>
         /// <param name="result">The result.</param>
-        internal void ICDGroupCheckStatus(CA.ClientEngine.DataStructure.CDataStrucPBXEvent.AllAgentLoginStatusEvent result)
+        internal void ICDGroupCheckStatus(ClientEngine.DataStructure.CDataStrucPBXEvent.AllAgentLoginStatusEvent result)
         {
             try
             {
@@ -579,8 +580,8 @@ namespace CA.Main
                             // already in Talking or Ringing is kept until the line status changes.
                             switch (CDataBuffer.Port_Type)
                             {
-                                case CA.ClientEngine.DataStructure.CDataStrucMain.PortType.NEXTEL:
-                                case CA.ClientEngine.DataStructure.CDataStrucMain.PortType.TESTPORT:
+                                case ClientEngine.DataStructure.CDataStrucMain.PortType.NEXTEL:
+                                case ClientEngine.DataStructure.CDataStrucMain.PortType.TESTPORT:
                                     {
                                         CDataBuffer.CurrentStatus = CEnum.ICDStatus.Ready;
                                         break;
@@ -643,7 +644,7 @@ namespace CA.Main
         /// Ics the group ext status.
         /// </summary>
         /// <param name="result">The result.</param>
-        internal void ICDGroupExtStatus(CA.ClientEngine.DataStructure.CDataStrucPBXEvent.AllAgentLoginStatusEvent result)
+        internal void ICDGroupExtStatus(ClientEngine.DataStructure.CDataStrucPBXEvent.AllAgentLoginStatusEvent result)
         {
             try
             {
@@ -698,17 +699,17 @@ namespace CA.Main
                 case CEnum.AgentState.WorkingAfterCall:
                     // NotReady and WorkingAfterCall map to ChangeUnknown, and only for
                     // incoming-group members that are not already ChangeUnknown.
-                    if (!ls.Equals(CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown)
+                    if (!ls.Equals(ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown)
                         && GlobalData.CAcqInfo.IncomingGroupMemberDictionary != null
                         && GlobalData.CAcqInfo.IncomingGroupMemberDictionary.ContainsKey(ext))
                     {
                         //BUG 15360
                         if (ext != CDataBuffer.strExt
                             && CA.Common.ContactStatusCtrl.m_singleton.GetLoginLogoutStatus(ext)
-                                == CA.ClientEngine.DataStructure.CDataStrucMain.AgentLoginStatus.Login)
+                                == ClientEngine.DataStructure.CDataStrucMain.AgentLoginStatus.Login)
                         {
                             CA.Common.ContactStatusCtrl.m_singleton.SetPhoneStatus(ext,
-                                CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown, false);
+                                ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown, false);
                             bIsOK = true;
 
                         }
@@ -716,7 +717,7 @@ namespace CA.Main
                             && ICDLoginLogoutState != CEnum.ICDGroupLoginState.AllLogout)
                         {
                             CA.Common.ContactStatusCtrl.m_singleton.SetPhoneStatus(ext,
-                                CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown, false);
+                                ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown, false);
                             bIsOK = true;
                         }
                     }
@@ -725,15 +726,15 @@ namespace CA.Main
                 case CEnum.AgentState.Ready:
                     // && binds tighter than ||. The condition is ChangeUnknown on any port, or
                     // Busy only on NEXTEL or TESTPORT.
-                    if (ls.Equals(CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown) ||
-                        ls.Equals(CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus.Busy) &&
-                        (CDataBuffer.Port_Type == CA.ClientEngine.DataStructure.CDataStrucMain.PortType.NEXTEL
-                        || CDataBuffer.Port_Type == CA.ClientEngine.DataStructure.CDataStrucMain.PortType.TESTPORT))
+                    if (ls.Equals(ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown) ||
+                        ls.Equals(ClientEngine.DataStructure.CDataStrucMain.LineStatus.Busy) &&
+                        (CDataBuffer.Port_Type == ClientEngine.DataStructure.CDataStrucMain.PortType.NEXTEL
+                        || CDataBuffer.Port_Type == ClientEngine.DataStructure.CDataStrucMain.PortType.TESTPORT))
                     {
                         if (GlobalData.CAcqInfo.IncomingGroupMemberDictionary != null && GlobalData.CAcqInfo.IncomingGroupMemberDictionary.ContainsKey(ext))
                         {
                             CA.Common.ContactStatusCtrl.m_singleton.SetPhoneStatus(ext,
-                                CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus.NoLine, false);
+                                ClientEngine.DataStructure.CDataStrucMain.LineStatus.NoLine, false);
                             bIsOK = true;
                         }
                     }
@@ -743,12 +744,12 @@ namespace CA.Main
 
                     // A busy agent overrides only ChangeUnknown. An existing line status from call
                     // events is kept.
-                    if (ls.Equals(CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown)
+                    if (ls.Equals(ClientEngine.DataStructure.CDataStrucMain.LineStatus.ChangeUnknown)
                         && GlobalData.CAcqInfo.IncomingGroupMemberDictionary != null
                         && GlobalData.CAcqInfo.IncomingGroupMemberDictionary.ContainsKey(ext))
                     {
                         CA.Common.ContactStatusCtrl.m_singleton.SetPhoneStatus(ext,
-                            CA.ClientEngine.DataStructure.CDataStrucMain.LineStatus.Busy, false);
+                            ClientEngine.DataStructure.CDataStrucMain.LineStatus.Busy, false);
                         bIsOK = true;
                     }
                     break;
@@ -761,7 +762,7 @@ namespace CA.Main
         /// Ics the group login status.
         /// </summary>
         /// <param name="result">The result.</param>
-        internal void ICDGroupLoginStatus(CA.ClientEngine.DataStructure.CDataStrucPBXEvent.AgentLoginStatusEvent result)
+        internal void ICDGroupLoginStatus(ClientEngine.DataStructure.CDataStrucPBXEvent.AgentLoginStatusEvent result)
         {
             try
             {
@@ -902,7 +903,7 @@ namespace CA.Main
         /// </summary>
         /// <param name="lstDeviceLineStatus">The LST device line status.</param>
         /// <param name="pbxAssocId">The PBX assoc id.</param>
-        internal void phoneStatus(List<CA.ClientEngine.DataStructure.CDataStrucPBXEvent.LineStatusEventMember> lstDeviceLineStatus, int pbxAssocId)
+        internal void phoneStatus(List<ClientEngine.DataStructure.CDataStrucPBXEvent.LineStatusEventMember> lstDeviceLineStatus, int pbxAssocId)
         {
             try
             {

@@ -460,9 +460,9 @@ namespace CA.Main
                             // so it is never seen in a half-filled state.
                             lock (CDataBuffer.g_dsContactListInfo.Tables["Main"])
                             {
-                                DataRow dRow = CDataBuffer.g_dsContactListInfo.Tables["Main"].NewRow();
-                                UpdateGridViewlContact(dRow, dr, CDataBuffer.OwnServerAscId, CEnum.CAContactType.Personal);
-                                CDataBuffer.g_dsContactListInfo.Tables["Main"].Rows.Add(dRow);
+                                DataRow dNewRow = CDataBuffer.g_dsContactListInfo.Tables["Main"].NewRow();
+                                UpdateGridViewlContact(dNewRow, dr, CDataBuffer.OwnServerAscId, CEnum.CAContactType.Personal);
+                                CDataBuffer.g_dsContactListInfo.Tables["Main"].Rows.Add(dNewRow);
 
                                 if (bIsFocus)
                                 {
@@ -511,14 +511,14 @@ namespace CA.Main
                                 }
 
                                 #region Outlook Integration
-                                if (outlookContactUpdateEvent != null)
+                                if (ContactChanged != null)
                                 {
                                     // The email-client integration gets a one-row copy of the
                                     // table with the same schema, holding only the changed common
                                     // contact.
                                     DataTable commonOnly = CDataBuffer.g_dtServerComContactList.Clone();
                                     commonOnly.ImportRow(dr);
-                                    outlookContactUpdateEvent(ContactType.Common, new Components.CCustomItems.EventArgs<System.Data.DataRowAction, System.Data.DataTable>(System.Data.DataRowAction.Change, commonOnly));
+                                    ContactChanged(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.Common, new Components.CCustomItems.EventArgs<System.Data.DataRowAction, System.Data.DataTable>(System.Data.DataRowAction.Change, commonOnly));
                                     commonOnly = null;
                                 }
                                 #endregion
@@ -894,9 +894,9 @@ namespace CA.Main
             if (CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor)
             {
                 //update the supervisor count
-                if ((OnUpdateAgentCount != null) && (bIsLANConnected == true))
+                if ((UpdateSupervisor != null) && (bIsLANConnected == true))
                 {
-                    OnUpdateAgentCount(this, new EventArgs());
+                    UpdateSupervisor(this, new EventArgs());
                 }
             }
         }

@@ -39,7 +39,7 @@ namespace CA.Main
                         // The dialog is modal and disposed right after it closes.
                         // m_CommonContactFunc is reset only on success, so a null reply leaves
                         // Modify set.
-                        newContact = new CA.Contact_List.CContactList(0, CA.Contact_List.ContactListMode.CommonContact);
+                        newContact = new CA.Contact_List.CContactList(0, CA.Contact_List.ContactListMode.CommonContact, -1);
                         newContact.ResponseSetUserProfileEventReturn(result);
                         newContact.ShowDialog(this);
                         newContact.Dispose();
@@ -398,7 +398,7 @@ namespace CA.Main
                                 }
                                 else
                                 {
-                                    CleanMasterTableImportFromPersonalSpeedDial();
+                                    CleanMasterTableImportFromPersonalSpeedDial(false);
                                 }
                                 InitContactListComboBox();
                                 RestoreContactListGroup();

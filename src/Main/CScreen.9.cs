@@ -242,7 +242,7 @@ namespace CA.Main
                 }
                 if( dr != null )
                 {
-                    this.GetDisplayName( dr, CEnum.CAContactType.Personal );
+                    GetDisplayName( dr, CEnum.CAContactType.Personal );
                     iExtensionId = (int)dr["PBXAssocId"];
                 }
 
@@ -617,7 +617,7 @@ namespace CA.Main
                                 for( int i = 0; i < selectedCell.Count; i++ )
                                 {
                                     DataGridViewRow row = selectedCell[i] as DataGridViewRow;
-                                    dr1 = RetrieveCurrentContact( row );
+                                    dr1 = RetrieveCurrentContact( row, null );
                                     AddMemberToConference( dr1, ref bIsExisEMailAddress );
                                     // Pending edits on the retrieved row are discarded after it
                                     // has been added.

@@ -26,8 +26,8 @@ namespace CA.Main
                 presenceStatus = dmFunctionList.Text;
                 presenceImage = dmFunctionList.Image;
 
-                if (gl != null) {
-                    gl(this, new Components.CCustomItems.EventArgs<string, System.Drawing.Image>(presenceStatus, presenceImage));
+                if (GetPresenceStatusResponse != null) {
+                    GetPresenceStatusResponse(this, new Components.CCustomItems.EventArgs<string, System.Drawing.Image>(presenceStatus, presenceImage));
                 }
             } catch (System.Exception err) {
                 LoggerIF.CErrorLog.writeError(string.Format("[CScreen - PresenceController_GetPresenceStatus] - {0}", err.Message));

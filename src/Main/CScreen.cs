@@ -84,6 +84,133 @@ namespace CA.Main
         private bool bBlinking = true;
         private CEnum.ICDGroupLoginState m_LoginLogoutState = CEnum.ICDGroupLoginState.AllLogout;
         private int i_MyListId = -1;
+        private bool bFinishLoading = false;
+        private System.Data.DataRow _currentContact;
+        private System.Data.DataRow _CurrentContactPopupData;
+        private FwdDNDInfo tempFwdDND = new FwdDNDInfo();
+        private int selectedRow = -1;
+        private int iSelectedContactGroup = -1;
+        private int iCurrentSelectedPopup = -1;
+        private int mTotalSelectCells = 0;
+        private int iSortOrder = 0;
+        private int m_SearchCount = 0;
+        private int m_LastSelectedRowForScroll = 0;
+        private int heightAddedForCompact = 0;
+        private int heightAddedForNormalMode = 0;
+        private Point FirstMouseposition;
+        private bool m_bAutoTransfer = false;
+        private bool bSearching = false;
+        private bool bSearchInCompactMode = false;
+        private bool isAddOrModifyContact = false;
+        private bool isImportMode = false;
+        private bool bExtLinkClicked = false;
+        private bool bIntLinkClicked = false;
+        private bool bIsAutoIdleDisabled = false;
+        private bool bIndgvContactList = false;
+        private bool bClear = false;
+        private bool m_ContactRightMenuOnSpace = false;
+        private bool bCAsetAutoAbsentMsg = false;
+        private bool bIsAutoAbsentMsgSet = false;
+        private bool bDialBoxPaste = false;
+        private bool bInitUpdated = false;
+        private bool bIsFunctionListDropDownOpened = false;
+        private bool bIsFunctionListMouseEnter = false;
+        private bool bIsMouseScroll = false;
+        private bool bIsUnregisteredHotKey = false;
+        private bool bInvokedByOutlook = false;
+        private bool key_Alt = false;
+        private bool key_Ctrl = false;
+        private bool key_Shift = false;
+        private bool key_Windows = false;
+        public bool m_IsFunctionKeyOpen = false;
+        internal static bool bIsFromICDGroupScreen = false;
+        internal static string strOutlookChatExt = string.Empty;
+        internal static System.Data.DataTable m_dtblTemp;
+        private System.Data.DataTable m_contact;
+        private System.Data.DataTable dtblAddHistoryForCAServer;
+        private System.Data.DataRow[] m_ContactGroup;
+        private System.Collections.Generic.List<int> lst_TempArray;
+        private Timer contactNameAutoUpdateTimer;
+        private ToolStripItem m_refFunctionKeyToolStripItem;
+        private System.Diagnostics.Process procVMA;
+        private System.Diagnostics.Process appCCView;
+        private IntPtr CAVMAHandle = IntPtr.Zero;
+        private int WM_AUTOIDLE = 0;
+        private int WM_VMA = 0;
+        private const int WM_COPY = 0x0301;
+        private const string LDAP_DRAG_AND_DROP_DELIMITER = "<Lorvolin-LDAP-D-And-D>";
+        private const string CALLID_DRAG_AND_DROP_DELIMITER = "<Lorvolin-CallID-D-And-D>";
+        private const string ccViewRegPath = @"SOFTWARE\Lorvolin\CCView";
+        private const string ccViewRegKey = "Path";
+
+        // The windows this screen opens; each is kept so that a LAN disconnection can close it.
+        internal static UpdateProgress ProgressBarDialog;
+        public CA.SpeedDial.CSpeedDial sd;
+        private CA.Options.COption op;
+        private CA.Contact_List.CContactList newContact;
+        private CA.One_Look_Search.COneLookSearch OneLookSearchDlg;
+        private CA.Contact.CContactListGroup Fm_ContactGroupCustomize;
+        private CA.ICDGroup.ICD_Group ICDGroup;
+        private CA.ICDGroup.ICD_Group_Compact ICDGroupCompact;
+        private CA.Chat.CCAChatController m_ChatController;
+        private CA.Functionlist.FwdDNDPopup newSetting;
+        private CA.Functionlist.FunctionPresetOption functionPresetOption;
+        private CA.Functionlist.FunctionPresetManager functionPresetManager;
+        private CA.Functionlist.FunctionPresetPopup functionPresetPopup;
+        private CA.Functionlist.MSWManager newMSWManager;
+        private CScheduleDisplay cScheduleDisplay;
+        private CSupervisor.CRedirect Fm_DirectDialog;
+        private CA.Function_Key.FunctionKey FuncKey_Dialog;
+        private CA.Function_Key.Group_Page GroupPage_Dialog;
+        private CA.Function_Key.Park_Retrieve ParkRetrieve_Dialog;
+        private CA.Function_Key.Account_Code AccountCode_Dialog;
+        private CA.CAConsole.ConsoleCallControl.CIncomingRedirect redirectCall;
+
+        /// <summary>
+        /// True on Windows Vista and Windows 7, where auto minimize is switched off.
+        /// </summary>
+        private bool bIsWindowsVistaOrWindows7
+        {
+            get
+            {
+                CA.Common.SystemInfo.WindowsVersion version = CA.Common.SystemInfo.GetWindowsVersion;
+                return version == CA.Common.SystemInfo.WindowsVersion.WindowsVista || version == CA.Common.SystemInfo.WindowsVersion.Windows7;
+            }
+        }
+
+        #region Events
+        /// <summary>
+        /// Raised with the new height when the screen goes back to normal mode.
+        /// </summary>
+        public event EventHandler<EventArgs<int>> NormalModeEvent;
+        /// <summary>
+        /// Raised with the new height when the screen goes to compact mode.
+        /// </summary>
+        public event EventHandler<EventArgs<int>> CompactModeEvent;
+        /// <summary>
+        /// Raised with Min_App, AutoMin and Auto_Login when the auto minimize settings are loaded.
+        /// </summary>
+        public event EventHandler<EventArgs<int, bool, int>> SetAutoMinimizeEvent;
+        /// <summary>
+        /// Raised with the height the main window takes when the left window is hidden or shown.
+        /// </summary>
+        public event EventHandler<EventArgs<int>> m_HideLeftWindowEvent;
+        /// <summary>
+        /// Raised before the left window is hidden or shown, to bring the main window back.
+        /// </summary>
+        public event EventHandler m_GetMainWindowState;
+        /// <summary>
+        /// Raised in supervisor mode when the agent counts change.
+        /// </summary>
+        public event EventHandler UpdateSupervisor;
+        /// <summary>
+        /// Raised with the dialling number and the conference port of a chat party.
+        /// </summary>
+        public event EventHandler<EventArgs<string, int>> OnConferencePortResult;
+
+        private static EventHandler<EventArgs<string, Image>> gm;
+        private EventHandler gn;
+        #endregion
 
         #region Constructor
         /// <summary>
@@ -505,5 +632,164 @@ namespace CA.Main
         }
 
 		#endregion
+
+        #region Types
+        /// <summary>
+        /// The forwarding and do-not-disturb settings of one extension, for the internal and the
+        /// external side.
+        /// </summary>
+        public struct FwdDNDInfo
+        {
+            public string strExt;
+            public CDataStrucMain.IntFwdDNDType intType;
+            public string intDialNumber;
+            public bool intFwdStatus;
+            public CDataStrucMain.ExtFwdDNDType extType;
+            public string extDialNumber;
+            public bool extFwdStatus;
+        }
+
+        /// <summary>
+        /// Keys of the columns of a common contact from the CA server.
+        /// </summary>
+        private enum strComContactParseKey
+        {
+            contactName,
+            lastName,
+            firstName,
+            phoneOffice,
+            phoneMobile,
+            phoneHome,
+            phoneSecretary,
+            emailAddress,
+            emailToSMS,
+            imageFileName,
+            ringFileName,
+            url1st,
+            url2nd,
+            url3rd,
+            vmNo,
+            blvmNo,
+            nwkDepartmentNo
+        }
+
+        /// <summary>
+        /// Named numbers for indexes and association IDs.
+        /// </summary>
+        private static class ConstantLibrary
+        {
+            public const int ZERO_INT = 0;
+            public const int ONE_INT = 1;
+            public const int EMPTY_ZERO_INT = 0;
+        }
+
+        /// <summary>
+        /// Orders selected grid rows by their position, first row first.
+        /// </summary>
+        private class CSortSelection : System.Collections.IComparer
+        {
+            public int Compare(object x, object y)
+            {
+                return ((DataGridViewRow)x).Index.CompareTo(((DataGridViewRow)y).Index);
+            }
+        }
+
+        /// <summary>
+        /// Names of the columns of the contact grid.
+        /// </summary>
+        private enum CGridColumn
+        {
+            LoginLogoutList,
+            AbsentMsgIcon,
+            Status,
+            Contact,
+            DisplayName,
+            contactID,
+            ExtFlag,
+            CAStatus,
+            PhoneOffice,
+            Dummy
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct GUITHREADINFO
+        {
+            public uint cbSize;
+            public uint flags;
+            public IntPtr hwndActive;
+            public IntPtr hwndFocus;
+            public IntPtr hwndCapture;
+            public IntPtr hwndMenuOwner;
+            public IntPtr hwndMoveSize;
+            public IntPtr hwndCaret;
+            public Rectangle rcCaret;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct KEYBDINPUT
+        {
+            public short wVk;
+            public short wScan;
+            public int dwFlags;
+            public int time;
+            public IntPtr dwExtraInfo;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct INPUT
+        {
+            public uint type;
+            public KEYBDINPUT ki;
+        }
+
+        private delegate void ShowOpenFileDialog(CEnum.DocumentType documentType);
+        private delegate void AbsentMessgeIconUpdateEventHandler(Image image, string absentMessage);
+        private delegate void Delegate_UpdateICDOperationButton(bool bDisableAll);
+        private delegate void NetworkEventHandler(object sender, EventArgs<int> e);
+        private delegate void SetupContactStatusGenericEventHandler(string strExt, int pbxAssocId, CEnum.PresenceStatus presenceStatus);
+        private delegate void updateICDGroupDisplayDelegate(object sender, EventArgs<CEnum.ICDGroupLoginState> e);
+        private delegate void UpdatePopUpScreenEventHandler(string strExt, System.Data.DataRow dr);
+        #endregion
+
+        #region Win32
+        [DllImport("user32.dll")]
+        private static extern bool RegisterHotKey(IntPtr hWnd, int id, CEnum.KeyModifiers fsModifiers, Keys vk);
+
+        [DllImport("user32.dll")]
+        public static extern bool UnregisterHotKey(IntPtr hWnd, int id);
+
+        [DllImport("user32.dll")]
+        private static extern uint SendInput(uint nInputs, ref INPUT pInputs, int cbSize);
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
+
+        [DllImport("user32.dll")]
+        private static extern int RegisterWindowMessage(string lpString);
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr GetForegroundWindow();
+
+        [DllImport("user32.dll")]
+        private static extern uint GetWindowThreadProcessId(IntPtr hWnd, out uint lpdwProcessId);
+
+        [DllImport("user32.dll")]
+        private static extern bool AttachThreadInput(uint idAttach, uint idAttachTo, bool fAttach);
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr GetFocus();
+
+        [DllImport("user32.dll")]
+        private static extern IntPtr SetFocus(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        private static extern bool GetGUIThreadInfo(uint idThread, out GUITHREADINFO lpgui);
+
+        [DllImport("kernel32.dll")]
+        private static extern uint GetCurrentThreadId();
+
+        [DllImport("IdleTracker.dll")]
+        private static extern bool InstallHook(IntPtr hwnd, bool bFlag);
+        #endregion
     }
 }

@@ -24,9 +24,9 @@ namespace CA.Main
     {
         public void CheckConferencePortResult(string dialingNumber, int confPort)
         {
-            if (gj != null)
+            if (OnConferencePortResult != null)
             {
-                gj(this, new Components.CCustomItems.EventArgs<string, int>(dialingNumber, confPort));
+                OnConferencePortResult(this, new Components.CCustomItems.EventArgs<string, int>(dialingNumber, confPort));
             }
         }
 
