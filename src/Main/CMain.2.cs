@@ -33,7 +33,6 @@ using ClientEngine;
 using System.Threading;
 using CA.SpecialFeature;
 using CA.SpecialFeature.NetworkMgt;
-using CAOIDataContracts;
 
 namespace CA.Main
 {

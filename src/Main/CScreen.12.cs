@@ -16,6 +16,7 @@ using LoggerIF;
 using Components.CForm;
 using Components.CCustomItems;
 using ClientEngine.DataStructure;
+using Ldap.LdapCommunicationsHelper;
 using CA.Ldap;
 using CA.Softphone;
 using CA.CallControl;

@@ -11,6 +11,7 @@ namespace CA.Main
     using System.Windows.Forms;
     
     using Lorvolin.CA.OutlookIntegrationDataContracts;
+    using global::Ldap.LdapCommunicationsHelper;
     using LoggerIF;
     using ClientEngine.Controller;
     using Components.CCustomTabControl;

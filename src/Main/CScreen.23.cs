@@ -29,6 +29,7 @@ using System.Net.NetworkInformation;
 using Lorvolin.CA;
 
 
+using Ldap.LdapCommunicationsHelper;
 
 namespace CA.Main
 {

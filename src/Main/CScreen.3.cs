@@ -16,6 +16,7 @@ using LineStatus = ClientEngine.DataStructure.CDataStrucMain.LineStatus;
 using LocalConnectionState = ClientEngine.DataStructure.CDataStrucMain.LocalConnectionState;
 using CA.Login;
 using System.Linq;
+using Ldap.LdapCommunicationsHelper;
 
 namespace CA.Main
 {

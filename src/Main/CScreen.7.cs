@@ -16,6 +16,7 @@ using System.Windows.Forms;
 using CA.Contact;
 using CA.DataBase;
 using System.Xml.Linq;
+using Ldap.LdapCommunicationsHelper;
 using LoggerIF;
 
 using CA.CallControl;

@@ -6,6 +6,7 @@ using System.Data;
 
 using Timer = System.Windows.Forms.Timer;
 
+using Ldap.LdapCommunicationsHelper;
 
 using CA.CallControl;
 using CA.Contact_List;

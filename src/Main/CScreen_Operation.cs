@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 using WMPLib;
+using Ldap.LdapCommunicationsHelper;
 
 using LoggerIF;												// for log action
 using CA.DataStructure;						// for user database
