@@ -6,10 +6,8 @@ using System.Windows.Forms;
 
 using CA.Common;
 using CA.DataBase;
-using ClientEngine.DataStructure.CDataStrucCsta;
-using ClientEngine.DataStructure.CDataStrucMain;
+using static ClientEngine.DataStructure.CDataStrucMain;
 using CA.DataAccess;
-using CA.MyListView;
 
 namespace CA.Main
 {
@@ -130,8 +128,8 @@ namespace CA.Main
                 CCmdManager.UpdateTable(CEnum.DBTBL_INTEGER.db_myList, "cadb_myListContact", CEnum.DB_INTEGER.DB_USER);
 
                 // Supervisor Mode for syncing outlook
-                if (gp != null)
-                    gp(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.SupervisorMyContact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, myImportedList));
+                if (ContactChanged != null)
+                    ContactChanged(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.SupervisorMyContact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, myImportedList));
 
                 myImportedList = null;
             }
@@ -225,11 +223,11 @@ namespace CA.Main
 
 
                 // Supervisor Outlook Syncing
-                if (gp != null)
+                if (ContactChanged != null)
                 {
                     DataTable myImportedList = CDataBuffer.dtblMyList.Clone();
                     myImportedList.ImportRow(newdr);
-                    gp(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.SupervisorMyContact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, myImportedList));
+                    ContactChanged(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.SupervisorMyContact, new Components.CCustomItems.EventArgs<DataRowAction, DataTable>(DataRowAction.Add, myImportedList));
                     myImportedList = null;
                 }
 

@@ -13,22 +13,15 @@ namespace CA.Main
   using AxWMPLib;
   using CA.CallControl;
   using CA.Common;
-  using CA.ContextMenus;
   using CA.DataBase;
-  using CA.FAX;
   using CA.Functionlist;
   using CA.Login;
   using CA.Properties;
-  using CA.Voice_Mail_System;
-  using CLCallReceivedLog;
-  using CLFollowMeHistoryLog;
-  using CLSeqCall;
   using Components;
   using Components.CCustomItems;
   using Components.CForm;
   using GlobalData;
   using GlobalData.DataStructure;
-  using LanguageResource;
   using System.Linq;
 
   internal partial class CScreen : Components.CForm.CPanelForm
@@ -257,7 +250,7 @@ namespace CA.Main
         if ((CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option)) &&
             (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_appInfo)))
         {
-          gg(this,new Components.CCustomItems.EventArgs<int, bool, int>(
+          SetAutoMinimizeEvent(this,new Components.CCustomItems.EventArgs<int, bool, int>(
             (int)CDataBuffer.dtblOption.Rows[0]["Min_App"],             // To Enable Minimize CA Window Option,determines whether Auto minimize is checked or not.
             (bool)CDataBuffer.dtblOption.Rows[0]["AutoMin"],            // AutoMinimize the Window if the mouse leaves the CA window i.e.DOWN INTO ICON FORM
             (int)CDataBuffer.dtblAppInfo.Rows[0]["Auto_Login"]));       //Check the Auto Login Check Box if enabled
@@ -792,7 +785,7 @@ namespace CA.Main
         h = (tblpInfoPanel.Height + tblpCallandSearch.Height - heightAddedForCompact);
 
         bNormalMode = false;
-        gf(this,new Components.CCustomItems.EventArgs<int>(h));
+        CompactModeEvent(this,new Components.CCustomItems.EventArgs<int>(h));
         dgvContactList.Visible = false;
         tblpLargeButtonBone.Visible = false;
         tblpChangeButton.Visible = false;
@@ -807,7 +800,7 @@ namespace CA.Main
         btnCAMode.Image = Resources.compact2a_hide;
         btnCAMode1.Image = Resources.compact2a_hide;
         bNormalMode = true;
-       ge(this, new Components.CCustomItems.EventArgs<int>(tblpCScreen.Height));
+       NormalModeEvent(this, new Components.CCustomItems.EventArgs<int>(tblpCScreen.Height));
    
         dgvContactList.Visible = true;
         tblpChangeButton.Visible = true;
