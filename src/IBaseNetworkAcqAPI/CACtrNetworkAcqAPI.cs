@@ -1,12 +1,12 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using ClientEngine.DataStructure.CDataStructGetListMember;
+using static ClientEngine.DataStructure.CDataStructGetListMember;
 using CA.Common;
 using ClientEngine.DataStructure;
-using ClientEngine.DataStructure.CDataStrucMain;
-using ClientEngine.DataStructure.CDataStrucPBXControl;
-using ClientEngine.DataStructure.CDataStrucServerInfor;
+using static ClientEngine.DataStructure.CDataStrucMain;
+using static ClientEngine.DataStructure.CDataStrucPBXControl;
+using static ClientEngine.DataStructure.CDataStrucServerInfor;
 using ClientEngine.Controller;
 using CA.NetworkDataStorage;
 using CA.Login;

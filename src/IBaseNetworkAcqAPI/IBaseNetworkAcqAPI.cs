@@ -12,6 +12,18 @@ namespace CA.IBaseNetworkAcqAPI
         CSTA_NG,
         CSTA_Nothing,
         CSTA_LoginOK,
+        CSTA_Conflict,
+    }
+
+    /// <summary>
+    /// Why a network server's acquisition runs: the first login, a reconnection after the link
+    /// was lost, or a new try after a failed acquisition.
+    /// </summary>
+    public enum Cmd
+    {
+        IntialState,
+        Reconnect,
+        FailRetry
     }
 
     /// <summary>
@@ -155,8 +167,8 @@ namespace CA.IBaseNetworkAcqAPI
         public override ResultType PBXDataReply(object rtnData)
         {
             // rtnData must be a CALogin, or the cast throws. Any result other than
-            // Login_Successful is treated as a failure.
-            if (((CDataStrucPBXControl.CALogin)rtnData).enumLoginResult == CDataStrucMain.Enum_Login_Result.Login_Successful)
+            // LoginSuccess is treated as a failure.
+            if (((CDataStrucPBXControl.CALogin)rtnData).enumLoginResult == CDataStrucMain.CALoginError.LoginSuccess)
                 return ResultType.CSTA_LoginOK;
             else
                 return ResultType.CSTA_NG;

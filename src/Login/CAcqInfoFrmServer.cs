@@ -143,9 +143,9 @@ namespace CA.Login
                     break;
 
                 case CAServerAcqInfoAPIList.GetCAServerUserProfile:
-                    // In CTIBrdType mode the keyword list is skipped and the chain goes on to the
+                    // In basic mode the keyword list is skipped and the chain goes on to the
                     // function list.
-                    if (CA.Main.CDataBuffer.CurrentCAMode != CA.Main.cnCAMode.CTIBrdType)
+                    if (CA.Main.CDataBuffer.CurrentCAMode != CA.Main.CEnum.CAMode.basic)
                     {
                         CClientEngineClientIF.GetExchangeScheduleKeywordList(CA.Main.CDataBuffer.strExt);
                         AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetExchangeScheduleKeywordList");
@@ -158,7 +158,7 @@ namespace CA.Login
                     break;
 
                 case CAServerAcqInfoAPIList.GetCAServerFunctionList:
-                    if (CA.Main.CDataBuffer.CurrentCAMode != CA.Main.cnCAMode.CTIBrdType)
+                    if (CA.Main.CDataBuffer.CurrentCAMode != CA.Main.CEnum.CAMode.basic)
                     {
                         // Here the result of the request call becomes the return value. Other
                         // steps ignore the result of their request call.
@@ -216,14 +216,14 @@ namespace CA.Login
                     break;
 
                 case CAServerAcqInfoAPIList.GetCAServerDialModification:
-                    if (CA.Main.CDataBuffer.CurrentCAMode != CA.Main.cnCAMode.CTIBrdType)
+                    if (CA.Main.CDataBuffer.CurrentCAMode != CA.Main.CEnum.CAMode.basic)
                     {
                         CClientEngineClientIF.GetCAServerNetworkDepartment();
                         AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerNetworkDept");
                     }
                     else
                     {                        
-                        // In CTIBrdType mode the network department is skipped.
+                        // In basic mode the network department is skipped.
                         IsCAServerOtherCAServersRequire();
                     }
                     break;
@@ -343,12 +343,12 @@ namespace CA.Login
         }
 
         /// <summary>
-        /// Fetches other servers unless the mode is CTIBrdType. In that mode it goes straight to
+        /// Fetches other servers unless the mode is basic. In that mode it goes straight to
         /// StartMonitor. The label text is the same on both paths.
         /// </summary>
         private void IsCAServerOtherCAServersRequire()
         {
-            if (CA.Main.CDataBuffer.CurrentCAMode != CA.Main.cnCAMode.CTIBrdType)
+            if (CA.Main.CDataBuffer.CurrentCAMode != CA.Main.CEnum.CAMode.basic)
             {
                 CClientEngineClientIF.GetCAServerOtherCAServersInfo();
                 AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerOtherCAServersInfo");

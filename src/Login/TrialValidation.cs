@@ -46,6 +46,24 @@ namespace CA.Login
             getExpired();
         }
 
+        /// <summary>
+        /// The Windows system folder, whose drive holds the WINDOWS folder of the trial files.
+        /// Environment.SystemDirectory is empty under Mono; there the system folder is taken on
+        /// the root of the file system, so the files are \WINDOWS\... as on the system drive.
+        /// </summary>
+        private static string SystemDirectory
+        {
+            get
+            {
+                string strSystemDirectory = System.Environment.SystemDirectory;
+                if (string.IsNullOrEmpty(strSystemDirectory))
+                {
+                    strSystemDirectory = "\\WINDOWS\\system32";
+                }
+                return strSystemDirectory;
+            }
+        }
+
         #region Convertion Methods
 
         /* Description: To decode the unix time */
@@ -73,7 +91,7 @@ namespace CA.Login
             string path = "";
             string UserName = System.Environment.UserName;
 
-            string strWinPath = System.Environment.SystemDirectory;
+            string strWinPath = SystemDirectory;
             string strRootPath = strWinPath.Remove(strWinPath.IndexOf("\\"), strWinPath.Length - strWinPath.IndexOf("\\"));
             path = strRootPath + "\\WINDOWS\\" + INI_FILE_NAME;
 
@@ -105,7 +123,7 @@ namespace CA.Login
         {
             string path = "";
             string default_time = "";
-            string strWinPath = System.Environment.SystemDirectory;
+            string strWinPath = SystemDirectory;
             string strRootPath = strWinPath.Remove(strWinPath.IndexOf("\\"), strWinPath.Length - strWinPath.IndexOf("\\"));
 
             path = strRootPath + "\\WINDOWS\\" + INI_FILE_NAME;
@@ -193,7 +211,7 @@ namespace CA.Login
         public static bool checkFileExistence()
         {
             string path = "";
-            string strWinPath = System.Environment.SystemDirectory;
+            string strWinPath = SystemDirectory;
             string strRootPath = strWinPath.Remove(strWinPath.IndexOf("\\"), strWinPath.Length - strWinPath.IndexOf("\\"));
             path = strRootPath + "\\WINDOWS\\" + INI_FILE_BACKUP_NAME;
             if (File.Exists(path))
@@ -287,7 +305,7 @@ namespace CA.Login
         public static bool firstFileExist()
         {
             string path = "";
-            string strWinPath = System.Environment.SystemDirectory;
+            string strWinPath = SystemDirectory;
             string strRootPath = strWinPath.Remove(strWinPath.IndexOf("\\"), strWinPath.Length - strWinPath.IndexOf("\\"));
             path = strRootPath + "\\WINDOWS\\" + INI_FILE_NAME;
             if (File.Exists(path))
@@ -301,7 +319,7 @@ namespace CA.Login
         public static bool secondFileExist()
         {
             string path = "";
-            string strWinPath = System.Environment.SystemDirectory;
+            string strWinPath = SystemDirectory;
             string strRootPath = strWinPath.Remove(strWinPath.IndexOf("\\"), strWinPath.Length - strWinPath.IndexOf("\\"));
             path = strRootPath + "\\WINDOWS\\" + INI_FILE_BACKUP_NAME;
             if (File.Exists(path))
@@ -335,7 +353,7 @@ namespace CA.Login
             if (LoadIniData() == true)
             {
                 string UserName = System.Environment.UserName;
-                string strWinPath = System.Environment.SystemDirectory;
+                string strWinPath = SystemDirectory;
                 string strRootPath = strWinPath.Remove(strWinPath.IndexOf("\\"), strWinPath.Length - strWinPath.IndexOf("\\"));
                 path = strRootPath + "\\WINDOWS\\" + INI_FILE_BACKUP_NAME;
 
@@ -366,7 +384,7 @@ namespace CA.Login
         static void DisableFileStatus()
         {
             string path = "";
-            string strWinPath = System.Environment.SystemDirectory;
+            string strWinPath = SystemDirectory;
             string strRootPath = strWinPath.Remove(strWinPath.IndexOf("\\"), strWinPath.Length - strWinPath.IndexOf("\\"));
             path = strRootPath + "\\WINDOWS\\" + INI_FILE_BACKUP_NAME;
 
@@ -377,7 +395,7 @@ namespace CA.Login
         static void LoadFileStatus()
         {
             string UserName = System.Environment.UserName;
-            string strWinPath = System.Environment.SystemDirectory;
+            string strWinPath = SystemDirectory;
             string strRootPath = strWinPath.Remove(strWinPath.IndexOf("\\"), strWinPath.Length - strWinPath.IndexOf("\\"));
             string path = strRootPath + "\\WINDOWS\\" + INI_FILE_BACKUP_NAME;
 
@@ -553,7 +571,7 @@ namespace CA.Login
         public static void RemoveInheritablePermissons()
         {
             string path = "";
-            string strWinPath = System.Environment.SystemDirectory;
+            string strWinPath = SystemDirectory;
             string strRootPath = strWinPath.Remove(strWinPath.IndexOf("\\"), strWinPath.Length - strWinPath.IndexOf("\\"));
             path = strRootPath + "\\WINDOWS";
 

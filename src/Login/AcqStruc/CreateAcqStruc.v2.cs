@@ -284,11 +284,10 @@ namespace CA.Login.AcqStruc
 			LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]StartCAMonitor called.");
 			CAcqInfoFrmPBX.AcqAPIReqCase CTIReqCase;
 
-			// The monitor starts in every mode except selected-group mode, and also in
-			// selected-group mode when running in server mode. Only selected-group mode without
-			// server mode skips it.
-			if (CDataBuffer.CurrentCAMode != Display.DisplayConstants.CAMODE.SELECTED_GROUP_MODE ||
-				(CDataBuffer.CurrentCAMode == Display.DisplayConstants.CAMODE.SELECTED_GROUP_MODE &&
+			// The monitor starts in every mode except basic mode, and also in basic mode when
+			// running in server mode. Only basic mode without server mode skips it.
+			if (CDataBuffer.CurrentCAMode != CEnum.CAMode.basic ||
+				(CDataBuffer.CurrentCAMode == CEnum.CAMode.basic &&
 				CDataBuffer.boIsServerMode))
 			{
 				bool boCallResult = CClientEngineClientIF.StartCAMonitor(CDataBuffer.strExt);

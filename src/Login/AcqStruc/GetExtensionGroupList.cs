@@ -1,7 +1,6 @@
 using System;
 using CA.Login.AcqStruc;
 using CA.Main;
-using CA.Controller;
 using CA.DataBase;
 using GlobalData;
 using LoggerIF;

@@ -1,7 +1,6 @@
 using System;
 using CA.Login.AcqStruc;
 using CA.Main;
-using CA.Controller;
 using LoggerIF;
 
 namespace CA.Login.AcqStruc

@@ -1,6 +1,5 @@
 using CA.Login.AcqStruc;
 using CA.Main;
-using CA.Controller;
 using CA.DataBase;
 using LoggerIF;
 namespace CA.Login.AcqStruc

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CA.Login.AcqStruc;
 using CA.Main;
-using CA.Controller;
 using CA.DataBase;
 using ClientEngine.DataStructure;
 using LoggerIF;
