@@ -13,7 +13,6 @@ using Components.CForm;
 using Components.CImageComboBox;
 using CA.Authentication;
 using CA.DataAccess;
-using CA.ChatEngine;
 using ClientEngine;
 using LoggerIF;
 using ServiceHostIF;

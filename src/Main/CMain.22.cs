@@ -23,7 +23,6 @@ using System.ServiceModel;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using CA;
-using ChatEngine;
 using Components.CForm;
 using Components.CCustomItems;
 using LoggerIF;
@@ -43,7 +42,6 @@ using System.Xml.XPath;
 using System.Security.Principal;
 using ErrorWarningKind;
 using CA.ConferenceDAL;
-using Lorvolin.CA.CAOIDataContracts;
 using System.Linq.Expressions;
 using CA.Outlook;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
@@ -60,7 +58,6 @@ using ClientEngine;
 using CA.BottomCounters;
 using CA.InfoDocksPanel;
 using Components;
-using CAOIClientLib;
 using System.Runtime.Serialization.Json;
 
 

@@ -31,7 +31,6 @@ using Communication_Assistant.Skill;
 
 using SIPLocation = CA.CallControl.CAPIWrapper.SIPLocation;
 using AddressBookIntegration;
-using CAOIServiceHost;
 using SketchFlow.Objects;
 
 using CA.CallControl;
@@ -44,11 +43,9 @@ using System.Net.NetworkInformation;
 
 using Lorvolin.CA;
 
-using CAOIDataContracts;
-using DataContract = CAOIDataContracts.DataContract;
 
 using CA.Notification;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 
 namespace CA.Main
 {
