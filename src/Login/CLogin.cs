@@ -100,6 +100,7 @@ namespace CA.Login
         {
             InitializeComponent();
             InitLanguage();
+            LoadSavedLogin();
         }
 
         public override void InitLanguage()
@@ -130,6 +131,32 @@ namespace CA.Login
         {
             ResetCurrentCAMode();
             InitLanguage();
+            LoadSavedLogin();
+            if (m_HidePanelMenu != null)
+            {
+                m_HidePanelMenu();
+            }
+            this.BringToFront();
+            if (txt_IPAddress.Text.Length == 0)
+            {
+                txt_IPAddress.Focus();
+            }
+            else if (txt_ExtNumber.Text.Length == 0)
+            {
+                txt_ExtNumber.Focus();
+            }
+            else
+            {
+                txt_Password.Focus();
+            }
+        }
+
+        /// <summary>
+        /// The saved login of the last start fills the empty boxes, and the automatic login tick
+        /// is the saved one, so an automatic login at start keeps it when its login is saved again.
+        /// </summary>
+        private void LoadSavedLogin()
+        {
             if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_appInfo))
             {
                 if (txt_IPAddress.Text.Length == 0)
@@ -149,23 +176,6 @@ namespace CA.Login
             if (txt_PortNo.Text.Length == 0 || txt_PortNo.Text == "0")
             {
                 txt_PortNo.Text = CDataBuffer.Temp_loginData.temp_portNo;
-            }
-            if (m_HidePanelMenu != null)
-            {
-                m_HidePanelMenu();
-            }
-            this.BringToFront();
-            if (txt_IPAddress.Text.Length == 0)
-            {
-                txt_IPAddress.Focus();
-            }
-            else if (txt_ExtNumber.Text.Length == 0)
-            {
-                txt_ExtNumber.Focus();
-            }
-            else
-            {
-                txt_Password.Focus();
             }
         }
 
