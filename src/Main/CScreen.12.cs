@@ -12,10 +12,7 @@ using System.Web;
 using CA.Common;
 
 using CA.Login;
-using CA.Config;
-using CA.Function;
 using LoggerIF;
-using CAObjectModel;
 using Components.CForm;
 using Components.CCustomItems;
 using ClientEngine.DataStructure;

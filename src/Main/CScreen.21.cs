@@ -15,14 +15,10 @@ namespace CA.Main
     using CA.Common;
     using CA.DataAccess;
     using CA.CallControl;
-    using ChatServerAPI;
     using Components.CCustomItems;
     using Components.CForm;
-    using EmailServerAPI;
     using LoggerIF;
-    using Utility;
     using WMPLib;
-    using CA.ClientEngine;
     #endregion UC defined namespace
     #endregion Using referenced namespace
 

@@ -9,11 +9,7 @@ using WMPLib;
 using CA.Properties;
 using CA.Common;
 using CA.CallControl;
-using ClientEngine.CallManager;
 using ClientEngine.DataStructure;
-using ClientEngine.ChatCenter;
-using ClientEngine.OpenInterface;
-using ClientEngine.NetworkLogic;
 using Components.CEventTextBox;
 using CA.DataBase;
 using Components.CContactList;
@@ -28,9 +24,9 @@ namespace CA.Main
     {
         public void CheckConferencePortResult(string dialingNumber, int confPort)
         {
-            if (gj != null)
+            if (OnConferencePortResult != null)
             {
-                gj(this, new Components.CCustomItems.EventArgs<string, int>(dialingNumber, confPort));
+                OnConferencePortResult(this, new Components.CCustomItems.EventArgs<string, int>(dialingNumber, confPort));
             }
         }
 
