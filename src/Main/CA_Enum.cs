@@ -826,6 +826,15 @@ namespace CA.Main
     }
 
     /// <summary>
+    /// Columns of the active-call table (CClsCallControl.dtblActiveCall), used by name through
+    /// ToString().
+    /// </summary>
+    public enum COL_CALL_INFO
+    {
+      dcUTHoldType
+    }
+
+    /// <summary>
     /// Columns of the table cadb_NetworkConnection in their stored order, used by name through
     /// ToString().
     /// </summary>

@@ -221,9 +221,9 @@ namespace CA.Main
                             if (!drAC1["dcConfGroupNo"].ToString().Equals("0"))  //For CA User
                             {
                                 bool isShowConfCallFail = CDataBuffer.m_ConferenceData.IsShowConfFailed;
-                                if (CDataBuffer.m_ConferenceData.ConferenceStatus == CEnum.ConferenceState.Normal)
+                                if (CDataBuffer.m_ConferenceData.ConferenceStatus == CA.DataAccess.clsConferenceData.CONFSTATUS.STARTED)
                                 {
-                                    // In a Normal conference the window is hidden for a NotValid
+                                    // In a started conference the window is hidden for a NotValid
                                     // or COBusy member, or when the conference call did not
                                     // succeed. This applies only when the failure is not meant to
                                     // be shown; when IsShowConfFailed is set, the window is always
