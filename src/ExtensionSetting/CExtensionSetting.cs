@@ -1381,6 +1381,13 @@ namespace CA.ExtensionSetting
 					type = ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.NoAnsInt;
 					break;
 				default:
+					// The table holds the type as the enum names itself, which may be any name of
+					// the value (e.g. "FwdBusy" for a busy forward).
+					ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType parsed;
+					if (Enum.TryParse(data, out parsed))
+					{
+						type = parsed;
+					}
 					break;
 			}
 
@@ -1412,6 +1419,13 @@ namespace CA.ExtensionSetting
 					type = ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.NoAnsExt;
 					break;
 				default:
+					// The table holds the type as the enum names itself, which may be any name of
+					// the value (e.g. "FwdBusy" for a busy forward).
+					ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType parsed;
+					if (Enum.TryParse(data, out parsed))
+					{
+						type = parsed;
+					}
 					break;
 			}
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CA.Sub_Feature;
 using Components.CDialog;
 using ClientEngine.Controller;
-using Res = CA.Resource.CResource;
 using CA.Main;
 
 namespace CA.ExtensionSetting

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Res = CA.Resource.CResource;
 using CA.Main;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;

@@ -468,7 +468,7 @@ namespace CA.One_Look_Search
                 // In server mode, except stand-alone, the user picks a tab first and the limit
                 // depends on that tab. Otherwise only the personal contact count is checked
                 // against the maximum.
-                if (CDataBuffer.boIsServerMode == true && CDataBuffer.CurrentCAMode != CAMode.Stand_Alone)
+                if (CDataBuffer.boIsServerMode == true && CDataBuffer.CurrentCAMode != CEnum.CAMode.Stand_Alone)
                 {
                     AddContactListLimitChecking(m_dgvResults.SelectedRows[0]);
                     return;
@@ -614,9 +614,9 @@ namespace CA.One_Look_Search
                 // below copy the menu states, so both stay in step.
                 m_DialContextMenuItem.Enabled = ((int)m_dgvResults.SelectedRows[0].Cells["PhoneType"].Value != (int)EnumCaPhoneNumType.PhoneNumTypeOffice) && (!string.IsNullOrEmpty(m_dgvResults.SelectedRows[0].Cells["PhoneOffice"].Value.ToString()));
                 m_EmailContextMenuItem.Enabled = !string.IsNullOrEmpty(m_dgvResults.SelectedRows[0].Cells["Email"].Value.ToString());
-                // Adding is offered only for this contact type, and never while contact names
-                // update automatically.
-                m_AddToContactContextMenuItem.Enabled = ((int)m_dgvResults.SelectedRows[0].Cells["ContactType"].Value == (int)CEnum.CAContactType.MagixPerAndSharedContact) &&
+                // Adding is offered only for LDAP people, the one kind AddContact makes a contact
+                // from, and never while contact names update automatically.
+                m_AddToContactContextMenuItem.Enabled = ((int)m_dgvResults.SelectedRows[0].Cells["ContactType"].Value == (int)CEnum.CAContactType.Ldap) &&
                                                         CDataBuffer.bIsContactNameAutoUpdate == false;
             }
             else
@@ -649,7 +649,7 @@ namespace CA.One_Look_Search
             }
 
             if (e.Button == MouseButtons.Left && m_dgvResults.SelectedRows.Count > 0 &&
-                (CEnum.CAContactType)(Int32)m_dgvResults.SelectedRows[0].Cells["ContactType"].Value == CEnum.CAContactType.MagixPerAndSharedContact)
+                (CEnum.CAContactType)(Int32)m_dgvResults.SelectedRows[0].Cells["ContactType"].Value == CEnum.CAContactType.Ldap)
             {
                 // The mouse moved past a certain distance with the button down. Start the drag-and-drop process.
                 m_dgvResults.DoDragDrop(m_dgvResults.SelectedRows[0], DragDropEffects.Copy);

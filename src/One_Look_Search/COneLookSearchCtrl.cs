@@ -197,7 +197,7 @@ namespace CA.One_Look_Search
                         {
                             // A column missing from the source table makes ToTable throw. That is
                             // caught below, and the source contributes no rows.
-                            int prefixNumber = CA.DataAccess.clsNetworkOperationData.m_singleton.GetPBXAccessCode(ascId);
+                            string prefixNumber = CA.DataAccess.clsNetworkOperationData.m_singleton.GetPBXAccessCode(ascId);
                             locationName = CA.DataAccess.clsNetworkOperationData.m_singleton.GetPBXName(ascId);
                             dtbl.DefaultView.RowFilter = FilterText;
                             dtblTemp = dtbl.DefaultView.ToTable(false, new string[] { "DisplayName", 
