@@ -752,6 +752,7 @@ namespace CA.Main
         console = 4,
         consoletrial = 5,
         OPERATOR_MODE = 6,
+        Stand_Alone = 24,
         Station = 7,
         Unknown = 8,
         advance = 9,
