@@ -624,9 +624,12 @@ namespace CA.ExtensionSetting
 							_setExtensionSettingData.RegisterRequest(new SetFwdDnd(CDataBuffer.OwnServerAscId, fwdDndInfo));
 						}
 
-						// False advances the progress bar one step instead of starting its timer;
-						// unlike the other actions, no StartExecuteRequest call follows here.
-						InitProgressbar(false);
+						// The dialog's own request is not a reply the screen waits for (it is not a
+						// user data request), so the queue is started here as for the other actions.
+						if (_setExtensionSettingData.StartExecuteRequest() != State.Fail)
+						{
+							InitProgressbar(false);
+						}
 					}
 
                     if (newSetting != null)
