@@ -166,9 +166,10 @@ namespace CA.ExtensionSetting
                         column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                         break;
                     // Filler column with Fill sizing that absorbs spare width; it has no data
-                    // binding and cannot be sorted.
+                    // binding and cannot be sorted. It starts at the smallest width a column
+                    // takes (a width below MinimumWidth throws).
                     case (int)ExtensionSettingColumnList.Blank:
-                        column.Width = 0;
+                        column.Width = column.MinimumWidth;
                         column.SortMode = DataGridViewColumnSortMode.NotSortable;
                         column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                         break;
@@ -1725,9 +1726,9 @@ namespace CA.ExtensionSetting
 			try
 			{
                 // Defaults used when nothing is saved: identity order and fixed widths, Blank
-                // width 0.
+                // at the smallest column width (5).
                 string displayIndex = "0,1,2,3,4,5,6,7,8,9";
-                string columnWidth  = "80,120,140,140,100,80,90,140,115,0";
+                string columnWidth  = "80,120,140,140,100,80,90,140,115,5";
 
                 string[] size = new string[NUMBER_OF_COLUMNS];
                 string[] temp = new string[NUMBER_OF_COLUMNS];
