@@ -6,7 +6,6 @@ using System.Xml;
 using System.Xml.Schema;
 
 using CA.Main;
-using CA.Util;
 using System.IO;
 using CA.DataBase;
 
@@ -148,9 +147,11 @@ namespace CA.Common
                     for (int i = 0; i < getFile.Length; i++)
                     {
                         // Strips the folder path and the extension to get the bare file name, so
-                        // "...\\language\\FR.lang" becomes "FR". A mixed-case extension such as
-                        // ".Lang" is not stripped, and the file then matches no language.
-                        string strLang = getFile[i].Replace(".lang", "").Replace(".LANG", "").Replace(availLangFolder + "\\", "").Trim();
+                        // "...\\language\\FR.lang" becomes "FR" whichever separator the path uses
+                        // (under Mono the folder keeps its "\\" and the file name follows a "/").
+                        // A mixed-case extension such as ".Lang" is not stripped, and the file then
+                        // matches no language.
+                        string strLang = Path.GetFileName(getFile[i]).Replace(".lang", "").Replace(".LANG", "").Trim();
                         dataObj = new Main.CEnum.LangComboBox();
                        
                         // The file name is compared with the controller's name for each known

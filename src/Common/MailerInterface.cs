@@ -116,7 +116,9 @@ namespace CA.Common
 
             String openMailerParam = PrepareOpenMailerParam(openDialog, emailSubject, recipientList, attachmentList, emailBody );
 
-            Process.Start(m_StrMAPIApp, openMailerParam);
+            // The fields go as one quoted argument (quotes inside escaped), so the newlines and
+            // spaces between them reach the mailer as they were written.
+            Process.Start(m_StrMAPIApp, "\"" + openMailerParam.Replace("\"", "\\\"") + "\"");
             return true;
         }
 

@@ -207,6 +207,16 @@ namespace CA.Common
         public VoiceMailController.VoiceMailType Type = VoiceMailController.VoiceMailType.Empty;
     }
 
+    /// <summary>
+    /// Kind of a voice mail group as the phone system gives it in VmType: a voice mail group, or
+    /// the voice mail of an incoming call group.
+    /// </summary>
+    enum VoiceMailGroupType
+    {
+        VMGroup = 0,
+        IncomingGroup = 1
+    }
+
     class VoiceMailMember
     {
         public string DialingNumber;

@@ -178,7 +178,7 @@ namespace CA.Contact
                 // The instance is disposed and cleared after every use, so this normally creates a
                 // fresh dialog each time.
                 if (_contactListAddNew == null || _contactListAddNew.IsDisposed)
-                    _contactListAddNew = new CContact_List_AddNew();
+                    _contactListAddNew = new CContact_List_AddNew(null);
 
                 _contactListAddNew.ShowDialog(this);
                 // The result only counts if the user pressed OK and the controller accepted the

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using ClientEngine.DataStructure;
 using CA.Common;
 using CA.DataBase;
-using ClientEngine.DataStructure.Request;
-using SettingDataHandlerIF;
 
 namespace CA.Contact
 {

@@ -713,7 +713,7 @@ namespace CA.Contact_List
                     dr = Main.CDataBuffer.dtblMyList.NewRow();
                     dr = UpdateContactInfo(dr);
                     Main.CDataBuffer.dtblMyList.Rows.Add(dr);
-                    this.AddNewID = (int) dr["ID"];
+                    CContactList.AddNewID = (int) dr["ID"];
                 }
                 else
                 {

@@ -11,14 +11,11 @@ using CA.Common;
 using Components.CDialog;
 using Components.CForm;
 using Components.CImageComboBox;
-using CA.Authentication;
 using CA.DataAccess;
 using ClientEngine;
 using LoggerIF;
-using ServiceHostIF;
 using CA.NetworkDataStorage;
 using ClientEngine.DataStructure;
-using CA.ThreadAdapters;
 
 namespace CA.Contact_List
 {

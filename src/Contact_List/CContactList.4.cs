@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using AxWMPLib;
 using CA.Common;
 using Components.CForm;
-using DialogMgr;
 using Components.CDialog;
 using CA.CallControl;
 using CA.Contact_List;
@@ -20,8 +19,6 @@ using LoggerIF;
 using WMPLib;
 using System.Data.SQLite;
 using System.Data;
-using WCFServiceWebRole;
-using OutlookInterface;
 
 namespace CA.Contact_List
 {

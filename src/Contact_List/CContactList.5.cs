@@ -15,5 +15,14 @@ namespace CA.Contact_List
 
         public delegate bool GetIsParentPageShownDel();
         public delegate void ShowInvalidImageErrorOnFormShownDel(string errorMsg);
+
+        /// <summary>
+        /// Contact types of the main contact table as the contact list names them: the contacts
+        /// of the My Contact group are the My List contacts.
+        /// </summary>
+        public enum ContactTypeList
+        {
+            MyContactGroup = CEnum.CAContactType.MYList
+        }
     }
 }

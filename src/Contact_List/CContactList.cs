@@ -43,7 +43,6 @@ namespace CA.Contact_List
         private string m_strTempInvalidControl = string.Empty;
         private int myListTabIndex = 1;
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Button but_OK;
         private System.Windows.Forms.Button but_Cancel;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
@@ -841,6 +840,14 @@ namespace CA.Contact_List
                 this.lbl_PBXName.Visible = false;
                 this.lbl_PBXLocation.Visible = false;
             }
+        }
+
+        /// <summary>
+        /// Opens a contact that belongs to no My List tab, such as a common contact of the server.
+        /// </summary>
+        public CContactList(int intKeys, ContactListMode _mode)
+            : this(intKeys, _mode, -1)
+        {
         }
 
         #endregion

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Components.CKeyAssignTextBox;
 using Components.CForm;
-using CA.Util;
 using CA.Main;
-using CA.Setting;
 using Components.CDialog;
 
 namespace CA.Options
