@@ -502,7 +502,10 @@ namespace CA.Common
             {
                 if (rowSelection != null)
                 {
+                    // The row is removed at once, so the rows that follow keep matching their
+                    // grid rows and the save reads no deleted row.
                     _dtblExchangeScheduleList.Rows[rowSelection.Index].Delete();
+                    _dtblExchangeScheduleList.AcceptChanges();
                     return true;
                 }
             }
