@@ -15,11 +15,8 @@ using System.Windows.Forms;
 
 using CA.Contact;
 using CA.DataBase;
-using Plugin;
 using System.Xml.Linq;
 using Ldap.LdapCommunicationsHelper;
-using CA.CTLogger;
-using Common.Winsock;
 using LoggerIF;
 
 using CA.CallControl;

@@ -8,7 +8,6 @@ using Timer = System.Windows.Forms.Timer;
 
 using Ldap.LdapCommunicationsHelper;
 
-using CA.CADataType;
 using CA.CallControl;
 using CA.Contact_List;
 using CA.DataAccess;
@@ -16,13 +15,11 @@ using CA.DataBase;
 using CA.Function_Key;
 using CA.History;
 using CA.Ldap;
-using CA.MessageHandlerIF;
 using CA.One_Look_Search;
 using CA.SpeedDial;
 
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using ClientEngine.TRSAccess;
 
 using Components.CContactList;
 using Components.CCustomItems;
@@ -37,7 +34,6 @@ using GlobalData;
 
 using LoggerIF;
 
-using Utility;
 
 namespace CA.Main
 {
