@@ -1,0 +1,236 @@
+// Moves to tests/CA.Tests/ when src/Contact, src/Contact_List, src/Options and src/Main's CDataBuffer
+// leave the Remove list of src/CA.csproj: until then CA.dll has none of these classes.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CA.Contact;
+using CA.Contact_List;
+using CA.DataBase;
+using CA.History;
+using CA.Main;
+using CA.Options;
+using GlobalData.DataStructure;
+using Xunit;
+
+namespace CA.Tests
+{
+    // The user database in a temporary folder, loaded as after login by CDataBuffer.InitUserDataBuffer;
+    // Restart drops what is in memory and loads the file again, as a new start of the program does.
+    // The windows need a display: run under xvfb-run.
+    public class ContactTests : IDisposable
+    {
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "CAContactTests" + Guid.NewGuid().ToString("N"));
+
+        public ContactTests()
+        {
+            Directory.CreateDirectory(m_dir);
+            CDBSetting.m_defaultPath = m_dir;
+            Restart();
+        }
+
+        public void Dispose()
+        {
+            CloseDatabase();
+            Directory.Delete(m_dir, true);
+        }
+
+        [Fact]
+        public void PersonalContactIsAddedEditedAndDeleted()
+        {
+            using (CContactList editor = new CContactList(-1, ContactListMode.PersonalContact, -1))
+            {
+                Field(editor, "Contact_Name").Text = "Alice";
+                Field(editor, "Phone_Office").Text = "201";
+                editor.updateDatabase();
+            }
+            Restart();
+            int id = (int)Assert.Single(CDataBuffer.dtblContactList.Select("Contact_Name = 'Alice'"))["ContactID"];
+
+            using (CContactList editor = new CContactList(id, ContactListMode.PersonalContact, -1))
+            {
+                Assert.Equal("201", Field(editor, "Phone_Office").Text);
+                Field(editor, "Contact_Name").Text = "Alice Lee";
+                editor.updateDatabase();
+            }
+            Restart();
+            Assert.Equal("Alice Lee", Assert.Single(CDataBuffer.dtblContactList.Select("ContactID = " + id))["Contact_Name"]);
+
+            // The contact list deletes the rows selected in its grid.
+            using (DataGridView grid = new DataGridView())
+            {
+                grid.Columns.Add("contactID", "contactID");
+                grid.Rows.Add(id);
+                Assert.True(CWrapManager.DeleteHistory(new ArrayList { grid.Rows[0] }, CEnum.DBTBL_INTEGER.db_contactlist));
+            }
+            Restart();
+            Assert.Empty(CDataBuffer.dtblContactList.Select("ContactID = " + id));
+        }
+
+        [Fact]
+        public void ContactGroupIsMadeRenamedAndRemoved()
+        {
+            CustomizeGroupCtrl groups = CustomizeGroupCtrl.m_singleton;
+            groups.SetDataTable(Mode.ContactListGroup);
+            Assert.True(groups.AddNewContactGroup("Team"));
+            groups.UpdateContactGroup();
+
+            Restart();
+            groups.SetDataTable(Mode.ContactListGroup);
+            int id = (int)Assert.Single(groups.dtblGroup.Select("Group_Name = 'Team'"))["ID"];
+            Assert.True(groups.EditContactGroup("Crew", id));
+            groups.UpdateContactGroup();
+
+            Restart();
+            groups.SetDataTable(Mode.ContactListGroup);
+            Assert.Equal("Crew", groups.dtblGroup.Rows.Find(id)["Group_Name"]);
+            Assert.True(groups.DeleteContactGroup(id));
+
+            Restart();
+            groups.SetDataTable(Mode.ContactListGroup);
+            Assert.Null(groups.dtblGroup.Rows.Find(id));
+        }
+
+        [Fact]
+        public void PbxExtensionListIsCopiedIntoTheContacts()
+        {
+            GlobalData.CAcqInfo.ExtensionGroupMemberDictionary.Clear();
+            CDataBuffer.lstGetExtensionGroupList = new List<ClientEngine.DataStructure.CDataStructGetListMember.ExtensionGroupList>
+            {
+                new ClientEngine.DataStructure.CDataStructGetListMember.ExtensionGroupList { extGroupNo = 1, extGroupName = "Sales" }
+            };
+            foreach (string[] member in new[] { new[] { "101", "Ann" }, new[] { "102", "" } })
+            {
+                GlobalData.CAcqInfo.ExtensionGroupMemberDictionary[member[0]] = new ClientEngine.DataStructure.CDataStructGetListMember.ExtensionGroupMember
+                {
+                    deviceNumber = member[0], memberName = member[1], extGroupNo = 1
+                };
+            }
+
+            Assert.True(CCpyPBXList.GetInstance().CpyPBXList(false));
+
+            Restart();
+            Assert.Equal("Ann", Assert.Single(CDataBuffer.dtblContactList.Select("Phone_Office = '101'"))["Contact_Name"]);
+            DataRow noName = Assert.Single(CDataBuffer.dtblContactList.Select("Phone_Office = '102'"));
+            Assert.Equal("102", noName["Contact_Name"]);
+            Assert.Equal("1:Sales", noName["Section"]);
+        }
+
+        [Fact]
+        public void KeyAssignmentAndCentralizedVoiceMailComeBackAfterRestart()
+        {
+            using (COption options = new COption())
+            {
+                options.Show();
+
+                DataGridView keys = (DataGridView)Field(options, "dgv_KeyMapping");
+                DataGridViewRow hold = keys.Rows.Cast<DataGridViewRow>().Single(r => "Hold".Equals(r.Cells[1].Value));
+                keys.CurrentCell = hold.Cells[1];
+                WhenOpen<CKeyAssign>(dialog =>
+                {
+                    ((CheckBox)Field(dialog, "chkCtrl")).Checked = true;
+                    Field(dialog, "txtAssignKey").Text = "H";
+                    Field(dialog, "lblKeyID").Text = (Keys.H | Keys.Control).ToString();
+                    ((Button)Field(dialog, "btnOK")).PerformClick();
+                });
+                ((Button)Field(options, "btn_KeyEdit")).PerformClick();
+                Assert.Equal("Ctrl + H", hold.Cells[2].Value);
+
+                WhenOpen<CCentralizedVMSetting>(dialog =>
+                {
+                    Field(dialog, "txtbox_PBXCode1").Text = "9";
+                    Field(dialog, "txtbox_ExtensioNo1").Text = "500";
+                    Field(dialog, "txtbox_Name1").Text = "Central";
+                    ((Button)Field(dialog, "btn_ok")).PerformClick();
+                });
+                ((Button)Field(options, "btn_VMEdit")).PerformClick();
+
+                ((Button)Field(options, "btn_OK")).PerformClick();
+            }
+
+            Restart();
+            clsKeyMapping saved = new clsKeyMapping();
+            Assert.True(CDataBuffer.KeyMappingData.GetKeyMappingByKeyName("Hold", saved));
+            Assert.Equal("Ctrl + H", saved.AssignKey);
+            Assert.Equal("H, Control", saved.KeyID);
+            Assert.Equal("500", CDataBuffer.dtblCentralizedVM.Rows[0]["ExtensionNo"]);
+            Assert.Equal("Central", CDataBuffer.dtblCentralizedVM.Rows[0]["Name"]);
+        }
+
+        [Fact]
+        public void HistoryWindowListsTheCallsMade()
+        {
+            AddCall(0, "301", "Missed caller");
+            AddCall(3, "302", "Called party");
+
+            using (CHistory history = new CHistory((int)CHistory.CHistroySelectedMode.AllCall, null))
+            {
+                DataGridView calls = (DataGridView)Field(history, "dgv_History");
+                Assert.Equal(2, calls.Rows.Count);
+
+                history.ShowModeSelectionChanged((int)CHistory.CHistroySelectedMode.MissedCall);
+                Assert.Equal("301", Assert.Single(calls.Rows.Cast<DataGridViewRow>()).Cells["col_PhoneNo"].Value);
+            }
+        }
+
+        // A finished call as the call control stores it.
+        private static void AddCall(int iType, string strPhoneNo, string strName)
+        {
+            DataTable call = CDtblSchema.Schema(CEnum.DBTBL_INTEGER.db_history, false);
+            DataRow row = call.Rows.Count > 0 ? call.Rows[0] : call.Rows.Add();
+            row["Type"] = iType;
+            row["Phone_No"] = strPhoneNo;
+            row["Name"] = strName;
+            row["Start_Time"] = DateTime.Now;
+            row["End_Time"] = DateTime.Now;
+            row["Basic"] = 0;
+            row["NBasic"] = 0;
+            row["STATUS"] = "N";
+            CWrapManager.History(call, -1, false);
+        }
+
+        // Runs act on the dialog of type T once it is open (the caller then opens it modally).
+        private static void WhenOpen<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (dialog != null && dialog.Visible)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    act(dialog);
+                }
+            };
+            timer.Start();
+        }
+
+        private static Control Field(Control owner, string name)
+        {
+            return owner.Controls.Find(name, true).Single();
+        }
+
+        private void Restart()
+        {
+            CloseDatabase();
+            CDBSetting.DS_COMMON = new DataSet();
+            CDBSetting.DS_TEMP = new DataSet();
+            CDBSetting.CA_DTBL.DTBL_APPINFO = new DataTable();
+            CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
+            Assert.True(CDataBuffer.InitUserDataBuffer());
+        }
+
+        private static void CloseDatabase()
+        {
+            if (CDBSetting.USER_SQCONN != null)
+            {
+                CCmdManager.CloseConnection(CDBSetting.USER_SQCONN);
+                CDBSetting.USER_SQCONN = null;
+            }
+        }
+    }
+}
