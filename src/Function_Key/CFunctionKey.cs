@@ -852,8 +852,9 @@ namespace CA.Function_Key
                 }
 
                 // An extension key parameter has the form "extension:..."; only the part before
-                // the first colon is used. A parameter with no colon makes Substring throw.
-                string extension = keyParam.m_Parameter.Substring(0, keyParam.m_Parameter.IndexOf(":"));
+                // the first colon is used. A parameter with no colon (a new key's empty one) is
+                // used whole.
+                string extension = keyParam.m_Parameter.Split(':')[0];
                 DataRow extensionRow = m_ExtensionListInformation.Rows.Find(extension);
                 string displayText = extension;
                 string ellipsis = "...";
@@ -1245,7 +1246,7 @@ namespace CA.Function_Key
                 case FunctionKeyType.ExtensionCall:
                     // Extension calls are placed only when the contact is in the list and marked
                     // available. Otherwise the click does nothing.
-                    parameter = parameter.Substring(0, parameter.IndexOf(":"));
+                    parameter = parameter.Split(':')[0];
                     if (IsContactAvailable(parameter))
                     {
                         m_fkActions.ExtensionCall(parameter, CDataBuffer.OwnServerAscId);

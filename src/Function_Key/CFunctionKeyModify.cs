@@ -149,9 +149,9 @@ namespace CA.Function_Key
         private void InitFunctionKeys()
         {
             m_cbboxType.Items.Clear();
-            // The enum values are taken to run from 0 to count-1 with no gaps. The other handlers
-            // rely on this when they cast the combo index to FunctionKeyType.
-            for (int i = 0; i < Enum.GetNames(typeof(FunctionKeyType)).Length; i++)
+            // The enum values run from 1 to count with no gaps, so combo index i stands for type
+            // i+1. The other handlers rely on this when they cast the combo index to FunctionKeyType.
+            for (int i = 1; i <= Enum.GetNames(typeof(FunctionKeyType)).Length; i++)
             {
                 m_cbboxType.Items.Add(CFunctionKeyStructures.GetKeyTypeDisplay((FunctionKeyType)i));
             }
@@ -293,9 +293,9 @@ namespace CA.Function_Key
             m_btnOk.Enabled = true; // to reset ok button
 
             // This cast relies on the type combo listing the FunctionKeyType values in enum order,
-            // starting at 0, as InitFunctionKeys adds them. Changing that order would map the
-            // combo to the wrong types here and in the OK handler.
-            switch ((FunctionKeyType)m_cbboxType.SelectedIndex)
+            // from type 1 at index 0, as InitFunctionKeys adds them. Changing that order would map
+            // the combo to the wrong types here and in the OK handler.
+            switch ((FunctionKeyType)(m_cbboxType.SelectedIndex + 1))
             {
                 case FunctionKeyType.ExtensionCall:
                     this.PopulateContactList();
@@ -448,10 +448,10 @@ namespace CA.Function_Key
                     StFunctionKeyParam keyParam = (StFunctionKeyParam)buttonMap.Second;
                     if (keyParam.m_keyId == (selindex + 1))
                     {
-                        // The type is stored as the combo index, which works because the combo
-                        // lists the enum values in order. The parameter is the combo's display
+                        // The type is stored as the combo index plus one, which works because the
+                        // combo lists the enum values in order from type 1. The parameter is the combo's display
                         // text, so for an extension call it is stored as "number: name".
-                        keyParam.m_FunctionKeyType = (FunctionKeyType)m_cbboxType.SelectedIndex;
+                        keyParam.m_FunctionKeyType = (FunctionKeyType)(m_cbboxType.SelectedIndex + 1);
                         keyParam.m_Parameter = m_cbboxParameter.Text;
                         keyParam.m_Label = m_txtLabel.Text;
                         // First the change is applied to the key button through the structures.

@@ -3,29 +3,10 @@ using System.Windows.Forms;
 
 using CA;
 using CA.Main;
-using CA.Utility;
 using CA.CallControl;
-using CA.Description;
-using CA.LANGUAGE;
 using LoggerIF;
-using CA_AUDIODEVIF;
-using CA.RingTone;
-using CA.Features;
-using CA.Template;
-using CA.CallGuide;
-using CA.Note;
-using CA.SoftBufferDevice;
-using CA.StructureDef;
-using CA.FollowMe;
-using CA.Dialog;
-using CA.GUIAPPGroupChat;
-using CA.GUICamera;
-using CA.Auth_MGR;
-using CA.Setting;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using CA.CRMStructure;
-using CA.ChildRmvPg;
 
 namespace CA.Function_Key
 {
