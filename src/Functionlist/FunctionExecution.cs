@@ -7,7 +7,6 @@ using ClientEngine.Controller;
 using CA.CallControl;
 using GlobalData;
 using CA.Main;
-using CA.Misc;
 using ClientEngine.DataStructure;
 using Components.CDialog;
 
@@ -248,7 +247,7 @@ namespace CA.Functionlist
                         // whatever value the caller passed in.
                         umPresenceNo = 0;
                     }
-                    else if (CDataBuffer.CurrentCAMode == Enum.CAMode.OFFICE)
+                    else if (CDataBuffer.CurrentCAMode == CEnum.CAMode.OFFICE)
                     {
                         // Active fuction
                         umPresenceNo = CDataBuffer.UMPresenceNo;

@@ -220,7 +220,7 @@ namespace CA.Functionlist
 								// The sequence is read before Delete, because a deleted row's
 								// fields can no longer be read.
 								int sequence = (int)dataRow["Sequence"];
-								if (CDataBuffer.CurrentCAMode != CAMode.LOCAL)
+								if (CDataBuffer.CurrentCAMode != CEnum.CAMode.LOCAL)
 								{
 									MsExchangeKeywordFunctionList.bSaveExchangeToServer = true;
 									MsExchangeKeywordFunctionList.GetInstance().deleteOperation(sequence);
@@ -351,7 +351,7 @@ namespace CA.Functionlist
 				int selectedSequence = int.Parse(this.dgvFunctionList.Rows[selectedIndex].Cells["Sequence"].Value.ToString());
 				// The mail-system keywords are only reordered when server mode is on and the mode
 				// is not LOCAL.
-				if (CDataBuffer.boIsServerMode && CDataBuffer.CurrentCAMode != CAMode.LOCAL)
+				if (CDataBuffer.boIsServerMode && CDataBuffer.CurrentCAMode != CEnum.CAMode.LOCAL)
 				{
 					MsExchangeKeywordFunctionList.bSaveExchangeToServer = true;
 					MsExchangeKeywordFunctionList.GetInstance().updateLocationNo(selectedSequence, bIsMoveUp);

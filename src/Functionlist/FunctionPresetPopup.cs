@@ -53,7 +53,7 @@ namespace CA.Functionlist
             // The UM greeting group is shown only for an LDAP PBX outside classic mode. The spacer
             // rows are removed to make room for it, and the group boxes, panels and form are
             // resized to fit.
-            if (CDataBuffer.PBX_Type == CDataStrucMain.PBXType.LDAP && CDataBuffer.CurrentCAMode != CDataStrucMain.UI_MODE.CA_CLASSIC)
+            if (CDataBuffer.PBX_Type == CDataStrucMain.PBXType.LDAP && CDataBuffer.CurrentCAMode != CEnum.CAMode.CA_CLASSIC)
             {
                 // Rows are removed from the highest index down (9, 7, 5, 3). Removing them from
                 // the lowest index up would shift the later indexes, and the wrong rows would be
@@ -919,7 +919,7 @@ namespace CA.Functionlist
                         // update Exchange keyword function                        
                         if (!fnNameOld.Equals(fnNameNew)
                             && CDataBuffer.boIsServerMode
-                            && CDataBuffer.CurrentCAMode != CDataStrucMain.UI_MODE.CA_CLASSIC)
+                            && CDataBuffer.CurrentCAMode != CEnum.CAMode.CA_CLASSIC)
                         {
 
                             MsExchangeKeywordFunctionList.bSaveExchangeToServer = true;

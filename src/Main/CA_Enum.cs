@@ -765,7 +765,10 @@ namespace CA.Main
         professional = 17,
         smallGroup = 18,
         standard = 19,
-        user = 20
+        user = 20,
+        LOCAL = 21,
+        OFFICE = 22,
+        CA_CLASSIC = 23
     }
     /// <summary>
     /// MyList(Callcontrol) Operation Button
