@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using CA.DataBase;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
-using ClientEngine.ControllerForm;
 using GlobalData;
 using CA.Function_Key;
 using CA.Main;
