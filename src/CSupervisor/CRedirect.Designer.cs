@@ -1,6 +1,5 @@
 namespace CSupervisor
 {
-    using CLanguages;
     partial class CRedirect
     {
         /// <summary>

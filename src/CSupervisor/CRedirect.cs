@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ClientEngine.Controller;
 using CA.Main;
-using CLanguages;
 using Components.CDialog;
 using System.Text.RegularExpressions;
 
