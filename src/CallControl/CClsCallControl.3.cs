@@ -11,11 +11,8 @@ using IniFiles;
 using ClientEngine;
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
-using CSTAMsgDataStructureC;
 using CA.CRM;
 using CA.Main;
-using CSTAMsgDataStructure;
-using CA_ClientEngine;
 using LoggerIF;
 
 //-------------
@@ -471,8 +468,8 @@ namespace CA.CallControl
 
                     // Both old calls are removed from this client after the transfer, because
                     // neither remains on this extension.
-                    this.GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
-                    this.GetCallControlInstance().RemoveActiveCallItem(result.secondaryOldCallID, true);
+                    GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
+                    GetCallControlInstance().RemoveActiveCallItem(result.secondaryOldCallID, true);
                 }
                 else if (result.transferToDevice == CDataBuffer.strExt)// Received or after consultation 
                 {
@@ -515,7 +512,7 @@ namespace CA.CallControl
                             dNewRow[CDataBuffer.CALL_LOG_PRV_STATE] = "Ringing";
                             dNewRow[CDataBuffer.CALL_EXTENTION] = result.transferConnections.newConnectNumber1;
 
-                            dNewRow["dcCallfor"] = this.GetCallForInfo(result.transferingDevice.ToString(), result.transferConnections.newConnectCallID1, CDataBuffer.CALL_DIR_INCOMING);
+                            dNewRow["dcCallfor"] = GetCallForInfo(result.transferingDevice.ToString(), result.transferConnections.newConnectCallID1, CDataBuffer.CALL_DIR_INCOMING);
                             dNewRow["dcAssociatedDevice"] = result.transferConnections.associatedNIDDeviceNo1;
                             dNewRow["dcTrunkGroupNo"] = GetCOLineInfo(result.transferConnections.associatedNIDDeviceNo1.ToString(), true);
                             dNewRow["dcCallTrunkUsed"] = GetTrunkUsed(result.transferConnections.associatedNIDDeviceNo1.ToString());
@@ -527,10 +524,10 @@ namespace CA.CallControl
                             dNewRow[CDataBuffer.CALL_FEATURE_NUMBER] = result.featureNumber;
                             dtblIncomingCall.Rows.Add(dNewRow);
 
-                            // Subscribers to dn are told the new caller's number after the row is
+                            // Subscribers to IncomingCallNotificationEvent are told the new caller's number after the row is
                             // added.
-                            if (dn != null)
-                                dn(this, new EventArgs<string>(result.transferConnections.newConnectNumber1));
+                            if (IncomingCallNotificationEvent != null)
+                                IncomingCallNotificationEvent(this, new EventArgs<string>(result.transferConnections.newConnectNumber1));
                         }
                     }
                     else
@@ -556,7 +553,7 @@ namespace CA.CallControl
                             dr.AcceptChanges();
 
                         }
-                        this.GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
+                        GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
                         // This runs only if RemoveActiveCallItem left the window in place, which
                         // the check on htActiveCalls allows for. A voicemail-transfer window is
                         // then moved to talking under the new id rather than closed.
@@ -570,7 +567,7 @@ namespace CA.CallControl
                         {
                             strVM = result.transferConnections.newConnectNumber1;
                         }                       
-                        this.GetCallControlInstance().UpdateCallList(result.transferConnections.newConnectCallID1, result.callStatus.ToString(), result.transferConnections.newConnectNumber1, CDataBuffer.CALL_DIR_INCOMING.ToString(),
+                        GetCallControlInstance().UpdateCallList(result.transferConnections.newConnectCallID1, result.callStatus.ToString(), result.transferConnections.newConnectNumber1, CDataBuffer.CALL_DIR_INCOMING.ToString(),
                             result.transferConnections.associatedNIDDeviceNo1.ToString(), voicemail, string.Empty, CDataBuffer.CALL_CALL_TYPE_PHONE, callfor, true,
                             false, string.Empty, strConsultedDevice, result.confGroupNo, string.Empty, result.featureNumber, strVM);
 
@@ -583,7 +580,7 @@ namespace CA.CallControl
                             {
                                 int intext = 0;
                                 int.TryParse(ext, out intext);
-                                if (this.GetCallControlInstance().IsDISA(intext) == "15500")
+                                if (GetCallControlInstance().IsDISA(intext) == "15500")
                                 {
                                     GetCallControlInstance().OpenWebPopUp(dNewRow["dcCallExtension"].ToString(), dNewRow["dcCallType"].ToString(), result.transferConnections.newConnectCallID1);
                                 }
@@ -617,7 +614,7 @@ namespace CA.CallControl
                     {
                         strVM = result.transferConnections.newConnectNumber2;
                     }
-                    this.GetCallControlInstance().UpdateCallList(result.transferConnections.newConnectCallID1, CDataBuffer.CALL_STATE_TALKING, result.transferConnections.newConnectNumber2, CDataBuffer.CALL_DIR_INCOMING.ToString(),
+                    GetCallControlInstance().UpdateCallList(result.transferConnections.newConnectCallID1, CDataBuffer.CALL_STATE_TALKING, result.transferConnections.newConnectNumber2, CDataBuffer.CALL_DIR_INCOMING.ToString(),
                                       result.transferConnections.associatedNIDDeviceNo2.ToString(), string.Empty, string.Empty, CDataBuffer.CALL_CALL_TYPE_PHONE, string.Empty, true,
                                       false, string.Empty, string.Empty, result.confGroupNo, string.Empty, result.featureNumber, strVM);
 
@@ -662,7 +659,7 @@ namespace CA.CallControl
                     
                     // The old call's window is removed only after its data has been copied to the
                     // new row.
-                    this.GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
+                    GetCallControlInstance().RemoveActiveCallItem(result.primaryOldCallID, true);
                     #endregion
                 }
 
@@ -822,7 +819,7 @@ namespace CA.CallControl
                     else if (result.secondaryConnectionInfo.Equals(CDataStrucMain.LocalConnectionState.ESTABLISHED))
                     {
                         //After transfer the conferenced call will be in NULL connection state, so we use this to update Consult table.
-                        string callListId = this.FindSpecificCallType(CDataBuffer.CALL_STATE_CONFERENCED);
+                        string callListId = FindSpecificCallType(CDataBuffer.CALL_STATE_CONFERENCED);
                         
                         if (!string.IsNullOrEmpty(callListId))
                         {
@@ -888,7 +885,7 @@ namespace CA.CallControl
                     else if (result.primaryConnectionInfo.Equals(CDataStrucMain.LocalConnectionState.ESTABLISHED))
                     {
                         //After transfer the conferenced call will be in NULL connection state, so we use this to update Consult table.
-                        string callListId = this.FindSpecificCallType(CDataBuffer.CALL_STATE_CONFERENCED);
+                        string callListId = FindSpecificCallType(CDataBuffer.CALL_STATE_CONFERENCED);
 
                         if (!string.IsNullOrEmpty(callListId))
                         {

@@ -57,7 +57,7 @@ using ClientEngine.Logic;
 using Communications;
 using Communications.CLogger;
 using CSPHttpSender;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using ListView;
 using Outlook2010Style;
 using WMPLib;

@@ -12,14 +12,11 @@ using System.Web;
 using CA.Common;
 
 using CA.Login;
-using CA.Config;
-using CA.Function;
 using LoggerIF;
-using CAObjectModel;
 using Components.CForm;
 using Components.CCustomItems;
 using ClientEngine.DataStructure;
-using LdapCommunicationsHelper;
+using Ldap.LdapCommunicationsHelper;
 using CA.Ldap;
 using CA.Softphone;
 using CA.CallControl;

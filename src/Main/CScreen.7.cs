@@ -15,11 +15,8 @@ using System.Windows.Forms;
 
 using CA.Contact;
 using CA.DataBase;
-using Plugin;
 using System.Xml.Linq;
-using LdapCommunicationsHelper;
-using CA.CTLogger;
-using Common.Winsock;
+using Ldap.LdapCommunicationsHelper;
 using LoggerIF;
 
 using CA.CallControl;
