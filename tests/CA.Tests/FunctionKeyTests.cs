@@ -1,0 +1,30 @@
+using System.Linq;
+using System.Windows.Forms;
+using CA.Function_Key;
+using ClientEngine.DataStructure;
+using GlobalData;
+using Xunit;
+
+namespace CA.Tests
+{
+    public class FunctionKeyTests
+    {
+        [Fact]
+        public void GroupCallKeyDialsTheNumberOfTheGroupPicked()
+        {
+            CAcqInfo.IncomingGroupDictionary.Clear();
+            CAcqInfo.IncomingGroupDictionary["601"] = new CDataStructGetListMember.IncomingGroupList { incomingGroupName = "Sales" };
+            string dialled = null;
+            using (ICD_Group_Call dialog = new ICD_Group_Call())
+            {
+                dialog.Register_ICD_Group_Call_Event(number => dialled = number);
+                dialog.Show();
+                ComboBox groups = dialog.Controls.OfType<ComboBox>().Single();
+                Assert.Equal("601: Sales", groups.Items[0]);
+                groups.SelectedIndex = 0;
+                dialog.AcceptButton.PerformClick();
+            }
+            Assert.Equal("601", dialled);
+        }
+    }
+}
