@@ -80,7 +80,7 @@ namespace CA.Chat
             //subscribe message recieve envet
             m_ChatController.MessageRecieveEvent += new ChatController.MessageRecieve(ChatController_MessageRecieveEvent);
 
-            CA.ClientEngine.Controller.CClientEngineClientIF.SetCAIPAddress(CDataBuffer.strExt, IP, CDataBuffer.iChatPort);
+            ClientEngine.Controller.CClientEngineClientIF.SetCAIPAddress(CDataBuffer.strExt, IP, CDataBuffer.iChatPort);
 
             return true;
         }

@@ -1,6 +1,7 @@
 namespace CA.DataAccess
 {
     using ClientEngine;
+    using Controller = ClientEngine.Controller;
 
     using System.Collections.Generic;
 

@@ -10,8 +10,9 @@ using CSTA_API;
 namespace PbxServer
 {
     /// <summary>
-    /// One extension: its number, name and login password, its group, and the settings that
-    /// the client can change (absent message, forward / do not disturb, remote lock).
+    /// One extension: its number, name and login password, its group and class of service, and
+    /// the settings that the client can change (absent message, forward / do not disturb, remote
+    /// lock).
     /// </summary>
     class CExtension
     {
@@ -19,6 +20,7 @@ namespace PbxServer
         public string Name;
         public string Password;
         public int Group;
+        public int Cos;
         public string AbsentMessage = string.Empty;
         public int UMPresenceNo;
         public int IntFwdType;
@@ -36,6 +38,18 @@ namespace PbxServer
         public string Number;
         public string Name;
         public int Group;
+    }
+
+    /// <summary>
+    /// One class of service and the client features it allows.
+    /// </summary>
+    class CCos
+    {
+        public int No;
+        public bool Manager;
+        public bool ICDGroupLogout;
+        public bool Broadcast;
+        public bool Chat;
     }
 
     class COtherServer
@@ -67,6 +81,9 @@ namespace PbxServer
         public List<CNamedNumber> Features = new List<CNamedNumber>();
         public List<CNamedNumber> VMGroups = new List<CNamedNumber>();
         public List<CNamedNumber> VMGroupMembers = new List<CNamedNumber>();
+        public List<CNamedNumber> UMGroups = new List<CNamedNumber>();
+        public List<CNamedNumber> UMGroupMembers = new List<CNamedNumber>();
+        public List<CCos> Coses = new List<CCos>();
         public List<CNamedNumber> ParkAreas = new List<CNamedNumber>();
         public List<COtherServer> OtherServers = new List<COtherServer>();
         public Dictionary<string, object> Lists = new Dictionary<string, object>();
@@ -90,6 +107,7 @@ namespace PbxServer
                     ext.Name = Attr(e, "name", ext.Number);
                     ext.Password = Attr(e, "password", "");
                     ext.Group = Int(group, "no");
+                    ext.Cos = int.Parse(Attr(e, "cos", "1"), CultureInfo.InvariantCulture);
                     ext.AbsentMessage = Attr(e, "absentMessage", "");
                     ext.UMPresenceNo = Int(e, "umPresenceNo");
                     ext.IntFwdType = Int(e, "intFwdType");
@@ -121,6 +139,26 @@ namespace PbxServer
                     member.Name = Attr(group, "number", "");
                     data.VMGroupMembers.Add(member);
                 }
+            }
+            foreach (XElement group in root.Elements("umGroup"))
+            {
+                data.UMGroups.Add(Named(group));
+                foreach (XElement m in group.Elements("member"))
+                {
+                    CNamedNumber member = Named(m);
+                    member.Name = Attr(group, "number", "");
+                    data.UMGroupMembers.Add(member);
+                }
+            }
+            foreach (XElement c in root.Elements("cos"))
+            {
+                CCos cos = new CCos();
+                cos.No = Int(c, "no");
+                cos.Manager = Attr(c, "manager", "false") == "true";
+                cos.ICDGroupLogout = Attr(c, "icdGroupLogout", "false") == "true";
+                cos.Broadcast = Attr(c, "broadcast", "false") == "true";
+                cos.Chat = Attr(c, "chat", "false") == "true";
+                data.Coses.Add(cos);
             }
             data.SpeedDials = root.Elements("speedDial").Select(Named).ToList();
             data.Features = root.Elements("feature").Select(Named).ToList();
@@ -156,6 +194,7 @@ namespace PbxServer
                 CExtension ext = FindExtension(Attr(e, "number", ""));
                 if (ext == null)
                     continue;
+                e.SetAttributeValue("password", ext.Password);
                 e.SetAttributeValue("absentMessage", ext.AbsentMessage);
                 e.SetAttributeValue("umPresenceNo", ext.UMPresenceNo);
                 e.SetAttributeValue("intFwdType", ext.IntFwdType);

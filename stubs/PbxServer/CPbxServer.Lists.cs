@@ -1,4 +1,4 @@
-// Stand-in for the phone system: its lists (extensions, groups, trunks, speed dials, features, voice mail) and the extension settings.
+// Stand-in for the phone system: its lists (extensions, groups, trunks, speed dials, features, voice mail, classes of service, locations) and the extension settings.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +11,7 @@ namespace PbxServer
     partial class CPbxServer
     {
         private int m_SpeedDialRevision = 1;
+        private const int SiteLocation = 1;
 
         private void AddListHandlers()
         {
@@ -26,7 +27,8 @@ namespace PbxServer
                 CDataStrucPBXControl.GetSystemInformation reply = Ok<CDataStrucPBXControl.GetSystemInformation>();
                 reply.pbxType = m_Data.PbxType;
                 reply.softwareVersion = "1.0";
-                reply.ctiVersion = "1.0";
+                // The lowest CTI version that the client takes for a current phone system.
+                reply.ctiVersion = "5.003";
                 Reply(s, r, reply);
             });
 
@@ -129,6 +131,84 @@ namespace PbxServer
                     one.grpDialingNumber = group;
                     one.dialingNumber = m.Number;
                     reply.listVMGroupMember.Add(one);
+                }
+                Reply(s, r, reply);
+            });
+
+            On("GetUMGroupList", (s, r) =>
+            {
+                L.GetUMGroupList reply = Ok<L.GetUMGroupList>();
+                foreach (CNamedNumber g in m_Data.UMGroups)
+                {
+                    L.UMGroupList one = new L.UMGroupList();
+                    one.dialingNumber = g.Number;
+                    one.memberName = g.Name;
+                    reply.listUMGroupList.Add(one);
+                }
+                Reply(s, r, reply);
+            });
+
+            On("GetUMGroupMember", (s, r) =>
+            {
+                string group = r.Arg<string>("group");
+                L.GetUMGroupMember reply = Ok<L.GetUMGroupMember>();
+                foreach (CNamedNumber m in m_Data.UMGroupMembers.Where(x => x.Name == group))
+                {
+                    L.UMGroupMember one = new L.UMGroupMember();
+                    one.grpDialingNumber = group;
+                    one.dialingNumber = m.Number;
+                    reply.listUMGroupMember.Add(one);
+                }
+                Reply(s, r, reply);
+            });
+
+            On("GetSystemDataInfoCOS", (s, r) =>
+            {
+                CExtension ext = m_Data.FindExtension(r.Arg<string>("ext"));
+                CDataStrucPBXControl.GetSystemDataInfoCOSResult reply = ext == null ? Failed<CDataStrucPBXControl.GetSystemDataInfoCOSResult>() : Ok<CDataStrucPBXControl.GetSystemDataInfoCOSResult>();
+                reply.iCOSLevel = ext == null ? 0 : ext.Cos;
+                Reply(s, r, reply);
+            });
+
+            On("GetCOSSettingList", (s, r) =>
+            {
+                L.GetCOSSettingListResult reply = Ok<L.GetCOSSettingListResult>();
+                foreach (CCos c in m_Data.Coses)
+                {
+                    L.COSSettingList one = new L.COSSettingList();
+                    one.cosNo = c.No;
+                    one.managerEnabled = c.Manager;
+                    one.CAICDGroupLogOutEnabled = c.ICDGroupLogout;
+                    one.broadCastingOperationEnabled = c.Broadcast;
+                    one.chatEnabled = c.Chat;
+                    reply.cosSettingList.Add(one);
+                }
+                Reply(s, r, reply);
+            });
+
+            // One site: every phone and outside line is at location 1. GetPbxNumber,
+            // GetCentralizedVMList, GetAllSxdpMaster and GetAgentLoginStatus find nothing in the
+            // data (no network number, no centralized voice mail, no slave phones, no incoming-call
+            // groups) and get the empty answer.
+            On("GetDeviceLocation", (s, r) =>
+            {
+                CExtension ext = m_Data.FindExtension(r.Arg<string>("ext"));
+                CDataStrucPBXControl.GetDeviceLocation reply = ext == null ? Failed<CDataStrucPBXControl.GetDeviceLocation>() : Ok<CDataStrucPBXControl.GetDeviceLocation>();
+                reply.locationID = ext == null ? 0 : SiteLocation;
+                Reply(s, r, reply);
+            });
+
+            On("GetNetworkInterfaceDeviceList", (s, r) =>
+            {
+                L.GetNetworkInterfaceDeviceList reply = Ok<L.GetNetworkInterfaceDeviceList>();
+                foreach (CNamedNumber t in m_Data.Trunks)
+                {
+                    L.NetworkInterfaceDevice one = new L.NetworkInterfaceDevice();
+                    one.coNo = t.No.ToString();
+                    int.TryParse(t.Number, out one.deviceNumber);
+                    one.locationID = SiteLocation;
+                    one.status = true;
+                    reply.listNetworkInterfaceDevice.Add(one);
                 }
                 Reply(s, r, reply);
             });
@@ -277,6 +357,9 @@ namespace PbxServer
                 L.GetExtDevData reply = Ok<L.GetExtDevData>();
                 reply.extensionNumber = ext.Number;
                 reply.AbsentMessage = ext.AbsentMessage;
+                // Every extension has a desk phone of a type that the client supports.
+                reply.PhoneProperty = new L.PhoneProperty();
+                reply.PhoneProperty.portType = CDataStrucMain.PortType.SPECIAL_CDT;
                 reply.FwdDnd = FwdDnd(ext);
                 Reply(s, r, reply);
             });

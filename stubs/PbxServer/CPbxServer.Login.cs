@@ -1,4 +1,4 @@
-// Stand-in for the phone system and its CA server: login, logout, login states and the monitoring requests.
+// Stand-in for the phone system and its CA server: login, logout, password change, login states and the monitoring requests.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,6 +44,20 @@ namespace PbxServer
                     s.IsServerLogin = true;
                 }
                 Reply(s, r, reply);
+            });
+
+            // The old password must be the extension's password; the new one is saved.
+            On("ChangeLoginPassword", (s, r) =>
+            {
+                CExtension ext = m_Data.FindExtension(r.Arg<string>("ext"));
+                if (ext == null || ext.Password != (r.Arg<string>("password") ?? string.Empty))
+                {
+                    ReplyResult(s, r, false);
+                    return;
+                }
+                ext.Password = r.Arg<string>("newPassword") ?? string.Empty;
+                m_Data.Save();
+                ReplyResult(s, r, true);
             });
 
             On("CALogout", (s, r) =>

@@ -19,7 +19,7 @@ namespace PbxServer
             On("GetGenericServerVersion", (s, r) =>
             {
                 S.GetCAServerVersion reply = Ok<S.GetCAServerVersion>();
-                reply.CAServerVersion = "1.0";
+                reply.CAServerVersion = "4.000";
                 Reply(s, r, reply);
             });
 

@@ -187,8 +187,9 @@ namespace PbxServer
         }
 
         /// <summary>
-        /// Requests that a phone system answers with None (0) when it accepts them: call control
-        /// and settings. Logins and lists answer Success with their data.
+        /// Requests that a phone system answers with None (0) when it accepts them: call control,
+        /// settings, the monitor start and the time service. Logins and lists answer Success with
+        /// their data.
         /// </summary>
         private static readonly HashSet<string> s_AcceptedIsNone = new HashSet<string>
         {
@@ -197,7 +198,7 @@ namespace PbxServer
             "GetSupervisorReport", "BusyOverride", "ListenIn", "ParkRetrieve", "RedirectCall", "TakeOver",
             "DeleteMessageWaiting", "LeaveMessageWaiting", "ICDGroupLogin", "ICDGroupLogout", "SetWrapUp", "CancelWrapUp",
             "StartMonitorICDGroup", "SetCAServerFunctionList", "SetCAServerFunctionName", "SetCAServerUserProfile",
-            "SetExchangeScheduleKeywordList"
+            "SetExchangeScheduleKeywordList", "StartMonitor", "GetTimeService"
         };
 
         private void Reply(CSession session, CstaMessage request, object data)
@@ -281,7 +282,7 @@ namespace PbxServer
 
         private static string Describe(Dictionary<string, object> args)
         {
-            return string.Join(" ", args.Where(a => a.Key != "password").Select(a => a.Key + "=" + Show(a.Value)).ToArray());
+            return string.Join(" ", args.Where(a => !a.Key.ToLower().Contains("password")).Select(a => a.Key + "=" + Show(a.Value)).ToArray());
         }
 
         private static string Show(object value)

@@ -96,6 +96,19 @@ namespace ClientEngine.Controller
             return Request("GetVMGroupMember", OwnServer, 0, "group", groupDialingNumber);
         }
 
+        /// <summary>
+        /// The unified messaging groups, and the members of one of them by its dialing number.
+        /// </summary>
+        public static bool GetUMGroupList()
+        {
+            return Request("GetUMGroupList", OwnServer, 0);
+        }
+
+        public static bool GetUMGroupMember(string groupDialingNumber)
+        {
+            return Request("GetUMGroupMember", OwnServer, 0, "group", groupDialingNumber);
+        }
+
         public static bool GetBroadcastGroupList()
         {
             return Request("GetBroadcastGroupList", OwnServer, 0);
@@ -302,6 +315,59 @@ namespace ClientEngine.Controller
         public static bool GetSystemDataInfoCOS(string extension)
         {
             return Request("GetSystemDataInfoCOS", OwnServer, 0, "ext", extension);
+        }
+
+        /// <summary>
+        /// The features that each class of service allows.
+        /// </summary>
+        public static bool GetCOSSettingList()
+        {
+            return Request("GetCOSSettingList", OwnServer, 0);
+        }
+
+        public static bool GetCentralizedVMList()
+        {
+            return Request("GetCentralizedVMList", OwnServer, 0);
+        }
+
+        /// <summary>
+        /// The own phone system's number in the network; empty when it has none.
+        /// </summary>
+        public static bool GetPbxNumber()
+        {
+            return Request("GetPbxNumber", OwnServer, 0);
+        }
+
+        /// <summary>
+        /// The location (site) of the extension's phone.
+        /// </summary>
+        public static bool GetDeviceLocation(string extension)
+        {
+            return Request("GetDeviceLocation", OwnServer, 0, "ext", extension);
+        }
+
+        /// <summary>
+        /// The outside lines with their location and whether they are in service.
+        /// </summary>
+        public static bool GetNetworkInterfaceDeviceList()
+        {
+            return Request("GetNetworkInterfaceDeviceList", OwnServer, 0);
+        }
+
+        /// <summary>
+        /// The master extension of every slave extension; the reply comes as GetAllSxdpMaster.
+        /// </summary>
+        public static bool GetAllSxdpMasterExtension()
+        {
+            return Request("GetAllSxdpMaster", OwnServer, 0);
+        }
+
+        /// <summary>
+        /// Whether extension is logged in to each of its incoming-call (ICD) groups.
+        /// </summary>
+        public static bool GetAgentLoginStatus(string extension)
+        {
+            return Request("GetAgentLoginStatus", OwnServer, 0, "ext", extension);
         }
 
         public static int SetSystemDataInfoWakeUp(string extension, CDataStrucServerInfor.GetSystemDataInfoWakeUp wakeUp)

@@ -57,6 +57,14 @@ namespace ClientEngine.Controller
             return true;
         }
 
+        /// <summary>
+        /// Changes the login password of extension from oldPassword to newPassword.
+        /// </summary>
+        public static bool ChangeLoginPassword(string extension, string oldPassword, string newPassword)
+        {
+            return Request("ChangeLoginPassword", OwnServer, 0, "ext", extension, "password", oldPassword, "newPassword", newPassword);
+        }
+
         public static bool StartMonitor(string extension)
         {
             return Request("StartMonitor", OwnServer, 0, "ext", extension);

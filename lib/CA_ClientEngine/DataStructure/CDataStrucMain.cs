@@ -61,7 +61,8 @@ namespace ClientEngine.DataStructure
         /// </summary>
         public enum AppTitle
         {
-            CAG_AppNetwork
+            CAG_AppNetwork,
+            CAG_AppClient
         }
 
         /// <summary>
