@@ -752,6 +752,7 @@ namespace CA.Main
         console = 4,
         consoletrial = 5,
         OPERATOR_MODE = 6,
+        Stand_Alone = 24,
         Station = 7,
         Unknown = 8,
         advance = 9,
@@ -765,7 +766,10 @@ namespace CA.Main
         professional = 17,
         smallGroup = 18,
         standard = 19,
-        user = 20
+        user = 20,
+        LOCAL = 21,
+        OFFICE = 22,
+        CA_CLASSIC = 23
     }
     /// <summary>
     /// MyList(Callcontrol) Operation Button
