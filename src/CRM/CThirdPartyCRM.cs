@@ -10,9 +10,7 @@ using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
 using Components.CDialog;
-using CA.Extension;
 using CA.Main;
-using CA.Display;
 using CA.Chat;
 using LoggerIF;
 

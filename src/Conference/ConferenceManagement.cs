@@ -359,7 +359,7 @@ namespace CA.Conference
             // button disabled.
             if (EventType == ConfManagementStruct3.EVENTTYPE.CANCELJOINREQ
                 && Info != null
-                && Info.Token.Result == clsConferenceCommToken.ConferenceCommonResult.Granted)
+                && Info.Token.Result == clsConferenceCommToken.ResultType.OK)
             {
                 SetCurrentProcedure(StartConfProcedure.JoinRequest);
             }
@@ -381,7 +381,7 @@ namespace CA.Conference
                         switch (EventType)
                         {
                             case ConfManagementStruct3.EVENTTYPE.JOINREQ:
-                                if (Info.Token.Result == clsConferenceCommToken.ConferenceCommonResult.Granted)
+                                if (Info.Token.Result == clsConferenceCommToken.ResultType.OK)
                                 {
                                     confRoom.StatusMessage = CConstant.GetInstance.CONF_DEFAULT_PLEASEWAIT;
                                 }
@@ -396,7 +396,7 @@ namespace CA.Conference
                                 SetCurrentProcedure(StartConfProcedure.ResetJoinRequest);
                                 // A granted join closes this window. The join has already been
                                 // reset just above.
-                                if (Info.Token.Result == clsConferenceCommToken.ConferenceCommonResult.Granted)
+                                if (Info.Token.Result == clsConferenceCommToken.ResultType.OK)
                                 {
                                     this.Close();
                                 }

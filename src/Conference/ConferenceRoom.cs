@@ -8,17 +8,11 @@ using Components.CDialog;
 using CA.CallControl;
 using System.Timers;
 using ClientEngine.DataStructure;
-using ClientEngine.Entities;
-using CA.CUIControl;
 using Components.CCustomItems;
-using ClientProcess;
-using CA.LDAP;
 using LoggerIF;
 using CA.Main;
-using CA.CAPIService;
 using Components.CForm;
 using System.Threading;
-using CA.DataStructure.SelfDial;
 
 
 
@@ -686,7 +680,7 @@ namespace CA.Conference
                         bKick = true;
                         break;
                     }
-                    else if (Member.RequestType == clsConferenceUser.REQUESTTYPE.NONE && String.IsNullOrEmpty(Member.CallInfo.CallID))
+                    else if (Member.RequestType == clsConferenceUser.REQUESTTYPE.NORMAL && String.IsNullOrEmpty(Member.CallInfo.CallID))
                     {
                         RemoveRingingTimer(Member);
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using CA.Main;
 using CA.DataStructure;
 using LoggerIF;
-using CA.Functionality;
 using Components.CDialog;
 using Components.CForm;
 using Components.CImageComboBox;

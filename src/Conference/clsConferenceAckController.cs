@@ -885,7 +885,7 @@ namespace CA.Conference
                 int dwNumEntries = Marshal.ReadInt32(pTcpTable);
  
                 IntPtr pCurrentRow = pTcpTable;
-                pCurrentRow = (IntPtr)((int)pTcpTable + 4);
+                pCurrentRow = (IntPtr)((long)pTcpTable + 4);
                 MIB_TCPROW[] results = new MIB_TCPROW[dwNumEntries];
  
                 int rowStructSize = Marshal.SizeOf(typeof(MIB_TCPROW));
@@ -893,7 +893,7 @@ namespace CA.Conference
                 for (int i = 0; i < dwNumEntries; i++)
                 {
                     results[i] = (MIB_TCPROW)Marshal.PtrToStructure(pCurrentRow, typeof(MIB_TCPROW));
-                    pCurrentRow = (IntPtr)((int)pCurrentRow + rowStructSize);
+                    pCurrentRow = (IntPtr)((long)pCurrentRow + rowStructSize);
                 }
  
                 return results;

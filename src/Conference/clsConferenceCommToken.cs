@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Timers;
 using CA.DataStructure;
-using CA.Utility;
-using CA.Logging;
 
 namespace CA.Conference
 {

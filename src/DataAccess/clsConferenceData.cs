@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using CA.DataAccess;
 using CA.Conference;
 using CA.DataStructure;
-using CA.Utility;
-using CA.ClientOI;
 using CA.CallControl;
 
 namespace CA.DataAccess

@@ -1,6 +1,6 @@
 namespace CA.DataAccess
 {
-    using ClientEngine;
+    using Controller = ClientEngine.Controller;
 
     using System.Collections.Generic;
 

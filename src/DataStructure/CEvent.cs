@@ -5,6 +5,8 @@ namespace CA.DataStructure
         public CommonEventArgs() { }
     }
 
+    public delegate void GarbageCollectorEventHandler(object sender, GarbageCollectorEventArgs e);
+
     /// <summary>
     /// Tells listeners which kind of window or list to release.
     /// </summary>

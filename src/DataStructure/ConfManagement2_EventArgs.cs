@@ -1,5 +1,7 @@
 namespace CA.DataStructure
 {
+    public delegate void ConfGroupStatusChangedEventHandler(object sender, ConfGroupStatusChangedEventArgs e);
+
     /// <summary>
     /// Reports that a group's status changed, identified only by its number.
     /// </summary>
@@ -17,6 +19,8 @@ namespace CA.DataStructure
             get { return m_GroupNo; }
         }
     }
+
+    public delegate void ConfManagementWindowEventHandler(object sender, ConfManagementWindowEventArgs e);
 
     /// <summary>
     /// Management window event paired with its payload. The payload can be null.

@@ -1,5 +1,7 @@
 namespace CA.DataStructure
 {
+    public delegate void JoinRequestEventHandler(object sender, JoinRequestEventArgs e);
+
     /// <summary>
     /// Join request for a group. User is the sender's object, not a copy.
     /// </summary>
@@ -26,6 +28,8 @@ namespace CA.DataStructure
             get { return m_User; }
         }
     }
+
+    public delegate void JoinResponseEventHandler(object sender, JoinResponseEventArgs e);
 
     /// <summary>
     /// Answer to a join request. User is passed by reference.

@@ -13,7 +13,8 @@ namespace CA.DataStructure
             DELAYREFRESH = 3,
             STARTREQ = 4,
             STARTRSP = 5,
-            LENGTH = 6
+            CANCELJOINREQ = 6,
+            LENGTH = 7
         }
 
         public int GroupNo;

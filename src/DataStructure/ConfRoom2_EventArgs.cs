@@ -1,5 +1,7 @@
 namespace CA.DataStructure
 {
+    public delegate void ConfRoomUIEventHandler(object sender, ConfRoomUIEventArgs e);
+
     /// <summary>
     /// Room window event with only a kind and no payload.
     /// </summary>
@@ -17,6 +19,8 @@ namespace CA.DataStructure
             get { return m_EventType; }
         }
     }
+
+    public delegate void ConfRoomEventHandler(object sender, ConfRoomEventArgs e);
 
     /// <summary>
     /// Room event plus its payload. The payload object is shared with the sender, not copied.

@@ -1,5 +1,7 @@
 namespace CA.DataStructure
 {
+    public delegate void ConfRoomDragDropEventHandler(object sender, ConfRoomDragDropEventArgs e);
+
     /// <summary>
     /// The dragged item is left untyped, and receivers must check its type before use.
     /// </summary>

@@ -62,6 +62,8 @@ namespace CA.DataStructure
         }
     }
 
+    public delegate void CancelConfAckEventHandler(object sender, CancelConfAckEventArgs e);
+
     /// <summary>
     /// Acknowledges a cancelled conference and says which side asked for it.
     /// </summary>

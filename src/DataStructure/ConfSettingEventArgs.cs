@@ -1,5 +1,7 @@
 namespace CA.DataStructure
 {
+    public delegate void ConfSettingEventHandler(object sender, ConfSettingEventArgs e);
+
     /// <summary>
     /// Settings window event. ADDMEMBER is its only kind.
     /// </summary>

@@ -20,7 +20,7 @@ namespace CA.Network
         private Thread m_WorkerThread=null;
         private bool bIsBusy = false;
         private Queue<ConnectObj> ConnectQueue=null;
-        private ConnectObj connectObject = null;
+        private ConnectObj connectObject;
 
         public delegate void StartThread();
         public StartThread m_DelThreadStart=null; 

@@ -1,15 +1,11 @@
-using CA.Comp.DataStructure;
 using ClientEngine.DataStructure;
 
-using CA.Data;
 using ClientEngine;
 using System.Web;
 
 using System.Net.Sockets;
 using System.Windows.Forms;
 
-using CA.Common.Attendant;
-using ClientEngine.Form;
 
 using CA.IBaseNetworkAcqAPI;
 

@@ -1,4 +1,3 @@
-using CLINETWORKLib;
 
 using CA.IBaseNetworkAcqAPI;
 using CA.Chat;

@@ -1,23 +1,14 @@
-using CA.Comp.DataStructure;
 using ClientEngine.DataStructure;
 
-using CA.Main_Api;
-using CA.Data;
 using ClientEngine;
 using System;
 
 using System.Net.Sockets;
 using System.Windows.Forms;
 
-using CA.Common.Attendant;
-using ClientEngine.Form;
 
-using IPPhoneHelperLib;
-using NetSoundLib;
-using CLINETWORKLib;
 using CA.IBaseNetworkAcqAPI;
 
-using CADataTransfer;
 
 
 namespace CA.Network_Reconnection
