@@ -5,27 +5,19 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using CA.CallControl;
-using CA.CustomContactCtrl;
 using CA.DataBase;
 using CA.DataStructure;
-using CA.Views.Config;
 using Components.CCustomItems;
 using CA.DataAccess;
 using CA.Properties;
-using CA.POS;
 using CA.Functionlist;
-using CA.Popup;
 using Components.CCustomTabControl;
 using Microsoft.VisualBasic;
 using ClientEngine.DataStructure;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using CaAlertMessageCtrl;
 using ClientEngine.Controller;
 using CA.ICDGroup;
-using CA.DataAccess.Model;
-using CA.DataAccess.Presenter;
-using CA.DataAccess.View;
 using CA.Common;
 using System.Linq;
 using System.Collections;
@@ -37,42 +29,23 @@ using System.Timers;
 using System.Web;
 using System.Windows.Forms;
 using CA.CallControl;
-using CA.ChatCtrl;
-using CA.FileTransfer;
-using CA.AppResource;
 using CA.Functionlist;
-using CA.Place;
 using CA.DataBase;
 using CA.DataStructure;
 using CA.Common;
-using CA.CustomContactCtrl;
-using CA.Views.Config;
-using CA.VMailUI;
 using CA.Network_Reconnection;
-using CA.ScreenShare;
-using CA.Url;
 using CA.NetworkDataStorage;
-using CA.DataAccess.Presenter;
-using CA.DataAccess.View;
-using CaAlertMessageCtrl;
 using CA.DataAccess;
-using CA.ExceptionHistory;
 using ClientEngine.DataStructure;
 using CA.Properties;
-using CA.DataAccess.Model;
 using Components;
 using System.Collections.Generic;
-using CA.QueueStatus;
 using CA.ICDGroup;
 using Components.CCustomItems;
-using CA.EventLog;
-using CA.TransferTransaction;
 using Components.CCustomTabControl;
-using CaResource;
 using System.Collections.Generic;
 using CA.Outlook;
 
-using CA.PopupAutoDialKeypad;
 
 #endregion
 
@@ -794,7 +767,7 @@ namespace CA.Main
                             drCurIndex.AcceptChanges();
 
                             //call in case of friend Suport CAStatus
-                            if (m_ContactPresenceChanged != null)
+                            if (PresenceStatusChanged != null)
                                 {
                                     // All friend updates share one networkStatus object holding
                                     // default values, and they are sent together as a single event
@@ -820,8 +793,8 @@ namespace CA.Main
                         CallControl.CClsCallControl.GetCallControlInstance().CheckCAStatusList(drCurIndex["PhoneOffice"].ToString(), ascId);
                     }
                     networkStatus = null;
-                    if (m_ContactPresenceChanged != null)
-                        m_ContactPresenceChanged.Invoke(this, new EventArgs<List<PresenceServiceEvtArgs>>(lsIndex));
+                    if (PresenceStatusChanged != null)
+                        PresenceStatusChanged.Invoke(this, new EventArgs<List<PresenceServiceEvtArgs>>(lsIndex));
                     lsIndex = null;
                 }
                 dgvContactList.Refresh();
@@ -878,7 +851,7 @@ namespace CA.Main
             {
                 int height = 0;
                 if (m_GetMainWindowState != null) m_GetMainWindowState(this, new EventArgs());
-                if (m_SetMainWindowState != null)
+                if (m_HideLeftWindowEvent != null)
                 {
                     if (m_bIsHideLeftWindow)
                     {
@@ -894,7 +867,7 @@ namespace CA.Main
                             LoadMode(CEnum.CAMainUI.normal);
                     }
 
-                    m_SetMainWindowState(this, new EventArgs<int>(height));
+                    m_HideLeftWindowEvent(this, new EventArgs<int>(height));
                 }
 
             }

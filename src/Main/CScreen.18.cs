@@ -10,12 +10,10 @@ namespace CA.Main
     using System.Text;
     using System.Windows.Forms;
     
-    using CA_Main.MyWebService;
     using Lorvolin.CA.OutlookIntegrationDataContracts;
     using global::Ldap.LdapCommunicationsHelper;
     using LoggerIF;
     using ClientEngine.Controller;
-    using CA.Helpers;
     using Components.CCustomTabControl;
     using Components.CContactList;
     using Components.CCustomItems;
@@ -23,7 +21,6 @@ namespace CA.Main
     using Components.CForm;
     using Components;
     using ClientEngine.DataStructure;
-    using CA.Enum_TerminalService;
 
     partial class CScreen : Components.CForm.CPanelForm
     {
@@ -252,11 +249,11 @@ namespace CA.Main
                             // This cast throws if PBXAssocId is DBNull; the catch below then turns
                             // that into a null result.
                             int intPBXAssId = (int)drRow["PBXAssocId"];
-                            DataRow drContactList = this.SelectOwnOrNetworkComContact(strPhoneOffice, intPBXAssId);
+                            DataRow drContactList = SelectOwnOrNetworkComContact(strPhoneOffice, intPBXAssId);
 
                             if (drContactList != null)
                             {
-                                drOutput = this.ParseComContact(drContactList, intPBXAssId);
+                                drOutput = ParseComContact(drContactList, intPBXAssId);
                             }
                         }
                         break;
@@ -701,7 +698,7 @@ namespace CA.Main
             TabProperties currentTab = tab_MyList.ActiveTab;
             if (Fm_ContactGroupCustomize == null || Fm_ContactGroupCustomize.IsDisposed)
             {
-                Fm_ContactGroupCustomize = new Contact.CContactListGroup(CA.Contact.Mode.MyListTab);
+                Fm_ContactGroupCustomize = new CA.Contact.CContactListGroup(CA.Contact.Mode.MyListTab);
             }
             Fm_ContactGroupCustomize.ShowDialog();
             resDlg = Fm_ContactGroupCustomize.m_dlgResult;
@@ -904,7 +901,7 @@ namespace CA.Main
                         {
                             dtResult.ImportRow(dr);
                         }
-                        ContactChanged(ContactType.MyList, new EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dtResult));
+                        ContactChanged(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.MyList, new EventArgs<DataRowAction, DataTable>(DataRowAction.Delete, dtResult));
                         dtResult = null;
                         drRows = null;
                     }
@@ -1009,7 +1006,7 @@ namespace CA.Main
 
                 if (ContactChanged != null)
                 {
-                    ContactChanged(ContactType.MyList, new EventArgs<DataRowAction, DataTable>(DataRowAction.Add, dtblCacheData));
+                    ContactChanged(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.MyList, new EventArgs<DataRowAction, DataTable>(DataRowAction.Add, dtblCacheData));
                 }
                 dtblCacheData = null;
             }

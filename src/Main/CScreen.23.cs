@@ -1,7 +1,4 @@
-using CA.Setting;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
-using MaintenanceController;
-using ICDGroupAgentStatusMonitor;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,38 +10,25 @@ using System.Windows.Forms;
 using WMPLib;
 
 using Microsoft.Win32;
-using Diagnostics_Library;
 
 using CA.Chat;
 using CA.Common;
-using CA.OIDaemon;
-using CA.ClientMgmtSvc;
 using Components.CForm;
 using Components.CDialog;
 using Components.CCustomItems;
 
 using ClientEngine.Controller;
-using ClientEngine.ControllerArguments;
 
-using Communication_Assistant.QuickMessage;
-using Communication_Assistant.Skill;
 
-using SIPLocation = CA.CallControl.CAPIWrapper.SIPLocation;
-using AddressBookIntegration;
-using SketchFlow.Objects;
 
 using CA.CallControl;
-using CA.Chat.Subsequent_window;
-using CA.Utility;
 using CA.Outlook;
-using CA.Search;
 using CA.Function_Key;
 using System.Net.NetworkInformation;
 
 using Lorvolin.CA;
 
 
-using CA.Notification;
 using Ldap.LdapCommunicationsHelper;
 
 namespace CA.Main
@@ -714,7 +698,7 @@ namespace CA.Main
     /// Returns exactly two entries: index 0 is the start chat item and index 1 is the chat callback
     /// item. When chat is disabled, all flags stay false and both items are hidden.
     /// </summary>
-    private List<ItemProperty> GetStartChatProperty(Contact contact)
+    private List<ItemProperty> GetStartChatProperty(Lorvolin.CA.OutlookIntegrationDataContracts.Contact contact)
     {
       List<ItemProperty> prop = new List<ItemProperty>();
       bool ChatSession = false;
@@ -744,7 +728,7 @@ namespace CA.Main
         if ((contact.PhoneType == PhoneType.DeskAndMobile) && AssociatedIPT)
         {
           // if this Communication Assistant is running as Server
-          if (CDataBuffer.CurrentCAMode == CAMode.Server)
+          if (CDataBuffer.CurrentCAMode == CEnum.CAMode.Server)
           {
             enableToChat = true;
             ChatSession = true;
@@ -761,7 +745,7 @@ namespace CA.Main
               // Client mode: a non-group contact whose PC is not logged in gets the invite and
               // callback item instead of start chat. Otherwise start chat is shown and is enabled
               // only while the PC is logged in.
-              if ((contact.ContactType != ContactType.Group) && !bPCStatus)
+              if ((contact.ContactType != Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.Group) && !bPCStatus)
               {
                 // Offline view in Chat window
                 ChatSession = false;
@@ -811,7 +795,7 @@ namespace CA.Main
     }
 
     // function for ContactController_GetContactMenuProperty
-    public void ContactController_GetContactMenuProperty(object sender, Components.CCustomItems.EventArgs<Contact> e)
+    public void ContactController_GetContactMenuProperty(object sender, Components.CCustomItems.EventArgs<Lorvolin.CA.OutlookIntegrationDataContracts.Contact> e)
     {
       bool enableTransfer = false;
       bool autoTransfer = true;
@@ -819,7 +803,7 @@ namespace CA.Main
       Dictionary<ContextMenuPropertyType, ItemProperty> result
         = new Dictionary<ContextMenuPropertyType, ItemProperty>();
 
-      Contact contact = e.Value1;
+      Lorvolin.CA.OutlookIntegrationDataContracts.Contact contact = e.Value1;
       if (contact == null)
         return;
 
