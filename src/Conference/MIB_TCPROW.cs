@@ -1,10 +1,11 @@
 using System.Runtime.InteropServices;
 
-namespace CA.Conference
+namespace CA
 {
     /// <summary>
     /// One row of the IPv4 TCP connection table that GetTcpTable (iphlpapi) fills. Addresses and
-    /// ports are in network byte order; the port is in the low 16 bits.
+    /// ports are in network byte order; the port is in the low 16 bits. The conference
+    /// acknowledgement and chat controllers both read it, so it lives in the CA namespace.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct MIB_TCPROW

@@ -1,6 +1,4 @@
 
-using CA.IBaseNetworkAcqAPI;
-using CA.Chat;
 
 namespace CA.NetworkDataStorage
 {
