@@ -563,7 +563,9 @@ namespace CA.CRM
                         LogfileStream.Close();
                     }
                     // FileMode.Create truncates the file, so it holds only the current call list.
-                    LogfileStream = new FileStream(strFullPath, FileMode.Create, FileAccess.Write);
+                    // The CRM application reads it meanwhile: FileShare.Read is the Windows
+                    // default that Mono does not apply to a write-only stream.
+                    LogfileStream = new FileStream(strFullPath, FileMode.Create, FileAccess.Write, FileShare.Read);
 
                     updateCallInfo();
                 }

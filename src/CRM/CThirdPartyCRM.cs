@@ -1373,6 +1373,9 @@ namespace CA.CRM
             byte[] arr = new byte[len];
 
             IntPtr ptr = Marshal.AllocHGlobal(len);
+            // The block is zeroed first: a char field is marshalled as one byte, so the second
+            // byte of each UTF-16 name character is what the block already held.
+            Marshal.Copy(arr, 0, ptr, len);
 
             // false because the freshly allocated block holds no previous structure to free.
             Marshal.StructureToPtr(obj, ptr, false);
