@@ -1151,4 +1151,213 @@ namespace CA.Conference
 
         #endregion
     }
+
+    /// <summary>
+    /// Add New Member dialog of the conference setting: a number that is not in the contacts is
+    /// typed in with a name and added to the member list being edited. OK is answered only when
+    /// the member was added.
+    /// </summary>
+    public class AddConferenceGroupMember : CABaseForm
+    {
+        #region Constructor
+        public AddConferenceGroupMember()
+        {
+            InitializeComponent();
+            InitLanguage();
+            UpdateOKButton();
+        }
+        #endregion
+
+        public override void InitLanguage()
+        {
+            base.InitLanguage();
+            this.Text = CConstant.GetInstance.CONF_CRW_ADDNEWMEMBER;
+            lblName.Text = CConstant.GetInstance.CONF_CRW_SETTINGNAME;
+            lblNumber.Text = CConstant.GetInstance.CONF_CRW_SETTINGNUM;
+            btnOK.Text = CConstant.GetInstance.BT_OK;
+            btnCancel.Text = CConstant.GetInstance.BT_CANCEL;
+        }
+
+        #region Class methods
+        private void UpdateOKButton()
+        {
+            btnOK.Enabled = !string.IsNullOrEmpty(txtNumber.Text.Trim());
+        }
+
+        private void ShowMessageBox(string Message)
+        {
+            CMessageBox msgBox = new CMessageBox();
+            msgBox.Owner = this;
+            msgBox.StartPosition = FormStartPosition.CenterParent;
+            msgBox.showMsg(Message.Trim(), CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Exclamation);
+        }
+
+        /// <summary>
+        /// The same checks as a member dropped from the contacts: not the own extension, not a
+        /// number already listed, at most 31 members. The number is kept as the member's external
+        /// phone, under the name typed in.
+        /// </summary>
+        private bool AddMember()
+        {
+            string number = txtNumber.Text.Trim();
+
+            if (CDataBuffer.strExt.Trim().Equals(number))
+            {
+                ShowMessageBox(CConstant.GetInstance.CONF_MBX_OWNEXTISNOTALLOW);
+                return false;
+            }
+
+            if (CDataBuffer.m_ConferenceData.ConferenceSettingData.IsMemberExist(number))
+            {
+                ShowMessageBox(CConstant.GetInstance.CONF_CRW_NUMBEREXIST);
+                return false;
+            }
+
+            if (CDataBuffer.m_ConferenceData.ConferenceSettingData.TotalMember() >= 31)
+            {
+                ShowMessageBox(CConstant.GetInstance.CONF_CMW_EXCEEDMEMBER);
+                return false;
+            }
+
+            clsConferenceUser user = new clsConferenceUser();
+            user.DisplayName = txtName.Text.Trim();
+            user.ExternalPhone = number;
+            user.ExtensionFlag = clsUser.EXTFLAG.OTHER;
+            user.ServerIP = CDataBuffer.strIP;
+            CDataBuffer.m_ConferenceData.ConferenceSettingData.AddMember(user);
+
+            return true;
+        }
+        #endregion
+
+        #region Control events
+        private void txtNumber_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // Only what can be dialled (digits, '*', '#') and backspace (char 8) are typed in.
+            e.Handled = !(Char.IsDigit(e.KeyChar) || e.KeyChar == '*' || e.KeyChar == '#' || e.KeyChar == 8);
+        }
+
+        private void txtNumber_TextChanged(object sender, EventArgs e)
+        {
+            UpdateOKButton();
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (AddMember())
+            {
+                this.DialogResult = DialogResult.OK;
+                this.Close();
+            }
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+        #endregion
+
+        #region Windows Form Designer generated code
+
+        private System.Windows.Forms.Label lblName;
+        private System.Windows.Forms.TextBox txtName;
+        private System.Windows.Forms.Label lblNumber;
+        private System.Windows.Forms.TextBox txtNumber;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnCancel;
+
+        private void InitializeComponent()
+        {
+            this.lblName = new System.Windows.Forms.Label();
+            this.txtName = new System.Windows.Forms.TextBox();
+            this.lblNumber = new System.Windows.Forms.Label();
+            this.txtNumber = new System.Windows.Forms.TextBox();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // lblName
+            // 
+            this.lblName.AutoSize = true;
+            this.lblName.Location = new System.Drawing.Point(12, 15);
+            this.lblName.Name = "lblName";
+            this.lblName.Size = new System.Drawing.Size(38, 13);
+            this.lblName.TabIndex = 4;
+            this.lblName.Text = "Name:";
+            // 
+            // txtName
+            // 
+            this.txtName.Location = new System.Drawing.Point(70, 12);
+            this.txtName.MaxLength = 32;
+            this.txtName.Name = "txtName";
+            this.txtName.Size = new System.Drawing.Size(190, 20);
+            this.txtName.TabIndex = 0;
+            // 
+            // lblNumber
+            // 
+            this.lblNumber.AutoSize = true;
+            this.lblNumber.Location = new System.Drawing.Point(12, 41);
+            this.lblNumber.Name = "lblNumber";
+            this.lblNumber.Size = new System.Drawing.Size(47, 13);
+            this.lblNumber.TabIndex = 5;
+            this.lblNumber.Text = "Number:";
+            // 
+            // txtNumber
+            // 
+            this.txtNumber.Location = new System.Drawing.Point(70, 38);
+            this.txtNumber.MaxLength = 32;
+            this.txtNumber.Name = "txtNumber";
+            this.txtNumber.Size = new System.Drawing.Size(190, 20);
+            this.txtNumber.TabIndex = 1;
+            this.txtNumber.TextChanged += new System.EventHandler(this.txtNumber_TextChanged);
+            this.txtNumber.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtNumber_KeyPress);
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(104, 70);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
+            this.btnOK.TabIndex = 2;
+            this.btnOK.Text = "OK";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.Location = new System.Drawing.Point(185, 70);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 3;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // AddConferenceGroupMember
+            // 
+            this.AcceptButton = this.btnOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(235)))), ((int)(((byte)(235)))), ((int)(((byte)(235)))));
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(274, 105);
+            this.Controls.Add(this.lblName);
+            this.Controls.Add(this.txtName);
+            this.Controls.Add(this.lblNumber);
+            this.Controls.Add(this.txtNumber);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "AddConferenceGroupMember";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Add New Member";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
 }

@@ -1,0 +1,102 @@
+// Moves to tests/CA.Tests/ when src/Conference leaves the Remove list of src/CA.csproj: until then CA.dll has no clsConferenceAckController.
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using CA.Conference;
+using CA.Main;
+using Xunit;
+
+namespace CA.Tests
+{
+    public class ConferenceTests
+    {
+        // Two clients on this machine: 202 asks to join the conference that 201 started, 201
+        // accepts and tells 202 what to dial.
+        [Fact]
+        public void JoinRequestReachesTheInitiatorAndItsAnswerComesBack()
+        {
+            string ext = CDataBuffer.strExt;
+            string ip = CDataBuffer.strIP;
+            int port = CDataBuffer.iConfAckPort;
+            CDataBuffer.strIP = "127.0.0.1";
+
+            CDataBuffer.strExt = "201";
+            CDataBuffer.iConfAckPort = 0;
+            clsConferenceAckController initiator = new clsConferenceAckController();
+            int initiatorPort = CDataBuffer.iConfAckPort;
+
+            CDataBuffer.strExt = "202";
+            CDataBuffer.iConfAckPort = 0;
+            clsConferenceAckController member = new clsConferenceAckController();
+            int memberPort = CDataBuffer.iConfAckPort;
+
+            clsConferenceCommToken request = null;
+            clsConferenceCommToken response = null;
+            // The member also hears of its own request once the connection to 201 is up.
+            // A copy, as the main window takes: the controller keeps the token it raised.
+            initiator.OnMessageReceived += (s, e) => request = new clsConferenceCommToken(e.Value1);
+            member.OnMessageReceived += (s, e) =>
+            {
+                if (e.Value1.MessageType == clsConferenceCommToken.CommunicationType.JoinResponse)
+                    response = e.Value1;
+            };
+            try
+            {
+                clsConferenceCommToken join = new clsConferenceCommToken();
+                join.ClientIP = initiator.GetCurrentPCIPAddress();
+                join.ClientPort = initiatorPort;
+                join.OwnExtension = "202";
+                join.TokenExtension = "201";
+                join.TokenIP = member.GetCurrentPCIPAddress();
+                join.TokenPort = memberPort;
+                join.RequestInfo.GroupNo = 3;
+                join.MessageType = clsConferenceCommToken.CommunicationType.JoinRequest;
+                join.Result = clsConferenceCommToken.ResultType.OK;
+                member.SendMessage(join);
+
+                Assert.True(PumpUntil(() => request != null));
+                Assert.Equal(clsConferenceCommToken.CommunicationType.JoinRequest, request.MessageType);
+                Assert.Equal(clsConferenceCommToken.RequestorType.Initiator, request.Requestor);
+                Assert.Equal("202", request.TokenExtension);
+
+                request.MessageType = clsConferenceCommToken.CommunicationType.JoinResponse;
+                request.Result = clsConferenceCommToken.ResultType.OK;
+                request.MakeCallString = "88*1234#";
+                request.OwnExtension = "201";
+                request.GroupID = 3;
+                request.GroupName = "Sales";
+                initiator.SendMessage(request);
+
+                Assert.True(PumpUntil(() => response != null));
+                Assert.Equal(clsConferenceCommToken.CommunicationType.JoinResponse, response.MessageType);
+                Assert.Equal(clsConferenceCommToken.ResultType.OK, response.Result);
+                Assert.Equal("88*1234#", response.MakeCallString);
+                Assert.Equal(3, response.GroupID);
+                Assert.Equal("Sales", response.GroupName);
+            }
+            finally
+            {
+                member.StopService();
+                member.Dispose();
+                initiator.StopService();
+                initiator.Dispose();
+                CDataBuffer.strExt = ext;
+                CDataBuffer.strIP = ip;
+                CDataBuffer.iConfAckPort = port;
+            }
+        }
+
+        // The controllers hand their events to this thread through its message loop.
+        private static bool PumpUntil(Func<bool> condition)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                Application.DoEvents();
+                if (condition())
+                    return true;
+                Thread.Sleep(25);
+            }
+            return false;
+        }
+    }
+}
