@@ -306,7 +306,7 @@ namespace CA.CallControl
 
                 if (strCalledNum != null && strCalledNum != "")
                 {
-                    string strMasterExt = this.GetSxdpMasterExtension(strCalledNum);
+                    string strMasterExt = GetSxdpMasterExtension(strCalledNum);
                     //IPマスタ設定されている場合は、AscIDNoが変更になったら、Mail登録情報を再登録できるようにする。
                     if ((!row["dcCallExtension"].ToString().Equals(strCalledNum)) && (strMasterExt != row["dcCallExtension"].ToString()))
                     {
@@ -490,7 +490,7 @@ namespace CA.CallControl
 
                                     if (result)
                                     {
-                                        dl(this, new EventArgs());
+                                        UpdateMissCall(this, new EventArgs());
                                     }
 
                                     bICDIncomingCall = null;
@@ -500,7 +500,7 @@ namespace CA.CallControl
 
                             else
                             {
-                                dl(this, new EventArgs());
+                                UpdateMissCall(this, new EventArgs());
                             }
                         }
 
