@@ -11,7 +11,6 @@ using Microsoft.Win32;
 
 using Components.CDialog;
 using CA.Main;
-using CA.Chat;
 using LoggerIF;
 
 namespace CA.CRM
