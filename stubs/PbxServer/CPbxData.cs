@@ -52,6 +52,17 @@ namespace PbxServer
         public bool Chat;
     }
 
+    /// <summary>
+    /// One agent of an incoming-call (ICD) group, by the group's dialling number, and whether it
+    /// is logged in to that group.
+    /// </summary>
+    class CAgent
+    {
+        public string Group;
+        public string Extension;
+        public bool LoggedIn;
+    }
+
     class COtherServer
     {
         public int AscId;
@@ -83,6 +94,9 @@ namespace PbxServer
         public List<CNamedNumber> VMGroupMembers = new List<CNamedNumber>();
         public List<CNamedNumber> UMGroups = new List<CNamedNumber>();
         public List<CNamedNumber> UMGroupMembers = new List<CNamedNumber>();
+        public List<CNamedNumber> ICDGroups = new List<CNamedNumber>();
+        public List<CAgent> Agents = new List<CAgent>();
+        public int TimeServiceMode;
         public List<CCos> Coses = new List<CCos>();
         public List<CNamedNumber> ParkAreas = new List<CNamedNumber>();
         public List<COtherServer> OtherServers = new List<COtherServer>();
@@ -97,6 +111,7 @@ namespace PbxServer
             data.ServerId = Attr(root, "serverId", data.ServerId);
             data.ServerPassword = Attr(root, "serverPassword", data.ServerPassword);
             data.PbxType = (CDataStrucMain.PBXType)Enum.Parse(typeof(CDataStrucMain.PBXType), Attr(root, "pbxType", data.PbxType.ToString()));
+            data.TimeServiceMode = Int(root, "timeServiceMode");
             foreach (XElement group in root.Elements("extensionGroup"))
             {
                 data.ExtensionGroups.Add(Named(group));
@@ -150,6 +165,18 @@ namespace PbxServer
                     data.UMGroupMembers.Add(member);
                 }
             }
+            foreach (XElement group in root.Elements("icdGroup"))
+            {
+                data.ICDGroups.Add(Named(group));
+                foreach (XElement m in group.Elements("member"))
+                {
+                    CAgent agent = new CAgent();
+                    agent.Group = Attr(group, "number", "");
+                    agent.Extension = Attr(m, "device", "");
+                    agent.LoggedIn = Attr(m, "loggedIn", "false") == "true";
+                    data.Agents.Add(agent);
+                }
+            }
             foreach (XElement c in root.Elements("cos"))
             {
                 CCos cos = new CCos();
@@ -183,12 +210,14 @@ namespace PbxServer
         }
 
         /// <summary>
-        /// Writes the extensions' settings and the stored lists back into the data file.
+        /// Writes the extensions' settings, the time service mode and the stored lists back into
+        /// the data file.
         /// </summary>
         public void Save()
         {
             XDocument doc = XDocument.Load(FileName);
             XElement root = doc.Root;
+            root.SetAttributeValue("timeServiceMode", TimeServiceMode);
             foreach (XElement e in root.Elements("extensionGroup").Elements("extension"))
             {
                 CExtension ext = FindExtension(Attr(e, "number", ""));

@@ -230,6 +230,27 @@ namespace PbxServer
                 Drop(call, party);
             });
 
+            // The call parked at the park area's device is taken by the extension.
+            On("ParkRetrieve", (s, r) =>
+            {
+                string ext = r.Arg<string>("ext");
+                CNamedNumber area = m_Data.ParkAreas.FirstOrDefault(a => a.No == r.Arg<int>("parkArea"));
+                CCall call = area == null ? null : m_Calls.FirstOrDefault(c => c.Party("P" + area.Number) != null && c.Party(ext) == null);
+                ReplyResult(s, r, call != null && m_Data.FindExtension(ext) != null);
+                if (call == null || m_Data.FindExtension(ext) == null)
+                    return;
+                Divert(call, call.Party("P" + area.Number), ext);
+                Answer(call, call.Party(ext), E.EventCause.EC_CallPickup);
+            });
+
+            // The toll restriction level (1-8) of the extension's call changes.
+            On("TollChange", (s, r) =>
+            {
+                CCall call = FindCall(r.Arg<string>("callId"));
+                int level = r.Arg<int>("trsLevel");
+                ReplyResult(s, r, call != null && call.Party(r.Arg<string>("ext")) != null && level >= 1 && level <= 8);
+            });
+
             // An arriving call goes on to dest.
             On("RedirectCall", (s, r) =>
             {
@@ -313,10 +334,18 @@ namespace PbxServer
 
         /// <summary>
         /// The extension dials dest: originated, then delivered at dest (an extension or an
-        /// outside number), or failed when dest is empty, itself or busy.
+        /// outside number), or failed when dest is empty, itself or busy. The system speed dial
+        /// code (feature 6) followed by a 3-digit speed dial number dials that speed dial's
+        /// number; an unknown speed dial fails.
         /// </summary>
         private void Dial(CCall call, string ext, string dest)
         {
+            CNamedNumber speedDialCode = m_Data.Features.FirstOrDefault(f => f.No == 6);
+            if (speedDialCode != null && speedDialCode.Number.Length > 0 && dest != null && dest.Length == speedDialCode.Number.Length + 3 && dest.StartsWith(speedDialCode.Number))
+            {
+                CNamedNumber speedDial = m_Data.SpeedDials.FirstOrDefault(x => x.No.ToString("000") == dest.Substring(speedDialCode.Number.Length));
+                dest = speedDial == null ? string.Empty : speedDial.Number;
+            }
             call.Called = dest;
             call.Party(ext).State = PartyState.Connected;
             E.OriginatedEvent o = Blank<E.OriginatedEvent>();

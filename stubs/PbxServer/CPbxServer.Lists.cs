@@ -1,4 +1,4 @@
-// Stand-in for the phone system: its lists (extensions, groups, trunks, speed dials, features, voice mail, classes of service, locations) and the extension settings.
+// Stand-in for the phone system: its lists (extensions, groups, trunks, speed dials, features, voice mail, classes of service, locations), the time service and the extension settings.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +30,33 @@ namespace PbxServer
                 // The lowest CTI version that the client takes for a current phone system.
                 reply.ctiVersion = "5.003";
                 Reply(s, r, reply);
+            });
+
+            On("GetTimeService", (s, r) =>
+            {
+                CDataStrucPBXControl.GetTimeService reply = Ok<CDataStrucPBXControl.GetTimeService>();
+                reply.mode = m_Data.TimeServiceMode;
+                Reply(s, r, reply);
+            });
+
+            // Saves the mode (0 day, 1 night, 2 lunch, 3 break) and tells every client.
+            On("SetTimeService", (s, r) =>
+            {
+                int mode = r.Arg<int>("mode");
+                bool ok = mode >= 0 && mode <= 3;
+                if (ok)
+                {
+                    m_Data.TimeServiceMode = mode;
+                    m_Data.Save();
+                }
+                ReplyResult(s, r, ok);
+                if (!ok)
+                    return;
+                CDataStrucPBXEvent.SystemDataChangedEvent e = new CDataStrucPBXEvent.SystemDataChangedEvent();
+                e.changedType = CDataStrucMain.SystemDataChangedType.SystemData;
+                e.systemData = CDataStrucMain.SystemDataType.ServiceStatusLockButton;
+                foreach (CSession other in m_Sessions.Where(x => x.Extension != null))
+                    SendEvent(other, "SystemDataChanged", e);
             });
 
             On("GetFeatureList", (s, r) =>
@@ -187,9 +214,8 @@ namespace PbxServer
             });
 
             // One site: every phone and outside line is at location 1. GetPbxNumber,
-            // GetCentralizedVMList, GetAllSxdpMaster and GetAgentLoginStatus find nothing in the
-            // data (no network number, no centralized voice mail, no slave phones, no incoming-call
-            // groups) and get the empty answer.
+            // GetCentralizedVMList and GetAllSxdpMaster find nothing in the data (no network
+            // number, no centralized voice mail, no slave phones) and get the empty answer.
             On("GetDeviceLocation", (s, r) =>
             {
                 CExtension ext = m_Data.FindExtension(r.Arg<string>("ext"));
@@ -344,6 +370,12 @@ namespace PbxServer
                 ext.ExtFwdStatus = r.Arg<bool>("extStatus");
                 m_Data.Save();
                 ReplyResult(s, r, true);
+                CDataStrucPBXEvent.SystemDataChangedEvent e = new CDataStrucPBXEvent.SystemDataChangedEvent();
+                e.changedType = CDataStrucMain.SystemDataChangedType.DeviceData;
+                e.deviceData = CDataStrucMain.DeviceDatatype.ForwardDND;
+                e.dialingNumber = ext.Number;
+                foreach (CSession other in m_Sessions.Where(x => x.Extension != null))
+                    SendEvent(other, "SystemDataChanged", e);
             });
 
             On("GetExtDevData", (s, r) =>

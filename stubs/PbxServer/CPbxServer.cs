@@ -68,6 +68,7 @@ namespace PbxServer
             m_Data = data;
             AddLoginHandlers();
             AddListHandlers();
+            AddICDGroupHandlers();
             AddServerHandlers();
             AddCallHandlers();
         }
@@ -198,7 +199,7 @@ namespace PbxServer
             "GetSupervisorReport", "BusyOverride", "ListenIn", "ParkRetrieve", "RedirectCall", "TakeOver",
             "DeleteMessageWaiting", "LeaveMessageWaiting", "ICDGroupLogin", "ICDGroupLogout", "SetWrapUp", "CancelWrapUp",
             "StartMonitorICDGroup", "SetCAServerFunctionList", "SetCAServerFunctionName", "SetCAServerUserProfile",
-            "SetExchangeScheduleKeywordList", "StartMonitor", "GetTimeService"
+            "SetExchangeScheduleKeywordList", "StartMonitor", "GetTimeService", "SetTimeService", "TollChange"
         };
 
         private void Reply(CSession session, CstaMessage request, object data)

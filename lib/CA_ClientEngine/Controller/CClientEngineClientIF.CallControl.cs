@@ -133,6 +133,22 @@ namespace ClientEngine.Controller
         }
 
         /// <summary>
+        /// Takes the call parked at park area parkArea to extension.
+        /// </summary>
+        public static bool ParkRetrieve(string extension, int parkArea)
+        {
+            return Request("ParkRetrieve", OwnServer, 0, "ext", extension, "parkArea", parkArea);
+        }
+
+        /// <summary>
+        /// Changes the toll restriction (TRS) level of extension's call callId to trsLevel.
+        /// </summary>
+        public static bool TollChange(string extension, string callId, int trsLevel)
+        {
+            return Request("TollChange", OwnServer, 0, "ext", extension, "callId", callId, "trsLevel", trsLevel);
+        }
+
+        /// <summary>
         /// Sends an arriving call on to dest: the call callId when byCallId, else the calls
         /// that ring at extension.
         /// </summary>

@@ -25,6 +25,14 @@ namespace ClientEngine.Controller
             return Request("GetTimeService", OwnServer, 0, "tenantNo", tenantNo);
         }
 
+        /// <summary>
+        /// Sets the time service mode of the tenant (0 day, 1 night, 2 lunch, 3 break).
+        /// </summary>
+        public static bool SetTimeService(int tenantNo, int mode)
+        {
+            return Request("SetTimeService", OwnServer, 0, "tenantNo", tenantNo, "mode", mode);
+        }
+
         public static bool GetFeatureList()
         {
             return GetFeatureList(OwnServer, 0);
