@@ -33,6 +33,7 @@ namespace Lorvolin.CA.OutlookIntegrationDataContracts
         /// </summary>
         LocalContact = 0,
         Contact = LocalContact,
+        Personal = LocalContact,
         /// <summary>
         /// A common contact of the CA server (CAContactType.Common).
         /// </summary>
@@ -42,6 +43,7 @@ namespace Lorvolin.CA.OutlookIntegrationDataContracts
         /// A My List contact (CAContactType.MYList), also when a supervisor imports it.
         /// </summary>
         MyList = 5,
+        MYList = MyList,
         Custom = MyList,
         SupervisorMyContact = MyList,
         /// <summary>

@@ -4,6 +4,7 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using ConnectionState = Lorvolin.CA.OutlookIntegrationDataContracts.ConnectionState;
 
 namespace CA.Outlook
 {

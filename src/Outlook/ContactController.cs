@@ -11,6 +11,7 @@ using System.Text;
 
 namespace CA.Outlook
 {
+    using Contact = Lorvolin.CA.OutlookIntegrationDataContracts.Contact;
     public class ContactController : IContactController
     {
         private OIAPI OIAPI;

@@ -6,6 +6,7 @@ using System.Data;
 
 namespace CA.Outlook
 {
+	using Contact = Lorvolin.CA.OutlookIntegrationDataContracts.Contact;
 	//summary
 	//1.Contact controller interface of CA Outlook Extension system.
 	//  All attributes of Contact is retrieved.
