@@ -65,6 +65,8 @@ namespace CA.Chat
             ChatController.ChatControllerErrorCode retVal;
 
             string IP = GetCurrentPCIPAddress();
+            CCAChatDataManager.GetInstance.CurrentUserName = CA.Common.CContactName.GetInstance.GetContactNameInPriority(CDataBuffer.strExt, CA.Common.CContactName.PriorityType.Chat, CDataBuffer.strIP, CDataBuffer.intPBXPort);
+            CCAChatDataManager.GetInstance.IsCAServerSupported = CDataBuffer.boIsServerMode;
             // The chat port is passed by reference, so the engine may change
             // CDataBuffer.iChatPort; the registration below uses the value after this call.
             retVal = m_ChatController.InitializeChatController(CDataBuffer.strExt, IP, ref CDataBuffer.iChatPort, 4, CCAChatDataManager.GetInstance.IsCAServerSupported,
@@ -80,7 +82,7 @@ namespace CA.Chat
             //subscribe message recieve envet
             m_ChatController.MessageRecieveEvent += new ChatController.MessageRecieve(ChatController_MessageRecieveEvent);
 
-            CA.ClientEngine.Controller.CClientEngineClientIF.SetCAIPAddress(CDataBuffer.strExt, IP, CDataBuffer.iChatPort);
+            ClientEngine.Controller.CClientEngineClientIF.SetCAIPAddress(CDataBuffer.strExt, IP, CDataBuffer.iChatPort);
 
             return true;
         }
@@ -536,7 +538,7 @@ namespace CA.Chat
                 int NbOfEntries = Marshal.ReadInt32(tcpTableRecordsPtr);
 
                 IntPtr currentTcpRowPtr = tcpTableRecordsPtr;
-                currentTcpRowPtr = (IntPtr)((int)currentTcpRowPtr + 4);
+                currentTcpRowPtr = (IntPtr)((long)currentTcpRowPtr + 4);
 
                 MIB_TCPROW[] mibRows = new MIB_TCPROW[NbOfEntries];
 
@@ -545,7 +547,7 @@ namespace CA.Chat
                 for (int i = 0; i < NbOfEntries; i++)
                 {
                     mibRows[i] = (MIB_TCPROW)Marshal.PtrToStructure(currentTcpRowPtr, typeof(MIB_TCPROW));
-                    currentTcpRowPtr = (IntPtr)((int)currentTcpRowPtr + sizeofMIB_TCPROW);
+                    currentTcpRowPtr = (IntPtr)((long)currentTcpRowPtr + sizeofMIB_TCPROW);
                 }
 
                 return mibRows;
