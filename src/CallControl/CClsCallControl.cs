@@ -5,16 +5,12 @@ using System.Diagnostics;
 using System.Timers;
 using System.Web.UI;
 using System.Windows.Forms;
-using ClientEngine.API;
 using ClientEngine.DataStructure;
 using CA.CRM;
 using GlobalData;
-using Languages;
 using LoggerIF;
 using CA.DataBase;
-using CA.Feature;
 using CA.Main;
-using CA.Conferencing;
 using Components.CDialog;
 using Components.CCustomItems;
 
@@ -63,6 +59,25 @@ namespace CA.CallControl
         private UTPhoneDelayHandler _utPhoneDelayHandler;
 
         private static EventHandler<EventArgs<CDataStrucCallStatusEvent.ConnectionClearedEvent>> connectionClearedHandler;
+
+        /// <summary>
+        /// The conference calls of the conference data, as the main window reaches them.
+        /// </summary>
+        public static CA.DataAccess.clsConferenceCallData ConfCallData
+        {
+            get { return CDataBuffer.m_ConferenceData.ConferenceCallData; }
+        }
+
+        /// <summary>
+        /// The engine requests the main window sends through the call control.
+        /// </summary>
+        public static class clientEngine
+        {
+            public static bool ClearConnection(string extension, int device, string callId, ref int reqId)
+            {
+                return ClientEngine.Controller.CClientEngineClientIF.ClearConnection(extension, device, callId, ref reqId);
+            }
+        }
 
         #endregion
 

@@ -166,9 +166,10 @@ namespace CA.ExtensionSetting
                         column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                         break;
                     // Filler column with Fill sizing that absorbs spare width; it has no data
-                    // binding and cannot be sorted.
+                    // binding and cannot be sorted. It starts at the smallest width a column
+                    // takes (a width below MinimumWidth throws).
                     case (int)ExtensionSettingColumnList.Blank:
-                        column.Width = 0;
+                        column.Width = column.MinimumWidth;
                         column.SortMode = DataGridViewColumnSortMode.NotSortable;
                         column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                         break;
@@ -624,9 +625,12 @@ namespace CA.ExtensionSetting
 							_setExtensionSettingData.RegisterRequest(new SetFwdDnd(CDataBuffer.OwnServerAscId, fwdDndInfo));
 						}
 
-						// False advances the progress bar one step instead of starting its timer;
-						// unlike the other actions, no StartExecuteRequest call follows here.
-						InitProgressbar(false);
+						// The dialog's own request is not a reply the screen waits for (it is not a
+						// user data request), so the queue is started here as for the other actions.
+						if (_setExtensionSettingData.StartExecuteRequest() != State.Fail)
+						{
+							InitProgressbar(false);
+						}
 					}
 
                     if (newSetting != null)
@@ -1381,6 +1385,13 @@ namespace CA.ExtensionSetting
 					type = ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.NoAnsInt;
 					break;
 				default:
+					// The table holds the type as the enum names itself, which may be any name of
+					// the value (e.g. "FwdBusy" for a busy forward).
+					ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType parsed;
+					if (Enum.TryParse(data, out parsed))
+					{
+						type = parsed;
+					}
 					break;
 			}
 
@@ -1412,6 +1423,13 @@ namespace CA.ExtensionSetting
 					type = ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.NoAnsExt;
 					break;
 				default:
+					// The table holds the type as the enum names itself, which may be any name of
+					// the value (e.g. "FwdBusy" for a busy forward).
+					ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType parsed;
+					if (Enum.TryParse(data, out parsed))
+					{
+						type = parsed;
+					}
 					break;
 			}
 
@@ -1708,9 +1726,9 @@ namespace CA.ExtensionSetting
 			try
 			{
                 // Defaults used when nothing is saved: identity order and fixed widths, Blank
-                // width 0.
+                // at the smallest column width (5).
                 string displayIndex = "0,1,2,3,4,5,6,7,8,9";
-                string columnWidth  = "80,120,140,140,100,80,90,140,115,0";
+                string columnWidth  = "80,120,140,140,100,80,90,140,115,5";
 
                 string[] size = new string[NUMBER_OF_COLUMNS];
                 string[] temp = new string[NUMBER_OF_COLUMNS];
