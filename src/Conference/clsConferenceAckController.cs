@@ -4,6 +4,7 @@ using System.Net;
 using System.Windows.Forms;
 using LoggerIF;
 using TALVINIX.Shared.ChatEngine;
+using CA.Chat;
 using CA.DataAccess;
 using System.Net.Sockets;
 using CA.Main;
