@@ -1,7 +1,4 @@
-using CLINETWORKLib;
 
-using CA.IBaseNetworkAcqAPI;
-using CA.Chat;
 
 namespace CA.NetworkDataStorage
 {
