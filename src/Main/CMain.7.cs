@@ -427,10 +427,10 @@ namespace CA.Main
                                 // and the comparison is done on the string forms of both values.
                                 if (strExtension.Equals(result.listCALoginState[0].kmeExtNumber.ToString()) == true)
                                 {
-                                    // Any CA type other than the exact string "logout" counts as
-                                    // logged in and enables Start Chat. The same flag is sent to
-                                    // the console when one exists.
-                                    if (result.listCALoginState[0].kmeCaType.ToString() != "logout")
+                                    // Any CA state other than logged out counts as logged in
+                                    // and enables Start Chat. The same flag is sent to the
+                                    // console when one exists.
+                                    if (result.listCALoginState[0].kmeCaType != CDataStrucMain.ExtensionStatus.LOGOUT)
                                     {
                                         ((CCallControl)htActiveCalls[strDialerCallID]).UpdateStartChatButton(true);
                                         if (this.myConsole != null)
