@@ -216,5 +216,10 @@ namespace CA.Main
         /// come from fields of CMain.
         /// </summary>
         private delegate void StartTapiSrv();
+        /// <summary>
+        /// An event handler run again on the window's thread through BeginInvoke, with its sender
+        /// and arguments.
+        /// </summary>
+        private delegate void GenericEventHandlerWithArgs(object sender, System.EventArgs e);
     }
 }
