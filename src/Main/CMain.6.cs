@@ -632,7 +632,7 @@ namespace CA.Main
             {
                 MinimizeHandler();
             }
-            else if (newNotifyIcon.Visible == true && this.WindowState == FormWindowState.Normal)//r3145
+            else if (newNotifyIcon != null && newNotifyIcon.Visible == true && this.WindowState == FormWindowState.Normal)//r3145
             {
                 restoreFromSysTray();
             }
