@@ -63,6 +63,20 @@ namespace PbxServer
         public bool LoggedIn;
     }
 
+    /// <summary>
+    /// One conference group: its number, name, call mode and the members it calls. Initiator
+    /// (the extension that started it) and Pin are set while a conference runs in it.
+    /// </summary>
+    class CConfGroup
+    {
+        public int No;
+        public string Name;
+        public CDataStrucMain.GroupCallMode Mode;
+        public List<string> Members = new List<string>();
+        public string Initiator;
+        public string Pin;
+    }
+
     class COtherServer
     {
         public int AscId;
@@ -100,6 +114,7 @@ namespace PbxServer
         public List<CCos> Coses = new List<CCos>();
         public List<CNamedNumber> ParkAreas = new List<CNamedNumber>();
         public List<COtherServer> OtherServers = new List<COtherServer>();
+        public List<CConfGroup> ConfGroups = new List<CConfGroup>();
         public Dictionary<string, object> Lists = new Dictionary<string, object>();
 
         public static CPbxData Load(string fileName)
@@ -199,6 +214,15 @@ namespace PbxServer
                 server.Name = Attr(s, "name", "");
                 server.Password = Attr(s, "password", "");
                 data.OtherServers.Add(server);
+            }
+            foreach (XElement g in root.Elements("confGroup"))
+            {
+                CConfGroup group = new CConfGroup();
+                group.No = Int(g, "no");
+                group.Name = Attr(g, "name", "");
+                group.Mode = (CDataStrucMain.GroupCallMode)Enum.Parse(typeof(CDataStrucMain.GroupCallMode), Attr(g, "mode", "CONFERENCE"));
+                group.Members = Attr(g, "members", "").Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                data.ConfGroups.Add(group);
             }
             XElement lists = root.Element("lists");
             if (lists != null)

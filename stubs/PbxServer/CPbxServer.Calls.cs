@@ -27,11 +27,17 @@ namespace PbxServer
         public bool Outside;
     }
 
+    /// <summary>
+    /// A call between its parties. A call that a conference group made to one of its members
+    /// carries the group's number, and how that member takes part (Flow).
+    /// </summary>
     class CCall
     {
         public string Id;
         public string Calling;
         public string Called;
+        public int ConfGroupNo;
+        public CDataStrucMain.ConfFlowStatus Flow = CDataStrucMain.ConfFlowStatus.NORMAL;
         public List<CParty> Parties = new List<CParty>();
 
         public CParty Party(string device)
@@ -328,6 +334,7 @@ namespace PbxServer
             E.ServiceInitiatedEvent e = Blank<E.ServiceInitiatedEvent>();
             e.initiatedConnectCallID = call.Id;
             e.callStatus = E.CallStatus.OffHook;
+            e.confGroupNo = call.ConfGroupNo;
             SendEvent(ext, "CallStatusServiceInitiated", e);
             LineStatusChanged(new List<string> { ext });
         }
@@ -336,10 +343,17 @@ namespace PbxServer
         /// The extension dials dest: originated, then delivered at dest (an extension or an
         /// outside number), or failed when dest is empty, itself or busy. The system speed dial
         /// code (feature 6) followed by a 3-digit speed dial number dials that speed dial's
-        /// number; an unknown speed dial fails.
+        /// number; an unknown speed dial fails. The conference code starts a conference instead
+        /// (DialConference), or fails.
         /// </summary>
         private void Dial(CCall call, string ext, string dest)
         {
+            if (IsConferenceCode(dest))
+            {
+                if (DialConference(call, ext, dest))
+                    return;
+                dest = string.Empty;
+            }
             CNamedNumber speedDialCode = m_Data.Features.FirstOrDefault(f => f.No == 6);
             if (speedDialCode != null && speedDialCode.Number.Length > 0 && dest != null && dest.Length == speedDialCode.Number.Length + 3 && dest.StartsWith(speedDialCode.Number))
             {
@@ -352,9 +366,10 @@ namespace PbxServer
             o.originConCallID = call.Id;
             o.callStatus = E.CallStatus.Ringing;
             o.calledDevice = dest;
+            o.confGroupNo = call.ConfGroupNo;
             SendEvent(ext, "CallStatusOriginated", o);
             CExtension target = m_Data.FindExtension(dest);
-            bool busy = target != null && m_Calls.Any(c => c != call && c.Party(dest) != null && c.Party(dest).State != PartyState.Held);
+            bool busy = target != null && m_Calls.Any(c => c != call && (c.ConfGroupNo == 0 || c.ConfGroupNo != call.ConfGroupNo) && c.Party(dest) != null && c.Party(dest).State != PartyState.Held);
             if (string.IsNullOrEmpty(dest) || dest == ext || busy)
             {
                 E.FailedEvent f = Blank<E.FailedEvent>();
@@ -385,6 +400,7 @@ namespace PbxServer
             d.callingDevice = call.Calling;
             d.calledDevice = call.Called;
             d.eventCause = cause;
+            d.confGroupNo = call.ConfGroupNo;
             SendToParties(call, "CallStatusDelivered", d);
             LineStatusChanged(Devices(call));
         }
@@ -400,13 +416,14 @@ namespace PbxServer
             e.callingDevice = call.Calling;
             e.calledDevice = call.Called;
             e.eventCause = cause;
+            e.confGroupNo = call.ConfGroupNo;
             SendToParties(call, "CallStatusEstablished", e);
             LineStatusChanged(Devices(call));
         }
 
         /// <summary>
         /// A party leaves. A call left with one party ends for that party too, unless the call
-        /// waits at a park number.
+        /// waits at a park number. The conference of a group ends with its last call.
         /// </summary>
         private void Drop(CCall call, CParty party)
         {
@@ -423,6 +440,8 @@ namespace PbxServer
                     call.Parties.Remove(rest);
                 }
                 m_Calls.Remove(call);
+                if (call.ConfGroupNo != 0 && !m_Calls.Any(c => c.ConfGroupNo == call.ConfGroupNo))
+                    EndConference(call.ConfGroupNo);
             }
             LineStatusChanged(devices);
         }

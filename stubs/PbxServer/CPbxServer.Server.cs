@@ -1,4 +1,4 @@
-// Stand-in for the CA server: user profiles, common contacts, stored lists, the other servers of the network, the licence (always refused) and the conference groups.
+// Stand-in for the CA server: user profiles, common contacts, stored lists, the other servers of the network, the network departments, the licence (always refused) and the conference group monitor.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -88,6 +88,20 @@ namespace PbxServer
                 Reply(s, r, reply);
             });
 
+            // The departments are the extension groups; each contact is in its extension's group.
+            On("GetCAServerNetworkDepartment", (s, r) =>
+            {
+                S.GetCAServerNetworkDepartment reply = Ok<S.GetCAServerNetworkDepartment>();
+                foreach (CNamedNumber g in m_Data.ExtensionGroups)
+                {
+                    S.ServerDepartment one = new S.ServerDepartment();
+                    one.departmentName = g.Name;
+                    one.iLocation = g.No;
+                    reply.serverDepartmentList.Add(one);
+                }
+                Reply(s, r, reply);
+            });
+
             On("GetCAServerDialModification", (s, r) =>
             {
                 S.GetCAServerDialModification reply = Ok<S.GetCAServerDialModification>();
@@ -146,18 +160,16 @@ namespace PbxServer
                 Reply(s, r, reply);
             });
 
-            On("StartConfGroupMonitor", (s, r) => ReplyConfGroup(s, r));
-            On("StopConfGroupMonitor", (s, r) => ReplyConfGroup(s, r));
-            On("SetConfGroupFunctionList", (s, r) => ReplyConfGroup(s, r));
-            On("SetConfGroupFlowStatus", (s, r) => ReplyConfGroup(s, r));
+            On("StartConfGroupMonitor", (s, r) => ReplyConfGroup(s, r, true));
+            On("StopConfGroupMonitor", (s, r) => ReplyConfGroup(s, r, true));
             On("DeleteMissedCall", (s, r) => { });
             On("GetCAServerLdapInfo", (s, r) => Reply(s, r, Ok<S.LdapInfoListResult>()));
         }
 
-        private void ReplyConfGroup(CSession session, CstaMessage request)
+        private void ReplyConfGroup(CSession session, CstaMessage request, bool success)
         {
             PBXEventArgs reply = new PBXEventArgs();
-            SetResult(reply, true);
+            SetResult(reply, success);
             Reply(session, request, reply);
         }
 
@@ -211,6 +223,7 @@ namespace PbxServer
                 profile.phoneOffice = ext.Number;
                 profile.contactName = ext.Name;
                 profile.firstName = ext.Name;
+                profile.nwkDepartmentNo = ext.Group;
                 foreach (FieldInfo field in typeof(S.GetCAServerUserProfile).GetFields().Where(f => f.Name.StartsWith("bl") && f.FieldType == typeof(bool)))
                     field.SetValue(profile, true);
                 foreach (FieldInfo field in typeof(S.GetCAServerUserProfile).GetFields().Where(f => f.FieldType == typeof(string) && f.GetValue(profile) == null))

@@ -69,6 +69,7 @@ namespace PbxServer
             AddLoginHandlers();
             AddListHandlers();
             AddICDGroupHandlers();
+            AddConfGroupHandlers();
             AddServerHandlers();
             AddCallHandlers();
         }

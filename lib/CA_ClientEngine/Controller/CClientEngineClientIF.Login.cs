@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using ClientEngine.DataStructure;
 using ClientEngine.UserInfoManager;
@@ -27,12 +28,21 @@ namespace ClientEngine.Controller
 
         /// <summary>
         /// Logs this client in to another CA server of the network under association assocId;
-        /// the result comes as a CALogin reply.
+        /// the result comes as a CALogin reply. A server that cannot be reached is answered as
+        /// one that does not reply: the login times out.
         /// </summary>
         public static bool CAServerLogin(string password, CDataStrucMain.AppTitle appTitle, string ipAddress, int portNo, string version, int assocId, int reqId)
         {
             if (!Connect(assocId, ipAddress, portNo, string.Empty))
-                return false;
+            {
+                CPendingRequest waiting = new CPendingRequest();
+                waiting.Name = "CALogin";
+                waiting.AscId = assocId;
+                waiting.SentAt = DateTime.UtcNow;
+                lock (s_Pending)
+                    s_Pending[reqId > 0 ? reqId : NewReqId()] = waiting;
+                return true;
+            }
             return Request("CAServerLogin", assocId, reqId, "password", password, "appTitle", appTitle, "version", version);
         }
 

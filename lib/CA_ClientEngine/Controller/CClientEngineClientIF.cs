@@ -339,8 +339,9 @@ namespace ClientEngine.Controller
 
         /// <summary>
         /// Calls a callback with the data of a reply or event. Missing data is made as an empty
-        /// object of the callback's type carrying the given result. ascId, reqId and the
-        /// arguments carried back are set on the data.
+        /// object of the callback's type carrying the given result; a login that failed that way
+        /// says the server was busy. ascId, reqId and the arguments carried back are set on the
+        /// data.
         /// </summary>
         private static void Deliver(Delegate handler, object data, int reqId, int ascId, CDataStrucMain.RequestCommonResult? result, Dictionary<string, object> carriedBack)
         {
@@ -358,6 +359,8 @@ namespace ClientEngine.Controller
                 data = Activator.CreateInstance(type);
                 if (result.HasValue && data is CDataStrucMain.CommonReturn)
                     ((CDataStrucMain.CommonReturn)data).reqResult = result.Value;
+                if (result.HasValue && result.Value != CDataStrucMain.RequestCommonResult.Success && data is CDataStrucPBXControl.CALogin)
+                    ((CDataStrucPBXControl.CALogin)data).enumLoginResult = CDataStrucMain.CALoginError.ServerBusy;
             }
             if (!type.IsInstanceOfType(data))
                 return;

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using ClientEngine.Controller;
+using ClientEngine.DataStructure;
+using Xunit;
+
+namespace CA.Tests
+{
+    /// <summary>
+    /// Conference groups through the client engine against the stand-in phone system
+    /// (stubs/PbxServer), started on a free loopback port with a copy of its data file (group 1
+    /// "Meeting room" calls 102 and 103; the conference code is *74) and stopped by its process id.
+    /// </summary>
+    public class ConferenceGroupTests : IDisposable
+    {
+        private const int WaitMs = 10000;
+        private const int SecondClient = 2;
+        private readonly Process m_Server;
+        private readonly string m_DataFile;
+        private readonly int m_Port;
+
+        public ConferenceGroupTests()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            m_Port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PbxServer.exe");
+            if (!File.Exists(exe))
+                exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "PbxServer.exe");
+            m_DataFile = Path.GetTempFileName();
+            File.Copy(Path.Combine(Path.GetDirectoryName(exe), "pbxdata.xml"), m_DataFile, true);
+
+            ProcessStartInfo start = new ProcessStartInfo();
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            start.FileName = mono ? "mono" : exe;
+            start.Arguments = (mono ? "\"" + exe + "\" " : "") + m_Port + " \"" + m_DataFile + "\"";
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = true;
+            start.RedirectStandardOutput = true;
+            m_Server = Process.Start(start);
+            m_Server.BeginOutputReadLine();
+
+            for (int waited = 0; ; waited += 100)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", m_Port))
+                        break;
+                }
+                catch (SocketException)
+                {
+                    if (waited > WaitMs)
+                        throw;
+                    Thread.Sleep(100);
+                }
+            }
+            CClientEngineClientIF.initCallBack();
+        }
+
+        public void Dispose()
+        {
+            CClientEngineClientIF.CALogout(SecondClient, true);
+            CClientEngineClientIF.CALogout(true);
+            Process.GetProcessById(m_Server.Id).Kill();
+            m_Server.WaitForExit(WaitMs);
+            File.Delete(m_DataFile);
+        }
+
+        [Fact]
+        public void GroupListAndStatusComeBackAndAStatusEventReachesASecondClient()
+        {
+            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
+            BlockingCollection<CDataStructGetListMember.GetConfGroupListResult> lists = new BlockingCollection<CDataStructGetListMember.GetConfGroupListResult>();
+            BlockingCollection<CDataStrucPBXEvent.ConfGroupStatusEvent> events = new BlockingCollection<CDataStrucPBXEvent.ConfGroupStatusEvent>();
+            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
+            CClientEngineClientIF.GetConfGroupList_Result(r => lists.Add(r));
+            CClientEngineClientIF.ConfGroupStatusEvent_Event(r => events.Add(r));
+            CDataStrucPBXControl.CALogin login;
+            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000"));
+            Assert.True(logins.TryTake(out login, WaitMs));
+            Assert.True(CClientEngineClientIF.CALogin("102", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000", SecondClient, 0));
+            Assert.True(logins.TryTake(out login, WaitMs));
+            Assert.Equal(CDataStrucMain.RequestCommonResult.Success, login.reqResult);
+
+            CDataStructGetListMember.GetConfGroupListResult list;
+            Assert.True(CClientEngineClientIF.GetConfGroupList(-1));
+            Assert.True(lists.TryTake(out list, WaitMs));
+            Assert.Equal(CDataStrucMain.RequestCommonResult.Success, list.reqResult);
+            Assert.Equal(8, list.ConfGroupList.Count);
+            Assert.Equal("Meeting room", list.ConfGroupList[0].GroupName);
+            Assert.Equal(CDataStrucMain.ConfGroupStatus.Free, list.ConfGroupList[0].Status);
+
+            // 101 starts a conference in room 1 that no one may join.
+            Assert.True(CClientEngineClientIF.MakeCall("101", "*741*#", "", ""));
+            CDataStrucPBXEvent.ConfGroupStatusEvent e;
+            do
+                Assert.True(events.TryTake(out e, WaitMs));
+            while (e.ascId != SecondClient);
+            Assert.Equal(1, e.GroupNo);
+            Assert.Equal(CDataStrucMain.ConfGroupStatus.Busy, e.Status);
+
+            Assert.True(CClientEngineClientIF.GetConfGroupList(1));
+            Assert.True(lists.TryTake(out list, WaitMs));
+            CDataStructGetListMember.ConfGroup group = Assert.Single(list.ConfGroupList);
+            Assert.Equal(CDataStrucMain.ConfGroupStatus.Busy, group.Status);
+            Assert.Equal("101", group.DialingNumber);
+        }
+    }
+}
