@@ -18,7 +18,6 @@ namespace CA.Main
     using CommonReturn = ClientEngine.DataStructure.CDataStrucMain.CommonReturn;
     using LineStatus = ClientEngine.DataStructure.CDataStrucMain.LineStatus;
     using RequestCommonResult = ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult;
-    using CSTAEventType = ClientEngine.DataStructure.CDataStrucMain.CSTAEvent;
     public partial class CMain : Components.CForm.CABaseForm
     {
         #region CSTA Event Handler

@@ -14,42 +14,17 @@ namespace CA.Main
     using Components.CCustomItems;
     using Components.CForm;
     using MultipleWindowPrompt;
-    using CA.Configurator;
-    using CA.CustomSetting;
-    using ClientEngine.DataStructure.CDataStrucUserManagement;
-    using ClientEngine.DataStructure.CDataStrucNCTS;
-    using ClientEngine.DataStructure.CDataStrucMCDSwitching;
-    using ClientEngine.DataStructure.CDataStrucApplication;
-    using ClientEngine.DataStructure.CDataStructCallControl;
-    using CA.Log;
+    using static ClientEngine.DataStructure.CDataStructCallControl;
     using ClientDataStructure = ClientEngine.DataStructure;
     using System.Reflection.Emit;
-    using ClientEngine.DataStructure.CDataStrucMCDSwitching.CSupervisor;
-    using CA.ContactSetting;
     using CA.TextMemo;
     using System.Media;
     using CA.Chat;
-    using CA.Core;
-    using ClientEngine.DataStructure.CDataStructCall;
     using System.Collections.Generic;
-    using CA.CTIConnect;
-    using ClientEngine.DataStructure.CDataStrucPBXEvent;
-    using ClientEngine.DataStructure.CDataStrucSystemEvent;
-    using ClientEngine.DataStructure.CDataStrucCallStatusEvent;
-    using ClientEngine.DataStructure.CDataStrucIncomingCall;
-    using ClientEngine.DataStructure.CDataStrucJournal;
-    using ClientEngine.DataStructure.CDataStrucCONFForm;
-    using ClientEngine.DataStructure.CDataStrucPreferences;
-    using ClientEngine.DataStructure.CDataStrucMain;
-    using ClientEngine.DataStructure.CDataStrucOthers;
-    using ClientEngine.DataStructure.CDataStrucClickToCon;
-    using ClientEngine.DataStructure.CDataStrucICDGroup;
-    using ClientEngine.DataStructure.CDataStrucConferenceForm;
-    using IniParser;
-    using IniParser.Model;
-    using IniParser.Parser;
-    using CA.ConnectionSetting;
-    using ClientDataStructure;
+    using static ClientEngine.DataStructure.CDataStrucPBXEvent;
+    using static ClientEngine.DataStructure.CDataStrucCallStatusEvent;
+    using static ClientEngine.DataStructure.CDataStrucMain;
+    using static ClientEngine.DataStructure.CDataStrucICDGroup;
 
     public partial class CMain : CABaseForm
 	{
@@ -171,7 +146,7 @@ namespace CA.Main
                                     if (m_DelThirdPartyCRM_MakeCall != null)
                                         m_DelThirdPartyCRM_MakeCall -= new Delegate_ThirdPartyCRM_MakeCall(this.ThirdPartyCRM_MakeCall);
 
-                                    ClientEngine.DataStructure.CDataBuffer.ChatCallBackExtensionList.Clear();
+                                    CDataBuffer.ChatCallBackExtensionList.Clear();
                                     this.CALogin.setConnectionStatus(true);
 
                                     LoggerIF.CDebugLog.writeInfo("[LANDisconnectedEvent_Event] Start Reconnection Timer");
@@ -246,9 +221,9 @@ namespace CA.Main
                             if (!drAC1["dcConfGroupNo"].ToString().Equals("0"))  //For CA User
                             {
                                 bool isShowConfCallFail = CDataBuffer.m_ConferenceData.IsShowConfFailed;
-                                if (CDataBuffer.m_ConferenceData.ConferenceStatus == CEnum.ConferenceState.Normal)
+                                if (CDataBuffer.m_ConferenceData.ConferenceStatus == CA.DataAccess.clsConferenceData.CONFSTATUS.STARTED)
                                 {
-                                    // In a Normal conference the window is hidden for a NotValid
+                                    // In a started conference the window is hidden for a NotValid
                                     // or COBusy member, or when the conference call did not
                                     // succeed. This applies only when the failure is not meant to
                                     // be shown; when IsShowConfFailed is set, the window is always
@@ -433,7 +408,7 @@ namespace CA.Main
 				{
 					for (int i = 0; i < CClsCallControl.dtblBroadCast.Rows.Count; i++) 
 					{
-						if (CClsCallControl.dtblBroadCast.Rows[i][(int)CEnum.DTBL_CALLCOL.BC_CALLID].ToString() == strCallID) 
+						if (CClsCallControl.dtblBroadCast.Rows[i][CEnum.DTBL_CALLCOL.BC_CALLID].ToString() == strCallID) 
 						{
 							bRetVal = true;
 							break;
@@ -476,7 +451,7 @@ namespace CA.Main
                                 // calling number must be present and the caller ID must not be
                                 // restricted. The call must not be a doorphone or sensor call, and
                                 // it must not belong to a conference group (m_ConfGroupID 0).
-                                if (!string.IsNullOrEmpty(CCControl_I.strCallingNum) && !strEventCause.Equals(CDataStrucCallStatusEvent.EventCause.RESTRICTED_CALLER_ID.ToString()) && !CCControl_I.strCallType.Equals(CDataStrucCallControl.CallType.Doorphone.ToString()) && !CCControl_I.strCallType.Equals(CDataStrucCallControl.CallType.Sensor.ToString()) && CCControl_I.m_ConfGroupID == 0)
+                                if (!string.IsNullOrEmpty(CCControl_I.strCallingNum) && !strEventCause.Equals(CDataStrucCallStatusEvent.EventCause.RESTRICTED_CALLER_ID.ToString()) && !CCControl_I.strCallType.Equals(CDataStructCallControl.CallType.Doorphone.ToString()) && !CCControl_I.strCallType.Equals(CDataStructCallControl.CallType.Sensor.ToString()) && CCControl_I.m_ConfGroupID == 0)
                                 {
                                     thirdPartyCRM.NotifyIncomingCall(CCControl_I.strCallingNum, CCControl_I.strCallerName);
                                 }

@@ -4,7 +4,6 @@ using System.Web;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Collections.Generic;
-using CA.Setting;
 using ClientEngine;
 using Microsoft.Win32;
 using CA.DataStructure;
@@ -13,9 +12,6 @@ using ClientEngine.DataStructure;
 using Ldap.LdapCommunicationsHelper;
 using System.Threading;
 using CA.CallControl;
-using CA.CallControl.Event;
-using CA.CallControl.Setting;
-using ClientEngine.Event;
 
 namespace CA.Main
 {

@@ -8,17 +8,13 @@ using System.Windows.Forms;
 using CA.CallControl;
 using CA.History;
 using CA.Login;
-using CA.ButtonKeyboard;
 using CA.DataBase;
-using CA.Action;
 using CA.Common;
-using CA.Messaging;
 using CA.DataStructure;
 using CA.Functionlist;
 
 using GlobalData;
 using GlobalData.DataStructure;
-using CA.DataBase.Standard;
 
 using Components.CCustomItems;
 using Components.CForm;
@@ -31,8 +27,6 @@ using System.Web;
 using System.Timers;
 using ClientEngine;
 using System.Threading;
-using CA.SpecialFeature;
-using CA.SpecialFeature.NetworkMgt;
 
 namespace CA.Main
 {
@@ -730,7 +724,7 @@ namespace CA.Main
             AbsentMessageIcon.updateContactAbsentMsgEvent += new EventHandler<EventArgs<List<string>, bool>>(UpdateContactAbsentMsg_Event);
             CClsCallControl.GetCallControlInstance().MainScreen += new EventHandler(MainScreen_Event);
             CClsCallControl.GetCallControlInstance().UpdateMissCall += new EventHandler(UpdateMissCall_Event);
-            CClsCallControl.GetCallControlInstance().UTPhoneDelayHandler.ConnectionClearedEventHandler += new EventHandler<EventArgs<ConnectionClearedEvent>>(CClsCallControl_ConnectionClearedEventHandler);
+            CClsCallControl.GetCallControlInstance().UTPhoneDelayHandler.ConnectionClearedEventHandler += new EventHandler<EventArgs<ClientEngine.DataStructure.CDataStrucCallStatusEvent.ConnectionClearedEvent>>(CClsCallControl_ConnectionClearedEventHandler);
             myCA.m_HideLeftWindowEvent += new EventHandler<EventArgs<int>>(HideLeftWindowChanged_Event);
             myCA.m_GetMainWindowState += new EventHandler(GetWindowState_Event);
             // This is a static system event. The handler stays subscribed for the life of the

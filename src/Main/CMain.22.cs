@@ -16,7 +16,6 @@ using System.Media;
 using System.Resources;
 using AxWMPLib;
 using CA.DataStructure;
-using LDAPConnection;
 using System.Linq;
 using System.Security.Cryptography;
 using System.ServiceModel;
@@ -26,37 +25,20 @@ using CA;
 using Components.CForm;
 using Components.CCustomItems;
 using LoggerIF;
-using CurDir;
 using CA.DataBase;
-using CA.Langs;
-using CA.ColumnSetting;
-using CA.DialList;
-using CA.HistoryOptions;
 using IniFiles;
 using System.Drawing.Drawing2D;
-using CA.HiddenControlToolTip;
-using CA.ChatLog;
-using CA.GroupControl;
-using CA.SoftwareInfo;
 using System.Xml.XPath;
 using System.Security.Principal;
-using ErrorWarningKind;
-using CA.ConferenceDAL;
 using System.Linq.Expressions;
 using CA.Outlook;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
-using CA.CChildForm;
-using CA_Main;
-using CA.Hoteling;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using CA.DataStructure;
 using System.Runtime.CompilerServices;
-using ClientEngine.DataStructure.CDataStructCallControl;
-using CA.CCallControlCommon;
+using static ClientEngine.DataStructure.CDataStructCallControl;
 using ClientEngine;
-using CA.BottomCounters;
-using CA.InfoDocksPanel;
 using Components;
 using System.Runtime.Serialization.Json;
 
@@ -644,6 +626,16 @@ namespace CA.Main
                 EventType = eventType;
                 Event = eventObj;
             }
+        }
+
+        /// <summary>
+        /// What CScreen.UpdateMissedCall adds to the missed-call count: Normal counts one more
+        /// missed call; Contact (the history has shown them) clears the count.
+        /// </summary>
+        private enum CssInfo
+        {
+            Contact = 0,
+            Normal = 1
         }
 
         #region Delegates

@@ -11,8 +11,6 @@ using CA.Main;
 using CA.Common;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using CA.AbsentMessage;
-using CA.AppLoader;
 using CA.CAConsole;
 
 using CA.CRM;
@@ -22,31 +20,12 @@ using CA.CallControl;
 
 using Components.CDialog;
 using CA.Outlook;
-using Softphone.Form;
 using LDAP = CA.Ldap;
-using ContactList;
 
 namespace CA.Main
 {
     public partial class CMain : Components.CForm.CABaseForm
     {
-        #region Members and Attributes
-
-        public delegate void PrintAllDataThread();
-        public delegate void StartTapiSrv();
-
-        #endregion
-
-        #region delegate function
-        public delegate void Delegate_CATSPMakeCall(string strContactNumber);
-        #endregion
-
-        #region ThirdPartycRM Delegate
-        public delegate void Delegate_ThirdPartyCRM_MakeCall(string strContactNumber);
-
-        public delegate void Delegate_ThirdPartyCRM_Dispose();
-        #endregion
-
         #region Login Function
         public void ProceedAfterGetExtDevData()
         {

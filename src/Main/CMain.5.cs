@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using CA;
-using Com.Media.VideoChat;
 using Components.CCustomItems;
 using Components.CDialog;
 using Components.CForm;

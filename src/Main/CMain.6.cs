@@ -7,35 +7,20 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
-using CA.Alarm;
-using CA.AssignCall;
-using CA.Security;
 using CA.CallControl;
-using CA.ConsultationCall;
-using CA.ContextInfo;
-using CA.Csta;
 using CA.DataBase;
 using CA.Ldap;
-using CA.License;
 using CA.Login;
-using CA.Login.CATenantManagement;
 using CA.Outlook;
-using CA.Presence;
 using CA.Softphone;
-using CA.Unmerged_IBD;
 using LoggerIF;
 using Ldap.LdapCommunicationsHelper;
-using CA.Kernel;
 
-using CAConstantUIString = Language.CStringUIConstantManager;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
-using CA.URLScript;
 using GlobalData.DataStructure;
 using System.Media;
-using CA.Security.Http;
 using Components.CCustomItems;
-using CA.Main.Resource;
 
 namespace CA.Main
 {
@@ -647,7 +632,7 @@ namespace CA.Main
             {
                 MinimizeHandler();
             }
-            else if (newNotifyIcon.Visible == true && this.WindowState == FormWindowState.Normal)//r3145
+            else if (newNotifyIcon != null && newNotifyIcon.Visible == true && this.WindowState == FormWindowState.Normal)//r3145
             {
                 restoreFromSysTray();
             }

@@ -12,43 +12,20 @@ using CA.Login;
 using CA.Outside_Line_Setting;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using CA.Parser;
-using CA.MSWNotifier;
-using ClientEngine.DataStructure.Global_Data;
-using CA.RecordingCallLog;
 
-using CA.Send_Message_Result_Notifier;
-using CA.SystemLog;
 
 
 using Components.CForm;
 using Components.CDialog;
 
-using CA.ExceptionLog;
 
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ViewInfo;
 
-using CA.Loading;
-using ClientEngine.Base;
-using DevExpress.XtraBars;
 using System.Collections.Generic;
-using CA.DataStructure.Global_Data;
 using System.Linq;
 using System.Web.UI.HtmlControls;
-using LDAP;
 using System.Diagnostics.Eventing.Reader;
-using CA.ContentsManager;
-using CA.Call_Handling.Call_List;
-using CA.System_Log;
-using CA.System_Extension_Setting;
-using CA.Contact.ExternalDirectoryService;
-using LDAP.Controller;
 
 using LoggerIF;
-using CA.CADBWrapper;
-using CA.CADTDWrapper;
-using CA.DataStructure.FrameWork;
 
 namespace CA.Main
 {

@@ -10,14 +10,9 @@ using GlobalData.DataStructure;
 using CA;
 using CA.Login;
 using CA.CallControl;
-using CA.CallControl.DoorButton;
-using CA.CallControl.DoorForm;
 using CA.DataAccess;
 using LoggerIF;
-using GlobalFunction.ConstMessage;
-using SubFile;
 using CEnum = CA.Main.CEnum;
-using Networking;
 using GlobalData;
 
 namespace CA.Main
@@ -519,10 +514,10 @@ namespace CA.Main
                     // the table and removed from the console.
                     if (!CClsCallControl.GetCallControlInstance().CallStatusConnectionClearedResult(result))
                     {
-                        this.UpdateCallControlInfo(result.dropCallID);
+                        this.UpdateCallControlInfo(result.dropCallID, false);
                         if (!string.IsNullOrEmpty(strParkDevice))
                         {
-                            this.UpdateCallControlInfo(strParkDevice);
+                            this.UpdateCallControlInfo(strParkDevice, false);
                         }
                     }
                     else
@@ -758,7 +753,7 @@ namespace CA.Main
                         && result.callStatus != CDataStrucCallStatusEvent.CallStatus.RouteRequest
                         || result.eventCause == CDataStrucCallStatusEvent.EventCause.DSSD_CA)
                     {
-                        this.UpdateCallControlInfo(result.connectCallID);
+                        this.UpdateCallControlInfo(result.connectCallID, false);
                     }
 
                     result.parkedDevNo.ToString();
@@ -812,7 +807,7 @@ namespace CA.Main
                             }
 
                             CDataBuffer.AddParkCalledItem(result.connectCallID, result.parkedDevNo.ToString());
-                            this.UpdateLongDistanceCall(result.connectCallID);
+                            UpdateLongDistanceCall(result.connectCallID);
                             frmParkCall.ShowDialog();
                             frmParkCall.Dispose();
                             frmParkCall = null;
@@ -833,7 +828,7 @@ namespace CA.Main
                                 this.myConsole.RemoveCallRow(result.connectCallID);
                             }
                             CClsCallControl.GetCallControlInstance().CloseWebPopUp(result.connectCallID);
-                            this.UpdateLongDistanceCall(result.connectCallID);
+                            UpdateLongDistanceCall(result.connectCallID);
                         }
                         // pRedirect is rebuilt on every non-park divert. It holds the call ID and
                         // diverting device, and stays null when no device is known from the event

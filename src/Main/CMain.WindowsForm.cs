@@ -8,7 +8,6 @@ using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using System.Security.Principal;
 using System.Net.NetworkInformation;
-using CA.Screen;
 using System.Data;
 using System.Linq;
 namespace CA.Main
