@@ -20,6 +20,8 @@ namespace CA.CallControl
         /// </summary>
         public enum Feature
         {
+            C_DIAL_DOORPHONE_NO = 31,
+            siteMobility = 55,
             CONFERENCE = 74
         }
 

@@ -769,7 +769,8 @@ namespace CA.Main
         user = 20,
         LOCAL = 21,
         OFFICE = 22,
-        CA_CLASSIC = 23
+        CA_CLASSIC = 23,
+        Server = 25
     }
     /// <summary>
     /// MyList(Callcontrol) Operation Button

@@ -693,7 +693,7 @@ namespace CA.Main
             string strDoorphoneNo = string.Empty;
 
             strDoorNo = currentContact["Door_No"].ToString();
-            strDoorphone = CDialModifier.GetInstance().GetFeatureNum( (int)Global.ClientDialModifierFeature.C_DIAL_DOORPHONE_NO );
+            strDoorphone = CDialModifier.GetInstance().GetFeatureNum( (int)CDialModifier.Feature.C_DIAL_DOORPHONE_NO );
             strDoorphoneNo = strDoorphone + strDoorNo;
 
             return strDoorphoneNo;

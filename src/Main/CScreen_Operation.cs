@@ -898,7 +898,7 @@ namespace CA.Main
 						// feature digits "*55", dialling "*551" or "*550" is stored.
 						foreach (CDataStructGetListMember.FeatureList fL in CDataBuffer.lstFeatureList)
 						{
-							if (fL.featureNo.Equals((int)CA.CIC.CIC_Command.CIC_Command_Code.siteMobility))
+							if (fL.featureNo.Equals((int)CA.CallControl.CDialModifier.Feature.siteMobility))
 							{
 								strSearchingPrefixMatched = fL.featureDigits;
 							}
