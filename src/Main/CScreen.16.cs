@@ -266,9 +266,9 @@ namespace CA.Main
             }
             dgvContactList.Columns["Door"].Visible = false;
             dgvContactList.Columns["Sensor"].Visible = false;
-            // The Dummy column starts at zero width and fills the leftover space, so the real
-            // columns keep their stored widths.
-            dgvContactList.Columns["Dummy"].Width = 0;
+            // The Dummy column starts at its smallest width (zero is raised to it, as on Windows)
+            // and fills the leftover space, so the real columns keep their stored widths.
+            dgvContactList.Columns["Dummy"].Width = dgvContactList.Columns["Dummy"].MinimumWidth;
             dgvContactList.Columns["Dummy"].SortMode = DataGridViewColumnSortMode.NotSortable;
             dgvContactList.Columns["Dummy"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             dgvContactList.Columns["Dummy"].HeaderText = string.Empty;

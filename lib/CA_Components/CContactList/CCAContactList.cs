@@ -22,7 +22,7 @@ namespace Components.CContactList
     /// raises ClickedOnEmptySpace; and a change of selection raises SelectedItemChanged, except
     /// while bIsDataSourceChanged is set.
     /// </summary>
-    public class CCAContactList : UserControl
+    public class CCAContactList : UserControl, ISupportInitialize
     {
         public enum View
         {
@@ -84,6 +84,19 @@ namespace Components.CContactList
         public DataGridView ContactGridView
         {
             get { return m_Grid; }
+        }
+
+        /// <summary>
+        /// The designer code initialises the list as it would a grid: passed on to the grid.
+        /// </summary>
+        public void BeginInit()
+        {
+            ((ISupportInitialize)m_Grid).BeginInit();
+        }
+
+        public void EndInit()
+        {
+            ((ISupportInitialize)m_Grid).EndInit();
         }
 
         public View ContactView

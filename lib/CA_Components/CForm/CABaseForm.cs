@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace Components.CForm
@@ -8,9 +9,32 @@ namespace Components.CForm
     /// </summary>
     public class CABaseForm : Form
     {
+        private bool m_bInVisibleChanged;
+
         public CABaseForm()
         {
             FormCollector.GetInstance.Add(this);
+        }
+
+        /// <summary>
+        /// Mono raises VisibleChanged again while it maps the window of a form that sits inside
+        /// another form's panel; a change raised from inside the handler is not handled again.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (m_bInVisibleChanged)
+            {
+                return;
+            }
+            m_bInVisibleChanged = true;
+            try
+            {
+                base.OnVisibleChanged(e);
+            }
+            finally
+            {
+                m_bInVisibleChanged = false;
+            }
         }
 
         /// <summary>
