@@ -38,6 +38,29 @@ namespace Components.CForm
         }
 
         /// <summary>
+        /// Windows keeps a window with a border inside its MinimumSize and MaximumSize whatever
+        /// sets its bounds, the AutoSize layout too; Mono leaves that to the window manager, so
+        /// an AutoSize form shrank below its MinimumSize. The same limits are kept here.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (TopLevel && FormBorderStyle != FormBorderStyle.None && WindowState == FormWindowState.Normal)
+            {
+                if (MaximumSize.Width > 0)
+                {
+                    width = Math.Min(width, MaximumSize.Width);
+                }
+                if (MaximumSize.Height > 0)
+                {
+                    height = Math.Min(height, MaximumSize.Height);
+                }
+                width = Math.Max(width, MinimumSize.Width);
+                height = Math.Max(height, MinimumSize.Height);
+            }
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
+        /// <summary>
         /// Sets the form's texts from the current language. Derived forms override it, call the
         /// base first and then set their own texts.
         /// </summary>
