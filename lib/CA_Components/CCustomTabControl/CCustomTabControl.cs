@@ -11,6 +11,8 @@ namespace Components.CCustomTabControl
     /// and UpdateControls shows them. Choosing a tab makes it the ActiveTab, keeps the one before
     /// as PreviousTab and raises Tab_Clicked. Contacts dragged onto a My List tab raise
     /// Tab_DragDropEvent with the tab's button as sender; the button's Tag is the tab's position.
+    /// Without tabs (the phone system mode shows no tab row) the own server's list is the
+    /// ActiveTab, so callers always find one.
     /// </summary>
     public class CCustomTabControl : UserControl
     {
@@ -18,6 +20,7 @@ namespace Components.CCustomTabControl
         private readonly List<Button> m_TabButtons = new List<Button>();
         private readonly FlowLayoutPanel m_TabPanel = new FlowLayoutPanel();
         private readonly Button m_SpecialFunctionButton = new Button();
+        private static readonly TabProperties m_OwnList = new TabProperties(string.Empty, 0, TabCategorize.OwnServer, true);
 
         public event EventHandler Tab_Clicked;
         public event DragEventHandler Tab_DragDropEvent;
@@ -47,7 +50,13 @@ namespace Components.CCustomTabControl
             this.Controls.Add(m_SpecialFunctionButton);
         }
 
-        public TabProperties ActiveTab { get; private set; }
+        private TabProperties m_ActiveTab = m_OwnList;
+
+        public TabProperties ActiveTab
+        {
+            get { return m_ActiveTab; }
+            private set { m_ActiveTab = value ?? m_OwnList; }
+        }
 
         public TabProperties PreviousTab { get; set; }
 
