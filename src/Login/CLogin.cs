@@ -418,7 +418,7 @@ namespace CA.Login
             {
                 CDebugLog.writeInfo("[CLogin] Login refused: " + result.enumLoginResult.ToString());
                 caServerAPILoginState = false;
-                CClientEngineClientIF.CALogout(true);
+                CA.Logout.CLogout.CALogoutNonDispose();
                 ResetCurrentCAMode();
                 ReturnToLogin();
                 return false;
