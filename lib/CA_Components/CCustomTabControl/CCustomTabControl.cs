@@ -28,6 +28,8 @@ namespace Components.CCustomTabControl
 
         public CCustomTabControl()
         {
+            // The tabs keep their own text colour: the panel the row sits in may write white.
+            this.ForeColor = SystemColors.ControlText;
             m_TabPanel.Dock = DockStyle.Fill;
             m_TabPanel.WrapContents = false;
             m_TabPanel.AutoScroll = true;
