@@ -376,8 +376,8 @@ namespace CA.Main
 
             try
             {
-                // Only setup at server mode
-                if (CDataBuffer.boIsServerMode)
+                // Only setup at server mode outside basic mode, where the My List tables are loaded
+                if (CDataBuffer.boIsServerMode && CDataBuffer.CurrentCAMode != CEnum.CAMode.basic)
                 {
 
                     // The handler is detached while the display table is rebuilt and rows are
