@@ -1,5 +1,3 @@
-// Moves to tests/CA.Tests/ when src/Contact, src/Contact_List, src/Options and src/Main's CDataBuffer
-// leave the Remove list of src/CA.csproj: until then CA.dll has none of these classes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,27 +11,44 @@ using CA.DataBase;
 using CA.History;
 using CA.Main;
 using CA.Options;
+using Components.CDialog;
 using GlobalData.DataStructure;
 using Xunit;
 
 namespace CA.Tests
 {
-    // The user database in a temporary folder, loaded as after login by CDataBuffer.InitUserDataBuffer;
-    // Restart drops what is in memory and loads the file again, as a new start of the program does.
+    // The databases in a temporary folder, loaded as at start and after login (CDataBuffer.InitDataBuffer,
+    // InitUserDataBuffer); Restart drops what is in memory and loads the file again, as a new start of the program does.
     // The windows need a display: run under xvfb-run.
     public class ContactTests : IDisposable
     {
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "CAContactTests" + Guid.NewGuid().ToString("N"));
 
+        // A database that fails to load is reported in a modal message box: the test closes it,
+        // so the load returns false instead of waiting for an answer.
+        private readonly Timer m_MessageCloser = new Timer { Interval = 200 };
+
         public ContactTests()
         {
             Directory.CreateDirectory(m_dir);
             CDBSetting.m_defaultPath = m_dir;
+            m_MessageCloser.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form is CMessageBox && form.Visible)
+                    {
+                        form.Close();
+                    }
+                }
+            };
+            m_MessageCloser.Start();
             Restart();
         }
 
         public void Dispose()
         {
+            m_MessageCloser.Dispose();
             CloseDatabase();
             Directory.Delete(m_dir, true);
         }
@@ -63,7 +78,7 @@ namespace CA.Tests
             using (DataGridView grid = new DataGridView())
             {
                 grid.Columns.Add("contactID", "contactID");
-                grid.Rows.Add(id);
+                grid.Rows.Add((object)id);
                 Assert.True(CWrapManager.DeleteHistory(new ArrayList { grid.Rows[0] }, CEnum.DBTBL_INTEGER.db_contactlist));
             }
             Restart();
@@ -126,6 +141,9 @@ namespace CA.Tests
             {
                 options.Show();
 
+                // A button works on the page the user has opened.
+                TabControl pages = (TabControl)Field(options, "tc_Option");
+                pages.SelectedTab = (TabPage)Field(options, "tp_KeyMapping");
                 DataGridView keys = (DataGridView)Field(options, "dgv_KeyMapping");
                 DataGridViewRow hold = keys.Rows.Cast<DataGridViewRow>().Single(r => "Hold".Equals(r.Cells[1].Value));
                 keys.CurrentCell = hold.Cells[1];
@@ -139,6 +157,7 @@ namespace CA.Tests
                 ((Button)Field(options, "btn_KeyEdit")).PerformClick();
                 Assert.Equal("Ctrl + H", hold.Cells[2].Value);
 
+                pages.SelectedTab = (TabPage)Field(options, "tp_VoiceMail");
                 WhenOpen<CCentralizedVMSetting>(dialog =>
                 {
                     Field(dialog, "txtbox_PBXCode1").Text = "9";
@@ -186,9 +205,6 @@ namespace CA.Tests
             row["Name"] = strName;
             row["Start_Time"] = DateTime.Now;
             row["End_Time"] = DateTime.Now;
-            row["Basic"] = 0;
-            row["NBasic"] = 0;
-            row["STATUS"] = "N";
             CWrapManager.History(call, -1, false);
         }
 
@@ -214,23 +230,25 @@ namespace CA.Tests
             return owner.Controls.Find(name, true).Single();
         }
 
+        // As the program starts: the application database, then the user database of the
+        // extension that logs in.
         private void Restart()
         {
             CloseDatabase();
             CDBSetting.DS_COMMON = new DataSet();
             CDBSetting.DS_TEMP = new DataSet();
-            CDBSetting.CA_DTBL.DTBL_APPINFO = new DataTable();
             CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
+            Assert.True(CDataBuffer.InitDataBuffer());
+            CDataBuffer.strExt = "101";
             Assert.True(CDataBuffer.InitUserDataBuffer());
         }
 
         private static void CloseDatabase()
         {
-            if (CDBSetting.USER_SQCONN != null)
-            {
-                CCmdManager.CloseConnection(CDBSetting.USER_SQCONN);
-                CDBSetting.USER_SQCONN = null;
-            }
+            CCmdManager.CloseConnection(CDBSetting.APP_SQCONN);
+            CCmdManager.CloseConnection(CDBSetting.USER_SQCONN);
+            CDBSetting.APP_SQCONN = null;
+            CDBSetting.USER_SQCONN = null;
         }
     }
 }

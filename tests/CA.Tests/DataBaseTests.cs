@@ -1,21 +1,26 @@
-// Moves to tests/CA.Tests/ when src/DataBase leaves the Remove list of src/CA.csproj: until then CA.dll has no CCmdManager.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
-using System.Reflection;
+using System.Linq;
+using System.Windows.Forms;
 using CA.DataBase;
 using CA.Main;
+using Components.CDialog;
 using Xunit;
 
 namespace CA.Tests
 {
-    // The user database in a temporary folder, loaded as after login by SetupDBUser (without
-    // seeding defaults).
+    // The databases in a temporary folder, loaded as the program does at start (CDataBuffer.InitDataBuffer)
+    // and after the login of extension 101 (InitUserDataBuffer). Run under xvfb-run.
     public class DataBaseTests : IDisposable
     {
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "CADataBaseTests" + Guid.NewGuid().ToString("N"));
+
+        // A database that fails to load is reported in a modal message box: the test closes it,
+        // so the load returns false instead of waiting for an answer.
+        private readonly Timer m_MessageCloser = new Timer { Interval = 200 };
 
         private string UserPath
         {
@@ -26,35 +31,46 @@ namespace CA.Tests
         {
             Directory.CreateDirectory(m_dir);
             CDBSetting.m_defaultPath = m_dir;
-            ResetMemory();
+            m_MessageCloser.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form is CMessageBox && form.Visible)
+                    {
+                        form.Close();
+                    }
+                }
+            };
+            m_MessageCloser.Start();
         }
 
         public void Dispose()
         {
-            CCmdManager.CloseConnection(CDBSetting.USER_SQCONN);
-            CDBSetting.USER_SQCONN = null;
+            m_MessageCloser.Dispose();
+            CloseDatabase();
             Directory.Delete(m_dir, true);
         }
 
         [Fact]
         public void NewUserDatabaseGetsEveryTable()
         {
-            Assert.True(CCmdManager.CreateUserTable(UserPath, CEnum.DB_INTEGER.DB_USER));
+            Start();
 
             HashSet<string> tables = Tables();
             foreach (string name in new string[] { "cadb_functionlist", "cadb_option", "cadb_login", "cadb_history", "cadb_SpeedDial", "cadb_dialhistory", "cadb_contactNbasic", "cadb_contactbasic", "cadb_keymapping", "cadb_dialmodification", "cadb_gridviewsetting", "cadb_directcall", "cadb_supervisor", "cadb_fwdInternalhistory", "cadb_fwdexternalhistory", "cadb_LDAP_Server_List", "cadb_LDAP_Name_List", "cadb_Contact_Group_List", "cadb_message", "cadb_functionKey", "cadb_AbsentMessageIcon", "cadb_AbsentMsgIconLink", "cadb_DefTransFunctList", "cadb_AccountCodeHistory", "cadb_CentralizedVM", "cadb_keymapping_v2", "cadb_keymapping_v2info", "cadb_ConferenceGroup", "cadb_ConferenceGroupMember", "cadb_usersettings", "cadb_myListContact", "cadb_MyListTab", "cadb_NetworkConnection", "cadb_MYListContactGroup", "cadb_followme", "cadb_MyUsingPhone" })
             {
                 Assert.Contains(name, tables);
             }
-            Assert.True(LoadUser());
             Assert.NotNull(CDBSetting.CA_DTBL.DTBL_MYUSINGPHONE);
+            // The defaults of a first login: one option row and the extension's own settings.
+            Assert.Single(CDataBuffer.dtblOption.Rows);
+            Assert.Single(CDBSetting.CA_DTBL.DTBL_USERSETTINGS.Select("Ext = '101'"));
         }
 
         [Fact]
         public void ContactSavedThroughWrapManagerIsReadBackBySetupDBUser()
         {
-            Assert.True(CCmdManager.CreateUserTable(UserPath, CEnum.DB_INTEGER.DB_USER));
-            Assert.True(LoadUser());
+            Start();
 
             DataTable contact = CDtblSchema.Schema(CEnum.DBTBL_INTEGER.db_contactlist, false);
             DataRow row = contact.NewRow();
@@ -64,7 +80,7 @@ namespace CA.Tests
             contact.Rows.Add(row);
             Assert.True(CWrapManager.ContactList(contact, -1, false, false));
 
-            ReloadUser();
+            Start();
             DataRow read = Assert.Single(CDBSetting.CA_DTBL.DTBL_CONTACT.Select());
             Assert.Equal("Alice", read["Contact_Name"]);
             Assert.Equal("201", read["Phone_Office"]);
@@ -75,7 +91,8 @@ namespace CA.Tests
         public void UpgradeOfAnOlderUserDatabaseKeepsTheRows()
         {
             // An older file: a contact table with fewer columns and no cadb_MyUsingPhone.
-            Assert.True(CCmdManager.CreateUserTable(UserPath, CEnum.DB_INTEGER.DB_USER));
+            Start();
+            CloseDatabase();
             using (SQLiteConnection sConn = new SQLiteConnection("Data Source=" + UserPath))
             {
                 sConn.Open();
@@ -84,8 +101,8 @@ namespace CA.Tests
                     "INSERT INTO cadb_contactNbasic VALUES (4, 'Bob', '202', 'N');", sConn).ExecuteNonQuery();
             }
 
-            Assert.True(LoadUser());
-            ReloadUser();
+            Start();    // finds the old layout and upgrades the file
+            Start();    // loads the upgraded file as it is
 
             Assert.Contains("cadb_MyUsingPhone", Tables());
             Assert.True(CDBSetting.CA_DTBL.DTBL_CONTACT.Columns.Contains("Email"));
@@ -95,28 +112,25 @@ namespace CA.Tests
             Assert.Equal("202", read["Phone_Office"]);
         }
 
-        private static void ResetMemory()
+        // A start of the program with what it keeps in memory dropped: the application database,
+        // then the user database of the extension that logs in.
+        private void Start()
         {
+            CloseDatabase();
             CDBSetting.DS_COMMON = new DataSet();
             CDBSetting.DS_TEMP = new DataSet();
-            // No app info row: the mode and the contact table stay at their defaults.
-            CDBSetting.CA_DTBL.DTBL_APPINFO = new DataTable();
             CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
+            Assert.True(CDataBuffer.InitDataBuffer());
+            CDataBuffer.strExt = "101";
+            Assert.True(CDataBuffer.InitUserDataBuffer());
         }
 
-        private bool LoadUser()
+        private static void CloseDatabase()
         {
-            CCmdManager.m_UserDBPath = UserPath;
-            Assert.True(CCmdManager.OpenConn(UserPath, CEnum.DB_INTEGER.DB_USER));
-            MethodInfo setup = typeof(CCmdManager).GetMethod("SetupDBUser", BindingFlags.NonPublic | BindingFlags.Static);
-            return (bool)setup.Invoke(null, new object[] { false });
-        }
-
-        private void ReloadUser()
-        {
+            CCmdManager.CloseConnection(CDBSetting.APP_SQCONN);
             CCmdManager.CloseConnection(CDBSetting.USER_SQCONN);
-            ResetMemory();
-            Assert.True(LoadUser());
+            CDBSetting.APP_SQCONN = null;
+            CDBSetting.USER_SQCONN = null;
         }
 
         private HashSet<string> Tables()
