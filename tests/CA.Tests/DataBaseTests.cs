@@ -121,6 +121,8 @@ namespace CA.Tests
             CDBSetting.DS_TEMP = new DataSet();
             CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
             Assert.True(CDataBuffer.InitDataBuffer());
+            // Logged in to the phone system itself, not through a CA server.
+            CDataBuffer.boIsServerMode = false;
             CDataBuffer.strExt = "101";
             Assert.True(CDataBuffer.InitUserDataBuffer());
         }
