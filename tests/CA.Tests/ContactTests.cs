@@ -18,7 +18,8 @@ using Xunit;
 namespace CA.Tests
 {
     // The databases in a temporary folder, loaded as at start and after login (CDataBuffer.InitDataBuffer,
-    // InitUserDataBuffer); Restart drops what is in memory and loads the file again, as a new start of the program does.
+    // InitUserDataBuffer); Restart drops what is in memory and loads the files again, as a new start
+    // of the program does.
     // The windows need a display: run under xvfb-run.
     public class ContactTests : IDisposable
     {
