@@ -1,7 +1,7 @@
 using System;
 using System.IO;
-using System.Xml;
 using System.Xml.Schema;
+using CA.Common;
 using LanguageController;
 using Xunit;
 
@@ -46,29 +46,6 @@ namespace CA.Tests
             Assert.Equal("Gone Home", TextInFrench("Gone Home"));
         }
 
-        /// <summary>
-        /// Reads the file against the shipped LanguageSchema.xsd as CLanguageHandler.ValidateXML
-        /// does; null when it is valid.
-        /// </summary>
-        private static Exception Validate(string strFile)
-        {
-            XmlReaderSettings settings = new XmlReaderSettings();
-            settings.Schemas.Add("", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LanguageSchema.xsd"));
-            settings.ValidationType = ValidationType.Schema;
-            try
-            {
-                using (XmlReader reader = XmlReader.Create(strFile, settings))
-                {
-                    while (reader.Read()) { }
-                }
-            }
-            catch (Exception ex)
-            {
-                return ex;
-            }
-            return null;
-        }
-
         [Fact]
         public void FileBreakingTheSchemaFailsValidation()
         {
@@ -76,8 +53,8 @@ namespace CA.Tests
             File.WriteAllText(strBroken, "<Language><Category name=\"Main\"><Entry key=\"Log in\">Connexion</Entry></Category></Language>");
             try
             {
-                Assert.Null(Validate(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language", "EN_UK.lang")));
-                Assert.IsAssignableFrom<XmlSchemaException>(Validate(strBroken));
+                Assert.Null(CLanguageHandler.ValidateXML(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language", "EN_UK.lang")));
+                Assert.IsAssignableFrom<XmlSchemaException>(CLanguageHandler.ValidateXML(strBroken));
             }
             finally
             {
