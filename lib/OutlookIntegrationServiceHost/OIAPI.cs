@@ -81,7 +81,14 @@ namespace Lorvolin.CA.OutlookIntegrationServiceHost
         {
             m_Context = SynchronizationContext.Current;
             m_Listener = new TcpListener(IPAddress.Loopback, Port);
-            m_Listener.Start();
+            try
+            {
+                m_Listener.Start();
+            }
+            catch (SocketException)
+            {
+                // Another program on this machine holds the port: Listen waits until it is free.
+            }
             ConnectionState = ConnectionState.NOT_CONNECTED;
 
             Thread listenThread = new Thread(Listen);
@@ -110,6 +117,22 @@ namespace Lorvolin.CA.OutlookIntegrationServiceHost
         private void Listen(object listener)
         {
             TcpListener tcpListener = (TcpListener)listener;
+            while (!tcpListener.Server.IsBound)
+            {
+                Thread.Sleep(2000);
+                if (m_Listener != tcpListener)
+                {
+                    // ShutdownService came first.
+                    return;
+                }
+                try
+                {
+                    tcpListener.Start();
+                }
+                catch (SocketException)
+                {
+                }
+            }
             while (true)
             {
                 TcpClient client;
