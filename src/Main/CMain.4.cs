@@ -402,6 +402,8 @@ namespace CA.Main
 
                     CLogout.setCALogoutAbnormal(false);
                     myCA.IsAcq = false;
+                    // The contact list is filled from the downloaded extension list when it is empty.
+                    CallGetContactListStatus();
                     myCA.UpdateContactListVMInfo(CDataBuffer.dtblContactListBuffer, clsContactListOperation.m_singleton.GetVMFromOption(), GlobalData.CData.bIsOwnVM);
                     myCA.updateBufferToDatabase();
 
@@ -524,6 +526,11 @@ namespace CA.Main
                     }
 
                     outlookAddin = new Addin();
+                    // A service that could not start (its port taken) leaves the program without the add-in.
+                    if (outlookAddin.ConnectionState == Lorvolin.CA.OutlookIntegrationDataContracts.ConnectionState.Invalid)
+                    {
+                        outlookAddin = null;
+                    }
                     ConnectOutlookEvents();
 
                     CClsCallControl.GetCallControlInstance().startchatevent += CACallControl_startchatevent;
