@@ -294,8 +294,8 @@ namespace CA.Main
             dgvContactList.Columns["IsManualKeyInVM"].HeaderText = string.Empty;
             dgvContactList.Columns["IsManualKeyInVM"].Visible = false;
 
-            // Font
-            dgvContactList.ContactGridView.DefaultCellStyle.Font = font;
+            // Font: the grid keeps its own copy, as it draws with it after this font is disposed.
+            dgvContactList.ContactGridView.DefaultCellStyle.Font = (Font)font.Clone();
             font.Dispose();
             font = null;
             #endregion

@@ -252,6 +252,8 @@ namespace CA.Main
             dgvContactList.Columns["Status"].Width = 36;
             // Rows are kept 4 pixels lower than the column header; for example, a 24 pixel header
             // gives 20 pixel rows.
+            // The header is auto-sized (designer); Mono fits it to its cells only when asked.
+            dgvContactList.ContactGridView.AutoResizeColumnHeadersHeight();
             dgvContactList.RowTemplate.Height = dgvContactList.ColumnHeadersHeight - 4;
             // Icon columns keep a white selection colour, so a selected row does not paint a
             // highlight behind these icons.
