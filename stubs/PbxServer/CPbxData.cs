@@ -98,6 +98,11 @@ namespace PbxServer
         public string ServerId = "CA-STANDIN";
         public string ServerPassword = string.Empty;
         public CDataStrucMain.PBXType PbxType = CDataStrucMain.PBXType.UNKNOWN;
+        /// <summary>
+        /// False: a phone system without a CA server, which aborts a login through the CA server
+        /// interface, so the client logs in through the phone system interface.
+        /// </summary>
+        public bool CAServer = true;
         public List<CExtension> Extensions = new List<CExtension>();
         public List<CNamedNumber> ExtensionGroups = new List<CNamedNumber>();
         public List<CNamedNumber> TrunkGroups = new List<CNamedNumber>();
@@ -126,6 +131,7 @@ namespace PbxServer
             data.ServerId = Attr(root, "serverId", data.ServerId);
             data.ServerPassword = Attr(root, "serverPassword", data.ServerPassword);
             data.PbxType = (CDataStrucMain.PBXType)Enum.Parse(typeof(CDataStrucMain.PBXType), Attr(root, "pbxType", data.PbxType.ToString()));
+            data.CAServer = Attr(root, "caServer", "true") == "true";
             data.TimeServiceMode = Int(root, "timeServiceMode");
             foreach (XElement group in root.Elements("extensionGroup"))
             {

@@ -23,6 +23,12 @@ namespace PbxServer
                     Reply(s, r, reply);
                     return;
                 }
+                // Without a CA server, a login through its interface (with a version) is aborted.
+                if (!m_Data.CAServer && !string.IsNullOrEmpty(r.Arg<string>("version")))
+                {
+                    SendEvent(s, "CALogout", new CDataStrucPBXControl.CALogoutEvent());
+                    return;
+                }
                 reply.enumLoginResult = CDataStrucMain.CALoginError.SUCCESS_PASSWORD_CORRECT;
                 s.Extension = ext.Number;
                 Reply(s, r, reply);

@@ -260,6 +260,19 @@ namespace ClientEngine.Controller
             }
             else if (message.Kind == CstaMessageKind.Event)
             {
+                // A server that aborts the login (a phone system without a CA server) does not
+                // answer it: the login waits no more.
+                if (message.Name == "CALogout")
+                {
+                    lock (s_Pending)
+                    {
+                        foreach (KeyValuePair<int, CPendingRequest> one in new List<KeyValuePair<int, CPendingRequest>>(s_Pending))
+                        {
+                            if (one.Value.AscId == user.AscId && one.Value.Name == "CALogin")
+                                s_Pending.Remove(one.Key);
+                        }
+                    }
+                }
                 Delegate callStatus = GetHandler(s_CallStatusHandlers, message.Name);
                 if (callStatus != null)
                 {
