@@ -31,6 +31,9 @@ namespace CA.Tests
         private string m_LastMessage;
         private bool? m_Validation;
         private int m_SuccessCount;
+        // The login changes these statics; later tests get them back as they were.
+        private readonly bool m_ServerMode = CDataBuffer.boIsServerMode;
+        private readonly CEnum.CAMode m_UserMode = CLogin.CAUserMode;
 
         public LoginTests()
         {
@@ -101,6 +104,8 @@ namespace CA.Tests
             Process.GetProcessById(m_Server.Id).Kill();
             m_Server.WaitForExit(WaitMs);
             File.Delete(m_DataFile);
+            CDataBuffer.boIsServerMode = m_ServerMode;
+            CLogin.CAUserMode = m_UserMode;
         }
 
         /// <summary>
