@@ -116,7 +116,7 @@ namespace CA.CallControl
 			this.gbCallerInfo.AutoSize = true;
 			this.gbCallerInfo.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.gbCallerInfo.BackColor = System.Drawing.Color.Transparent;
-			this.tableLayoutPanel3.SetColumnSpan(this.gbCallerInfo, 2);
+			this.tableLayoutPanel3.SetColumnSpan(this.gbCallerInfo, 1);
 			this.gbCallerInfo.Controls.Add(this.pnlCallerInfoContent);
 			this.gbCallerInfo.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.gbCallerInfo.Location = new System.Drawing.Point(3, 3);
@@ -131,7 +131,7 @@ namespace CA.CallControl
 			this.pnlCallerInfoContent.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.pnlCallerInfoContent.BackColor = System.Drawing.Color.Transparent;
 			this.pnlCallerInfoContent.Controls.Add(this.tableLayoutPanel2);
-			this.pnlCallerInfoContent.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlCallerInfoContent.Dock = System.Windows.Forms.DockStyle.None;
 			this.pnlCallerInfoContent.Location = new System.Drawing.Point(3, 16);
 			this.pnlCallerInfoContent.Name = "pnlCallerInfoContent";
 			this.pnlCallerInfoContent.Size = new System.Drawing.Size(280, 174);
@@ -447,7 +447,9 @@ namespace CA.CallControl
 			this.tableLayoutPanel3.Controls.Add(this.gbCallerInfo, 0, 0);
 			this.tableLayoutPanel3.Controls.Add(this.tsOpCallControl, 0, 1);
 			this.tableLayoutPanel3.Controls.Add(this.tsSmallIcon, 0, 2);
-			this.tableLayoutPanel3.Controls.Add(this.btnCompact, 1, 3);
+			// One column: Mono sizes auto-size columns without the controls spanning them, and an
+			// auto-size group box from the bounds of a filling child, so the window would not fit.
+			this.tableLayoutPanel3.Controls.Add(this.btnCompact, 0, 3);
 			this.tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel3.Location = new System.Drawing.Point(3, 3);
 			this.tableLayoutPanel3.Name = "tableLayoutPanel3";
@@ -465,7 +467,7 @@ namespace CA.CallControl
 			this.tsOpCallControl.BackColor = System.Drawing.Color.Transparent;
 			this.tsOpCallControl.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
 			this.tsOpCallControl.ClickThrough = true;
-			this.tableLayoutPanel3.SetColumnSpan(this.tsOpCallControl, 2);
+			this.tableLayoutPanel3.SetColumnSpan(this.tsOpCallControl, 1);
 			this.tsOpCallControl.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tsOpCallControl.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 			this.tsOpCallControl.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -495,7 +497,8 @@ namespace CA.CallControl
 			this.tsOpCallControl.Location = new System.Drawing.Point(0, 199);
 			this.tsOpCallControl.Name = "tsOpCallControl";
 			this.tsOpCallControl.Padding = new System.Windows.Forms.Padding(0, 5, 1, 0);
-			this.tsOpCallControl.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+			// Mono's system renderer leaves the strip black.
+			this.tsOpCallControl.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
 			this.tsOpCallControl.Size = new System.Drawing.Size(292, 865);
 			this.tsOpCallControl.TabIndex = 8;
 			this.tsOpCallControl.Text = "toolStrip1";
@@ -907,7 +910,7 @@ namespace CA.CallControl
 			this.tsSmallIcon.Location = new System.Drawing.Point(0, 1064);
 			this.tsSmallIcon.MaximumSize = new System.Drawing.Size(195, 122);
 			this.tsSmallIcon.Name = "tsSmallIcon";
-			this.tsSmallIcon.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+			this.tsSmallIcon.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
 			this.tsSmallIcon.Size = new System.Drawing.Size(195, 122);
 			this.tsSmallIcon.TabIndex = 10;
 			this.tsSmallIcon.Text = "toolStrip1";

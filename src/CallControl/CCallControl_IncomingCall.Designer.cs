@@ -100,7 +100,8 @@ namespace CA.CallControl
             this.tlpCallerInfo.Controls.Add(this.lblCallFor, 1, 5);
             this.tlpCallerInfo.SetColumnSpan(this.lblContactName, 2);
             this.tlpCallerInfo.SetColumnSpan(this.lblCallExtension, 2);
-            this.tlpCallerInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            // Not filling: Mono sizes an auto-size group box from the bounds of a filling child.
+            this.tlpCallerInfo.Dock = System.Windows.Forms.DockStyle.None;
             this.tlpCallerInfo.Location = new System.Drawing.Point(3, 16);
             this.tlpCallerInfo.Name = "tlpCallerInfo";
             this.tlpCallerInfo.RowCount = 6;
@@ -221,7 +222,7 @@ namespace CA.CallControl
             this.tsIncomingCall.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
             this.tsIncomingCall.Name = "tsIncomingCall";
             this.tsIncomingCall.Padding = new System.Windows.Forms.Padding(0, 5, 1, 0);
-            this.tsIncomingCall.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+            this.tsIncomingCall.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
             this.tsIncomingCall.Size = new System.Drawing.Size(292, 120);
             this.tsIncomingCall.TabIndex = 1;
             // 
