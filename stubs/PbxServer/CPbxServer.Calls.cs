@@ -500,12 +500,16 @@ namespace PbxServer
         {
             E.DivertedEvent e = Blank<E.DivertedEvent>();
             e.connectCallID = call.Id;
-            e.callStatus = E.CallStatus.Ringing;
             e.divertingDevice = party.Device;
             e.newDestination = dest;
             e.callingDevice = call.Calling;
             e.calledDevice = call.Called;
-            SendToParties(call, "CallStatusDiverted", e);
+            // For the diverting extension the call is over (idle); for the others it rings on.
+            foreach (string device in Devices(call).Distinct())
+            {
+                e.callStatus = device == party.Device ? E.CallStatus.Idle : E.CallStatus.Ringing;
+                SendEvent(device, "CallStatusDiverted", e);
+            }
             List<string> devices = Devices(call);
             call.Parties.Remove(party);
             CParty next = new CParty();
@@ -518,8 +522,8 @@ namespace PbxServer
         }
 
         /// <summary>
-        /// Holds the extension's call and calls dest for a consultation; the reply carries the
-        /// consultation call's id in its CallID.
+        /// Holds the extension's call and calls dest for a consultation (or leaves the new call at
+        /// dial tone when dest is empty); the reply carries the consultation call's id in its CallID.
         /// </summary>
         private void Consult<T>(CSession s, CstaMessage r, T reply) where T : CDataStrucMain.CommonReturn
         {
@@ -538,7 +542,9 @@ namespace PbxServer
             if (party.State == PartyState.Connected)
                 Hold(call, party, E.HoldType.Consultation);
             SendServiceInitiated(consult, ext);
-            Dial(consult, ext, r.Arg<string>("dest"));
+            // Without dest the consultation call waits at dial tone for the number the user dials.
+            if (!string.IsNullOrEmpty(r.Arg<string>("dest")))
+                Dial(consult, ext, r.Arg<string>("dest"));
         }
 
         private static E.TransferredEvent Transferred(string ext, List<string> consulted, string primary, string secondary, string newCallId, List<string> partners)
@@ -550,6 +556,7 @@ namespace PbxServer
             e.primaryOldCallID = primary;
             e.secondaryOldCallID = secondary;
             e.transferConnections.newConnectCallID1 = newCallId;
+            e.transferConnections.newConnectCallID2 = newCallId;
             e.transferConnections.newConnectNumber1 = partners.FirstOrDefault() ?? string.Empty;
             e.transferConnections.newConnectNumber2 = e.transferConnections.newConnectNumber1;
             return e;

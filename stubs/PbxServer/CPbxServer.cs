@@ -195,7 +195,7 @@ namespace PbxServer
         /// </summary>
         private static readonly HashSet<string> s_AcceptedIsNone = new HashSet<string>
         {
-            "MakeCall", "AnswerCall", "HoldCall", "PrepareConference", "ConferenceCall", "ParkCall", "TransferToVM",
+            "MakeCall", "AnswerCall", "ClearConnection", "HoldCall", "PrepareConference", "ConferenceCall", "ParkCall", "TransferToVM",
             "TwoWayRec", "SendDTMF", "SendFlash", "SplitCall", "CallPickup", "ChangeLoginPassword", "SetAbsentMessage",
             "GetSupervisorReport", "BusyOverride", "ListenIn", "ParkRetrieve", "RedirectCall", "TakeOver",
             "DeleteMessageWaiting", "LeaveMessageWaiting", "ICDGroupLogin", "ICDGroupLogout", "SetWrapUp", "CancelWrapUp",

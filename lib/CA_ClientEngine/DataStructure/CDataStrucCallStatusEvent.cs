@@ -45,7 +45,7 @@ namespace ClientEngine.DataStructure
         /// <summary>
         /// State of a call as a call-status event reports it. The program keeps the name (ToString) of
         /// this value as the call's state text ("Talking", "Hold", "Ringing" ...), so every name has a
-        /// value of its own.
+        /// value of its own (except CALL_IDLE, the second name of Idle).
         /// </summary>
         public enum CallStatus
         {
@@ -66,7 +66,10 @@ namespace ClientEngine.DataStructure
             RouteRequest = 14,
             Cleared = 15,
             CS_CONNECTION_CLEARED = 16,
-            CALL_IDLE = 17
+            // The call is gone for the device: the program compares the name with "Idle", and
+            // writes the value as CALL_IDLE, which comes second so that the name stays Idle.
+            Idle = 17,
+            CALL_IDLE = Idle
         }
 
         /// <summary>
