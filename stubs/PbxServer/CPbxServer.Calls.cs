@@ -220,16 +220,19 @@ namespace PbxServer
                     Retrieve(talk, talk.Party(ext));
             });
 
-            // The extension leaves the call; the other party waits held at the park number.
+            // The extension leaves the call; the other party waits held at the park area's number.
             On("ParkCall", (s, r) =>
             {
                 CCall call = FindCall(r.Arg<string>("callId"));
                 CParty party = call == null ? null : call.Party(r.Arg<string>("ext"));
-                ReplyResult(s, r, party != null);
-                if (party == null)
+                // A number that is no park area's (the automatic park) takes the first free area.
+                CNamedNumber area = m_Data.ParkAreas.FirstOrDefault(a => a.Number == r.Arg<int>("parkNo").ToString())
+                    ?? m_Data.ParkAreas.FirstOrDefault(a => !m_Calls.Any(c => c.Party("P" + a.Number) != null));
+                ReplyResult(s, r, party != null && area != null);
+                if (party == null || area == null)
                     return;
                 CParty park = new CParty();
-                park.Device = "P" + r.Arg<int>("parkNo");
+                park.Device = "P" + area.Number;
                 park.State = PartyState.Held;
                 park.Outside = true;
                 call.Parties.Add(park);
@@ -455,11 +458,15 @@ namespace PbxServer
         {
             E.ConnectionClearedEvent e = Blank<E.ConnectionClearedEvent>();
             e.dropCallID = call.Id;
-            e.callStatus = E.CallStatus.Cleared;
             e.dropDeviceNumber = party.Device;
             e.dropDiallingNumber = party.Device;
             e.releasingDevice = party.Device;
-            SendToParties(call, "CallStatusConnectionCleared", e);
+            // For the extension that leaves, the call is over (idle).
+            foreach (string device in Devices(call).Distinct())
+            {
+                e.callStatus = device == party.Device ? E.CallStatus.Idle : E.CallStatus.Cleared;
+                SendEvent(device, "CallStatusConnectionCleared", e);
+            }
         }
 
         private void Hold(CCall call, CParty party, E.HoldType holdType)
