@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Concurrent;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using CA.CallControl;
+using ClientEngine.Controller;
+using ClientEngine.DataStructure;
+using Xunit;
+using E = ClientEngine.DataStructure.CDataStrucCallStatusEvent;
+
+namespace CA.Tests
+{
+    /// <summary>
+    /// Call handling of extension 101 against the stand-in phone system (stubs/PbxServer), started
+    /// on a free loopback port with a copy of its data file and stopped by its process id. The far
+    /// end (102, 103, an outside caller) is played through the stand-in's console (its standard
+    /// input). Each call-status event and reply is noted as "Name callId state/result". The call
+    /// window test needs xvfb-run.
+    /// </summary>
+    public class CallTests : IDisposable
+    {
+        private const int WaitMs = 10000;
+        private readonly Process m_Server;
+        private readonly string m_DataFile;
+        private readonly BlockingCollection<string> m_Seen = new BlockingCollection<string>();
+
+        public CallTests()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PbxServer.exe");
+            if (!File.Exists(exe))
+                exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "PbxServer.exe");
+            m_DataFile = Path.GetTempFileName();
+            File.Copy(Path.Combine(Path.GetDirectoryName(exe), "pbxdata.xml"), m_DataFile, true);
+
+            ProcessStartInfo start = new ProcessStartInfo();
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            start.FileName = mono ? "mono" : exe;
+            start.Arguments = (mono ? "\"" + exe + "\" " : "") + port + " \"" + m_DataFile + "\"";
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = true;
+            start.RedirectStandardOutput = true;
+            m_Server = Process.Start(start);
+            m_Server.BeginOutputReadLine();
+            for (int waited = 0; ; waited += 100)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port))
+                        break;
+                }
+                catch (SocketException)
+                {
+                    if (waited > WaitMs)
+                        throw;
+                    Thread.Sleep(100);
+                }
+            }
+
+            CClientEngineClientIF.initCallBack();
+            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
+            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
+            CClientEngineClientIF.MakeCall_Result(r => m_Seen.Add("MakeCall " + r.CallID));
+            CClientEngineClientIF.ClearConnection_Result(r => m_Seen.Add("ClearConnection " + r.reqResult));
+            CClientEngineClientIF.PrepareTransfer_Result(r => m_Seen.Add("PrepareTransfer " + r.CallID));
+            CClientEngineClientIF.PrepareConference_Result(r => m_Seen.Add("PrepareConference " + r.CallID));
+            CClientEngineClientIF.ParkCall_Result(r => m_Seen.Add("ParkCall " + r.reqResult));
+            CClientEngineClientIF.CallStatusServiceInitiatedEvent(r => m_Seen.Add("ServiceInitiated " + r.initiatedConnectCallID));
+            CClientEngineClientIF.CallStatusFailedEvent(r => m_Seen.Add("Failed " + r.failedConnectCallID));
+            CClientEngineClientIF.CallStatusDeliveredEvent(r => m_Seen.Add("Delivered " + r.connectionCallID + " " + r.alertingDevice));
+            CClientEngineClientIF.CallStatusEstablishedEvent(r => m_Seen.Add("Established " + r.establishConnectCallID));
+            CClientEngineClientIF.CallStatusHeldEvent(r => m_Seen.Add("Held " + r.heldConnectionCallID));
+            CClientEngineClientIF.CallStatusConnectionClearedEvent(r => m_Seen.Add("Cleared " + r.dropCallID + " " + r.callStatus));
+            CClientEngineClientIF.CallStatusTransferredEvent(r => m_Seen.Add("Transferred " + r.primaryOldCallID + " " + r.transferConnections.newConnectCallID2));
+            CClientEngineClientIF.CallStatusConferencedEvent(r => m_Seen.Add("Conferenced " + r.ConferenceCallID));
+            CClientEngineClientIF.CallStatusDivertedEvent(r => m_Seen.Add("Diverted " + r.connectCallID + " " + r.callStatus));
+            CDataStrucPBXControl.CALogin login;
+            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", port, "4.000")
+                && logins.TryTake(out login, WaitMs));
+        }
+
+        public void Dispose()
+        {
+            CClientEngineClientIF.CALogout(true);
+            Process.GetProcessById(m_Server.Id).Kill();
+            m_Server.WaitForExit(WaitMs);
+            File.Delete(m_DataFile);
+        }
+
+        /// <summary>
+        /// The far end's command typed at the stand-in's console.
+        /// </summary>
+        private void FarEnd(string command)
+        {
+            m_Server.StandardInput.WriteLine(command);
+            m_Server.StandardInput.Flush();
+        }
+
+        /// <summary>
+        /// The next noted event or reply that starts with name (others are passed over).
+        /// </summary>
+        private string Next(string name)
+        {
+            string seen;
+            while (m_Seen.TryTake(out seen, WaitMs))
+            {
+                if (seen.StartsWith(name + " "))
+                    return seen.Substring(name.Length + 1);
+            }
+            throw new TimeoutException(name);
+        }
+
+        /// <summary>
+        /// 101 calls 102, who answers at the phone; the call's id.
+        /// </summary>
+        private string TalkTo102()
+        {
+            Assert.True(CClientEngineClientIF.MakeCall("101", "102", "", ""));
+            string callId = Next("MakeCall");
+            Assert.Equal(callId + " 102", Next("Delivered"));
+            FarEnd("answer 102");
+            Assert.Equal(callId, Next("Established"));
+            return callId;
+        }
+
+        [Fact]
+        public void HangUpEndsTheCallForTheExtension()
+        {
+            string callId = TalkTo102();
+
+            Assert.True(CClientEngineClientIF.ClearConnection("101", 0, callId));
+
+            Assert.Equal(CDataStrucMain.RequestCommonResult.ok.ToString(), Next("ClearConnection"));
+            Assert.Equal(callId + " Idle", Next("Cleared"));
+        }
+
+        [Fact]
+        public void HoldLeavesADialToneThatHangsUpWithoutFailing()
+        {
+            string callId = TalkTo102();
+
+            Assert.True(CClientEngineClientIF.HoldCall("101", callId));
+            Assert.Equal(callId, Next("Held"));
+            string dialTone = Next("ServiceInitiated");
+            Assert.True(CClientEngineClientIF.ClearConnection("101", 0, dialTone));
+
+            Assert.Equal(CDataStrucMain.RequestCommonResult.ok.ToString(), Next("ClearConnection"));
+        }
+
+        [Fact]
+        public void TransferGoesToTheNumberDialledAtTheDialTone()
+        {
+            string callId = TalkTo102();
+
+            Assert.True(CClientEngineClientIF.PrepareTransfer("101", callId, ""));
+            string consult = Next("PrepareTransfer");
+            Assert.Equal(consult, Next("ServiceInitiated"));
+            Assert.True(CClientEngineClientIF.DialDigits("101", consult, "103"));
+            Assert.Equal(consult + " 103", Next("Delivered"));
+            FarEnd("answer 103");
+            Assert.Equal(consult, Next("Established"));
+            Assert.True(CClientEngineClientIF.TransferCall("101", callId, "101", consult));
+
+            Assert.Equal(callId + " " + consult, Next("Transferred"));
+        }
+
+        [Fact]
+        public void ConferenceJoinsTheNumberDialledAtTheDialTone()
+        {
+            string callId = TalkTo102();
+
+            Assert.True(CClientEngineClientIF.PrepareConference("101", callId, ""));
+            string consult = Next("PrepareConference");
+            Assert.True(CClientEngineClientIF.DialDigits("101", consult, "103"));
+            Assert.Equal(consult + " 103", Next("Delivered"));
+            FarEnd("answer 103");
+            Assert.Equal(consult, Next("Established"));
+            Assert.True(CClientEngineClientIF.ConferenceCall("101", callId, "101", consult));
+
+            Assert.Equal(consult, Next("Conferenced"));
+        }
+
+        [Fact]
+        public void AutomaticParkParksTheCallAndEndsItForTheExtension()
+        {
+            string callId = TalkTo102();
+
+            // The call window's automatic park passes this number, no park area's.
+            Assert.True(CClientEngineClientIF.ParkCall("101", callId, 27328767));
+
+            Assert.Equal(CDataStrucMain.RequestCommonResult.ok.ToString(), Next("ParkCall"));
+            Assert.Equal(callId + " Idle", Next("Cleared"));
+        }
+
+        [Fact]
+        public void OutsideCallRingsAndIsRedirectedAway()
+        {
+            FarEnd("ring 101");
+            string callId = Next("Delivered").Split(' ')[0];
+
+            Assert.True(CClientEngineClientIF.RedirectCall("101", "102", true, callId));
+
+            Assert.Equal(callId + " Idle", Next("Diverted"));
+        }
+
+        [Fact]
+        public void CallWindowFitsTheCallItShows()
+        {
+            // The list view of the option table (set without the setter, which wants every column).
+            System.Reflection.FieldInfo options = typeof(CA.Main.CDataBuffer).GetField("DtblOption", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object saved = options.GetValue(null);
+            DataTable option = new DataTable();
+            option.Columns.Add("CC_DiplayMode", typeof(int));
+            option.Rows.Add(0);
+            options.SetValue(null, option);
+            CClsCallControl.GetCallControlInstance();
+            DataRow row = CClsCallControl.dtblActiveCall.NewRow();
+            row["id"] = "9001";
+            row["dcCallState"] = "Talking";
+            row["dcCallExtension"] = "102";
+            row["dcConfGroupNo"] = "0";
+            row["dcConfGroupName"] = "";
+            CClsCallControl.dtblActiveCall.Rows.Add(row);
+
+            using (Form main = new Form())
+            using (CCallControl window = new CCallControl("9001", main))
+            {
+                window.Show();
+                window.UpdateCallControlWin(row, true, false);
+                Application.DoEvents();
+                int height = window.Height;
+                window.UpdateCallControlWin(row, true, false);
+                Application.DoEvents();
+
+                Assert.InRange(window.Width, 100, 400);
+                Assert.InRange(window.Height, 100, 800);
+                Assert.Equal(height, window.Height);
+            }
+            CClsCallControl.dtblActiveCall.Rows.Remove(row);
+            options.SetValue(null, saved);
+        }
+    }
+}
