@@ -1028,6 +1028,8 @@ namespace CA.Main
             this.cb_ContactListGroup.TabIndex = 0;
             this.cb_ContactListGroup.SelectionChangeCommitted += new System.EventHandler(this.ContactGroup_SelectionChangeCommited);
             this.cb_ContactListGroup.SelectedIndexChanged += new System.EventHandler(this.ContactGroup_SelectedIndexChanged);
+            this.cb_ContactListGroup.DropDown += new System.EventHandler(this.cb_ServerName_DrowDown);
+            this.cb_ContactListGroup.SelectedIndexChanged += new System.EventHandler(this.cb_ServerName_IndexChanged);
             // 
             // lbl_ContactGroupName
             // 
