@@ -949,7 +949,6 @@ namespace CA.Conference
             this.gbGroup.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gbGroup.Location = new System.Drawing.Point(3, 34);
             this.gbGroup.Name = "gbGroup";
-            this.tblControlCentre.SetRowSpan(this.gbGroup, 2);
             this.gbGroup.Size = new System.Drawing.Size(384, 72);
             this.gbGroup.TabIndex = 10;
             this.gbGroup.TabStop = false;
@@ -969,7 +968,7 @@ namespace CA.Conference
             this.tblGroup.Controls.Add(this.lblPIN, 0, 1);
             this.tblGroup.Controls.Add(this.txtPIN, 1, 1);
             this.tblGroup.Controls.Add(this.cbAllowJoin, 2, 1);
-            this.tblGroup.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tblGroup.Dock = System.Windows.Forms.DockStyle.Top;
             this.tblGroup.Location = new System.Drawing.Point(3, 16);
             this.tblGroup.Name = "tblGroup";
             this.tblGroup.Padding = new System.Windows.Forms.Padding(0, 0, 0, 2);
