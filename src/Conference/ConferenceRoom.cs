@@ -1247,7 +1247,7 @@ namespace CA.Conference
         }
 
         /// <summary>
-        /// Value1 carries the member's extension. NORMAL, HOLD and MUTE map one to one onto the
+        /// Value1 carries the call ID of the member's call. NORMAL, HOLD and MUTE map one to one onto the
         /// engine's flow status.
         /// </summary>
         private void ConferenceMemberPanel_OnToolstripButtonClicked(object sender, EventArgs<string, ConferenceMemberPanel.MEMBERCONTROLTYPE> e)

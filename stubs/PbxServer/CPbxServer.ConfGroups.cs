@@ -88,19 +88,20 @@ namespace PbxServer
                 ReplyConfGroup(s, r, ok);
             });
 
-            // A member of a running conference talks, listens only (mute) or waits (hold).
+            // A member of a running conference talks, listens only (mute) or waits (hold). The
+            // program names the member by the call id of its leg (the member panel's call).
             On("SetConfGroupFlowStatus", (s, r) =>
             {
                 int no = r.Arg<int>("group");
                 string member = r.Arg<string>("member");
-                CCall leg = m_Calls.FirstOrDefault(c => c.ConfGroupNo == no && ConfMember(c) == member);
+                CCall leg = m_Calls.FirstOrDefault(c => c.ConfGroupNo == no && c.Id == member);
                 ReplyConfGroup(s, r, leg != null);
                 if (leg == null)
                     return;
                 leg.Flow = r.Arg<CDataStrucMain.ConfFlowStatus>("status");
                 CDataStrucPBXEvent.ConfGroupFlowStatusEvent e = new CDataStrucPBXEvent.ConfGroupFlowStatusEvent();
                 e.callID = leg.Id;
-                e.deviceNumber = member;
+                e.deviceNumber = ConfMember(leg);
                 e.flowStatus = leg.Flow;
                 e.groupNo = no;
                 foreach (CSession other in m_Sessions.Where(x => x.Extension != null))
