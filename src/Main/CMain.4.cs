@@ -526,11 +526,6 @@ namespace CA.Main
                     }
 
                     outlookAddin = new Addin();
-                    // A service that could not start (its port taken) leaves the program without the add-in.
-                    if (outlookAddin.ConnectionState == Lorvolin.CA.OutlookIntegrationDataContracts.ConnectionState.Invalid)
-                    {
-                        outlookAddin = null;
-                    }
                     ConnectOutlookEvents();
 
                     CClsCallControl.GetCallControlInstance().startchatevent += CACallControl_startchatevent;
