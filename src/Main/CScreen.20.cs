@@ -663,7 +663,8 @@ namespace CA.Main
                     CA.DataBase.CWrapManager.DeleteHistory(arrDelete, CEnum.DBTBL_INTEGER.db_contactlist);
                     foreach (DataGridViewRow dgvr in arrDelete)
                     {
-                        dgvContactList.Rows.Remove(dgvr);
+                        // Through the row's data, as Rows.Remove does on Windows (under Mono it drops only the grid row).
+                        ((DataRowView)dgvr.DataBoundItem).Delete();
                     }
                     arrDelete = null;
                 }

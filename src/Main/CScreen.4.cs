@@ -444,7 +444,9 @@ namespace CA.Main
                                 strPhoneOffice = dgvContactList.Rows[_index].Cells["PhoneOffice"].Value as string;
                                 m_FunctionKey.RemoveExtensionDataInfo(strPhoneOffice);
                             }
-                            dgvContactList.Rows.RemoveAt(_index);
+                            // The row goes through its data, as a bound grid's RemoveAt does on Windows
+                            // (under Mono RemoveAt drops only the grid row and the contact stays listed).
+                            ((DataRowView)dgvContactList.Rows[_index].DataBoundItem).Delete();
                             (dgvContactList.DataSource as DataTable).AcceptChanges();
 
 
