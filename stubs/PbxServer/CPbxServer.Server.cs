@@ -228,6 +228,8 @@ namespace PbxServer
                     field.SetValue(profile, true);
                 foreach (FieldInfo field in typeof(S.GetCAServerUserProfile).GetFields().Where(f => f.FieldType == typeof(string) && f.GetValue(profile) == null))
                     field.SetValue(profile, string.Empty);
+                // No mailbox chosen yet (vmNo counts from 1).
+                profile.blvmNo = false;
             }
             FillLists(profile);
             SetResult(profile, true);
