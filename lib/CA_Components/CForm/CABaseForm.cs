@@ -38,6 +38,24 @@ namespace Components.CForm
         }
 
         /// <summary>
+        /// Mono makes the window of a hidden form visible when its handle is made again (e.g.
+        /// ShowInTaskbar set after the handle exists, as the options page's own contact does);
+        /// Windows keeps it hidden.
+        /// </summary>
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                CreateParams cp = base.CreateParams;
+                if (RecreatingHandle && !Visible)
+                {
+                    cp.Style &= ~0x10000000; // WS_VISIBLE
+                }
+                return cp;
+            }
+        }
+
+        /// <summary>
         /// Windows keeps a window with a border inside its MinimumSize and MaximumSize whatever
         /// sets its bounds, the AutoSize layout too; Mono leaves that to the window manager, so
         /// an AutoSize form shrank below its MinimumSize. The same limits are kept here.
