@@ -109,7 +109,17 @@ namespace PbxServer
                 Reply(s, r, reply);
             });
 
-            On("GetCAServerFunctionList", (s, r) => ReplyStored(s, r, "FunctionList:" + r.Arg<string>("ext")));
+            // A user without a function list of his own has the server's six default presets (locations 1-6).
+            On("GetCAServerFunctionList", (s, r) =>
+            {
+                string key = "FunctionList:" + r.Arg<string>("ext");
+                if (Stored<object>(key) == null)
+                {
+                    m_Data.Lists[key] = new[] { "Available", "Urgent Only", "Will Return Soon", "In a meeting", "Not At My Desk", "Gone Home" }
+                        .Select((name, i) => new S.CAFunction { functionName = name, locationNo = i + 1, absentMessage = string.Empty, featureNumber = string.Empty, forwardDnExt = string.Empty, forwardDnInt = string.Empty }).ToList();
+                }
+                ReplyStored(s, r, key);
+            });
             On("SetCAServerFunctionList", (s, r) => Store(s, r, "FunctionList:" + r.Arg<string>("ext"), r.Args["functions"]));
             // Keywords are saved as the client sends them and answered in the form it reads.
             On("SetExchangeScheduleKeywordList", (s, r) => Store(s, r, "ScheduleKeyword:" + r.Arg<string>("ext"), r.Args["keywords"]));
@@ -230,6 +240,9 @@ namespace PbxServer
                     field.SetValue(profile, string.Empty);
                 // No mailbox chosen yet (vmNo counts from 1).
                 profile.blvmNo = false;
+                // Nor an image or a ring file.
+                profile.blimageFileName = false;
+                profile.blringFileName = false;
             }
             FillLists(profile);
             SetResult(profile, true);
