@@ -390,11 +390,12 @@ namespace CA.Options
         #region MS Exchange keyword mapping
 
         /// <summary>
-        /// The keyword mapping is kept on the CA server, so the page exists only in server mode.
+        /// The keyword mapping is kept on the CA server, so the page exists only in server mode,
+        /// and not in basic mode, where the download skips the keyword list.
         /// </summary>
         private void InitKeywordMapping()
         {
-            if (!CDataBuffer.boIsServerMode)
+            if (!CDataBuffer.boIsServerMode || CDataBuffer.CurrentCAMode == CEnum.CAMode.basic)
             {
                 tc_Option.TabPages.Remove(tp_MSExchange);
                 return;
