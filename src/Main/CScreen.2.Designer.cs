@@ -46,7 +46,7 @@ namespace CA.Main
             this.tblpAbsentMsg = new System.Windows.Forms.TableLayoutPanel();
             this.lblSelfExtension = new System.Windows.Forms.Label();
             this.msFunctionList = new System.Windows.Forms.MenuStrip();
-            this.dmFunctionList = new System.Windows.Forms.ToolStripMenuItem();
+            this.dmFunctionList = new CFunctionListMenuItem();
             this.func01ToolStripMenuItem = new Components.CCustomizeToolStripMenuItem(this.components);
             this.func02ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.func03ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -3463,7 +3463,7 @@ namespace CA.Main
         private TableLayoutPanel tblpInfo;
         private Label lblSelfExtension;
         private MenuStrip msFunctionList;
-        private ToolStripMenuItem dmFunctionList;
+        private CFunctionListMenuItem dmFunctionList;
         private Components.CCustomizeToolStripMenuItem func01ToolStripMenuItem;
         private ToolStripMenuItem func20ToolStripMenuItem;
         private ToolStripMenuItem func19ToolStripMenuItem;
