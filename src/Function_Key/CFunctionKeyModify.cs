@@ -205,7 +205,7 @@ namespace CA.Function_Key
                                 case FunctionKeyType.ExtensionCall:
                                     
                                     // PopulateContactList only fills the list when the type
-                                    // combo's index is 1. The type combo was set on the line
+                                    // combo shows Extension Call. The type combo was set on the line
                                     // above, and its change handler has already run, so the list
                                     // holds the current contacts here.
                                     this.PopulateContactList();
@@ -341,7 +341,7 @@ namespace CA.Function_Key
         private void PopulateContactList()
         {
             // To populate all extensions in the combobox
-            if (m_cbboxType.SelectedIndex == 1)
+            if (m_cbboxType.SelectedIndex + 1 == (int)FunctionKeyType.ExtensionCall)
             {
                 m_cbboxParameter.Items.Clear();
 
@@ -399,8 +399,8 @@ namespace CA.Function_Key
         /// </summary>
         private void PopulateFixedPageGroups()
         {
-            // Index 3 is taken to be PagingFixed in the FunctionKeyType order.
-            if (m_cbboxType.SelectedIndex == 3)
+            // Only while the type combo shows Paging (Fixed).
+            if (m_cbboxType.SelectedIndex + 1 == (int)FunctionKeyType.PagingFixed)
             {
                 m_cbboxParameter.Items.Clear();
                 // When no paging group list is loaded, the count falls back to 32 groups. The
