@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -210,6 +211,30 @@ namespace CA.Tests
             Assert.True(CClientEngineClientIF.RedirectCall("101", "102", true, callId));
 
             Assert.Equal(callId + " Idle", Next("Diverted"));
+        }
+
+        [Fact]
+        public void SpeedDialCallsTheNumberOfTheEntryPicked()
+        {
+            // The stand-in's speed dial feature and entry 002 as the download leaves them.
+            CA.Main.CDataBuffer.lstFeatureList = new List<CDataStructGetListMember.FeatureList> { new CDataStructGetListMember.FeatureList { featureNo = 6, featureDigits = "*6" } };
+            CA.Main.CDataBuffer.lstSystemSpeedDial = new List<CDataStructGetListMember.SystemSpeedDial> { new CDataStructGetListMember.SystemSpeedDial { serialNumber = 2, registeredDigits = "102", speedDialName = "Bob" } };
+            DataTable saved = CA.Main.CDataBuffer.dtblLoginInfo;
+            CA.Main.CDataBuffer.dtblLoginInfo = new DataTable();
+            CA.Main.CDataBuffer.dtblLoginInfo.Columns.Add("SpeedDialXLocation", typeof(int));
+            CA.Main.CDataBuffer.dtblLoginInfo.Columns.Add("SpeedDialYLocation", typeof(int));
+            CA.Main.CDataBuffer.dtblLoginInfo.Rows.Add(-1, -1);
+            string dialled = null;
+            using (CA.SpeedDial.CSpeedDial window = new CA.SpeedDial.CSpeedDial(null))
+            {
+                window.SDMakeCall += (sender, e) => dialled = e.Value1;
+                window.Show();
+                ((ToolStrip)window.Controls.Find("m_MainMenu", true)[0]).Items["tsCall"].PerformClick();
+            }
+            CA.Main.CDataBuffer.dtblLoginInfo = saved;
+
+            Assert.True(CClientEngineClientIF.MakeCall("101", dialled, "", ""));
+            Assert.Equal(Next("MakeCall") + " 102", Next("Delivered"));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using CA.Function_Key;
@@ -25,6 +26,23 @@ namespace CA.Tests
                 dialog.AcceptButton.PerformClick();
             }
             Assert.Equal("601", dialled);
+        }
+
+        [Fact]
+        public void ExtensionKeyIsOfferedTheExtensionsOfTheContactList()
+        {
+            DataTable extensions = new DataTable();
+            extensions.Columns.Add(CFunctionKey.DTBL_COL_EXTNUMBER);
+            extensions.Columns.Add(CFunctionKey.DTBL_COL_CONTACTNAME);
+            extensions.Rows.Add("102", "Bob");
+
+            using (CFunctionKeyModify dialog = new CFunctionKeyModify(null, new ImageList(), null, SortOrder.Ascending, extensions))
+            {
+                ComboBox parameter = (ComboBox)dialog.Controls.Find("m_cbboxParameter", true).Single();
+                ((ComboBox)dialog.Controls.Find("m_cbboxType", true).Single()).SelectedItem = CFunctionKeyStructures.GetKeyTypeDisplay(FunctionKeyType.ExtensionCall);
+                Assert.Equal(new object[] { "102: Bob" }, parameter.Items.Cast<object>());
+                Assert.Equal("102: Bob", parameter.SelectedItem);
+            }
         }
     }
 }
