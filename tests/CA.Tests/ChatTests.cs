@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Concurrent;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CA.Chat;
+using CA.DataBase;
+using CA.Main;
+using TALVINIX.Shared.ChatEngine;
+using Xunit;
+
+namespace CA.Tests
+{
+    /// <summary>
+    /// The program's chat (CCAChatController and its window CCAChatFm) as extension 101, with a
+    /// party (102) that is a chat engine of its own on another loopback port, as a second client
+    /// on this machine is. Needs xvfb-run.
+    /// </summary>
+    public class ChatTests : IDisposable
+    {
+        private const int WaitMs = 5000;
+        private readonly ChatController m_Bob = new ChatController();
+        private readonly BlockingCollection<string> m_BobGot = new BlockingCollection<string>();
+        private CCAChatController m_Chat;
+
+        public ChatTests()
+        {
+            CDBSetting.DS_COMMON = new DataSet();
+            CDBSetting.DS_TEMP = new DataSet();
+            CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
+            Assert.True(CDataBuffer.InitDataBuffer());
+            CDataBuffer.boIsServerMode = false;
+            CDataBuffer.strExt = "101";
+            Assert.True(CDataBuffer.InitUserDataBuffer());
+            CDataBuffer.strIP = "127.0.0.1";
+            // Any free port, as a second client gets when the configured one is taken.
+            CDataBuffer.iChatPort = 0;
+
+            int bobPort = 0;
+            Assert.Equal(ChatController.ChatControllerErrorCode.NoError,
+                m_Bob.InitializeChatController("102", "127.0.0.1", ref bobPort, 4, false, "Bob", "127.0.0.1", "9", 0, 0));
+            m_Bob.MessageRecieveEvent += (type, ext, message, otherServer, name, serverIP, serverPort) =>
+            {
+                m_BobGot.Add(type + " " + ext + " " + message);
+            };
+
+            m_Chat = new CCAChatController();
+            m_Chat.OpenNewChatSession("102", "127.0.0.1", bobPort, true, "127.0.0.1", 0);
+        }
+
+        public void Dispose()
+        {
+            m_Chat.CloseAllOpeningForm();
+            m_Chat.Dispose();
+            m_Bob.UnInitializeChatController();
+            CCmdManager.CloseConnection(CDBSetting.APP_SQCONN);
+            CCmdManager.CloseConnection(CDBSetting.USER_SQCONN);
+            CDBSetting.APP_SQCONN = null;
+            CDBSetting.USER_SQCONN = null;
+        }
+
+        private string WaitForBob()
+        {
+            string got;
+            Assert.True(m_BobGot.TryTake(out got, WaitMs));
+            return got;
+        }
+
+        [Fact]
+        public void MessageTypedInTheChatWindowReachesTheParty_AndTheAnswerShowsInIt()
+        {
+            Assert.Equal("ChatMessageSessionOpen 101 ", WaitForBob());
+            CCAChatFm window = Application.OpenForms.OfType<CCAChatFm>().Single();
+            TextBox line = window.Controls.OfType<TextBox>().Single();
+            line.Text = "Hello Bob";
+            // The line tells the party that 101 types; the message follows.
+            Assert.Equal("OPRPartyTyping 101 ", WaitForBob());
+            window.Controls.OfType<Button>().Single(b => b.Text == CConstant.GetInstance.CHAT_BTN_SEND).PerformClick();
+            Assert.Equal("ChatMessageNormal 101 Hello Bob", WaitForBob());
+
+            m_Bob.SendMessage("101", true, "Hi Alice", "127.0.0.1");
+            RichTextBox conversation = window.Controls.OfType<RichTextBox>().Single();
+            for (DateTime end = DateTime.Now.AddMilliseconds(WaitMs); !conversation.Text.Contains("Hi Alice") && DateTime.Now < end; )
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.Contains("Hi Alice", conversation.Text);
+        }
+    }
+}
