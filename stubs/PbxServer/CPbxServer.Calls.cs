@@ -220,16 +220,19 @@ namespace PbxServer
                     Retrieve(talk, talk.Party(ext));
             });
 
-            // The extension leaves the call; the other party waits held at the park number.
+            // The extension leaves the call; the other party waits held at the park area's number.
             On("ParkCall", (s, r) =>
             {
                 CCall call = FindCall(r.Arg<string>("callId"));
                 CParty party = call == null ? null : call.Party(r.Arg<string>("ext"));
-                ReplyResult(s, r, party != null);
-                if (party == null)
+                // A number that is no park area's (the automatic park) takes the first free area.
+                CNamedNumber area = m_Data.ParkAreas.FirstOrDefault(a => a.Number == r.Arg<int>("parkNo").ToString())
+                    ?? m_Data.ParkAreas.FirstOrDefault(a => !m_Calls.Any(c => c.Party("P" + a.Number) != null));
+                ReplyResult(s, r, party != null && area != null);
+                if (party == null || area == null)
                     return;
                 CParty park = new CParty();
-                park.Device = "P" + r.Arg<int>("parkNo");
+                park.Device = "P" + area.Number;
                 park.State = PartyState.Held;
                 park.Outside = true;
                 call.Parties.Add(park);
@@ -455,11 +458,15 @@ namespace PbxServer
         {
             E.ConnectionClearedEvent e = Blank<E.ConnectionClearedEvent>();
             e.dropCallID = call.Id;
-            e.callStatus = E.CallStatus.Cleared;
             e.dropDeviceNumber = party.Device;
             e.dropDiallingNumber = party.Device;
             e.releasingDevice = party.Device;
-            SendToParties(call, "CallStatusConnectionCleared", e);
+            // For the extension that leaves, the call is over (idle).
+            foreach (string device in Devices(call).Distinct())
+            {
+                e.callStatus = device == party.Device ? E.CallStatus.Idle : E.CallStatus.Cleared;
+                SendEvent(device, "CallStatusConnectionCleared", e);
+            }
         }
 
         private void Hold(CCall call, CParty party, E.HoldType holdType)
@@ -500,12 +507,16 @@ namespace PbxServer
         {
             E.DivertedEvent e = Blank<E.DivertedEvent>();
             e.connectCallID = call.Id;
-            e.callStatus = E.CallStatus.Ringing;
             e.divertingDevice = party.Device;
             e.newDestination = dest;
             e.callingDevice = call.Calling;
             e.calledDevice = call.Called;
-            SendToParties(call, "CallStatusDiverted", e);
+            // For the diverting extension the call is over (idle); for the others it rings on.
+            foreach (string device in Devices(call).Distinct())
+            {
+                e.callStatus = device == party.Device ? E.CallStatus.Idle : E.CallStatus.Ringing;
+                SendEvent(device, "CallStatusDiverted", e);
+            }
             List<string> devices = Devices(call);
             call.Parties.Remove(party);
             CParty next = new CParty();
@@ -518,8 +529,8 @@ namespace PbxServer
         }
 
         /// <summary>
-        /// Holds the extension's call and calls dest for a consultation; the reply carries the
-        /// consultation call's id in its CallID.
+        /// Holds the extension's call and calls dest for a consultation (or leaves the new call at
+        /// dial tone when dest is empty); the reply carries the consultation call's id in its CallID.
         /// </summary>
         private void Consult<T>(CSession s, CstaMessage r, T reply) where T : CDataStrucMain.CommonReturn
         {
@@ -538,7 +549,9 @@ namespace PbxServer
             if (party.State == PartyState.Connected)
                 Hold(call, party, E.HoldType.Consultation);
             SendServiceInitiated(consult, ext);
-            Dial(consult, ext, r.Arg<string>("dest"));
+            // Without dest the consultation call waits at dial tone for the number the user dials.
+            if (!string.IsNullOrEmpty(r.Arg<string>("dest")))
+                Dial(consult, ext, r.Arg<string>("dest"));
         }
 
         private static E.TransferredEvent Transferred(string ext, List<string> consulted, string primary, string secondary, string newCallId, List<string> partners)
@@ -550,6 +563,7 @@ namespace PbxServer
             e.primaryOldCallID = primary;
             e.secondaryOldCallID = secondary;
             e.transferConnections.newConnectCallID1 = newCallId;
+            e.transferConnections.newConnectCallID2 = newCallId;
             e.transferConnections.newConnectNumber1 = partners.FirstOrDefault() ?? string.Empty;
             e.transferConnections.newConnectNumber2 = e.transferConnections.newConnectNumber1;
             return e;
