@@ -1,4 +1,3 @@
-// Moves to tests/CA.Tests/ when src/Conference leaves the Remove list of src/CA.csproj: until then CA.dll has no clsConferenceAckController.
 using System;
 using System.Threading;
 using System.Windows.Forms;

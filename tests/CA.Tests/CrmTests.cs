@@ -1,4 +1,3 @@
-// Moves to tests/CA.Tests/ when src/CRM leaves the Remove list of src/CA.csproj: until then CA.dll has no CCallLog, CThirdPartyCRM or CCATspCRM.
 using System;
 using System.Data;
 using System.IO;

@@ -1,4 +1,3 @@
-// Moves to tests/CA.Tests/ when src/Outlook leaves the Remove list of src/CA.csproj: until then CA.dll has no CA.Outlook.CallController (it waits on CDataBuffer).
 using System;
 using System.Diagnostics;
 using System.IO;
