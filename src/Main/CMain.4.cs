@@ -402,6 +402,8 @@ namespace CA.Main
 
                     CLogout.setCALogoutAbnormal(false);
                     myCA.IsAcq = false;
+                    // The contact list is filled from the downloaded extension list when it is empty.
+                    CallGetContactListStatus();
                     myCA.UpdateContactListVMInfo(CDataBuffer.dtblContactListBuffer, clsContactListOperation.m_singleton.GetVMFromOption(), GlobalData.CData.bIsOwnVM);
                     myCA.updateBufferToDatabase();
 
