@@ -1340,7 +1340,8 @@ namespace CA.Conference
             this.tsMemberControl.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
             this.tsMemberControl.Location = new System.Drawing.Point(2, 0);
             this.tsMemberControl.Name = "tsMemberControl";
-            this.tsMemberControl.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+            // Mono's system renderer leaves the strip black.
+            this.tsMemberControl.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
             this.tsMemberControl.Size = new System.Drawing.Size(103, 24);
             this.tsMemberControl.TabIndex = 1;
             this.tsMemberControl.Visible = false;
