@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using CA.CallControl;
+using CA.Main;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Xunit;
@@ -111,6 +114,85 @@ namespace CA.Tests
             CDataStructGetListMember.ConfGroup group = Assert.Single(list.ConfGroupList);
             Assert.Equal(CDataStrucMain.ConfGroupStatus.Busy, group.Status);
             Assert.Equal("101", group.DialingNumber);
+        }
+
+        // The room's End Conference clears each member's call; the stand-in tells 101 that each
+        // ended, and the program's active-call list (which refuses a call to a number it still
+        // holds) lets 101 call a member again.
+        [Fact]
+        public void EndedConferenceLeavesNoActiveCallSoAMemberCanBeCalledAgain()
+        {
+            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
+            BlockingCollection<object> events = new BlockingCollection<object>();
+            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
+            CClientEngineClientIF.CallStatusDeliveredEvent(r => events.Add(r));
+            CClientEngineClientIF.CallStatusEstablishedEvent(r => events.Add(r));
+            CClientEngineClientIF.CallStatusConnectionClearedEvent(r => events.Add(r));
+            CDataStrucPBXControl.CALogin login;
+            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000"));
+            Assert.True(logins.TryTake(out login, WaitMs));
+            string ext = CDataBuffer.strExt;
+            CDataBuffer.strExt = "101";
+            CClsCallControl calls = CClsCallControl.GetCallControlInstance();
+            try
+            {
+                // Room 1 calls 102 and 103; both answer.
+                Assert.True(CClientEngineClientIF.MakeCall("101", "*741*#", "", ""));
+                List<string> legs = new List<string>();
+                while (legs.Count < 2)
+                {
+                    object e;
+                    Assert.True(events.TryTake(out e, WaitMs));
+                    CDataStrucCallStatusEvent.DeliveredEvent delivered = e as CDataStrucCallStatusEvent.DeliveredEvent;
+                    if (delivered == null)
+                        continue;
+                    calls.CallStatusDeliveredResult(delivered);
+                    legs.Add(delivered.connectionCallID);
+                    FarEnd("answer " + delivered.alertingDevice);
+                }
+                for (int established = 0; established < 2; )
+                {
+                    object e;
+                    Assert.True(events.TryTake(out e, WaitMs));
+                    if (e is CDataStrucCallStatusEvent.EstablishedEvent)
+                    {
+                        calls.CallStatusEstablishedResult((CDataStrucCallStatusEvent.EstablishedEvent)e);
+                        established++;
+                    }
+                }
+                Assert.NotNull(CClsCallControl.dtblActiveCall.Rows.Find(legs[0]));
+
+                // End Conference: each leg is cleared.
+                foreach (string leg in legs)
+                    Assert.True(CClientEngineClientIF.ClearConnection("101", 0, leg));
+                for (int cleared = 0; cleared < 2; )
+                {
+                    object e;
+                    Assert.True(events.TryTake(out e, WaitMs));
+                    CDataStrucCallStatusEvent.ConnectionClearedEvent clear = e as CDataStrucCallStatusEvent.ConnectionClearedEvent;
+                    if (clear != null && legs.Contains(clear.dropCallID))
+                    {
+                        calls.CallStatusConnectionClearedResult(clear);
+                        cleared++;
+                    }
+                }
+
+                Assert.Null(CClsCallControl.dtblActiveCall.Rows.Find(legs[0]));
+                Assert.Null(CClsCallControl.dtblActiveCall.Rows.Find(legs[1]));
+            }
+            finally
+            {
+                CDataBuffer.strExt = ext;
+            }
+        }
+
+        /// <summary>
+        /// The far end's command typed at the stand-in's console.
+        /// </summary>
+        private void FarEnd(string command)
+        {
+            m_Server.StandardInput.WriteLine(command);
+            m_Server.StandardInput.Flush();
         }
     }
 }
