@@ -504,6 +504,8 @@ namespace CA.Main
                 CommToken.TokenPort = CDataBuffer.iConfAckPort;
                 CommToken.RequestInfo.Copy(InviteInfo);
                 CommToken.MessageType = clsConferenceCommToken.CommunicationType.JoinRequest;
+                // A request asks to join (OK); a JoinRequest marked NG withdraws one.
+                CommToken.Result = clsConferenceCommToken.ResultType.OK;
 
                 if (CommToken.GenerateEncodeMessage() == false)
                 {
