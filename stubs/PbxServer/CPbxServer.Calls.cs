@@ -29,7 +29,9 @@ namespace PbxServer
 
     /// <summary>
     /// A call between its parties. A call that a conference group made to one of its members
-    /// carries the group's number, and how that member takes part (Flow).
+    /// carries the group's number, and how that member takes part (Flow). A call that joined a
+    /// running conference (Joiner, the extension that dialled the join code) carries the number
+    /// to the initiator only: for the joiner it is a plain call to the initiator.
     /// </summary>
     class CCall
     {
@@ -37,6 +39,7 @@ namespace PbxServer
         public string Calling;
         public string Called;
         public int ConfGroupNo;
+        public string Joiner;
         public CDataStrucMain.ConfFlowStatus Flow = CDataStrucMain.ConfFlowStatus.NORMAL;
         public List<CParty> Parties = new List<CParty>();
 
@@ -369,7 +372,7 @@ namespace PbxServer
             o.originConCallID = call.Id;
             o.callStatus = E.CallStatus.Ringing;
             o.calledDevice = dest;
-            o.confGroupNo = call.ConfGroupNo;
+            o.confGroupNo = ConfGroupNo(call, ext);
             SendEvent(ext, "CallStatusOriginated", o);
             CExtension target = m_Data.FindExtension(dest);
             bool busy = target != null && m_Calls.Any(c => c != call && (c.ConfGroupNo == 0 || c.ConfGroupNo != call.ConfGroupNo) && c.Party(dest) != null && c.Party(dest).State != PartyState.Held);
@@ -403,8 +406,11 @@ namespace PbxServer
             d.callingDevice = call.Calling;
             d.calledDevice = call.Called;
             d.eventCause = cause;
-            d.confGroupNo = call.ConfGroupNo;
-            SendToParties(call, "CallStatusDelivered", d);
+            foreach (string device in Devices(call).Distinct())
+            {
+                d.confGroupNo = ConfGroupNo(call, device);
+                SendEvent(device, "CallStatusDelivered", d);
+            }
             LineStatusChanged(Devices(call));
         }
 
@@ -419,8 +425,11 @@ namespace PbxServer
             e.callingDevice = call.Calling;
             e.calledDevice = call.Called;
             e.eventCause = cause;
-            e.confGroupNo = call.ConfGroupNo;
-            SendToParties(call, "CallStatusEstablished", e);
+            foreach (string device in Devices(call).Distinct())
+            {
+                e.confGroupNo = ConfGroupNo(call, device);
+                SendEvent(device, "CallStatusEstablished", e);
+            }
             LineStatusChanged(Devices(call));
         }
 
@@ -447,6 +456,14 @@ namespace PbxServer
                     EndConference(call.ConfGroupNo);
             }
             LineStatusChanged(devices);
+        }
+
+        /// <summary>
+        /// The conference group number that device hears with the call's events.
+        /// </summary>
+        private static int ConfGroupNo(CCall call, string device)
+        {
+            return device == call.Joiner ? 0 : call.ConfGroupNo;
         }
 
         private static bool IsPark(CParty party)

@@ -152,7 +152,8 @@ namespace PbxServer
         /// may join) and #: the dialling call ends, the group turns busy, and each member is
         /// called from the extension on a call of its own that carries the group number; a member
         /// that cannot be reached is dropped. The code followed by #, the group number, its PIN
-        /// and # joins a running conference: the initiator's conference takes the call at once.
+        /// and # joins a running conference: the initiator's conference takes the call at once, and
+        /// the joiner hears of its call without the group number, as of a call to the initiator.
         /// False when the group is unknown, busy (or free, for a join), has no members, or the
         /// PIN does not let the caller join.
         /// </summary>
@@ -171,6 +172,7 @@ namespace PbxServer
                 if (group.Initiator == null || group.Initiator == ext || group.Pin == "*" || group.Pin != pin)
                     return false;
                 call.ConfGroupNo = group.No;
+                call.Joiner = ext;
                 Dial(call, ext, group.Initiator);
                 if (call.Party(group.Initiator) != null)
                     Answer(call, call.Party(group.Initiator), E.EventCause.AnswerCall);

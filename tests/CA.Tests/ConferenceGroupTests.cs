@@ -186,6 +186,61 @@ namespace CA.Tests
             }
         }
 
+        // A second extension joins a running conference with its PIN. For the joiner this is a
+        // plain call to the initiator: the call control keeps its window shown once the call is
+        // answered (it leaves an outgoing call of a conference group to the initiator's room).
+        [Fact]
+        public void JoinedCallShowsConnectedForTheJoiner()
+        {
+            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
+            BlockingCollection<CDataStrucMain.BasePBX> events = new BlockingCollection<CDataStrucMain.BasePBX>();
+            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
+            CClientEngineClientIF.CallStatusServiceInitiatedEvent(r => events.Add(r));
+            CClientEngineClientIF.CallStatusOriginatedEvent(r => events.Add(r));
+            CClientEngineClientIF.CallStatusDeliveredEvent(r => events.Add(r));
+            CClientEngineClientIF.CallStatusEstablishedEvent(r => events.Add(r));
+            CDataStrucPBXControl.CALogin login;
+            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000"));
+            Assert.True(logins.TryTake(out login, WaitMs));
+            Assert.True(CClientEngineClientIF.CALogin("201", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000", SecondClient, 0));
+            Assert.True(logins.TryTake(out login, WaitMs));
+            string ext = CDataBuffer.strExt;
+            CDataBuffer.strExt = "201";
+            CClsCallControl calls = CClsCallControl.GetCallControlInstance();
+            try
+            {
+                // 101 starts room 1 with PIN 5; 201 joins it with the PIN.
+                Assert.True(CClientEngineClientIF.MakeCall("101", "*7415#", "", ""));
+                Assert.True(CClientEngineClientIF.MakeCall("201", "*74#15#", "", ""));
+                CDataStrucCallStatusEvent.EstablishedEvent established = null;
+                while (established == null)
+                {
+                    CDataStrucMain.BasePBX e;
+                    Assert.True(events.TryTake(out e, WaitMs));
+                    if (e.ascId != SecondClient)
+                        continue;
+                    if (e is CDataStrucCallStatusEvent.ServiceInitiatedEvent)
+                        calls.CallStatusServiceInitiated_Result((CDataStrucCallStatusEvent.ServiceInitiatedEvent)e);
+                    else if (e is CDataStrucCallStatusEvent.OriginatedEvent)
+                        calls.CallStatusOriginatedResult((CDataStrucCallStatusEvent.OriginatedEvent)e);
+                    else if (e is CDataStrucCallStatusEvent.DeliveredEvent)
+                        calls.CallStatusDeliveredResult((CDataStrucCallStatusEvent.DeliveredEvent)e);
+                    else
+                        established = (CDataStrucCallStatusEvent.EstablishedEvent)e;
+                }
+                calls.CallStatusEstablishedResult(established);
+
+                System.Data.DataRow row = CClsCallControl.dtblActiveCall.Rows.Find(established.establishConnectCallID);
+                Assert.Equal("Talking", row["dcCallState"].ToString());
+                Assert.True(Convert.ToBoolean(row["dcIsShow"]));
+                calls.RemoveActiveCallItem(established.establishConnectCallID, true);
+            }
+            finally
+            {
+                CDataBuffer.strExt = ext;
+            }
+        }
+
         /// <summary>
         /// The far end's command typed at the stand-in's console.
         /// </summary>
