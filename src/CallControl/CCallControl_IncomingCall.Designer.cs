@@ -10,6 +10,11 @@ namespace CA.CallControl
             {
                 components.Dispose();
             }
+            // The call's alert goes with its window, whether or not the window was ever shown.
+            if (disposing)
+            {
+                CWindowsMediaPlayer.GetPlayerInstance().CloseBalloon(CallID);
+            }
             base.Dispose(disposing);
         }
 

@@ -616,6 +616,7 @@ namespace CA.Main
                         {
                             CDataBuffer.strLastCallID = strConnectionCallID;
                             ((CCallControl_IncomingCall)(htIncomingCalls[strConnectionCallID])).Hide();
+                            CWindowsMediaPlayer.GetPlayerInstance().PopUpBalloon(strConnectionCallID, ((CCallControl_IncomingCall)(htIncomingCalls[strConnectionCallID])).strCallingNum, drI["dcCallDetail"].ToString(), ((CCallControl_IncomingCall)(htIncomingCalls[strConnectionCallID])).strCallerName);
                         }
 
                     // This check always succeeds, because the window was added at the top of this
