@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using CA.CallControl;
 using CA.CRM;
 using CA.Main;
@@ -26,6 +27,10 @@ namespace CA.Tests
             CClsCallControl.dtblIncomingCall = CallTable();
             CClsCallControl.dtblActiveCall = CallTable();
             CClsCallControl.dtblIncomingCall.Rows.Add("C1", "Outside", "0312345678", "200", new DateTime(2024, 3, 5, 14, 7, 9).ToString());
+            // As in the program, the directory checks finish one after another on the thread that
+            // made the log (WaitFor pumps its messages).
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             CCallLog callLog = new CCallLog(dir, writeMode.CSV);
             try
             {
@@ -38,6 +43,7 @@ namespace CA.Tests
             finally
             {
                 callLog.DeleteCallLogFile(true);
+                SynchronizationContext.SetSynchronizationContext(previous);
                 CClsCallControl.dtblIncomingCall = incoming;
                 CClsCallControl.dtblActiveCall = active;
                 Directory.Delete(dir, true);
@@ -127,6 +133,7 @@ namespace CA.Tests
             {
                 if (condition())
                     return true;
+                Application.DoEvents();
                 Thread.Sleep(50);
             }
             return false;
