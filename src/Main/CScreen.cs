@@ -252,8 +252,11 @@ namespace CA.Main
             dgvContactList.Columns["Status"].Width = 36;
             // Rows are kept 4 pixels lower than the column header; for example, a 24 pixel header
             // gives 20 pixel rows.
-            // The header is auto-sized (designer); Mono fits it to its cells only when asked.
+            // The header is auto-sized (designer); Mono fits it to its cells only when asked, and
+            // leaves out the 5 pixels of header theme margins that Windows adds (rows of 14 pixels
+            // instead of 19: Mono's text cells draw no line that does not fit, the Office column was empty).
             dgvContactList.ContactGridView.AutoResizeColumnHeadersHeight();
+            dgvContactList.ColumnHeadersHeight += 5;
             dgvContactList.RowTemplate.Height = dgvContactList.ColumnHeadersHeight - 4;
             // Icon columns keep a white selection colour, so a selected row does not paint a
             // highlight behind these icons.

@@ -262,9 +262,10 @@ namespace CA.Main
                         }
 
 
-                        // Only focus and selection background are painted by the grid here. The
-                        // text above was already drawn by hand, so content painting is skipped.
-                        e.Paint(e.CellBounds, DataGridViewPaintParts.Focus | DataGridViewPaintParts.SelectionBackground);
+                        // Only the focus is painted by the grid here. The background and the
+                        // text above were already drawn by hand, so content painting is skipped
+                        // (Mono fills the selection background over the text, Windows only with Background).
+                        e.Paint(e.CellBounds, DataGridViewPaintParts.Focus);
                         e.Handled = true;
 
                         ColorText.Dispose();
