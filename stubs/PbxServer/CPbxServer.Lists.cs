@@ -332,7 +332,11 @@ namespace PbxServer
                 ext.AbsentMessage = r.Arg<string>("message") ?? string.Empty;
                 ext.UMPresenceNo = r.Arg<int>("umPresenceNo");
                 m_Data.Save();
-                ReplyResult(s, r, true);
+                // The reply names the extension and its message: the client shows them as an event.
+                CDataStrucPBXControl.SetAbsentMessage reply = Ok<CDataStrucPBXControl.SetAbsentMessage>();
+                reply.ExtensionNumber = ext.Number;
+                reply.AbsentMessage = ext.AbsentMessage;
+                Reply(s, r, reply);
                 CDataStrucPBXEvent.AbsentMessageEvent e = new CDataStrucPBXEvent.AbsentMessageEvent();
                 e.ExtensionNumber = ext.Number;
                 e.AbsentMessage = ext.AbsentMessage;
