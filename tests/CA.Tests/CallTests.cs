@@ -2,11 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using CA.CallControl;
 using ClientEngine.Controller;
@@ -26,46 +21,12 @@ namespace CA.Tests
     public class CallTests : IDisposable
     {
         private const int WaitMs = 10000;
-        private readonly Process m_Server;
-        private readonly string m_DataFile;
+        private readonly StandIn m_Server;
         private readonly BlockingCollection<string> m_Seen = new BlockingCollection<string>();
 
         public CallTests()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PbxServer.exe");
-            if (!File.Exists(exe))
-                exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "PbxServer.exe");
-            m_DataFile = Path.GetTempFileName();
-            File.Copy(Path.Combine(Path.GetDirectoryName(exe), "pbxdata.xml"), m_DataFile, true);
-
-            ProcessStartInfo start = new ProcessStartInfo();
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            start.FileName = mono ? "mono" : exe;
-            start.Arguments = (mono ? "\"" + exe + "\" " : "") + port + " \"" + m_DataFile + "\"";
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = true;
-            start.RedirectStandardOutput = true;
-            m_Server = Process.Start(start);
-            m_Server.BeginOutputReadLine();
-            for (int waited = 0; ; waited += 100)
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", port))
-                        break;
-                }
-                catch (SocketException)
-                {
-                    if (waited > WaitMs)
-                        throw;
-                    Thread.Sleep(100);
-                }
-            }
+            m_Server = new StandIn(WaitMs);
 
             CClientEngineClientIF.initCallBack();
             BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
@@ -85,16 +46,14 @@ namespace CA.Tests
             CClientEngineClientIF.CallStatusConferencedEvent(r => m_Seen.Add("Conferenced " + r.ConferenceCallID));
             CClientEngineClientIF.CallStatusDivertedEvent(r => m_Seen.Add("Diverted " + r.connectCallID + " " + r.callStatus));
             CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", port, "4.000")
+            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000")
                 && logins.TryTake(out login, WaitMs));
         }
 
         public void Dispose()
         {
             CClientEngineClientIF.CALogout(true);
-            Process.GetProcessById(m_Server.Id).Kill();
-            m_Server.WaitForExit(WaitMs);
-            File.Delete(m_DataFile);
+            m_Server.Dispose();
         }
 
         /// <summary>
@@ -102,8 +61,7 @@ namespace CA.Tests
         /// </summary>
         private void FarEnd(string command)
         {
-            m_Server.StandardInput.WriteLine(command);
-            m_Server.StandardInput.Flush();
+            m_Server.Console(command);
         }
 
         /// <summary>

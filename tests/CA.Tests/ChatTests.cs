@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Concurrent;
-using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CA.Chat;
-using CA.DataBase;
 using CA.Main;
 using TALVINIX.Shared.ChatEngine;
 using Xunit;
@@ -26,13 +24,7 @@ namespace CA.Tests
 
         public ChatTests()
         {
-            CDBSetting.DS_COMMON = new DataSet();
-            CDBSetting.DS_TEMP = new DataSet();
-            CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
-            Assert.True(CDataBuffer.InitDataBuffer());
-            CDataBuffer.boIsServerMode = false;
-            CDataBuffer.strExt = "101";
-            Assert.True(CDataBuffer.InitUserDataBuffer());
+            TestDataBase.Start();
             CDataBuffer.strIP = "127.0.0.1";
             // Any free port, as a second client gets when the configured one is taken.
             CDataBuffer.iChatPort = 0;
@@ -54,10 +46,7 @@ namespace CA.Tests
             m_Chat.CloseAllOpeningForm();
             m_Chat.Dispose();
             m_Bob.UnInitializeChatController();
-            CCmdManager.CloseConnection(CDBSetting.APP_SQCONN);
-            CCmdManager.CloseConnection(CDBSetting.USER_SQCONN);
-            CDBSetting.APP_SQCONN = null;
-            CDBSetting.USER_SQCONN = null;
+            TestDataBase.Close();
         }
 
         private string WaitForBob()

@@ -1,10 +1,5 @@
 using System;
 using System.Collections.Concurrent;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Xunit;
@@ -18,64 +13,24 @@ namespace CA.Tests
     public class ClientEngineTests : IDisposable
     {
         private const int WaitMs = 10000;
-        private readonly Process m_Server;
-        private readonly string m_DataFile;
-        private readonly int m_Port;
+        private readonly StandIn m_Server;
 
         public ClientEngineTests()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            m_Port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            string exe = Path.Combine(dir, "PbxServer.exe");
-            if (!File.Exists(exe))
-                exe = Path.Combine(dir, "..", "PbxServer.exe");
-            m_DataFile = Path.GetTempFileName();
-            File.Copy(Path.Combine(Path.GetDirectoryName(exe), "pbxdata.xml"), m_DataFile, true);
-
-            ProcessStartInfo start = new ProcessStartInfo();
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            start.FileName = mono ? "mono" : exe;
-            start.Arguments = (mono ? "\"" + exe + "\" " : "") + m_Port + " \"" + m_DataFile + "\"";
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = true;
-            start.RedirectStandardOutput = true;
-            m_Server = Process.Start(start);
-            m_Server.OutputDataReceived += (s, e) => { };
-            m_Server.BeginOutputReadLine();
-
-            for (int waited = 0; ; waited += 100)
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", m_Port))
-                        break;
-                }
-                catch (SocketException)
-                {
-                    if (waited > WaitMs)
-                        throw;
-                    Thread.Sleep(100);
-                }
-            }
+            m_Server = new StandIn(WaitMs);
             CClientEngineClientIF.initCallBack();
         }
 
         public void Dispose()
         {
             CClientEngineClientIF.CALogout(true);
-            Process.GetProcessById(m_Server.Id).Kill();
-            m_Server.WaitForExit(WaitMs);
-            File.Delete(m_DataFile);
+            m_Server.Dispose();
         }
 
         private bool Login(string extension, string password, BlockingCollection<CDataStrucPBXControl.CALogin> replies, out CDataStrucPBXControl.CALogin reply)
         {
             reply = null;
-            return CClientEngineClientIF.CALogin(extension, password, CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000")
+            return CClientEngineClientIF.CALogin(extension, password, CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000")
                 && replies.TryTake(out reply, WaitMs);
         }
 

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using CA.CallControl;
 using CA.Main;
 using ClientEngine.Controller;
@@ -23,47 +18,11 @@ namespace CA.Tests
     {
         private const int WaitMs = 10000;
         private const int SecondClient = 2;
-        private readonly Process m_Server;
-        private readonly string m_DataFile;
-        private readonly int m_Port;
+        private readonly StandIn m_Server;
 
         public ConferenceGroupTests()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            m_Port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PbxServer.exe");
-            if (!File.Exists(exe))
-                exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "PbxServer.exe");
-            m_DataFile = Path.GetTempFileName();
-            File.Copy(Path.Combine(Path.GetDirectoryName(exe), "pbxdata.xml"), m_DataFile, true);
-
-            ProcessStartInfo start = new ProcessStartInfo();
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            start.FileName = mono ? "mono" : exe;
-            start.Arguments = (mono ? "\"" + exe + "\" " : "") + m_Port + " \"" + m_DataFile + "\"";
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = true;
-            start.RedirectStandardOutput = true;
-            m_Server = Process.Start(start);
-            m_Server.BeginOutputReadLine();
-
-            for (int waited = 0; ; waited += 100)
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", m_Port))
-                        break;
-                }
-                catch (SocketException)
-                {
-                    if (waited > WaitMs)
-                        throw;
-                    Thread.Sleep(100);
-                }
-            }
+            m_Server = new StandIn(WaitMs);
             CClientEngineClientIF.initCallBack();
         }
 
@@ -71,9 +30,7 @@ namespace CA.Tests
         {
             CClientEngineClientIF.CALogout(SecondClient, true);
             CClientEngineClientIF.CALogout(true);
-            Process.GetProcessById(m_Server.Id).Kill();
-            m_Server.WaitForExit(WaitMs);
-            File.Delete(m_DataFile);
+            m_Server.Dispose();
         }
 
         [Fact]
@@ -86,9 +43,9 @@ namespace CA.Tests
             CClientEngineClientIF.GetConfGroupList_Result(r => lists.Add(r));
             CClientEngineClientIF.ConfGroupStatusEvent_Event(r => events.Add(r));
             CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000"));
+            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000"));
             Assert.True(logins.TryTake(out login, WaitMs));
-            Assert.True(CClientEngineClientIF.CALogin("102", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000", SecondClient, 0));
+            Assert.True(CClientEngineClientIF.CALogin("102", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000", SecondClient, 0));
             Assert.True(logins.TryTake(out login, WaitMs));
             Assert.Equal(CDataStrucMain.RequestCommonResult.Success, login.reqResult);
 
@@ -129,7 +86,7 @@ namespace CA.Tests
             CClientEngineClientIF.CallStatusEstablishedEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusConnectionClearedEvent(r => events.Add(r));
             CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000"));
+            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000"));
             Assert.True(logins.TryTake(out login, WaitMs));
             string ext = CDataBuffer.strExt;
             CDataBuffer.strExt = "101";
@@ -148,7 +105,8 @@ namespace CA.Tests
                         continue;
                     calls.CallStatusDeliveredResult(delivered);
                     legs.Add(delivered.connectionCallID);
-                    FarEnd("answer " + delivered.alertingDevice);
+                    // The far end answers at the stand-in's console.
+                    m_Server.Console("answer " + delivered.alertingDevice);
                 }
                 for (int established = 0; established < 2; )
                 {
@@ -200,9 +158,9 @@ namespace CA.Tests
             CClientEngineClientIF.CallStatusDeliveredEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusEstablishedEvent(r => events.Add(r));
             CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000"));
+            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000"));
             Assert.True(logins.TryTake(out login, WaitMs));
-            Assert.True(CClientEngineClientIF.CALogin("201", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Port, "4.000", SecondClient, 0));
+            Assert.True(CClientEngineClientIF.CALogin("201", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000", SecondClient, 0));
             Assert.True(logins.TryTake(out login, WaitMs));
             string ext = CDataBuffer.strExt;
             CDataBuffer.strExt = "201";
@@ -239,15 +197,6 @@ namespace CA.Tests
             {
                 CDataBuffer.strExt = ext;
             }
-        }
-
-        /// <summary>
-        /// The far end's command typed at the stand-in's console.
-        /// </summary>
-        private void FarEnd(string command)
-        {
-            m_Server.StandardInput.WriteLine(command);
-            m_Server.StandardInput.Flush();
         }
     }
 }

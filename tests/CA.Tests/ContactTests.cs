@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CA.Contact;
@@ -11,47 +10,27 @@ using CA.DataBase;
 using CA.History;
 using CA.Main;
 using CA.Options;
-using Components.CDialog;
 using GlobalData.DataStructure;
 using Xunit;
 
 namespace CA.Tests
 {
     // The databases in a temporary folder, loaded as at start and after login (CDataBuffer.InitDataBuffer,
-    // InitUserDataBuffer); Restart drops what is in memory and loads the files again, as a new start
-    // of the program does.
+    // InitUserDataBuffer); TestDataBase.Start drops what is in memory and loads the files again, as
+    // a new start of the program does.
     // The windows need a display: run under xvfb-run.
     public class ContactTests : IDisposable
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "CAContactTests" + Guid.NewGuid().ToString("N"));
-
-        // A database that fails to load is reported in a modal message box: the test closes it,
-        // so the load returns false instead of waiting for an answer.
-        private readonly Timer m_MessageCloser = new Timer { Interval = 200 };
+        private readonly TestDataBase m_DataBase = new TestDataBase();
 
         public ContactTests()
         {
-            Directory.CreateDirectory(m_dir);
-            CDBSetting.m_defaultPath = m_dir;
-            m_MessageCloser.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form is CMessageBox && form.Visible)
-                    {
-                        form.Close();
-                    }
-                }
-            };
-            m_MessageCloser.Start();
-            Restart();
+            TestDataBase.Start();
         }
 
         public void Dispose()
         {
-            m_MessageCloser.Dispose();
-            CloseDatabase();
-            Directory.Delete(m_dir, true);
+            m_DataBase.Dispose();
         }
 
         [Fact]
@@ -63,7 +42,7 @@ namespace CA.Tests
                 Field(editor, "Phone_Office").Text = "201";
                 editor.updateDatabase();
             }
-            Restart();
+            TestDataBase.Start();
             int id = (int)Assert.Single(CDataBuffer.dtblContactList.Select("Contact_Name = 'Alice'"))["ContactID"];
 
             using (CContactList editor = new CContactList(id, ContactListMode.PersonalContact, -1))
@@ -72,7 +51,7 @@ namespace CA.Tests
                 Field(editor, "Contact_Name").Text = "Alice Lee";
                 editor.updateDatabase();
             }
-            Restart();
+            TestDataBase.Start();
             Assert.Equal("Alice Lee", Assert.Single(CDataBuffer.dtblContactList.Select("ContactID = " + id))["Contact_Name"]);
 
             // The contact list deletes the rows selected in its grid.
@@ -82,7 +61,7 @@ namespace CA.Tests
                 grid.Rows.Add((object)id);
                 Assert.True(CWrapManager.DeleteHistory(new ArrayList { grid.Rows[0] }, CEnum.DBTBL_INTEGER.db_contactlist));
             }
-            Restart();
+            TestDataBase.Start();
             Assert.Empty(CDataBuffer.dtblContactList.Select("ContactID = " + id));
         }
 
@@ -94,18 +73,18 @@ namespace CA.Tests
             Assert.True(groups.AddNewContactGroup("Team"));
             groups.UpdateContactGroup();
 
-            Restart();
+            TestDataBase.Start();
             groups.SetDataTable(Mode.ContactListGroup);
             int id = (int)Assert.Single(groups.dtblGroup.Select("Group_Name = 'Team'"))["ID"];
             Assert.True(groups.EditContactGroup("Crew", id));
             groups.UpdateContactGroup();
 
-            Restart();
+            TestDataBase.Start();
             groups.SetDataTable(Mode.ContactListGroup);
             Assert.Equal("Crew", groups.dtblGroup.Rows.Find(id)["Group_Name"]);
             Assert.True(groups.DeleteContactGroup(id));
 
-            Restart();
+            TestDataBase.Start();
             groups.SetDataTable(Mode.ContactListGroup);
             Assert.Null(groups.dtblGroup.Rows.Find(id));
         }
@@ -128,7 +107,7 @@ namespace CA.Tests
 
             Assert.True(CCpyPBXList.GetInstance().CpyPBXList(false));
 
-            Restart();
+            TestDataBase.Start();
             Assert.Equal("Ann", Assert.Single(CDataBuffer.dtblContactList.Select("Phone_Office = '101'"))["Contact_Name"]);
             DataRow noName = Assert.Single(CDataBuffer.dtblContactList.Select("Phone_Office = '102'"));
             Assert.Equal("102", noName["Contact_Name"]);
@@ -171,7 +150,7 @@ namespace CA.Tests
                 ((Button)Field(options, "btn_OK")).PerformClick();
             }
 
-            Restart();
+            TestDataBase.Start();
             clsKeyMapping saved = new clsKeyMapping();
             Assert.True(CDataBuffer.KeyMappingData.GetKeyMappingByKeyName("Hold", saved));
             Assert.Equal("Ctrl + H", saved.AssignKey);
@@ -229,29 +208,6 @@ namespace CA.Tests
         private static Control Field(Control owner, string name)
         {
             return owner.Controls.Find(name, true).Single();
-        }
-
-        // As the program starts: the application database, then the user database of the
-        // extension that logs in.
-        private void Restart()
-        {
-            CloseDatabase();
-            CDBSetting.DS_COMMON = new DataSet();
-            CDBSetting.DS_TEMP = new DataSet();
-            CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
-            Assert.True(CDataBuffer.InitDataBuffer());
-            // Logged in to the phone system itself, not through a CA server.
-            CDataBuffer.boIsServerMode = false;
-            CDataBuffer.strExt = "101";
-            Assert.True(CDataBuffer.InitUserDataBuffer());
-        }
-
-        private static void CloseDatabase()
-        {
-            CCmdManager.CloseConnection(CDBSetting.APP_SQCONN);
-            CCmdManager.CloseConnection(CDBSetting.USER_SQCONN);
-            CDBSetting.APP_SQCONN = null;
-            CDBSetting.USER_SQCONN = null;
         }
     }
 }

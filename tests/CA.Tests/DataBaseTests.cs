@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using CA.DataBase;
 using CA.Main;
-using Components.CDialog;
 using Xunit;
 
 namespace CA.Tests
@@ -16,45 +13,22 @@ namespace CA.Tests
     // and after the login of extension 101 (InitUserDataBuffer). Run under xvfb-run.
     public class DataBaseTests : IDisposable
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "CADataBaseTests" + Guid.NewGuid().ToString("N"));
-
-        // A database that fails to load is reported in a modal message box: the test closes it,
-        // so the load returns false instead of waiting for an answer.
-        private readonly Timer m_MessageCloser = new Timer { Interval = 200 };
+        private readonly TestDataBase m_DataBase = new TestDataBase();
 
         private string UserPath
         {
-            get { return Path.Combine(m_dir, CDBSetting.USER_DB_FILE); }
-        }
-
-        public DataBaseTests()
-        {
-            Directory.CreateDirectory(m_dir);
-            CDBSetting.m_defaultPath = m_dir;
-            m_MessageCloser.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form is CMessageBox && form.Visible)
-                    {
-                        form.Close();
-                    }
-                }
-            };
-            m_MessageCloser.Start();
+            get { return Path.Combine(m_DataBase.Folder, CDBSetting.USER_DB_FILE); }
         }
 
         public void Dispose()
         {
-            m_MessageCloser.Dispose();
-            CloseDatabase();
-            Directory.Delete(m_dir, true);
+            m_DataBase.Dispose();
         }
 
         [Fact]
         public void NewUserDatabaseGetsEveryTable()
         {
-            Start();
+            TestDataBase.Start();
 
             HashSet<string> tables = Tables();
             foreach (string name in new string[] { "cadb_functionlist", "cadb_option", "cadb_login", "cadb_history", "cadb_SpeedDial", "cadb_dialhistory", "cadb_contactNbasic", "cadb_contactbasic", "cadb_keymapping", "cadb_dialmodification", "cadb_gridviewsetting", "cadb_directcall", "cadb_supervisor", "cadb_fwdInternalhistory", "cadb_fwdexternalhistory", "cadb_LDAP_Server_List", "cadb_LDAP_Name_List", "cadb_Contact_Group_List", "cadb_message", "cadb_functionKey", "cadb_AbsentMessageIcon", "cadb_AbsentMsgIconLink", "cadb_DefTransFunctList", "cadb_AccountCodeHistory", "cadb_CentralizedVM", "cadb_keymapping_v2", "cadb_keymapping_v2info", "cadb_ConferenceGroup", "cadb_ConferenceGroupMember", "cadb_usersettings", "cadb_myListContact", "cadb_MyListTab", "cadb_NetworkConnection", "cadb_MYListContactGroup", "cadb_followme", "cadb_MyUsingPhone" })
@@ -70,7 +44,7 @@ namespace CA.Tests
         [Fact]
         public void ContactSavedThroughWrapManagerIsReadBackBySetupDBUser()
         {
-            Start();
+            TestDataBase.Start();
 
             DataTable contact = CDtblSchema.Schema(CEnum.DBTBL_INTEGER.db_contactlist, false);
             DataRow row = contact.NewRow();
@@ -80,7 +54,7 @@ namespace CA.Tests
             contact.Rows.Add(row);
             Assert.True(CWrapManager.ContactList(contact, -1, false, false));
 
-            Start();
+            TestDataBase.Start();
             DataRow read = Assert.Single(CDBSetting.CA_DTBL.DTBL_CONTACT.Select());
             Assert.Equal("Alice", read["Contact_Name"]);
             Assert.Equal("201", read["Phone_Office"]);
@@ -91,8 +65,8 @@ namespace CA.Tests
         public void UpgradeOfAnOlderUserDatabaseKeepsTheRows()
         {
             // An older file: a contact table with fewer columns and no cadb_MyUsingPhone.
-            Start();
-            CloseDatabase();
+            TestDataBase.Start();
+            TestDataBase.Close();
             using (SQLiteConnection sConn = new SQLiteConnection("Data Source=" + UserPath))
             {
                 sConn.Open();
@@ -101,8 +75,8 @@ namespace CA.Tests
                     "INSERT INTO cadb_contactNbasic VALUES (4, 'Bob', '202', 'N');", sConn).ExecuteNonQuery();
             }
 
-            Start();    // finds the old layout and upgrades the file
-            Start();    // loads the upgraded file as it is
+            TestDataBase.Start();    // finds the old layout and upgrades the file
+            TestDataBase.Start();    // loads the upgraded file as it is
 
             Assert.Contains("cadb_MyUsingPhone", Tables());
             Assert.True(CDBSetting.CA_DTBL.DTBL_CONTACT.Columns.Contains("Email"));
@@ -110,29 +84,6 @@ namespace CA.Tests
             Assert.Equal(4, read["ContactID"]);
             Assert.Equal("Bob", read["Contact_Name"]);
             Assert.Equal("202", read["Phone_Office"]);
-        }
-
-        // A start of the program with what it keeps in memory dropped: the application database,
-        // then the user database of the extension that logs in.
-        private void Start()
-        {
-            CloseDatabase();
-            CDBSetting.DS_COMMON = new DataSet();
-            CDBSetting.DS_TEMP = new DataSet();
-            CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
-            Assert.True(CDataBuffer.InitDataBuffer());
-            // Logged in to the phone system itself, not through a CA server.
-            CDataBuffer.boIsServerMode = false;
-            CDataBuffer.strExt = "101";
-            Assert.True(CDataBuffer.InitUserDataBuffer());
-        }
-
-        private static void CloseDatabase()
-        {
-            CCmdManager.CloseConnection(CDBSetting.APP_SQCONN);
-            CCmdManager.CloseConnection(CDBSetting.USER_SQCONN);
-            CDBSetting.APP_SQCONN = null;
-            CDBSetting.USER_SQCONN = null;
         }
 
         private HashSet<string> Tables()

@@ -1,8 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using CA.Login;
@@ -23,9 +19,7 @@ namespace CA.Tests
     public class LoginTests : IDisposable
     {
         private const int WaitMs = 15000;
-        private readonly Process m_Server;
-        private readonly string m_DataFile;
-        private readonly int m_Port;
+        private readonly StandIn m_Server;
         private readonly CLogin m_Login;
         private readonly System.Windows.Forms.Timer m_MessageCloser = new System.Windows.Forms.Timer();
         private string m_LastMessage;
@@ -37,41 +31,7 @@ namespace CA.Tests
 
         public LoginTests()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            m_Port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            string exe = Path.Combine(dir, "PbxServer.exe");
-            if (!File.Exists(exe))
-                exe = Path.Combine(dir, "..", "PbxServer.exe");
-            m_DataFile = Path.GetTempFileName();
-            File.Copy(Path.Combine(Path.GetDirectoryName(exe), "pbxdata.xml"), m_DataFile, true);
-
-            ProcessStartInfo start = new ProcessStartInfo();
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            start.FileName = mono ? "mono" : exe;
-            start.Arguments = (mono ? "\"" + exe + "\" " : "") + m_Port + " \"" + m_DataFile + "\"";
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = true;
-            start.RedirectStandardOutput = true;
-            m_Server = Process.Start(start);
-            m_Server.BeginOutputReadLine();
-            for (int waited = 0; ; waited += 100)
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", m_Port))
-                        break;
-                }
-                catch (SocketException)
-                {
-                    if (waited > WaitMs)
-                        throw;
-                    Thread.Sleep(100);
-                }
-            }
+            m_Server = new StandIn(WaitMs);
 
             m_Login = new CLogin();
             m_Login.Show();
@@ -101,9 +61,7 @@ namespace CA.Tests
             m_MessageCloser.Stop();
             CClientEngineClientIF.CALogout(true);
             m_Login.Dispose();
-            Process.GetProcessById(m_Server.Id).Kill();
-            m_Server.WaitForExit(WaitMs);
-            File.Delete(m_DataFile);
+            m_Server.Dispose();
             CDataBuffer.boIsServerMode = m_ServerMode;
             CLogin.CAUserMode = m_UserMode;
         }
@@ -135,7 +93,7 @@ namespace CA.Tests
         {
             m_Validation = null;
             CLogin.CAUserMode = CEnum.CAMode.basic;
-            m_Login.clickedLogin("127.0.0.1", extension, m_Port, password);
+            m_Login.clickedLogin("127.0.0.1", extension, m_Server.Port, password);
             DateTime end = DateTime.Now.AddMilliseconds(WaitMs);
             while (!m_Validation.HasValue && DateTime.Now < end)
             {
@@ -152,7 +110,7 @@ namespace CA.Tests
             Assert.True(m_Validation);
             Assert.Equal(1, m_SuccessCount);
             Assert.Equal("101", m_Login.getCAExtNumber());
-            Assert.Equal(m_Port, m_Login.PortNo);
+            Assert.Equal(m_Server.Port, m_Login.PortNo);
         }
 
         [Fact]
