@@ -427,6 +427,9 @@ namespace CA.Login
             CDebugLog.writeInfo("[CLogin] Login accepted as " + CAUserMode.ToString());
             tmr_Reconnection.Stop();
             m_boConnectionStatus = false;
+            // The user database picks the basic or non-basic contact table only once the login
+            // record names an extension: keep this login there before CMain loads it.
+            saveLoginDisplayInfo(true);
             if (logoutFlag != null)
             {
                 logoutFlag(this, EventArgs.Empty);

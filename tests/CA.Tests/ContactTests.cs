@@ -9,6 +9,7 @@ using CA.Contact;
 using CA.Contact_List;
 using CA.DataBase;
 using CA.History;
+using CA.Login;
 using CA.Main;
 using CA.Options;
 using Components.CDialog;
@@ -133,6 +134,32 @@ namespace CA.Tests
             DataRow noName = Assert.Single(CDataBuffer.dtblContactList.Select("Phone_Office = '102'"));
             Assert.Equal("102", noName["Contact_Name"]);
             Assert.Equal("1:Sales", noName["Section"]);
+        }
+
+        // The first login of a Basic-Express client (chosen, or the downgrade of an unlicensed Pro)
+        // loads the contact table that the next start of the basic client reads.
+        [Fact]
+        public void FirstBasicLoginLoadsTheBasicContactTable()
+        {
+            CEnum.CAMode userMode = CLogin.CAUserMode;
+            CEnum.CAMode currentMode = CDataBuffer.CurrentCAMode;
+            using (CLogin login = new CLogin())
+            {
+                login.setCAExtNumber("101");
+                login.setCAIPAddress("127.0.0.1");
+                CLogin.CAUserMode = CEnum.CAMode.basic;
+                Assert.True(login.LoginValidation(new ClientEngine.DataStructure.CDataStrucPBXControl.CALogin
+                {
+                    enumLoginResult = ClientEngine.DataStructure.CDataStrucMain.CALoginError.LoginSuccess,
+                    reqResult = ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success
+                }));
+            }
+            // As CMain does once the login is accepted.
+            CDataBuffer.CurrentCAMode = CLogin.CAUserMode;
+            Assert.True(CDataBuffer.InitUserDataBuffer());
+            Assert.Equal("cadb_contactbasic", CEnum.DBTBL_NAME.TBL_CONTACT);
+            CLogin.CAUserMode = userMode;
+            CDataBuffer.CurrentCAMode = currentMode;
         }
 
         [Fact]
