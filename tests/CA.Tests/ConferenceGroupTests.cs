@@ -33,20 +33,29 @@ namespace CA.Tests
             m_Server.Dispose();
         }
 
+        /// <summary>
+        /// Logs the extension in on the client's own connection (association ascId) and returns
+        /// the CALogin reply.
+        /// </summary>
+        private CDataStrucPBXControl.CALogin LogIn(string strExt, int ascId)
+        {
+            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
+            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
+            CDataStrucPBXControl.CALogin login;
+            Assert.True(CClientEngineClientIF.CALogin(strExt, "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000", ascId, 0));
+            Assert.True(logins.TryTake(out login, WaitMs));
+            return login;
+        }
+
         [Fact]
         public void GroupListAndStatusComeBackAndAStatusEventReachesASecondClient()
         {
-            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
             BlockingCollection<CDataStructGetListMember.GetConfGroupListResult> lists = new BlockingCollection<CDataStructGetListMember.GetConfGroupListResult>();
             BlockingCollection<CDataStrucPBXEvent.ConfGroupStatusEvent> events = new BlockingCollection<CDataStrucPBXEvent.ConfGroupStatusEvent>();
-            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
             CClientEngineClientIF.GetConfGroupList_Result(r => lists.Add(r));
             CClientEngineClientIF.ConfGroupStatusEvent_Event(r => events.Add(r));
-            CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000"));
-            Assert.True(logins.TryTake(out login, WaitMs));
-            Assert.True(CClientEngineClientIF.CALogin("102", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000", SecondClient, 0));
-            Assert.True(logins.TryTake(out login, WaitMs));
+            LogIn("101", CDataStrucServerInfor.serverType.ownServer);
+            CDataStrucPBXControl.CALogin login = LogIn("102", SecondClient);
             Assert.Equal(CDataStrucMain.RequestCommonResult.Success, login.reqResult);
 
             CDataStructGetListMember.GetConfGroupListResult list;
@@ -79,15 +88,11 @@ namespace CA.Tests
         [Fact]
         public void EndedConferenceLeavesNoActiveCallSoAMemberCanBeCalledAgain()
         {
-            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
             BlockingCollection<object> events = new BlockingCollection<object>();
-            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
             CClientEngineClientIF.CallStatusDeliveredEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusEstablishedEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusConnectionClearedEvent(r => events.Add(r));
-            CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000"));
-            Assert.True(logins.TryTake(out login, WaitMs));
+            LogIn("101", CDataStrucServerInfor.serverType.ownServer);
             string ext = CDataBuffer.strExt;
             CDataBuffer.strExt = "101";
             CClsCallControl calls = CClsCallControl.GetCallControlInstance();
@@ -150,18 +155,13 @@ namespace CA.Tests
         [Fact]
         public void JoinedCallShowsConnectedForTheJoiner()
         {
-            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
             BlockingCollection<CDataStrucMain.BasePBX> events = new BlockingCollection<CDataStrucMain.BasePBX>();
-            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
             CClientEngineClientIF.CallStatusServiceInitiatedEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusOriginatedEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusDeliveredEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusEstablishedEvent(r => events.Add(r));
-            CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000"));
-            Assert.True(logins.TryTake(out login, WaitMs));
-            Assert.True(CClientEngineClientIF.CALogin("201", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000", SecondClient, 0));
-            Assert.True(logins.TryTake(out login, WaitMs));
+            LogIn("101", CDataStrucServerInfor.serverType.ownServer);
+            LogIn("201", SecondClient);
             string ext = CDataBuffer.strExt;
             CDataBuffer.strExt = "201";
             CClsCallControl calls = CClsCallControl.GetCallControlInstance();
