@@ -123,11 +123,11 @@ namespace CA.Functionlist
                 switch (currentFwdDNDInfo.extType)
                 {
                     case CDataStrucMain.ExtFwdDNDType.ExtFwdDNDDile:
-                        selectedindex = 2;
+                        selectedindex = 0;
                         break;
 
                     case CDataStrucMain.ExtFwdDNDType.ExtFwdDNDIfBusy:
-                        selectedindex = 0;
+                        selectedindex = 1;
                         break;
 
                     case CDataStrucMain.ExtFwdDNDType.ExtFwdDNDIfBusyOrNoAnswer:
@@ -135,7 +135,7 @@ namespace CA.Functionlist
                         break;
 
                     case CDataStrucMain.ExtFwdDNDType.ExtFwdDNDIfNoAnswer:
-                        selectedindex = 1;
+                        selectedindex = 2;
                         break;
 
                     case CDataStrucMain.ExtFwdDNDType.ExtDNDDile:
@@ -178,10 +178,10 @@ namespace CA.Functionlist
                 switch (currentFwdDNDInfo.intType)
                 {
                     case CDataStrucMain.IntFwdDNDType.IntFwdDNDDile:
-                        selectedindex = 2;
+                        selectedindex = 0;
                         break;
                     case CDataStrucMain.IntFwdDNDType.IntFwdDNDIfBusy:
-                        selectedindex = 0;
+                        selectedindex = 1;
                         break;
                     case CDataStrucMain.IntFwdDNDType.IntFwdDNDIfBusyOrNoAnswer:
 
@@ -189,7 +189,7 @@ namespace CA.Functionlist
                         break;
 
                     case CDataStrucMain.IntFwdDNDType.IntFwdDNDIfNoAnswer:
-                        selectedindex = 1;
+                        selectedindex = 2;
                         break;
 
                     case CDataStrucMain.IntFwdDNDType.IntDNDDile:
@@ -280,21 +280,21 @@ namespace CA.Functionlist
             // such a selection is applied as Off.
             CDataStrucMain.ExtFwdDNDType selectedExtType = (CDataStrucMain.ExtFwdDNDType) (-1);
             CDataStrucMain.IntFwdDNDType selectedIntType = (CDataStrucMain.IntFwdDNDType) (-1);
-            // This index-to-type mapping is the reverse of the one in setupUI (0 Busy, 1 No
-            // answer, 2 Always, 3 Busy/No answer, 4 DND, 5 Off). The two must change together,
+            // This index-to-type mapping is the reverse of the one in setupUI (0 Always, 1 Busy,
+            // 2 No answer, 3 Busy/No answer, 4 DND, 5 Off). The two must change together,
             // along with the item order in InitLanguage.
             switch (this.cbExternalFwdDNDOption.Items.IndexOf(this.cbExternalFwdDNDOption.Text))
             {
                 case 0:
-                    selectedExtType = CDataStrucMain.ExtFwdDNDType.ExtFwdDNDIfBusy;
+                    selectedExtType = CDataStrucMain.ExtFwdDNDType.ExtFwdDNDDile;
 
                     break;
                 case 1:
-                    selectedExtType = CDataStrucMain.ExtFwdDNDType.ExtFwdDNDIfNoAnswer;
+                    selectedExtType = CDataStrucMain.ExtFwdDNDType.ExtFwdDNDIfBusy;
 
                     break;
                 case 2:
-                    selectedExtType = CDataStrucMain.ExtFwdDNDType.ExtFwdDNDDile;
+                    selectedExtType = CDataStrucMain.ExtFwdDNDType.ExtFwdDNDIfNoAnswer;
 
                     break;
                 case 3:
@@ -312,15 +312,15 @@ namespace CA.Functionlist
             switch (this.cbInternalFwdDNDOption.Items.IndexOf(this.cbInternalFwdDNDOption.Text))
             {
                 case 0:
-                    selectedIntType = CDataStrucMain.IntFwdDNDType.IntFwdDNDIfBusy;
+                    selectedIntType = CDataStrucMain.IntFwdDNDType.IntFwdDNDDile;
 
                     break;
                 case 1:
-                    selectedIntType = CDataStrucMain.IntFwdDNDType.IntFwdDNDIfNoAnswer;
+                    selectedIntType = CDataStrucMain.IntFwdDNDType.IntFwdDNDIfBusy;
 
                     break;
                 case 2:
-                    selectedIntType = CDataStrucMain.IntFwdDNDType.IntFwdDNDDile;
+                    selectedIntType = CDataStrucMain.IntFwdDNDType.IntFwdDNDIfNoAnswer;
 
                     break;
                 case 3:
