@@ -45,7 +45,7 @@ namespace CA.CallControl
         void DispatchConnectionClearedEvent()
         {
             CDataStrucCallStatusEvent.ConnectionClearedEvent connectionClearedEvent = new CDataStrucCallStatusEvent.ConnectionClearedEvent();
-            connectionClearedEvent.callStatus = ClientEngine.DataStructure.CDataStrucCallStatusEvent.CallStatus.CS_CONNECTION_CLEARED;
+            connectionClearedEvent.callStatus = ClientEngine.DataStructure.CDataStrucCallStatusEvent.CallStatus.Idle;
             connectionClearedEvent.dropCallID = _callId;
             connectionClearedEvent.releasingDevice = CDataBuffer.strExt;
             connectionClearedEvent.dropDiallingNumber = CDataBuffer.strExt;

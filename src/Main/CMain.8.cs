@@ -281,6 +281,8 @@ namespace CA.Main
                     listAllowPhoneTypes.Add(CDataStrucMain.PortType.WS);
                     listAllowPhoneTypes.Add(CDataStrucMain.PortType.VIRTUAL_IP);
                     listAllowPhoneTypes.Add(CDataStrucMain.PortType.OPERATION);
+                    listAllowPhoneTypes.Add(CDataStrucMain.PortType.UnifiedTel_MLT3B_P);
+                    listAllowPhoneTypes.Add(CDataStrucMain.PortType.UnifiedTel_MLT5B_P);
 
                     // The phone-type check applies only to the logged-in extension. Replies for
                     // other extensions go straight to the cancel and progress handling below.

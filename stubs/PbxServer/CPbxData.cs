@@ -12,7 +12,7 @@ namespace PbxServer
     /// <summary>
     /// One extension: its number, name and login password, its group and class of service, and
     /// the settings that the client can change (absent message, forward / do not disturb, remote
-    /// lock).
+    /// lock) and the port type of its phone.
     /// </summary>
     class CExtension
     {
@@ -30,6 +30,7 @@ namespace PbxServer
         public string ExtFwdNumber = string.Empty;
         public bool ExtFwdStatus;
         public bool RemoteLock;
+        public CDataStrucMain.PortType PortType;
     }
 
     class CNamedNumber
@@ -153,6 +154,7 @@ namespace PbxServer
                     ext.ExtFwdNumber = Attr(e, "extFwdNumber", "");
                     ext.ExtFwdStatus = Attr(e, "extFwdStatus", "false") == "true";
                     ext.RemoteLock = Attr(e, "remoteLock", "false") == "true";
+                    ext.PortType = (CDataStrucMain.PortType)Enum.Parse(typeof(CDataStrucMain.PortType), Attr(e, "portType", "SPECIAL_CDT"));
                     data.Extensions.Add(ext);
                 }
             }

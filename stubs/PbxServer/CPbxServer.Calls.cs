@@ -349,7 +349,8 @@ namespace PbxServer
         /// The extension dials dest: originated, then delivered at dest (an extension or an
         /// outside number), or failed when dest is empty, itself or busy. The system speed dial
         /// code (feature 6) followed by a 3-digit speed dial number dials that speed dial's
-        /// number; an unknown speed dial fails. The conference code starts a conference instead
+        /// number; an unknown speed dial fails. A UT phone (UnifiedTel port) is released at once from
+        /// a call to an invalid number. The conference code starts a conference instead
         /// (DialConference), or fails.
         /// </summary>
         private void Dial(CCall call, string ext, string dest)
@@ -386,6 +387,9 @@ namespace PbxServer
                 f.faillingDevice = dest;
                 f.eventCause = busy ? E.EventCause.BUSY : E.EventCause.DestinationNotObtainable;
                 SendEvent(ext, "CallStatusFailed", f);
+                CExtension caller = m_Data.FindExtension(ext);
+                if (!busy && caller != null && (caller.PortType == CDataStrucMain.PortType.UnifiedTel_MLT3B_P || caller.PortType == CDataStrucMain.PortType.UnifiedTel_MLT5B_P))
+                    Drop(call, call.Party(ext));
                 LineStatusChanged(new List<string> { ext });
                 return;
             }

@@ -393,9 +393,8 @@ namespace PbxServer
                 L.GetExtDevData reply = Ok<L.GetExtDevData>();
                 reply.extensionNumber = ext.Number;
                 reply.AbsentMessage = ext.AbsentMessage;
-                // Every extension has a desk phone of a type that the client supports.
                 reply.PhoneProperty = new L.PhoneProperty();
-                reply.PhoneProperty.portType = CDataStrucMain.PortType.SPECIAL_CDT;
+                reply.PhoneProperty.portType = ext.PortType;
                 reply.FwdDnd = FwdDnd(ext);
                 Reply(s, r, reply);
             });
