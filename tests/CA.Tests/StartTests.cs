@@ -2,6 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
+using CA.DataBase;
+using CA.Login;
+using CA.Main;
+using CA.Softphone;
+using Microsoft.Win32;
 using Xunit;
 
 namespace CA.Tests
@@ -81,6 +87,89 @@ namespace CA.Tests
 
             Assert.True(program.WaitForExit(WaitMs), "the program kept running without its files");
             Assert.Contains("Fail to start CA. File missing. File ID: 0", ErrorLog());
+        }
+
+        // Basic-Express and "Use softphone" chosen in the first setting and an automatic login of
+        // 103 (the stand-in's UT phone) kept: after the download the program starts the softphone
+        // that its installer registered, with the extension, the address and the language (91).
+        [Fact]
+        public void LoginWithSoftphoneOptionStartsTheSoftphone()
+        {
+            string dataPath = CDBSetting.m_defaultPath;
+            CEnum.CAMode userMode = CLogin.CAUserMode;
+            // The installer's key goes at the end, with its maker's key if this made that.
+            string added = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Lorvolin") == null ? @"SOFTWARE\Lorvolin" : CSoftphoneHandler.SOFTPHONE_REG_KEY;
+            RegistryKey key = Registry.LocalMachine.CreateSubKey(CSoftphoneHandler.SOFTPHONE_REG_KEY);
+            key.SetValue("InstallPath", Path.Combine(Path.GetDirectoryName(ProgramPath()), "Softphone.exe"));
+            key.Close();
+            Process softphone = null;
+            try
+            {
+                using (StandIn server = new StandIn(10000))
+                {
+                    CDBSetting.m_defaultPath = DataFolder;
+                    Directory.CreateDirectory(DataFolder);
+                    TestDataBase.Start();
+                    using (CLoginSetting setting = new CLoginSetting())
+                    {
+                        setting.Show();
+                        ((RadioButton)setting.Controls.Find("rdo_Basic", true)[0]).Checked = true;
+                        ((CheckBox)setting.Controls.Find("chk_Softphone", true)[0]).Checked = true;
+                        ((Button)setting.Controls.Find("btn_Save", true)[0]).PerformClick();
+                    }
+                    // As the login panel keeps a login with "Automatically login" ticked.
+                    Assert.True(CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_appInfo));
+                    CWrapManager.Set("L_Login_Ext", "103");
+                    CWrapManager.Set("L_Login_IP", "127.0.0.1");
+                    CWrapManager.Set("L_Login_Password", "1234");
+                    CWrapManager.Set("L_Login_Port", server.Port);
+                    CWrapManager.Set("Auto_Login", 1);
+                    Assert.True(CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_appInfo));
+                    TestDataBase.Close();
+
+                    Process program = Start(Path.GetDirectoryName(ProgramPath()));
+                    for (int waited = 0; softphone == null && waited < WaitMs; waited += 500)
+                    {
+                        Assert.False(program.HasExited, "the program ended: " + ErrorLog());
+                        Thread.Sleep(500);
+                        softphone = SoftphoneStartedBy(program.Id);
+                    }
+                    Assert.NotNull(softphone);
+                    string arguments = File.ReadAllText("/proc/" + softphone.Id + "/cmdline").Replace('\0', ' ');
+                    Assert.Contains(" -m PA -h ", arguments);
+                    Assert.Contains(" -t 1 -e 103 -l 91 -i 127.0.0.1 ", arguments);
+                }
+            }
+            finally
+            {
+                // Under Mono the program's close message reaches no other process: the softphone
+                // is ended here.
+                if (softphone != null)
+                    softphone.Kill();
+                Registry.LocalMachine.DeleteSubKeyTree(added);
+                CDBSetting.m_defaultPath = dataPath;
+                CLogin.CAUserMode = userMode;
+            }
+        }
+
+        /// <summary>
+        /// The softphone process whose parent is the given process, or null.
+        /// </summary>
+        private static Process SoftphoneStartedBy(int parent)
+        {
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    if (File.ReadAllText("/proc/" + process.Id + "/cmdline").Contains("Softphone.exe")
+                        && File.ReadAllText("/proc/" + process.Id + "/status").Contains("\nPPid:\t" + parent + "\n"))
+                        return process;
+                }
+                catch (IOException)
+                {
+                }
+            }
+            return null;
         }
 
         public void Dispose()
