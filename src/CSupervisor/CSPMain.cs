@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using CA.Main;
+using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Components.CForm;
 using LoggerIF;
@@ -13,9 +14,10 @@ namespace CSupervisor
 {
     /// <summary>
     /// The supervisor panel that CMain places in its ICD panel in supervisor mode: the supervised
-    /// ICD group (CDataBuffer.strICDExt), its agents with their log-in state as the contact table
-    /// holds them (rows marked IsICDGroup, state in ICDStatus), the number of agents logged in and
-    /// out, and the Option button that opens the supervisor options (CSPOption).
+    /// ICD group (CDataBuffer.strICDExt), chosen among the CA-enabled groups and kept as PreICD of
+    /// the supervisor options for the next login, its agents with their log-in state as the
+    /// contact table holds them (rows marked IsICDGroup, state in ICDStatus), the number of agents
+    /// logged in and out, and the Option button that opens the supervisor options (CSPOption).
     /// </summary>
     public class CSPMain : CABaseForm
     {
@@ -25,8 +27,13 @@ namespace CSupervisor
 
         private DataTable m_AgentTable = new DataTable();
         private CSPOption m_OptionDialog;
+        /// <summary>
+        /// The group watched on this login; null until one is chosen.
+        /// </summary>
+        private string m_MonitoredGroup;
 
         private Label m_lblGroup;
+        private ComboBox m_cboGroup;
         private Label m_lblLoginCount;
         private Label m_lblLogoutCount;
         private Button m_btnOption;
@@ -57,21 +64,66 @@ namespace CSupervisor
         }
 
         /// <summary>
-        /// Shows the supervised ICD group.
+        /// Lists the CA-enabled ICD groups of this login and chooses the one supervised last time
+        /// (PreICD), else the first.
         /// </summary>
         public void LoadEnabledSupervisor()
         {
-            string group = CDataBuffer.strICDExt ?? string.Empty;
-            if (GlobalData.CAcqInfo.IncomingGroupDictionary.ContainsKey(group))
+            m_lblGroup.Text = CConstant.GetInstance.LBL_ICDGROUP;
+            m_MonitoredGroup = null;
+            m_cboGroup.Items.Clear();
+            foreach (object enabled in CDataBuffer.lstICDGroupEnabledList)
             {
-                group += " : " + GlobalData.CAcqInfo.IncomingGroupDictionary[group].incomingGroupName;
+                string group = enabled.ToString();
+                if (GlobalData.CAcqInfo.IncomingGroupDictionary.ContainsKey(group))
+                {
+                    group += " : " + GlobalData.CAcqInfo.IncomingGroupDictionary[group].incomingGroupName;
+                }
+                m_cboGroup.Items.Add(group);
             }
-            m_lblGroup.Text = CConstant.GetInstance.LBL_ICDGROUP + " " + group;
+            object previous = CA.DataBase.CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_icdsp) ? CA.DataBase.CWrapManager.Get(CEnum.DB_COL.SP_PREICD) : null;
+            int index = previous == null ? -1 : CDataBuffer.lstICDGroupEnabledList.IndexOf(previous.ToString());
+            if (m_cboGroup.Items.Count > 0)
+            {
+                m_cboGroup.SelectedIndex = Math.Max(index, 0);
+            }
         }
 
         /// <summary>
-        /// Lists the ICD group agents of the contact table with their log-in state. An extension
-        /// that appears twice (contact list and My List) is listed once.
+        /// Watches the chosen group instead of the one before, keeps it as PreICD and asks for
+        /// its agents' log-in state (CMain.Response_GetICDGroupLoginLogoutState lists them).
+        /// </summary>
+        private void m_cboGroup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Emptying the list for a new login leaves no choice.
+            if (m_cboGroup.SelectedIndex < 0)
+            {
+                return;
+            }
+            string group = CDataBuffer.lstICDGroupEnabledList[m_cboGroup.SelectedIndex].ToString();
+            if (group == m_MonitoredGroup)
+            {
+                return;
+            }
+            if (m_MonitoredGroup != null)
+            {
+                CClientEngineClientIF.StopMonitorICDGroup(m_MonitoredGroup);
+            }
+            m_MonitoredGroup = group;
+            CDataBuffer.strICDExt = group;
+            if (CA.DataBase.CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_icdsp))
+            {
+                CA.DataBase.CWrapManager.Set(CEnum.DB_COL.SP_PREICD, group);
+                CA.DataBase.CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_icdsp);
+            }
+            CClientEngineClientIF.StartMonitorICDGroup(group);
+            CClientEngineClientIF.GetICDGroupLoginLogoutState(group);
+        }
+
+        /// <summary>
+        /// Lists the agents of the supervised group (ICDGroupExt holds the groups of an agent,
+        /// comma-separated) in the contact table with their log-in state. An extension that
+        /// appears twice (contact list and My List) is listed once.
         /// </summary>
         public void ContactStatusCounter(DataTable dtblContact)
         {
@@ -82,14 +134,18 @@ namespace CSupervisor
             }
             m_AgentTable.Rows.Clear();
             HashSet<string> listed = new HashSet<string>();
-            if (dtblContact != null && dtblContact.Columns.Contains("IsICDGroup") && dtblContact.Columns.Contains("ICDStatus"))
+            if (dtblContact != null && dtblContact.Columns.Contains("IsICDGroup") && dtblContact.Columns.Contains("ICDGroupExt") && dtblContact.Columns.Contains("ICDStatus"))
             {
                 foreach (DataRow row in dtblContact.Rows)
                 {
                     string extension = row[COL_EXTENSION].ToString();
-                    if (row["IsICDGroup"] is bool && (bool)row["IsICDGroup"] && listed.Add(extension))
+                    // IsICDGroup holds "True" as text in the contact tables; ICDStatus may hold the
+                    // state's number.
+                    if (row["IsICDGroup"].ToString() == bool.TrueString
+                        && Array.IndexOf(row["ICDGroupExt"].ToString().Split(','), CDataBuffer.strICDExt) >= 0
+                        && listed.Add(extension))
                     {
-                        bool loggedIn = row["ICDStatus"] is CDataStrucMain.AgentLoginStatus
+                        bool loggedIn = !(row["ICDStatus"] is DBNull)
                             && (CDataStrucMain.AgentLoginStatus)row["ICDStatus"] == CDataStrucMain.AgentLoginStatus.Login;
                         m_AgentTable.Rows.Add(row[COL_NAME].ToString(), extension,
                             loggedIn ? CConstant.GetInstance.btn_Log_in : CConstant.GetInstance.btn_Log_out);
@@ -183,6 +239,7 @@ namespace CSupervisor
         private void InitializeComponent()
         {
             this.m_lblGroup = new Label();
+            this.m_cboGroup = new ComboBox();
             this.m_lblLoginCount = new Label();
             this.m_lblLogoutCount = new Label();
             this.m_btnOption = new Button();
@@ -190,7 +247,11 @@ namespace CSupervisor
             ((System.ComponentModel.ISupportInitialize)(this.m_dgvAgent)).BeginInit();
             this.SuspendLayout();
             this.m_lblGroup.Location = new Point(8, 8);
-            this.m_lblGroup.Size = new Size(300, 20);
+            this.m_lblGroup.Size = new Size(80, 20);
+            this.m_cboGroup.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.m_cboGroup.Location = new Point(90, 6);
+            this.m_cboGroup.Size = new Size(210, 21);
+            this.m_cboGroup.SelectedIndexChanged += new EventHandler(this.m_cboGroup_SelectedIndexChanged);
             this.m_lblLoginCount.Location = new Point(8, 32);
             this.m_lblLoginCount.Size = new Size(140, 20);
             this.m_lblLogoutCount.Location = new Point(152, 32);
@@ -211,6 +272,7 @@ namespace CSupervisor
             this.m_dgvAgent.Size = new Size(384, 234);
             this.ClientSize = new Size(400, 300);
             this.Controls.Add(this.m_lblGroup);
+            this.Controls.Add(this.m_cboGroup);
             this.Controls.Add(this.m_lblLoginCount);
             this.Controls.Add(this.m_lblLogoutCount);
             this.Controls.Add(this.m_btnOption);

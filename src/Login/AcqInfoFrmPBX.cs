@@ -361,7 +361,9 @@ namespace CA.Login
         /// <summary>
         /// The progress of the download in the fixed steps of its reply handlers (16 system speed
         /// dial, 19 extension device data, 21 time service). A failure is only logged, the
-        /// handler fails the download itself; the success of the last step ends the download.
+        /// handler fails the download itself; the success of the last step ends the download,
+        /// except in supervisor mode, where the CA-enabled ICD group list comes next and its
+        /// reply ends it (CMain.Response_GetCAEnabledICDGroupList).
         /// </summary>
         public static void updateProgressBar(int iStep, bool bSuccess)
         {
@@ -370,7 +372,14 @@ namespace CA.Login
                 CErrorLog.writeError("[AcqInfoFrmPBX][updateProgressBar] Step " + iStep.ToString() + " failed.");
                 return;
             }
-            if (iStep >= ACQ_LAST_STEP)
+            if (iStep >= ACQ_LAST_STEP && CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor)
+            {
+                if (!CClientEngineClientIF.GetCAEnabledICDGroupList())
+                {
+                    CErrorLog.writeError("[AcqInfoFrmPBX][updateProgressBar] GetCAEnabledICDGroupList was not sent.");
+                }
+            }
+            else if (iStep >= ACQ_LAST_STEP)
             {
                 GetInstance.NotifySuccess(true);
                 if (GetInstance.acquiredSuccess != null)

@@ -263,6 +263,36 @@ namespace ClientEngine.Controller
             return Request("ICDGroupLogout", OwnServer, 0, "ext", extension, "group", group);
         }
 
+        /// <summary>
+        /// The incoming-call (ICD) groups this supervisor may watch; the reply comes as
+        /// GetCAEnabledICDGroupList with the groups' dialling numbers.
+        /// </summary>
+        public static bool GetCAEnabledICDGroupList()
+        {
+            return Request("GetCAEnabledICDGroupList", OwnServer, 0);
+        }
+
+        /// <summary>
+        /// The supervisor starts or stops watching the ICD group group.
+        /// </summary>
+        public static bool StartMonitorICDGroup(string group)
+        {
+            return Request("StartMonitorICDGroup", OwnServer, 0, "group", group);
+        }
+
+        public static bool StopMonitorICDGroup(string group)
+        {
+            return Request("StopMonitorICDGroup", OwnServer, 0, "group", group);
+        }
+
+        /// <summary>
+        /// Whether each agent of the ICD group group is logged in to it.
+        /// </summary>
+        public static bool GetICDGroupLoginLogoutState(string group)
+        {
+            return Request("GetICDGroupLoginLogoutState", OwnServer, 0, "group", group);
+        }
+
         public static bool SetWrapUp(string extension, string group)
         {
             return Request("SetWrapUp", OwnServer, 0, "ext", extension, "group", group);

@@ -379,6 +379,9 @@ namespace ClientEngine.Controller
                 return;
             if (data is CDataStrucMain.BasePBX)
                 ((CDataStrucMain.BasePBX)data).ascId = ascId;
+            // The program tells the own server's line status from a network server's by this.
+            if (data is CDataStrucPBXEvent.DeviceLineStatusEvent)
+                ((CDataStrucPBXEvent.DeviceLineStatusEvent)data).lineStatusAscId = ascId;
             if (data is CDataStrucMain.CommonReturn && reqId > 0)
                 ((CDataStrucMain.CommonReturn)data).reqId = reqId;
             if (carriedBack != null)

@@ -641,10 +641,12 @@ namespace ClientEngine.DataStructure
         }
 
         /// <summary>
-        /// Which devices a line-status event is about.
+        /// Which devices a line-status event is about: extensions (the default), or the outside
+        /// lines.
         /// </summary>
         public enum SegmentType
         {
+            Extension,
             OutsideLine
         }
 
