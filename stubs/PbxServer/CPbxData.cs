@@ -97,6 +97,10 @@ namespace PbxServer
         public string SystemId = "1";
         public string ServerId = "CA-STANDIN";
         public string ServerPassword = string.Empty;
+        /// <summary>
+        /// This server's name in the network's list of CA servers.
+        /// </summary>
+        public string ServerName = string.Empty;
         public CDataStrucMain.PBXType PbxType = CDataStrucMain.PBXType.UNKNOWN;
         /// <summary>
         /// False: a phone system without a CA server, which aborts a login through the CA server
@@ -130,6 +134,7 @@ namespace PbxServer
             data.SystemId = Attr(root, "systemId", data.SystemId);
             data.ServerId = Attr(root, "serverId", data.ServerId);
             data.ServerPassword = Attr(root, "serverPassword", data.ServerPassword);
+            data.ServerName = Attr(root, "name", data.ServerName);
             data.PbxType = (CDataStrucMain.PBXType)Enum.Parse(typeof(CDataStrucMain.PBXType), Attr(root, "pbxType", data.PbxType.ToString()));
             data.CAServer = Attr(root, "caServer", "true") == "true";
             data.TimeServiceMode = Int(root, "timeServiceMode");

@@ -38,10 +38,18 @@ namespace PbxServer
                 Reply(s, r, reply);
             });
 
+            // The network's CA servers, this one first under the association the client asked
+            // on: the client names its own tab after that entry.
             On("GetCAServerOtherCAServersInfo", (s, r) =>
             {
                 S.GetCAServerOtherCAServersInfo reply = Ok<S.GetCAServerOtherCAServersInfo>();
-                foreach (COtherServer o in m_Data.OtherServers)
+                COtherServer self = new COtherServer();
+                self.AscId = r.AscId;
+                self.IPAddress = "127.0.0.1";
+                self.PortNo = ((System.Net.IPEndPoint)m_Listener.LocalEndpoint).Port;
+                self.Name = m_Data.ServerName;
+                self.Password = m_Data.ServerPassword;
+                foreach (COtherServer o in new[] { self }.Concat(m_Data.OtherServers))
                 {
                     S.OtherCAServersInfo one = new S.OtherCAServersInfo();
                     one.AscId = o.AscId;
