@@ -427,6 +427,9 @@ namespace CA.Login
             CDebugLog.writeInfo("[CLogin] Login accepted as " + CAUserMode.ToString());
             tmr_Reconnection.Stop();
             m_boConnectionStatus = false;
+            // Logged in: the panel goes (CMain shows it again at logout, and takes a lost link
+            // for one to restore only while it is hidden).
+            this.Hide();
             // The user database picks the basic or non-basic contact table only once the login
             // record names an extension: keep this login there before CMain loads it.
             saveLoginDisplayInfo(true);

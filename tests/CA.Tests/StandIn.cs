@@ -13,15 +13,17 @@ namespace CA.Tests
     /// </summary>
     internal sealed class StandIn : IDisposable
     {
-        private readonly Process m_Server;
+        private readonly ProcessStartInfo m_Start = new ProcessStartInfo();
+        private Process m_Server;
         private readonly string m_DataFile;
         private readonly int m_WaitMs;
         public readonly int Port;
 
         /// <summary>
-        /// Starts it and waits up to waitMs until its port accepts.
+        /// Starts it with a copy of dataFile and waits up to waitMs until its port accepts. A
+        /// branchPort other than 0 is the port of the second server that the copy names.
         /// </summary>
-        public StandIn(int waitMs)
+        public StandIn(int waitMs, string dataFile = "pbxdata.xml", int branchPort = 0)
         {
             m_WaitMs = waitMs;
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
@@ -33,16 +35,24 @@ namespace CA.Tests
             if (!File.Exists(exe))
                 exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "PbxServer.exe");
             m_DataFile = Path.GetTempFileName();
-            File.Copy(Path.Combine(Path.GetDirectoryName(exe), "pbxdata.xml"), m_DataFile, true);
+            string data = File.ReadAllText(Path.Combine(Path.GetDirectoryName(exe), dataFile));
+            File.WriteAllText(m_DataFile, branchPort == 0 ? data : data.Replace("port=\"33335\"", "port=\"" + branchPort + "\""));
 
-            ProcessStartInfo start = new ProcessStartInfo();
             bool mono = Type.GetType("Mono.Runtime") != null;
-            start.FileName = mono ? "mono" : exe;
-            start.Arguments = (mono ? "\"" + exe + "\" " : "") + Port + " \"" + m_DataFile + "\"";
-            start.UseShellExecute = false;
-            start.RedirectStandardInput = true;
-            start.RedirectStandardOutput = true;
-            m_Server = Process.Start(start);
+            m_Start.FileName = mono ? "mono" : exe;
+            m_Start.Arguments = (mono ? "\"" + exe + "\" " : "") + Port + " \"" + m_DataFile + "\"";
+            m_Start.UseShellExecute = false;
+            m_Start.RedirectStandardInput = true;
+            m_Start.RedirectStandardOutput = true;
+            Start();
+        }
+
+        /// <summary>
+        /// Starts it (again) on its port with its data file and waits until the port accepts.
+        /// </summary>
+        public void Start()
+        {
+            m_Server = Process.Start(m_Start);
             m_Server.BeginOutputReadLine();
 
             for (int waited = 0; ; waited += 100)
@@ -54,7 +64,7 @@ namespace CA.Tests
                 }
                 catch (SocketException)
                 {
-                    if (waited > waitMs)
+                    if (waited > m_WaitMs)
                         throw;
                     Thread.Sleep(100);
                 }
@@ -70,10 +80,19 @@ namespace CA.Tests
             m_Server.StandardInput.Flush();
         }
 
+        /// <summary>
+        /// Stops it by its process id, as a phone system that goes away.
+        /// </summary>
+        public void Stop()
+        {
+            if (!m_Server.HasExited)
+                Process.GetProcessById(m_Server.Id).Kill();
+            m_Server.WaitForExit(m_WaitMs);
+        }
+
         public void Dispose()
         {
-            Process.GetProcessById(m_Server.Id).Kill();
-            m_Server.WaitForExit(m_WaitMs);
+            Stop();
             File.Delete(m_DataFile);
         }
     }
