@@ -256,11 +256,12 @@ namespace Components.CContactList
         }
 
         /// <summary>
-        /// -1 (no row) leaves the grid as it is.
+        /// -1 when the grid has no row, as on Windows (Mono's grid gives 0 then). -1 (no row)
+        /// leaves the grid as it is.
         /// </summary>
         public int FirstDisplayedScrollingRowIndex
         {
-            get { return m_Grid.FirstDisplayedScrollingRowIndex; }
+            get { return m_Grid.RowCount == 0 ? -1 : m_Grid.FirstDisplayedScrollingRowIndex; }
             set
             {
                 if (value >= 0)
