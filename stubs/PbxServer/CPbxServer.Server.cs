@@ -116,11 +116,16 @@ namespace PbxServer
                 if (Stored<object>(key) == null)
                 {
                     m_Data.Lists[key] = new[] { "Available", "Urgent Only", "Will Return Soon", "In a meeting", "Not At My Desk", "Gone Home" }
-                        .Select((name, i) => new S.CAFunction { functionName = name, locationNo = i + 1, absentMessage = string.Empty, featureNumber = string.Empty, forwardDnExt = string.Empty, forwardDnInt = string.Empty }).ToList();
+                        .Select((name, i) => new S.CAFunction { functionName = name, locationNo = i + 1, absentMessage = string.Empty, featureNumber = string.Empty, forwardDnExt = string.Empty, forwardDnInt = string.Empty,
+                            blPOfficeAvailable = true, blPHomeAvailable = true, blPMobileAvailable = true, blPSecretaryAvailable = true, blChatAvailable = true }).ToList();
                 }
                 ReplyStored(s, r, key);
             });
-            On("SetCAServerFunctionList", (s, r) => Store(s, r, "FunctionList:" + r.Arg<string>("ext"), r.Args["functions"]));
+            On("SetCAServerFunctionList", (s, r) =>
+            {
+                Store(s, r, "FunctionList:" + r.Arg<string>("ext"), r.Args["functions"]);
+                TellAvailability(r.Arg<string>("ext"));
+            });
             // Keywords are saved as the client sends them and answered in the form it reads.
             On("SetExchangeScheduleKeywordList", (s, r) => Store(s, r, "ScheduleKeyword:" + r.Arg<string>("ext"), r.Args["keywords"]));
             On("GetExchangeScheduleKeywordList", (s, r) =>
@@ -145,6 +150,7 @@ namespace PbxServer
                 S.ServerFunctionName active = new S.ServerFunctionName();
                 active.Location = r.Arg<int>("locationNo");
                 Store(s, r, "FunctionName:" + r.Arg<string>("ext"), new List<S.ServerFunctionName> { active });
+                TellAvailability(r.Arg<string>("ext"));
             });
             On("GetCAServerFunctionName", (s, r) => ReplyStored(s, r, "FunctionName:" + r.Arg<string>("ext")));
 
@@ -250,7 +256,38 @@ namespace PbxServer
         }
 
         /// <summary>
-        /// The common contact list: one row per extension, one column per profile field.
+        /// The availability flags of a function (office, home, mobile and secretary numbers, chat).
+        /// </summary>
+        private static readonly FieldInfo[] AvailabilityFields = typeof(S.CAFunction).GetFields().Where(f => f.Name.EndsWith("Available")).ToArray();
+
+        /// <summary>
+        /// The function of its list that an extension has switched on, or null.
+        /// </summary>
+        private S.CAFunction ActiveFunction(string ext)
+        {
+            List<S.ServerFunctionName> active = Stored<List<S.ServerFunctionName>>("FunctionName:" + ext);
+            List<S.CAFunction> functions = Stored<List<S.CAFunction>>("FunctionList:" + ext);
+            return active == null || functions == null ? null : functions.FirstOrDefault(f => f.locationNo == active[0].Location);
+        }
+
+        /// <summary>
+        /// Tells every client the availability of an extension's numbers and chat that its
+        /// function gives, after its function or its function list changed.
+        /// </summary>
+        private void TellAvailability(string ext)
+        {
+            S.CAServerContactAvailabilityEvent e = new S.CAServerContactAvailabilityEvent();
+            e.diallingNumber = ext;
+            S.CAFunction function = ActiveFunction(ext);
+            foreach (FieldInfo field in AvailabilityFields)
+                typeof(S.CAServerContactAvailabilityEvent).GetField(field.Name).SetValue(e, function == null || (bool)field.GetValue(function));
+            foreach (CSession other in m_Sessions.Where(x => x.Extension != null))
+                SendEvent(other, "CAServerContactAvailability", e);
+        }
+
+        /// <summary>
+        /// The common contact list: one row per extension, one column per profile field and one
+        /// per availability flag of the function it has switched on (all available without one).
         /// </summary>
         private DataTable ContactTable()
         {
@@ -258,6 +295,8 @@ namespace PbxServer
             FieldInfo[] fields = typeof(S.GetCAServerUserProfile).GetFields().Where(f => f.DeclaringType == typeof(S.GetCAServerUserProfile)).ToArray();
             foreach (FieldInfo field in fields)
                 table.Columns.Add(field.Name, field.FieldType == typeof(bool) || field.FieldType == typeof(int) ? field.FieldType : typeof(string));
+            foreach (FieldInfo field in AvailabilityFields)
+                table.Columns.Add(field.Name, typeof(bool));
             foreach (CExtension ext in m_Data.Extensions)
             {
                 S.GetCAServerUserProfile profile = Profile(ext);
@@ -267,6 +306,9 @@ namespace PbxServer
                     object value = field.GetValue(profile);
                     row[field.Name] = value == null ? DBNull.Value : table.Columns[field.Name].DataType == typeof(string) ? (object)value.ToString() : value;
                 }
+                S.CAFunction function = ActiveFunction(ext.Number);
+                foreach (FieldInfo field in AvailabilityFields)
+                    row[field.Name] = function == null || (bool)field.GetValue(function);
                 table.Rows.Add(row);
             }
             return table;
