@@ -403,19 +403,26 @@ namespace CA.Options
             BindKeywordMapping();
         }
 
+        /// <summary>
+        /// The grid makes its columns from the table again when the window is shown, so only the
+        /// keyword and the function name are made visible each time a binding completes.
+        /// </summary>
         private void BindKeywordMapping()
         {
+            dgv_Keyword.DataBindingComplete += delegate
+            {
+                foreach (DataGridViewColumn column in dgv_Keyword.Columns)
+                {
+                    column.Visible = (column.Name == "Schedule Keyword" || column.Name == "Function Name");
+                    column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                }
+                if (dgv_Keyword.Columns.Contains("Schedule Keyword"))
+                {
+                    dgv_Keyword.Columns["Schedule Keyword"].HeaderText = CConstant.GetInstance.OP_SCHEDULEKEYWORD;
+                    dgv_Keyword.Columns["Function Name"].HeaderText = CConstant.GetInstance.OP_FUNCTIONLISTNAME;
+                }
+            };
             dgv_Keyword.DataSource = MsExchangeKeywordFunctionList.dtblExchangeScheduleList;
-            foreach (DataGridViewColumn column in dgv_Keyword.Columns)
-            {
-                column.Visible = (column.Name == "Schedule Keyword" || column.Name == "Function Name");
-                column.SortMode = DataGridViewColumnSortMode.NotSortable;
-            }
-            if (dgv_Keyword.Columns.Contains("Schedule Keyword"))
-            {
-                dgv_Keyword.Columns["Schedule Keyword"].HeaderText = CConstant.GetInstance.OP_SCHEDULEKEYWORD;
-                dgv_Keyword.Columns["Function Name"].HeaderText = CConstant.GetInstance.OP_FUNCTIONLISTNAME;
-            }
         }
 
         private void btn_Keyword_Click(object sender, EventArgs e)
