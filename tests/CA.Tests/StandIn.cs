@@ -19,9 +19,10 @@ namespace CA.Tests
         public readonly int Port;
 
         /// <summary>
-        /// Starts it and waits up to waitMs until its port accepts.
+        /// Starts it with a copy of dataFile and waits up to waitMs until its port accepts. A
+        /// branchPort other than 0 is the port of the second server that the copy names.
         /// </summary>
-        public StandIn(int waitMs)
+        public StandIn(int waitMs, string dataFile = "pbxdata.xml", int branchPort = 0)
         {
             m_WaitMs = waitMs;
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
@@ -33,7 +34,8 @@ namespace CA.Tests
             if (!File.Exists(exe))
                 exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "PbxServer.exe");
             m_DataFile = Path.GetTempFileName();
-            File.Copy(Path.Combine(Path.GetDirectoryName(exe), "pbxdata.xml"), m_DataFile, true);
+            string data = File.ReadAllText(Path.Combine(Path.GetDirectoryName(exe), dataFile));
+            File.WriteAllText(m_DataFile, branchPort == 0 ? data : data.Replace("port=\"33335\"", "port=\"" + branchPort + "\""));
 
             ProcessStartInfo start = new ProcessStartInfo();
             bool mono = Type.GetType("Mono.Runtime") != null;
