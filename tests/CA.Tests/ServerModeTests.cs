@@ -41,7 +41,9 @@ namespace CA.Tests
         /// </summary>
         public sealed class ProTrial : IDisposable
         {
-            private readonly TestDataBase m_DataBase = new TestDataBase();
+            // The databases' folder (no TestDataBase: its closing of message boxes would answer
+            // the question at closing with No).
+            private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "CATests" + Guid.NewGuid().ToString("N"));
             internal readonly StandIn Branch = new StandIn(WaitMs, "pbxdata-branch.xml");
             internal readonly StandIn Server;
             internal readonly CMain Main;
@@ -57,6 +59,8 @@ namespace CA.Tests
             public ProTrial()
             {
                 Server = new StandIn(WaitMs, "pbxdata.xml", Branch.Port);
+                Directory.CreateDirectory(m_Folder);
+                CDBSetting.m_defaultPath = m_Folder;
                 TestDataBase.Start();
                 using (var insert = CDBSetting.USER_SQCONN.CreateCommand())
                 {
@@ -65,11 +69,13 @@ namespace CA.Tests
                     insert.ExecuteNonQuery();
                 }
                 TestDataBase.Close();
-                // The notice of the Pro trial is answered with OK.
+                // The notice of the Pro trial is answered with OK, the question at closing with Yes.
                 m_Answer.Tick += delegate
                 {
                     foreach (CLoginDialog notice in Application.OpenForms.OfType<CLoginDialog>().Where(f => f.Visible).ToList())
                         notice.DialogResult = DialogResult.OK;
+                    foreach (CMessageBox box in Application.OpenForms.OfType<CMessageBox>().Where(f => f.Visible).ToList())
+                        All(box).OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.DialogResult == DialogResult.OK).PerformClick();
                 };
                 m_Answer.Start();
 
@@ -89,13 +95,15 @@ namespace CA.Tests
 
             public void Dispose()
             {
+                // Closed as the user closes it (Yes to the question): the program lets go of its
+                // ports, its databases and its login.
+                Main.Close();
                 m_Answer.Dispose();
+                CClientEngineClientIF.initCallBack();
                 CClientEngineClientIF.CALogout(CDataStrucServerInfor.serverType.networkServer, true);
-                CClientEngineClientIF.CALogout(true);
-                Main.Dispose();
                 Server.Dispose();
                 Branch.Dispose();
-                m_DataBase.Dispose();
+                Directory.Delete(m_Folder, true);
                 CLogin.CAUserMode = m_UserMode;
                 CDataBuffer.CurrentCAMode = m_CurrentMode;
                 CDataBuffer.boIsServerMode = m_ServerMode;
