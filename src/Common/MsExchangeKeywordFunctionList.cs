@@ -70,6 +70,8 @@ namespace CA.Common
         {
             try
             {
+                // Each download (again after a reconnection) makes the table anew from the list.
+                _dtblExchangeScheduleList = new DataTable("ScheduleKeywordTable");
                 // add columns for the table
                 CreateColumn("ID", Type.GetType("System.Int32"), false, true);
                 CreateColumn("priority", Type.GetType("System.Int32"), false, false);
