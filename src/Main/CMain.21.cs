@@ -213,14 +213,19 @@ namespace CA.Main
 			CClientEngineClientIF.SetExtraTimeOut(false);
 			if (IsNetworkServerConnectionRequired())
 			{
-				// Handlers are attached on every call and never detached here, so calling this
-				// more than once makes each event fire its handlers more than once.
+				// Handlers are attached on every download (again after a reconnection): those of
+				// the download before are detached first, so each event fires its handler once.
+				CAcqNetworkFlow.m_singleton.NetworkSuccess -= NetworkServer_Completed;
+				CAcqNetworkFlow.m_singleton.NetworkConflict -= m_singleton_NetworkConflict;
 				CAcqNetworkFlow.m_singleton.NetworkSuccess += NetworkServer_Completed;
 				CAcqNetworkFlow.m_singleton.NetworkConflict += m_singleton_NetworkConflict;
 				// The flow's handlers are attached before Connect so a result that comes back at
 				// once is not missed.
 				CAcqNetworkFlow.m_singleton.Connect();
 
+				NetworkAcqCtrl.m_singleton.NetworkFail -= myCA.m_singleton_NetworkFail;
+				NetworkAcqCtrl.m_singleton.NetworkSuccess -= myCA.m_singleton_NetworkSuccess;
+				NetworkAcqCtrl.m_singleton.NetworkConflict -= m_singleton_NetworkConflict;
 				NetworkAcqCtrl.m_singleton.NetworkFail += myCA.m_singleton_NetworkFail;
 				NetworkAcqCtrl.m_singleton.NetworkSuccess += myCA.m_singleton_NetworkSuccess;
 				NetworkAcqCtrl.m_singleton.NetworkConflict += m_singleton_NetworkConflict;
