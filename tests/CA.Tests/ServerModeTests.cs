@@ -1,129 +1,102 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using CA.Common;
-using CA.DataBase;
-using CA.Login;
 using CA.Main;
 using CA.Options;
 using ClientEngine.Controller;
-using ClientEngine.DataStructure;
-using Components.CDialog;
 using Xunit;
+using static CA.Tests.ProgramInProcess;
 
 namespace CA.Tests
 {
     /// <summary>
     /// The program (CMain, in this process) in server mode behind the licence check, logged in
-    /// once for the tests of the class (a second CMain in one process does not log in).
+    /// once for the tests of the class.
     /// </summary>
     public class ServerModeTests : IClassFixture<ServerModeTests.ProTrial>
     {
-        private const int WaitMs = 20000;
-        private readonly ProTrial m_Program;
+        private readonly ProTrial m_Fixture;
+        private readonly CMain m_Main;
 
-        public ServerModeTests(ProTrial program)
+        public ServerModeTests(ProTrial fixture)
         {
-            m_Program = program;
+            m_Fixture = fixture;
+            m_Main = fixture.Program.Main;
         }
 
         /// <summary>
-        /// The program with its databases in a temporary folder, a network server stored and Use
-        /// Network ticked in its first-time setting (Pro), logged in as 101 to the stand-in phone
-        /// system (stubs/PbxServer) whose network lists a second stand-in (pbxdata-branch.xml);
-        /// both run on free loopback ports and are stopped by their process ids. The licence check
-        /// leaves the refused trial as basic: the fixture begins behind it with its own call, the
-        /// mode of an accepted Pro trial. Needs xvfb-run.
+        /// The program with a network server stored and Pro and Use Network ticked in its
+        /// first-time setting, logged in as 101 to the stand-in phone system (stubs/PbxServer)
+        /// whose network lists a second stand-in (pbxdata-branch.xml); both run on free loopback
+        /// ports and are stopped by their process ids. The licence check leaves the refused trial
+        /// as basic: the fixture begins behind it with its own call, the mode of an accepted Pro
+        /// trial. Needs xvfb-run.
         /// </summary>
         public sealed class ProTrial : IDisposable
         {
-            // The databases' folder (no TestDataBase: its closing of message boxes would answer
-            // the question at closing with No).
-            private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "CATests" + Guid.NewGuid().ToString("N"));
             internal readonly StandIn Branch = new StandIn(WaitMs, "pbxdata-branch.xml");
             internal readonly StandIn Server;
-            internal readonly CMain Main;
+            internal readonly ProgramInProcess Program;
             // The error log as it was before the login.
             internal readonly string Log = ErrorLog();
-            private readonly System.Windows.Forms.Timer m_Answer = new System.Windows.Forms.Timer { Interval = 200 };
-            // The program changes these statics; later tests get them back as they were.
-            private readonly CEnum.CAMode m_UserMode = CLogin.CAUserMode;
-            private readonly CEnum.CAMode m_CurrentMode = CDataBuffer.CurrentCAMode;
-            private readonly bool m_ServerMode = CDataBuffer.boIsServerMode;
-            private readonly bool m_UseNetwork = CDataBuffer.boIsUseNetwork;
 
             public ProTrial()
             {
                 Server = new StandIn(WaitMs, "pbxdata.xml", Branch.Port);
-                Directory.CreateDirectory(m_Folder);
-                CDBSetting.m_defaultPath = m_Folder;
-                TestDataBase.Start();
-                using (var insert = CDBSetting.USER_SQCONN.CreateCommand())
-                {
-                    insert.CommandText = "INSERT INTO cadb_NetworkConnection (ID, IP_Address, BIsConnected, PbxName, PortNo) VALUES (2, '127.0.0.1', 1, 'Branch', @port)";
-                    insert.Parameters.AddWithValue("@port", Branch.Port);
-                    insert.ExecuteNonQuery();
-                }
-                TestDataBase.Close();
-                // The notice of the Pro trial is answered with OK, the question at closing with Yes.
-                m_Answer.Tick += delegate
-                {
-                    foreach (CLoginDialog notice in Application.OpenForms.OfType<CLoginDialog>().Where(f => f.Visible).ToList())
-                        notice.DialogResult = DialogResult.OK;
-                    foreach (CMessageBox box in Application.OpenForms.OfType<CMessageBox>().Where(f => f.Visible).ToList())
-                        All(box).OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.DialogResult == DialogResult.OK).PerformClick();
-                };
-                m_Answer.Start();
-
-                Directory.CreateDirectory(LoggerIF.CALogInfor.LogFolder);
-                Main = new CMain();
-                Main.Show();
-                Application.DoEvents();
-                CLoginSetting setting = All(Main).OfType<CLoginSetting>().Single();
-                ((CheckBox)Field(setting, "chk_UseNetwork")).Checked = true;
-                ((Button)Field(setting, "btn_Save")).PerformClick();
-
-                CLogin login = All(Main).OfType<CLogin>().Single();
-                login.logoutFlag += delegate { login.setDownGradeStatus(false, CEnum.CAMode.protrial); };
-                login.clickedLogin("127.0.0.1", "101", Server.Port, "1234");
-                Wait(() => Field(Main, "CScreen").Visible && Tab(Main, "Branch").Enabled);
+                Program = new ProgramInProcess("rdo_Pro", true, Branch.Port);
+                Program.LogIn("101", Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.protrial));
+                Assert.True(Wait(() => Tab(Program.Main, "Branch") != null));
             }
 
             public void Dispose()
             {
-                // Closed as the user closes it (Yes to the question): the program lets go of its
-                // ports, its databases and its login.
-                Main.Close();
-                m_Answer.Dispose();
-                CClientEngineClientIF.initCallBack();
-                CClientEngineClientIF.CALogout(CDataStrucServerInfor.serverType.networkServer, true);
+                Program.Dispose();
                 Server.Dispose();
                 Branch.Dispose();
-                Directory.Delete(m_Folder, true);
-                CLogin.CAUserMode = m_UserMode;
-                CDataBuffer.CurrentCAMode = m_CurrentMode;
-                CDataBuffer.boIsServerMode = m_ServerMode;
-                CDataBuffer.boIsUseNetwork = m_UseNetwork;
             }
         }
 
+        /// <summary>
+        /// The stored network server is logged in and its contacts listed in its tab (issue 21);
+        /// lost and back, also after the own server was lost and back, it is logged in again and
+        /// its contacts come back (issue 22). The program retries the own server every
+        /// ReconnectionInterval seconds and a network server every ReconnectionInterval minutes
+        /// (set to 1).
+        /// </summary>
         [Fact]
-        public void StoredNetworkServerIsLoggedInAndItsContactsListed()
+        public void StoredNetworkServerIsLoggedInAndAgainWhenItIsBack()
         {
-            Tab(m_Program.Main, "Branch").PerformClick();
-            DataGridView contacts = ((Components.CContactList.CCAContactList)Field(m_Program.Main, "dgvContactList")).ContactGridView;
-            Assert.Equal(new[] { "Erin 301", "Frank 302" }, contacts.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DisplayName"].Value + " " + r.Cells["PhoneOffice"].Value));
+            string[] contacts = { "Erin 301", "Frank 302" };
+            Assert.Equal(contacts, BranchContacts());
 
             // The common contacts carry the availability of their numbers, and the grid's
             // presence updates found their rows during the login.
             Assert.True(CDataBuffer.g_dtServerComContactList.Columns.Contains("blPOfficeAvailable"));
-            string added = ErrorLog().Substring(m_Program.Log.Length);
+            string added = ErrorLog().Substring(m_Fixture.Log.Length);
             Assert.DoesNotContain("ArgumentException", added);
             Assert.DoesNotContain("ArgumentOutOfRangeException", added);
+
+            // The own server lost and back first: the download runs again, with the network part.
+            CDataBuffer.ReconnectionInterval = 1;
+            m_Fixture.Server.Stop();
+            Assert.True(Wait(() => m_Fixture.Program.Login.getConnectionStatus()));
+            m_Fixture.Server.Start();
+            Assert.True(Wait(() => CMain.bIsload && Tab(m_Main, "Branch") != null));
+            m_Fixture.Branch.Stop();
+            Assert.True(Wait(() => Tab(m_Main, "Branch") == null));
+            m_Fixture.Branch.Start();
+            Assert.True(Wait(() => Tab(m_Main, "Branch") != null, 3 * WaitMs));
+            Assert.True(Wait(() => contacts.SequenceEqual(BranchContacts())));
+        }
+
+        private string[] BranchContacts()
+        {
+            Tab(m_Main, "Branch").PerformClick();
+            DataGridView contacts = ((Components.CContactList.CCAContactList)Field(m_Main, "dgvContactList")).ContactGridView;
+            return contacts.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DisplayName"].Value + " " + r.Cells["PhoneOffice"].Value).ToArray();
         }
 
         [Fact]
@@ -140,10 +113,10 @@ namespace CA.Tests
                 ((Button)Field(page, "btn_KeywordNew")).PerformClick();
             });
 
-            // A new start has no keyword table until its download brings the list again.
-            MsExchangeKeywordFunctionList.dtblExchangeScheduleList = new DataTable("ScheduleKeywordTable");
+            // The list again from the stand-in, as the download of a new start brings it.
+            DataTable saved = MsExchangeKeywordFunctionList.dtblExchangeScheduleList;
             Assert.True(CClientEngineClientIF.GetExchangeScheduleKeywordList("101"));
-            Wait(() => MsExchangeKeywordFunctionList.dtblExchangeScheduleList.Rows.Count > 0);
+            Assert.True(Wait(() => MsExchangeKeywordFunctionList.dtblExchangeScheduleList != saved));
             string[] shown = null;
             ShowKeywords(page =>
             {
@@ -169,31 +142,24 @@ namespace CA.Tests
                 ((Button)Field(options, "btn_OK")).PerformClick();
                 closed = true;
             });
-            ToolStripMenuItem goTo = (ToolStripMenuItem)((MenuStrip)Field(m_Program.Main, "TopMenu")).Items["goToToolStripMenuItem"];
+            ToolStripMenuItem goTo = (ToolStripMenuItem)((MenuStrip)Field(m_Main, "TopMenu")).Items["goToToolStripMenuItem"];
             goTo.DropDownItems["tsmOptions"].PerformClick();
-            Wait(() => closed && !Application.OpenForms.OfType<COption>().Any());
+            Assert.True(Wait(() => closed && !Application.OpenForms.OfType<COption>().Any()));
         }
 
+        /// <summary>
+        /// The tab of a server, while it is there and enabled; null otherwise.
+        /// </summary>
         private static Button Tab(Control main, string name)
         {
-            return All(Field(main, "tab_MyList")).OfType<Button>().FirstOrDefault(b => b.Text == name) ?? new Button { Enabled = false };
+            // The tab buttons lie on the tab control's panel.
+            return Field(main, "tab_MyList").Controls.Cast<Control>().SelectMany(p => p.Controls.OfType<Button>()).FirstOrDefault(b => b.Text == name && b.Enabled);
         }
 
         private static string ErrorLog()
         {
             string file = LoggerIF.CALogInfor.LogFolder + "CAErrorLog.txt";
             return File.Exists(file) ? File.ReadAllText(file) : string.Empty;
-        }
-
-        private static void Wait(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(WaitMs);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
         }
 
         // Runs act on the dialog of type T once it is open (the program then opens it modally).
@@ -211,16 +177,6 @@ namespace CA.Tests
                 }
             };
             timer.Start();
-        }
-
-        private static IEnumerable<Control> All(Control owner)
-        {
-            foreach (Control control in owner.Controls)
-            {
-                yield return control;
-                foreach (Control inner in All(control))
-                    yield return inner;
-            }
         }
 
         private static Control Field(Control owner, string name)
