@@ -47,8 +47,17 @@ namespace CA.Tests
             {
                 Server = new StandIn(WaitMs, "pbxdata.xml", Branch.Port);
                 Program = new ProgramInProcess("rdo_Pro", true, Branch.Port);
-                Program.LogIn("101", Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.protrial));
-                Assert.True(Wait(() => Tab(Program.Main, "Branch") != null));
+                try
+                {
+                    Program.LogIn("101", Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.protrial));
+                    Assert.True(Wait(() => Tab(Program.Main, "Branch") != null));
+                }
+                catch
+                {
+                    // A fixture that fails is not disposed by xunit: the program ends here.
+                    Dispose();
+                    throw;
+                }
             }
 
             public void Dispose()
