@@ -15,6 +15,7 @@ using CA.Outside_Line_Setting;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Xunit;
+using static CA.Tests.Forms;
 using CallItem = CA.CAConsole.ConsoleCallControl.CallItem;
 
 namespace CA.Tests
@@ -76,10 +77,6 @@ namespace CA.Tests
             return false;
         }
 
-        private static Control Field(Control owner, string name)
-        {
-            return owner.Controls.Find(name, true).First();
-        }
 
         private static T Find<T>(Control owner) where T : Control
         {
@@ -193,23 +190,6 @@ namespace CA.Tests
                 FieldInfo painted = typeof(PictureAndTextCell).GetField("m_value", BindingFlags.NonPublic | BindingFlags.Instance);
                 Assert.Equal(new[] { "001", "002" }, grid.Rows.Cast<DataGridViewRow>().Select(r => painted.GetValue(r.Cells["OutsideLineNumber"])));
             }
-        }
-
-        // Runs act on the dialog of type T once it is open (the caller then opens it modally).
-        private static void WhenOpen<T>(Action<T> act) where T : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (dialog != null && dialog.Visible)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    act(dialog);
-                }
-            };
-            timer.Start();
         }
     }
 }

@@ -13,6 +13,7 @@ using CA.Main;
 using CA.Options;
 using GlobalData.DataStructure;
 using Xunit;
+using static CA.Tests.Forms;
 
 namespace CA.Tests
 {
@@ -213,28 +214,6 @@ namespace CA.Tests
             row["Start_Time"] = DateTime.Now;
             row["End_Time"] = DateTime.Now;
             CWrapManager.History(call, -1, false);
-        }
-
-        // Runs act on the dialog of type T once it is open (the caller then opens it modally).
-        private static void WhenOpen<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (dialog != null && dialog.Visible)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    act(dialog);
-                }
-            };
-            timer.Start();
-        }
-
-        private static Control Field(Control owner, string name)
-        {
-            return owner.Controls.Find(name, true).Single();
         }
     }
 }

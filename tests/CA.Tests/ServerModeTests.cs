@@ -8,6 +8,7 @@ using CA.Main;
 using CA.Options;
 using ClientEngine.Controller;
 using Xunit;
+using static CA.Tests.Forms;
 using static CA.Tests.ProgramInProcess;
 
 namespace CA.Tests
@@ -169,28 +170,6 @@ namespace CA.Tests
         {
             string file = LoggerIF.CALogInfor.LogFolder + "CAErrorLog.txt";
             return File.Exists(file) ? File.ReadAllText(file) : string.Empty;
-        }
-
-        // Runs act on the dialog of type T once it is open (the program then opens it modally).
-        private static void WhenOpen<T>(Action<T> act) where T : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (dialog != null && dialog.Visible)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    act(dialog);
-                }
-            };
-            timer.Start();
-        }
-
-        private static Control Field(Control owner, string name)
-        {
-            return owner.Controls.Find(name, true).Single();
         }
     }
 }
