@@ -29,8 +29,6 @@ namespace CA.Tests
             m_Server = new StandIn(WaitMs);
 
             CClientEngineClientIF.initCallBack();
-            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
-            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
             CClientEngineClientIF.MakeCall_Result(r => m_Seen.Add("MakeCall " + r.CallID));
             CClientEngineClientIF.ClearConnection_Result(r => m_Seen.Add("ClearConnection " + r.reqResult));
             CClientEngineClientIF.PrepareTransfer_Result(r => m_Seen.Add("PrepareTransfer " + r.CallID));
@@ -45,9 +43,7 @@ namespace CA.Tests
             CClientEngineClientIF.CallStatusTransferredEvent(r => m_Seen.Add("Transferred " + r.primaryOldCallID + " " + r.transferConnections.newConnectCallID2));
             CClientEngineClientIF.CallStatusConferencedEvent(r => m_Seen.Add("Conferenced " + r.ConferenceCallID));
             CClientEngineClientIF.CallStatusDivertedEvent(r => m_Seen.Add("Diverted " + r.connectCallID + " " + r.callStatus));
-            CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000")
-                && logins.TryTake(out login, WaitMs));
+            m_Server.LogIn("101");
         }
 
         public void Dispose()

@@ -33,20 +33,6 @@ namespace CA.Tests
             m_Server.Dispose();
         }
 
-        /// <summary>
-        /// Logs the extension in on the client's own connection (association ascId) and returns
-        /// the CALogin reply.
-        /// </summary>
-        private CDataStrucPBXControl.CALogin LogIn(string strExt, int ascId)
-        {
-            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
-            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
-            CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin(strExt, "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000", ascId, 0));
-            Assert.True(logins.TryTake(out login, WaitMs));
-            return login;
-        }
-
         [Fact]
         public void GroupListAndStatusComeBackAndAStatusEventReachesASecondClient()
         {
@@ -54,8 +40,8 @@ namespace CA.Tests
             BlockingCollection<CDataStrucPBXEvent.ConfGroupStatusEvent> events = new BlockingCollection<CDataStrucPBXEvent.ConfGroupStatusEvent>();
             CClientEngineClientIF.GetConfGroupList_Result(r => lists.Add(r));
             CClientEngineClientIF.ConfGroupStatusEvent_Event(r => events.Add(r));
-            LogIn("101", CDataStrucServerInfor.serverType.ownServer);
-            CDataStrucPBXControl.CALogin login = LogIn("102", SecondClient);
+            m_Server.LogIn("101");
+            CDataStrucPBXControl.CALogin login = m_Server.LogIn("102", SecondClient);
             Assert.Equal(CDataStrucMain.RequestCommonResult.Success, login.reqResult);
 
             CDataStructGetListMember.GetConfGroupListResult list;
@@ -92,7 +78,7 @@ namespace CA.Tests
             CClientEngineClientIF.CallStatusDeliveredEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusEstablishedEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusConnectionClearedEvent(r => events.Add(r));
-            LogIn("101", CDataStrucServerInfor.serverType.ownServer);
+            m_Server.LogIn("101");
             string ext = CDataBuffer.strExt;
             CDataBuffer.strExt = "101";
             CClsCallControl calls = CClsCallControl.GetCallControlInstance();
@@ -160,8 +146,8 @@ namespace CA.Tests
             CClientEngineClientIF.CallStatusOriginatedEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusDeliveredEvent(r => events.Add(r));
             CClientEngineClientIF.CallStatusEstablishedEvent(r => events.Add(r));
-            LogIn("101", CDataStrucServerInfor.serverType.ownServer);
-            LogIn("201", SecondClient);
+            m_Server.LogIn("101");
+            m_Server.LogIn("201", SecondClient);
             string ext = CDataBuffer.strExt;
             CDataBuffer.strExt = "201";
             CClsCallControl calls = CClsCallControl.GetCallControlInstance();

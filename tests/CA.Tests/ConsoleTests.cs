@@ -42,11 +42,7 @@ namespace CA.Tests
             TestDataBase.Start();
             Assert.NotEqual(IntPtr.Zero, m_Main.Handle);
             CClientEngineClientIF.initCallBack();
-            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
-            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
-            CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000")
-                && logins.TryTake(out login, WaitMs));
+            m_Server.LogIn("101");
             CLogin.CAUserMode = CEnum.CAMode.console;
             CDataBuffer.CurrentCAMode = CLogin.CAUserMode;
         }

@@ -42,17 +42,13 @@ namespace CA.Tests
         [Fact]
         public void ICDGroupLoginChangesTheAgentStateAndTheEventArrives()
         {
-            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
             BlockingCollection<CDataStrucICDGroup.GetAgentLoginStatus> statuses = new BlockingCollection<CDataStrucICDGroup.GetAgentLoginStatus>();
             BlockingCollection<CDataStrucICDGroup.ICDGroupLogin> replies = new BlockingCollection<CDataStrucICDGroup.ICDGroupLogin>();
             BlockingCollection<CDataStrucPBXEvent.AgentLoginStatusEvent> events = new BlockingCollection<CDataStrucPBXEvent.AgentLoginStatusEvent>();
-            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
             CClientEngineClientIF.GetAgentLoginStatus_Result(r => statuses.Add(r));
             CClientEngineClientIF.ICDGroupLogin_Result(r => replies.Add(r));
             CClientEngineClientIF.AgentLoginStatusEvent_Result(r => events.Add(r));
-            CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin("101", "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", m_Server.Port, "4.000"));
-            Assert.True(logins.TryTake(out login, WaitMs));
+            m_Server.LogIn("101");
             Assert.False(LoggedIn(statuses));
 
             Assert.True(CClientEngineClientIF.ICDGroupLogin("101", "600"));

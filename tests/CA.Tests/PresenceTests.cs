@@ -42,16 +42,6 @@ namespace CA.Tests
             CDataBuffer.boIsServerMode = m_ServerMode;
         }
 
-        private void LogIn(string strExt, int ascId)
-        {
-            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
-            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
-            CDataStrucPBXControl.CALogin login;
-            Assert.True(CClientEngineClientIF.CALogin(strExt, "1234", CDataStrucMain.AppTitle.CAG_AppClient, "127.0.0.1", m_Server.Port, CConstant.SERVERLOGIN_VERSIONNO, ascId, 0));
-            Assert.True(logins.TryTake(out login, WaitMs));
-            Assert.Equal(CDataStrucMain.RequestCommonResult.Success, login.reqResult);
-        }
-
         [Fact]
         public void PresenceSetByOneClientReachesAnother()
         {
@@ -61,8 +51,8 @@ namespace CA.Tests
             BlockingCollection<CDataStrucServerInfor.CAServerContactAvailabilityEvent> events = new BlockingCollection<CDataStrucServerInfor.CAServerContactAvailabilityEvent>();
             CClientEngineClientIF.GetCAServerFunctionList_Result(r => lists.Add(r));
             CClientEngineClientIF.CAServerContactAvailabilityEvent_Event(r => events.Add(r));
-            LogIn("101", CDataStrucServerInfor.serverType.ownServer);
-            LogIn("102", SecondClient);
+            Assert.Equal(CDataStrucMain.RequestCommonResult.Success, m_Server.LogIn("101").reqResult);
+            Assert.Equal(CDataStrucMain.RequestCommonResult.Success, m_Server.LogIn("102", SecondClient).reqResult);
 
             // 101's function list as the download gives it; "Gone Home" is made to leave the
             // office phone unavailable and switched on, as the function list window saves it.

@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using ClientEngine.Controller;
+using ClientEngine.DataStructure;
+using Xunit;
 
 namespace CA.Tests
 {
@@ -69,6 +73,20 @@ namespace CA.Tests
                     Thread.Sleep(100);
                 }
             }
+        }
+
+        /// <summary>
+        /// Logs the extension (password 1234) in through the client engine on the association
+        /// ascId and returns the CALogin reply.
+        /// </summary>
+        public CDataStrucPBXControl.CALogin LogIn(string strExt, int ascId = CDataStrucServerInfor.serverType.ownServer)
+        {
+            BlockingCollection<CDataStrucPBXControl.CALogin> logins = new BlockingCollection<CDataStrucPBXControl.CALogin>();
+            CClientEngineClientIF.CALogin_Result(r => logins.Add(r));
+            CDataStrucPBXControl.CALogin login;
+            Assert.True(CClientEngineClientIF.CALogin(strExt, "1234", CDataStrucMain.AppTitle.CAG_AppNetwork, "127.0.0.1", Port, "4.000", ascId, 0));
+            Assert.True(logins.TryTake(out login, m_WaitMs));
+            return login;
         }
 
         /// <summary>
