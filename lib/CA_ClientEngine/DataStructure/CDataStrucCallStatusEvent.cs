@@ -65,7 +65,6 @@ namespace ClientEngine.DataStructure
             ProgressIndication = 13,
             RouteRequest = 14,
             Cleared = 15,
-            CS_CONNECTION_CLEARED = 16,
             // The call is gone for the device: the program compares the name with "Idle", and
             // writes the value as CALL_IDLE, which comes second so that the name stays Idle.
             Idle = 17,
