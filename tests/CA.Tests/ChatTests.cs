@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using CA.Chat;
 using CA.Main;
@@ -70,11 +69,7 @@ namespace CA.Tests
 
             m_Bob.SendMessage("101", true, "Hi Alice", "127.0.0.1");
             RichTextBox conversation = window.Controls.OfType<RichTextBox>().Single();
-            for (DateTime end = DateTime.Now.AddMilliseconds(WaitMs); !conversation.Text.Contains("Hi Alice") && DateTime.Now < end; )
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            ProgramInProcess.Wait(() => conversation.Text.Contains("Hi Alice"), WaitMs);
             Assert.Contains("Hi Alice", conversation.Text);
         }
     }

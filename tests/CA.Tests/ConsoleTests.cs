@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using CA.CAConsole;
 using CA.CallControl;
@@ -62,17 +61,6 @@ namespace CA.Tests
             m_Main.BeginInvoke(act);
         }
 
-        private static bool Until(Func<bool> condition)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(WaitMs); DateTime.Now < end; Thread.Sleep(20))
-            {
-                Application.DoEvents();
-                if (condition())
-                    return true;
-            }
-            return false;
-        }
-
 
         private static T Find<T>(Control owner) where T : Control
         {
@@ -114,7 +102,7 @@ namespace CA.Tests
 
                 m_Server.Console("ring 101 0312345678");
                 CallItem call = null;
-                Assert.True(Until(() => (call = Find<CallItem>(console)) != null));
+                Assert.True(ProgramInProcess.Wait(() => (call = Find<CallItem>(console)) != null, WaitMs));
                 Assert.Equal("0312345678", Field(call, "lblNumber").Text);
                 Assert.Equal("Incoming_Ringing", call.StrCallState);
 
@@ -122,10 +110,10 @@ namespace CA.Tests
                 // the strip's ItemClicked that a click raises).
                 ToolStrip buttons = (ToolStrip)Field(call, "tsButton");
                 ToolStripItem answer = buttons.Items["tsAnswerCall"];
-                Assert.True(Until(() => answer.Visible));
+                Assert.True(ProgramInProcess.Wait(() => answer.Visible, WaitMs));
                 typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(buttons, new object[] { new ToolStripItemClickedEventArgs(answer) });
 
-                Assert.True(Until(() => call.StrCallState == "Talking"));
+                Assert.True(ProgramInProcess.Wait(() => call.StrCallState == "Talking", WaitMs));
                 CClsCallControl.dtblActiveCall.Rows.Remove(CClsCallControl.dtblActiveCall.Rows.Find(call.CallID));
                 ringing.Dispose();
             }
@@ -177,7 +165,7 @@ namespace CA.Tests
 
             // Go To > Outside Line Group.
             lines.OpenOutsideLineGroup();
-            Assert.True(Until(() => lines.SuccessGetData));
+            Assert.True(ProgramInProcess.Wait(() => lines.SuccessGetData, WaitMs));
             using (COutsideLineGroup window = lines.m_OutsideLineGroupScreen)
             {
                 Assert.True(window.Visible);

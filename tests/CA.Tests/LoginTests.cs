@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 using CA.Login;
 using CA.Main;
@@ -94,12 +93,7 @@ namespace CA.Tests
             m_Validation = null;
             CLogin.CAUserMode = CEnum.CAMode.basic;
             m_Login.clickedLogin("127.0.0.1", extension, m_Server.Port, password);
-            DateTime end = DateTime.Now.AddMilliseconds(WaitMs);
-            while (!m_Validation.HasValue && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            ProgramInProcess.Wait(() => m_Validation.HasValue, WaitMs);
         }
 
         [Fact]
