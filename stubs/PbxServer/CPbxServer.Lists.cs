@@ -32,8 +32,11 @@ namespace PbxServer
                 Reply(s, r, reply);
             });
 
+            // The request is taken (None, more to follow), then the mode (0 day, 1 night, 2 lunch,
+            // 3 break) comes with Success.
             On("GetTimeService", (s, r) =>
             {
+                Reply(s, r, new CDataStrucPBXControl.GetTimeService(), true);
                 CDataStrucPBXControl.GetTimeService reply = Ok<CDataStrucPBXControl.GetTimeService>();
                 reply.mode = m_Data.TimeServiceMode;
                 Reply(s, r, reply);

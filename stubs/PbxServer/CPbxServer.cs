@@ -190,8 +190,8 @@ namespace PbxServer
 
         /// <summary>
         /// Requests that a phone system answers with None (0) when it accepts them: call control,
-        /// settings, the monitor start and the time service. Logins and lists answer Success with
-        /// their data.
+        /// settings, the monitor start and the time service setting. Logins and lists answer Success
+        /// with their data.
         /// </summary>
         private static readonly HashSet<string> s_AcceptedIsNone = new HashSet<string>
         {
@@ -200,10 +200,14 @@ namespace PbxServer
             "GetSupervisorReport", "BusyOverride", "ListenIn", "ParkRetrieve", "RedirectCall", "TakeOver",
             "DeleteMessageWaiting", "LeaveMessageWaiting", "ICDGroupLogin", "ICDGroupLogout", "SetWrapUp", "CancelWrapUp",
             "StartMonitorICDGroup", "SetCAServerFunctionList", "SetCAServerFunctionName", "SetCAServerUserProfile",
-            "SetExchangeScheduleKeywordList", "StartMonitor", "GetTimeService", "SetTimeService", "TollChange"
+            "SetExchangeScheduleKeywordList", "StartMonitor", "SetTimeService", "TollChange"
         };
 
-        private void Reply(CSession session, CstaMessage request, object data)
+        /// <summary>
+        /// more: another reply to the same request follows (argument "more"), as the data that
+        /// follows a None answer of a request that reads.
+        /// </summary>
+        private void Reply(CSession session, CstaMessage request, object data, bool more = false)
         {
             if (request.ReqId <= 0)
                 return;
@@ -211,6 +215,8 @@ namespace PbxServer
             if (common != null && common.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS && s_AcceptedIsNone.Contains(request.Name))
                 common.reqResult = CDataStrucMain.RequestCommonResult.None;
             CstaMessage reply = new CstaMessage(CstaMessageKind.Reply, request.Name, request.ReqId, request.AscId);
+            if (more)
+                reply.Args["more"] = true;
             reply.Data = data;
             Console.WriteLine("-> {0} {1} {2}", session, reply, ResultOf(data));
             session.Send(reply);

@@ -249,7 +249,10 @@ namespace ClientEngine.Controller
                 {
                     if (!s_Pending.TryGetValue(message.ReqId, out pending))
                         return;
-                    s_Pending.Remove(message.ReqId);
+                    // A reply that says more follows (a None before the data) leaves the request
+                    // waiting for the next one.
+                    if (!message.Args.ContainsKey("more"))
+                        s_Pending.Remove(message.ReqId);
                 }
                 if (pending.Name == "CALogout")
                     Disconnect(user.AscId);
