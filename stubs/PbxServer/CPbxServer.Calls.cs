@@ -231,6 +231,9 @@ namespace PbxServer
                 // A number that is no park area's (the automatic park) takes the first free area.
                 CNamedNumber area = m_Data.ParkAreas.FirstOrDefault(a => a.Number == r.Arg<int>("parkNo").ToString())
                     ?? m_Data.ParkAreas.FirstOrDefault(a => !m_Calls.Any(c => c.Party("P" + a.Number) != null));
+                // A park area holds one call.
+                if (area != null && m_Calls.Any(c => c.Party("P" + area.Number) != null))
+                    area = null;
                 ReplyResult(s, r, party != null && area != null);
                 if (party == null || area == null)
                     return;

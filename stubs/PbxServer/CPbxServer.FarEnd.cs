@@ -12,6 +12,7 @@ namespace PbxServer
             "  ring <ext> [from]      an outside number (default 0311112222) calls extension ext\n" +
             "  answer <callId|number> the call is picked up where it rings (the far end, or the extension's phone)\n" +
             "  hangup <callId|number> the far end (that number, else the outside party) hangs up\n" +
+            "  park <ext> <area>      the extension's phone parks its call at the park area\n" +
             "  calls | clients | help | quit";
 
         /// <summary>
@@ -35,6 +36,9 @@ namespace PbxServer
                     case "answer":
                     case "hangup":
                         FarEnd(words[0].ToLowerInvariant() == "answer", words.Length > 1 ? words[1] : string.Empty);
+                        break;
+                    case "park":
+                        Park(words.Length > 1 ? words[1] : string.Empty, words.Length > 2 ? words[2] : string.Empty);
                         break;
                     case "calls":
                         foreach (CCall call in m_Calls)
@@ -103,6 +107,28 @@ namespace PbxServer
                 Console.WriteLine("call {0} has no far end", call.Id);
             else
                 Drop(call, party);
+        }
+
+        /// <summary>
+        /// The extension's phone parks its talking call at a free park area (by its number): the
+        /// other party waits held at the area's device and the extension is idle.
+        /// </summary>
+        private void Park(string ext, string areaNo)
+        {
+            CCall call = m_Calls.FirstOrDefault(c => c.Party(ext) != null && c.Party(ext).State == PartyState.Connected);
+            CNamedNumber area = m_Data.ParkAreas.FirstOrDefault(a => a.No.ToString() == areaNo);
+            if (call == null || area == null || m_Calls.Any(c => c.Party("P" + area.Number) != null))
+            {
+                Console.WriteLine("no talking call of {0} or no free park area {1}", ext, areaNo);
+                return;
+            }
+            CParty park = new CParty();
+            park.Device = "P" + area.Number;
+            park.State = PartyState.Held;
+            park.Outside = true;
+            call.Parties.Add(park);
+            Console.WriteLine("call {0}: parked at area {1}", call.Id, area.No);
+            Drop(call, call.Party(ext));
         }
     }
 }
