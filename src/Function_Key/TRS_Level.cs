@@ -2,15 +2,17 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
+using CA.CallControl;
 using CA.Main;
+using ClientEngine.Controller;
 using Components.CDialog;
 
 namespace CA.Function_Key
 {
     /// <summary>
-    /// TRS level change of the current call. The phone system interface (CClientEngineClientIF)
-    /// offers no TRS change request, so the change is refused with the message the program shows
-    /// for a failed TRS change, and the call is left as it is.
+    /// TRS level change of the current call: the chosen level (1-8) is sent for the talking call
+    /// (or, without one, the held call), then the registered hang-up ends the call. A failure that
+    /// the phone system answers is shown by CMain.Response_TollChange.
     /// </summary>
     public class TRS_Level : CSmallDialog
     {
@@ -58,8 +60,22 @@ namespace CA.Function_Key
 
         private void m_btnOk_Click(object sender, EventArgs e)
         {
-            CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_TRSChange, CMessageBox.buttontype.OK,
-                CConstant.GetInstance.ErrMsg_TRSChangeTitle, CMessageBox.iconType.Warning);
+            string callID = CClsCallControl.GetCallControlInstance().GetActiveCallIDForCHold();
+            if (string.IsNullOrEmpty(callID))
+            {
+                callID = CClsCallControl.FindSpecificCallType(CClient.CALLTYPE_HOLD);
+            }
+            if (string.IsNullOrEmpty(callID) ||
+                !CClientEngineClientIF.TollChange(CDataBuffer.strExt, callID, m_cbboxLevel.SelectedIndex + 1))
+            {
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_TRSChange, CMessageBox.buttontype.OK,
+                    CConstant.GetInstance.ErrMsg_TRSChangeTitle, CMessageBox.iconType.Warning);
+                return;
+            }
+            if (m_DelTRSChange != null)
+            {
+                m_DelTRSChange();
+            }
             this.Close();
         }
 
