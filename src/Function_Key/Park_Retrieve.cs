@@ -11,16 +11,15 @@ using Components.CDialog;
 namespace CA.Function_Key
 {
     /// <summary>
-    /// Park retrieve: the user enters a park area number (0-99) and the call parked there is
-    /// picked up by the own extension. The park area maps to its park device through the
-    /// system's park device list, and the parked call is the one CDataBuffer.dtblParkedCall holds
-    /// for that device.
+    /// Park retrieve: the user enters a park area number (0-99) and the phone system is asked to
+    /// give the call parked there, by whichever phone parked it, to the own extension. Its answer
+    /// (CMain.Response_ParkRetrieve) closes the dialog, or tells that no call is parked there.
     /// </summary>
     public class Park_Retrieve : CSmallDialog
     {
         /// <summary>
-        /// The parked call the last request picked up, removed from the parked call table once the
-        /// retrieval succeeds.
+        /// The call that this client parked at the area of the last request, if any, removed from
+        /// the parked call table once the retrieval succeeds.
         /// </summary>
         private static string s_RetrieveCallID = string.Empty;
 
@@ -135,10 +134,9 @@ namespace CA.Function_Key
             if (int.TryParse(m_txtParkArea.Text, out parkArea) && parkArea >= 0 && parkArea <= 99)
             {
                 callID = FindParkedCall(parkArea, out parkDevice);
-                if (!string.IsNullOrEmpty(callID) && CClientEngineClientIF.CallPickup(parkDevice, callID, CDataBuffer.strExt))
+                if (CClientEngineClientIF.ParkRetrieve(CDataBuffer.strExt, parkArea))
                 {
                     s_RetrieveCallID = callID;
-                    this.Close();
                     return;
                 }
             }
