@@ -8,7 +8,7 @@ namespace CA.CallControl
 {
     /// <summary>
     /// Manual park: the user names the park area, and the call is parked at that area's park
-    /// device. The dialog stays open when the area is unknown.
+    /// device. The dialog stays open when the area is unknown or the park fails.
     /// </summary>
     public partial class CManualPark : CSmallDialog
     {
@@ -52,7 +52,8 @@ namespace CA.CallControl
             {
                 CClientEngineClientIF.ParkCall(CDataBuffer.strExt, strCallID, iParkDevice);
             }
-            this.Close();
+            // The answer (CMain.Response_ParkCall) closes the dialog, or shows the failure with
+            // the dialog still open to correct the area.
         }
 
         private void txtParkArea_KeyPress(object sender, KeyPressEventArgs e)
