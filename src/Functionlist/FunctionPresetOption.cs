@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -40,6 +41,11 @@ namespace CA.Functionlist
         private PictureBox m_picDndIcon;
         private Button m_btnOk;
         private Button m_btnCancel;
+        /// <summary>
+        /// The Sequence of each function the two lists offer, in their order: the option columns
+        /// hold the Sequence of the function chosen (CScreen.ExecuteFunctionOption).
+        /// </summary>
+        private readonly List<string> m_Sequences = new List<string>();
 
         public FunctionPresetOption()
         {
@@ -65,8 +71,8 @@ namespace CA.Functionlist
         }
 
         /// <summary>
-        /// The function names of the server's list are kept in the server columns, the local ones
-        /// in the local columns.
+        /// The functions of the server's list are kept in the server columns, the local ones in
+        /// the local columns.
         /// </summary>
         private string FunctionNameColumn(string localColumn, string serverColumn)
         {
@@ -81,6 +87,7 @@ namespace CA.Functionlist
                 {
                     m_cbboxClearOnStart.Items.Add(row["FN_Name"].ToString());
                     m_cbboxAssignOnClose.Items.Add(row["FN_Name"].ToString());
+                    m_Sequences.Add(row["Sequence"].ToString());
                 }
             }
             DataRow option = CDataBuffer.dtblOption.Rows[0];
@@ -88,9 +95,9 @@ namespace CA.Functionlist
             m_numMinute.Value = Math.Min(m_numMinute.Maximum, Math.Max(0, (int)option["Auto_Idle_Minute"]));
             m_numSecond.Value = Math.Min(m_numSecond.Maximum, Math.Max(0, (int)option["Auto_Idle_Second"]));
             m_chkClearOnStart.Checked = option["Clear_On_Start"] != DBNull.Value && (int)option["Clear_On_Start"] == 0;
-            m_cbboxClearOnStart.SelectedItem = option[FunctionNameColumn("Clear_On_Start_Funct_Name", "Clear_On_Start_Server_Funct_Name")].ToString();
+            m_cbboxClearOnStart.SelectedIndex = m_Sequences.IndexOf(option[FunctionNameColumn("Clear_On_Start_Funct_Name", "Clear_On_Start_Server_Funct_Name")].ToString());
             m_chkAssignOnClose.Checked = option["Assign_On_Close"] != DBNull.Value && (int)option["Assign_On_Close"] == 0;
-            m_cbboxAssignOnClose.SelectedItem = option[FunctionNameColumn("Assign_On_Close_Funct_Name", "Assign_On_Close_Server_Funct_Name")].ToString();
+            m_cbboxAssignOnClose.SelectedIndex = m_Sequences.IndexOf(option[FunctionNameColumn("Assign_On_Close_Funct_Name", "Assign_On_Close_Server_Funct_Name")].ToString());
             m_chkAutoIdle_CheckedChanged(null, EventArgs.Empty);
             m_chkClearOnStart_CheckedChanged(null, EventArgs.Empty);
             m_chkAssignOnClose_CheckedChanged(null, EventArgs.Empty);
@@ -161,6 +168,14 @@ namespace CA.Functionlist
             }
         }
 
+        /// <summary>
+        /// The Sequence of the function chosen in the list, empty for none.
+        /// </summary>
+        private string Sequence(ComboBox functions)
+        {
+            return functions.SelectedIndex < 0 ? string.Empty : m_Sequences[functions.SelectedIndex];
+        }
+
         private void m_btnOk_Click(object sender, EventArgs e)
         {
             DataRow option = CDataBuffer.dtblOption.Rows[0];
@@ -168,9 +183,9 @@ namespace CA.Functionlist
             option["Auto_Idle_Minute"] = (int)m_numMinute.Value;
             option["Auto_Idle_Second"] = (int)m_numSecond.Value;
             option["Clear_On_Start"] = m_chkClearOnStart.Checked ? 0 : 1;
-            option[FunctionNameColumn("Clear_On_Start_Funct_Name", "Clear_On_Start_Server_Funct_Name")] = m_cbboxClearOnStart.Text;
+            option[FunctionNameColumn("Clear_On_Start_Funct_Name", "Clear_On_Start_Server_Funct_Name")] = Sequence(m_cbboxClearOnStart);
             option["Assign_On_Close"] = m_chkAssignOnClose.Checked ? 0 : 1;
-            option[FunctionNameColumn("Assign_On_Close_Funct_Name", "Assign_On_Close_Server_Funct_Name")] = m_cbboxAssignOnClose.Text;
+            option[FunctionNameColumn("Assign_On_Close_Funct_Name", "Assign_On_Close_Server_Funct_Name")] = Sequence(m_cbboxAssignOnClose);
             CWrapManager.Option(CDataBuffer.dtblOption);
 
             AbsentMessageIcon.GetInstance.UpdateAbsentMsgIconDB(m_dgvIcon);
