@@ -22,6 +22,10 @@ namespace CA.Tests
         private readonly string m_DataFile;
         private readonly int m_WaitMs;
         public readonly int Port;
+        /// <summary>
+        /// The lines it has printed (every request, reply and event), in order.
+        /// </summary>
+        public readonly ConcurrentQueue<string> Printed = new ConcurrentQueue<string>();
 
         /// <summary>
         /// Starts it with a copy of dataFile and waits up to waitMs until its port accepts. A
@@ -57,6 +61,7 @@ namespace CA.Tests
         public void Start()
         {
             m_Server = Process.Start(m_Start);
+            m_Server.OutputDataReceived += (s, e) => { if (e.Data != null) Printed.Enqueue(e.Data); };
             m_Server.BeginOutputReadLine();
 
             for (int waited = 0; ; waited += 100)
