@@ -640,6 +640,14 @@ namespace CA.Login
             return chk_AutoLogin.Checked ? 1 : 0;
         }
 
+        /// <summary>
+        /// The automatic login as the options set it, so the next login writes it back.
+        /// </summary>
+        public void setAutoLoginStatus(int iAutoLogin)
+        {
+            chk_AutoLogin.Checked = iAutoLogin == 1;
+        }
+
         public string getCAIPAddress()
         {
             return m_strIPAddress;

@@ -695,6 +695,7 @@ namespace CA.Main
             {
                 bAutoMinimize = false; //CA window will not be minimized automatically.
             }
+            CALogin.setAutoLoginStatus(e.Value3);
         }
     }
 }

@@ -1,14 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Windows.Forms;
 using CA.Common;
 using CA.Contact_List;
+using CA.DataAccess;
 using CA.DataBase;
 using CA.Main;
 using Components.CCustomItems;
 using Components.CDialog;
 using Components.CForm;
+using ClientEngine.Controller;
+using ClientEngine.DataStructure;
 using GlobalData.DataStructure;
 using LoggerIF;
 
@@ -78,6 +82,10 @@ namespace CA.Options
             InitMyContact();
             InitKeyMapping();
             InitCentralizedVM();
+            InitPBXSystemAlarm();
+            InitLogonSecurity();
+            InitMacro();
+            InitNetworkServer();
             InitKeywordMapping();
         }
 
@@ -103,6 +111,10 @@ namespace CA.Options
             btn_KeywordDelete.Text = CConstant.GetInstance.MBX_DELETE;
             btn_KeywordMoveUp.Text = CConstant.GetInstance.FLD_MOVEUP;
             btn_KeywordMoveDown.Text = CConstant.GetInstance.LBL_MOVEDOWN;
+            InitLanguagePBXSystemAlarm();
+            InitLanguageLogonSecurity();
+            InitLanguageMacro();
+            InitLanguageNetworkServer();
             btn_OK.Text = CConstant.GetInstance.BT_OK;
             btn_Cancel.Text = CConstant.GetInstance.BT_CANCEL;
         }
@@ -120,6 +132,7 @@ namespace CA.Options
                 myContact.greyOutMyContact();
             }
             flp_KeywordButtons.Enabled = false;
+            btn_ChangePwd.Enabled = false;
         }
 
         /// <summary>
@@ -141,11 +154,19 @@ namespace CA.Options
             }
         }
 
-        public void Response_ChangePasswordResult(ClientEngine.DataStructure.CDataStrucPBXControl.ChangeLoginPassword result)
+        /// <summary>
+        /// The reply to the password change of the Logon and Security page. CMain has already
+        /// saved an accepted password and shown that it changed; the page clears its boxes. A
+        /// refused change is shown here.
+        /// </summary>
+        public void Response_ChangePasswordResult(CDataStrucPBXControl.ChangeLoginPassword result)
         {
-            if (result != null && result.reqResult != ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Fail)
+            btn_ChangePwd.Enabled = m_bIsLANConnected;
+            if (result != null && result.reqResult == CDataStrucMain.RequestCommonResult.None)
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PASSWORDCHANGED, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                txt_CurrentPwd.Clear();
+                txt_NewPwd.Clear();
+                txt_VerifyPwd.Clear();
             }
             else
             {
@@ -512,7 +533,14 @@ namespace CA.Options
             {
                 return false;
             }
+            if (!SaveMacro())
+            {
+                return false;
+            }
             SaveKeyMapping();
+            SavePBXSystemAlarm();
+            SaveLogonSecurity();
+            SaveNetworkServer();
             SaveKeywordMapping();
             return true;
         }
@@ -521,6 +549,7 @@ namespace CA.Options
         {
             return IsKeyMappingChanged() ||
                    (myContact != null && m_bIsLANConnected && myContact.IsFeildChange()) ||
+                   IsPBXSystemAlarmChanged() || IsLogonSecurityChanged() || IsMacroChanged() || IsNetworkServerChanged() ||
                    (tc_Option.TabPages.Contains(tp_MSExchange) && MsExchangeKeywordFunctionList.GetInstance().BIsKeyMappingChanged());
         }
 
@@ -561,6 +590,398 @@ namespace CA.Options
                 CMessageBox.GetInstances().showMsg(m_strImageErrorMsg);
                 m_strImageErrorMsg = string.Empty;
             }
+        }
+
+        #endregion
+
+        #region PBX System Alarm
+
+        /// <summary>
+        /// A local alarm of the phone system is mailed to this address with this title while the
+        /// box is ticked (CMain.LocalAlarmEvent_Event reads them from the option row).
+        /// </summary>
+        private void InitPBXSystemAlarm()
+        {
+            DataRow option = CDataBuffer.dtblOption.Rows[0];
+            bool bAlarm;
+            bool.TryParse(option["PBX_Chkbox"].ToString(), out bAlarm);
+            chk_PBXSysAlarm.Checked = bAlarm;
+            txt_EmailAddress.Text = option["PBX_Email"].ToString();
+            txt_EmailTitle.Text = option["PBX_MailTitle"].ToString();
+            chk_PBXSysAlarm_CheckedChanged(chk_PBXSysAlarm, EventArgs.Empty);
+        }
+
+        private void InitLanguagePBXSystemAlarm()
+        {
+            tp_PBXSystemAlarm.Text = CConstant.GetInstance.OP_PBXSYSTEMALARM;
+            chk_PBXSysAlarm.Text = CConstant.GetInstance.CH_PBXSYSALARM;
+            lbl_EmailAddress.Text = CConstant.GetInstance.LB_EMAILADDRESS;
+            lbl_EmailTitle.Text = CConstant.GetInstance.LB_EMAILTITLE;
+            gb_AlarmNotes.Text = CConstant.GetInstance.GB_NOTESTITLE;
+            lbl_AlarmNotes.Text = CConstant.GetInstance.LB_SYSTEMALARMNOTES;
+        }
+
+        private void chk_PBXSysAlarm_CheckedChanged(object sender, EventArgs e)
+        {
+            txt_EmailAddress.Enabled = chk_PBXSysAlarm.Checked;
+            txt_EmailTitle.Enabled = chk_PBXSysAlarm.Checked;
+        }
+
+        private bool IsPBXSystemAlarmChanged()
+        {
+            DataRow option = CDataBuffer.dtblOption.Rows[0];
+            bool bAlarm;
+            bool.TryParse(option["PBX_Chkbox"].ToString(), out bAlarm);
+            return chk_PBXSysAlarm.Checked != bAlarm ||
+                   txt_EmailAddress.Text != option["PBX_Email"].ToString() ||
+                   txt_EmailTitle.Text != option["PBX_MailTitle"].ToString();
+        }
+
+        private void SavePBXSystemAlarm()
+        {
+            if (!IsPBXSystemAlarmChanged() || !CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
+            {
+                return;
+            }
+            CWrapManager.Set("PBX_Chkbox", chk_PBXSysAlarm.Checked);
+            CWrapManager.Set("PBX_Email", txt_EmailAddress.Text.Trim());
+            CWrapManager.Set("PBX_MailTitle", txt_EmailTitle.Text);
+            // The save loads CDataBuffer.dtblOption again, where the alarm reads them.
+            CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_option);
+        }
+
+        #endregion
+
+        #region Logon and Security
+
+        /// <summary>
+        /// The automatic login is the login panel's box: each login writes that box back, so OK
+        /// sets it too (CMain passes Auto_Login on to the panel after the dialog closed). The
+        /// automatic minimise works only together with the automatic login.
+        /// </summary>
+        private void InitLogonSecurity()
+        {
+            bool bAutoMin;
+            bool.TryParse(CDataBuffer.dtblOption.Rows[0]["AutoMin"].ToString(), out bAutoMin);
+            chk_AutoLogin.Checked = CDataBuffer.dtblAppInfo.Rows[0]["Auto_Login"].ToString() == "1";
+            chk_AutoMinAfterLogin.Checked = bAutoMin;
+            chk_AutoLogin_CheckedChanged(chk_AutoLogin, EventArgs.Empty);
+        }
+
+        private void InitLanguageLogonSecurity()
+        {
+            tp_LogonSecurity.Text = CConstant.GetInstance.OP_LOGONSECURITY;
+            chk_AutoLogin.Text = CConstant.GetInstance.CH_AUTOLOGIN;
+            chk_AutoMinAfterLogin.Text = CConstant.GetInstance.CH_AUTOMINAFTERLOGIN;
+            lbl_CurrentPwd.Text = CConstant.GetInstance.LB_CURRENTPWD;
+            lbl_NewPwd.Text = CConstant.GetInstance.LB_NEWPWD;
+            lbl_VerifyPwd.Text = CConstant.GetInstance.LB_VERIFYPWD;
+            btn_ChangePwd.Text = CConstant.GetInstance.BT_CHANGEPWD;
+        }
+
+        private void chk_AutoLogin_CheckedChanged(object sender, EventArgs e)
+        {
+            chk_AutoMinAfterLogin.Enabled = chk_AutoLogin.Checked;
+        }
+
+        /// <summary>
+        /// Checks the new password as the forced password entry does and sends the change; the
+        /// reply comes back through Response_ChangePasswordResult.
+        /// </summary>
+        private void btn_ChangePwd_Click(object sender, EventArgs e)
+        {
+            string strNewPassword = txt_NewPwd.Text;
+            string strErrMsg = null;
+
+            if (strNewPassword.Length == 0)
+            {
+                strErrMsg = CConstant.GetInstance.ErrMsg_EmptyForcedNewPass;
+            }
+            else if (txt_VerifyPwd.Text.Length == 0)
+            {
+                strErrMsg = CConstant.GetInstance.ErrMsg_EmptyForcedVerifyPass;
+            }
+            else if (strNewPassword != txt_VerifyPwd.Text)
+            {
+                strErrMsg = CConstant.GetInstance.MBX_PASSWORDMISMATCH;
+            }
+            else if (!new global::LoginValidation().IsValidPassword(strNewPassword, CA.Login.CLogin.REGEXP_LOGINPASSWORD))
+            {
+                strErrMsg = CConstant.GetInstance.ErrMsg_InvalidPassword;
+            }
+            else if (CDataBuffer.strSubKey == 1 && !CA.Login.ComplexityPassword.GetInstance.IsComplexPassword(strNewPassword, CDataBuffer.strExt))
+            {
+                strErrMsg = CConstant.GetInstance.MBX_PASSWORDCOMPLEXITY;
+            }
+
+            if (strErrMsg != null)
+            {
+                CMessageBox.GetInstances().showMsg(strErrMsg, CMessageBox.buttontype.OK, CConstant.GetInstance.OP_LOGONSECURITY, CMessageBox.iconType.Error);
+                return;
+            }
+
+            CDataBuffer.strNewPwd = strNewPassword;
+            if (!CClientEngineClientIF.ChangeLoginPassword(CDataBuffer.strExt, txt_CurrentPwd.Text, strNewPassword))
+            {
+                CErrorLog.writeError("[COption] ChangeLoginPassword request fail");
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK, CConstant.GetInstance.OP_LOGONSECURITY, CMessageBox.iconType.Error);
+                return;
+            }
+            // The page waits for the reply of the phone system.
+            btn_ChangePwd.Enabled = false;
+        }
+
+        private bool IsLogonSecurityChanged()
+        {
+            bool bAutoMin;
+            bool.TryParse(CDataBuffer.dtblOption.Rows[0]["AutoMin"].ToString(), out bAutoMin);
+            return chk_AutoLogin.Checked != (CDataBuffer.dtblAppInfo.Rows[0]["Auto_Login"].ToString() == "1") ||
+                   chk_AutoMinAfterLogin.Checked != bAutoMin;
+        }
+
+        private void SaveLogonSecurity()
+        {
+            if (!IsLogonSecurityChanged())
+            {
+                return;
+            }
+            if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_appInfo))
+            {
+                CWrapManager.Set("Auto_Login", chk_AutoLogin.Checked ? 1 : 0);
+                CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_appInfo);
+            }
+            if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
+            {
+                CWrapManager.Set("AutoMin", chk_AutoMinAfterLogin.Checked);
+                CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_option);
+            }
+        }
+
+        #endregion
+
+        #region Macro / CRM
+
+        /// <summary>
+        /// The call information file (format and folder) that the call control keeps up to date,
+        /// and the third party CRM link. A changed file setting is applied by the owner after the
+        /// dialog closed (bIsMacroChanged).
+        /// </summary>
+        private void InitMacro()
+        {
+            DataRow option = CDataBuffer.dtblOption.Rows[0];
+            bool bEnable;
+            bool bILink;
+            bool.TryParse(option["bMacroEnable"].ToString(), out bEnable);
+            bool.TryParse(option["iLink"].ToString(), out bILink);
+            chk_MacroEnable.Checked = bEnable;
+            cmb_MacroFormat.SelectedIndex = (option["iMacroWriteType"] != DBNull.Value) ? (int)option["iMacroWriteType"] : (int)CA.CRM.writeMode.CSV;
+            txt_MacroPath.Text = option["strMacroPath"].ToString();
+            rdo_ILinkEnable.Checked = bILink;
+            rdo_ILinkDisable.Checked = !bILink;
+            chk_MacroEnable_CheckedChanged(chk_MacroEnable, EventArgs.Empty);
+        }
+
+        private void InitLanguageMacro()
+        {
+            tp_Macro.Text = CConstant.GetInstance.OP_MACRO;
+            gb_CallInfoFile.Text = CConstant.GetInstance.CRM_CALLINFORMATIONFILE;
+            chk_MacroEnable.Text = CConstant.GetInstance.CRM_CHK_ENABLE;
+            lbl_MacroFormat.Text = CConstant.GetInstance.CRM_LBL_SELFORMAT;
+            lbl_MacroFolder.Text = CConstant.GetInstance.CRM_LBL_SELFOLDER;
+            btn_MacroBrowse.Text = CConstant.GetInstance.CRM_BTN_BROWSE;
+            gb_ILink.Text = CConstant.GetInstance.GB_ILINK;
+            rdo_ILinkEnable.Text = CConstant.GetInstance.OP_ENABLE;
+            rdo_ILinkDisable.Text = CConstant.GetInstance.OP_DISABLE;
+        }
+
+        private void chk_MacroEnable_CheckedChanged(object sender, EventArgs e)
+        {
+            cmb_MacroFormat.Enabled = chk_MacroEnable.Checked;
+            txt_MacroPath.Enabled = chk_MacroEnable.Checked;
+            btn_MacroBrowse.Enabled = chk_MacroEnable.Checked;
+        }
+
+        private void btn_MacroBrowse_Click(object sender, EventArgs e)
+        {
+            using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
+            {
+                folderDialog.SelectedPath = txt_MacroPath.Text;
+                if (folderDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    txt_MacroPath.Text = folderDialog.SelectedPath;
+                }
+            }
+        }
+
+        private bool IsCallInfoFileChanged()
+        {
+            DataRow option = CDataBuffer.dtblOption.Rows[0];
+            bool bEnable;
+            bool.TryParse(option["bMacroEnable"].ToString(), out bEnable);
+            int iWriteType = (option["iMacroWriteType"] != DBNull.Value) ? (int)option["iMacroWriteType"] : (int)CA.CRM.writeMode.CSV;
+            return chk_MacroEnable.Checked != bEnable ||
+                   cmb_MacroFormat.SelectedIndex != iWriteType ||
+                   txt_MacroPath.Text != option["strMacroPath"].ToString();
+        }
+
+        private bool IsMacroChanged()
+        {
+            bool bILink;
+            bool.TryParse(CDataBuffer.dtblOption.Rows[0]["iLink"].ToString(), out bILink);
+            return IsCallInfoFileChanged() || rdo_ILinkEnable.Checked != bILink;
+        }
+
+        /// <summary>
+        /// The folder of a switched-on call information file must be there and writable; false
+        /// (with the page shown) when it is not.
+        /// </summary>
+        private bool SaveMacro()
+        {
+            if (!IsMacroChanged())
+            {
+                return true;
+            }
+
+            if (chk_MacroEnable.Checked)
+            {
+                string strErrMsg = null;
+                string strPath = txt_MacroPath.Text.Trim();
+                try
+                {
+                    if (strPath.Length == 0)
+                    {
+                        strErrMsg = CConstant.GetInstance.CRM_MBX_PATH_EMPTY;
+                    }
+                    else if (!Directory.Exists(strPath))
+                    {
+                        strErrMsg = CConstant.GetInstance.CRM_MBX_PATH_INVALID;
+                    }
+                    else
+                    {
+                        File.Create(Path.Combine(strPath, Path.GetRandomFileName()), 1, FileOptions.DeleteOnClose).Close();
+                    }
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    strErrMsg = CConstant.GetInstance.CRM_MBX_PATH_ACCESSDENIED;
+                }
+                catch (Exception)
+                {
+                    strErrMsg = CConstant.GetInstance.CRM_MBX_PATH_INVALID;
+                }
+                if (strErrMsg != null)
+                {
+                    tc_Option.SelectedTab = tp_Macro;
+                    CMessageBox.GetInstances().showMsg(strErrMsg, CMessageBox.buttontype.OK, CConstant.GetInstance.OP_MACRO, CMessageBox.iconType.Error);
+                    return false;
+                }
+                txt_MacroPath.Text = strPath;
+            }
+
+            if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
+            {
+                CDataBuffer.bIsMacroChanged = IsCallInfoFileChanged();
+                CWrapManager.Set("bMacroEnable", chk_MacroEnable.Checked);
+                CWrapManager.Set("iMacroWriteType", cmb_MacroFormat.SelectedIndex);
+                CWrapManager.Set("strMacroPath", txt_MacroPath.Text);
+                CWrapManager.Set("iLink", rdo_ILinkEnable.Checked);
+                CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_option);
+            }
+            return true;
+        }
+
+        #endregion
+
+        #region Network Server
+
+        /// <summary>
+        /// One row a server of the network other than the own one: its connect tick, name and
+        /// status. A changed tick takes effect at the next network login: the list keeps it
+        /// (ServerBooleanUpdate), and the logout of the network servers stores it.
+        /// </summary>
+        private void InitNetworkServer()
+        {
+            if (!CDataBuffer.boIsUseNetwork || CDataBuffer.g_lstOtherCAServersInfoList == null || CDataBuffer.g_lstOtherCAServersInfoList.Count == 0)
+            {
+                tc_Option.TabPages.Remove(tp_NetworkServer);
+                return;
+            }
+
+            foreach (CDataStrucServerInfor.OtherCAServersInfo server in CDataBuffer.g_lstOtherCAServersInfoList)
+            {
+                if (server.AscId == CDataBuffer.OwnServerAscId)
+                {
+                    continue;
+                }
+                CNetworkServerInfo info = new CNetworkServerInfo(server.bIsChkboxChecked, server.CAServerName, NetworkServerStatus(server.AscId), server.AscId);
+                int index = dgv_NetworkServer.Rows.Add(info.Connect, info.PBXName, info.Status);
+                dgv_NetworkServer.Rows[index].Tag = info;
+            }
+
+            clsNetworkOperationData.m_singleton.updateOptionNetworkServer += NetworkServer_StatusUpdated;
+            this.FormClosed += delegate { clsNetworkOperationData.m_singleton.updateOptionNetworkServer -= NetworkServer_StatusUpdated; };
+        }
+
+        private void InitLanguageNetworkServer()
+        {
+            tp_NetworkServer.Text = CConstant.GetInstance.OP_NETWORKSERVER;
+            gb_NetworkServerInfo.Text = CConstant.GetInstance.GB_NETWORKSERVERINFO;
+            col_PBXName.HeaderText = CConstant.GetInstance.LB_NETWORKPBXNAME;
+            col_Status.HeaderText = CConstant.GetInstance.LB_CURRENTSTATUS;
+            gb_NetworkNote.Text = CConstant.GetInstance.OP_NOTE;
+            lbl_NetworkNote.Text = CConstant.GetInstance.OP_NETWORKNOTE;
+            foreach (DataGridViewRow row in dgv_NetworkServer.Rows)
+            {
+                CNetworkServerInfo info = (CNetworkServerInfo)row.Tag;
+                info.Status = NetworkServerStatus(info.PBXAssocId);
+                row.Cells[col_Status.Index].Value = info.Status;
+            }
+        }
+
+        private static string NetworkServerStatus(int ascId)
+        {
+            return clsNetworkOperationData.m_singleton.bIsServerConnected(ascId) ? CConstant.GetInstance.OP_CONNECTED : CConstant.GetInstance.OP_DISCONNECTED;
+        }
+
+        /// <summary>
+        /// A network server was logged in or out.
+        /// </summary>
+        private void NetworkServer_StatusUpdated(object sender, EventArgs e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler(NetworkServer_StatusUpdated), sender, e);
+                return;
+            }
+            InitLanguageNetworkServer();
+        }
+
+        private bool IsNetworkServerChanged()
+        {
+            dgv_NetworkServer.EndEdit();
+            foreach (DataGridViewRow row in dgv_NetworkServer.Rows)
+            {
+                if ((bool)row.Cells[col_Connect.Index].Value != ((CNetworkServerInfo)row.Tag).Connect)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private void SaveNetworkServer()
+        {
+            if (!IsNetworkServerChanged())
+            {
+                return;
+            }
+            foreach (DataGridViewRow row in dgv_NetworkServer.Rows)
+            {
+                CNetworkServerInfo info = (CNetworkServerInfo)row.Tag;
+                info.Connect = (bool)row.Cells[col_Connect.Index].Value;
+                clsNetworkOperationData.m_singleton.ServerBooleanUpdate(info.PBXAssocId, info.Connect);
+            }
+            CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_ChangeReflectInNextLogin, CMessageBox.buttontype.OK, CConstant.GetInstance.OP_NETWORKSERVER, CMessageBox.iconType.Information);
         }
 
         #endregion
