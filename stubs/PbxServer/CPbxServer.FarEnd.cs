@@ -12,6 +12,7 @@ namespace PbxServer
             "  ring <ext> [from]      an outside number (default 0311112222) calls extension ext\n" +
             "  answer <callId|number> the call is picked up where it rings (the far end, or the extension's phone)\n" +
             "  hangup <callId|number> the far end (that number, else the outside party) hangs up\n" +
+            "  alarm <text>           the phone system raises a local alarm to every client\n" +
             "  calls | clients | help | quit";
 
         /// <summary>
@@ -35,6 +36,9 @@ namespace PbxServer
                     case "answer":
                     case "hangup":
                         FarEnd(words[0].ToLowerInvariant() == "answer", words.Length > 1 ? words[1] : string.Empty);
+                        break;
+                    case "alarm":
+                        Alarm(line.Trim().Substring(words[0].Length).Trim());
                         break;
                     case "calls":
                         foreach (CCall call in m_Calls)

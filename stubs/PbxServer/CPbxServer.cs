@@ -72,6 +72,7 @@ namespace PbxServer
             AddConfGroupHandlers();
             AddServerHandlers();
             AddCallHandlers();
+            AddEventHandlers();
         }
 
         public void Start(int port)
