@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CA.DataAccess;
@@ -24,6 +26,40 @@ namespace CA.Tests
         public OptionSecurityTests(ServerModeTests.ProTrial fixture)
         {
             m_Fixture = fixture;
+        }
+
+        /// <summary>
+        /// The program's mailer (CA_Mailer.exe) opens the mail by xdg-open, here a script that
+        /// notes its argument, the mailto: address.
+        /// </summary>
+        [Fact]
+        public void PbxAlarmIsMailedToTheAddressSetOnThePage()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "CAMailTests" + Guid.NewGuid().ToString("N"));
+            string mail = Path.Combine(folder, "mail");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + mail + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(folder, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            try
+            {
+                ShowOptions("tp_PBXSystemAlarm", page =>
+                {
+                    ((CheckBox)Field(page, "chk_PBXSysAlarm")).Checked = true;
+                    Field(page, "txt_EmailAddress").Text = "admin@example.org";
+                    Field(page, "txt_EmailTitle").Text = "PBX alarm";
+                });
+                m_Fixture.Server.Console("alarm Fan failure");
+
+                Assert.True(Wait(() => File.Exists(mail) && File.ReadAllText(mail).Length > 0));
+                Assert.Equal("mailto:admin@example.org?subject=PBX%20alarm&body=" + Uri.EscapeDataString(CConstant.GetInstance.LB_LOCALALARMMSG + " Fan failure") + "\n", File.ReadAllText(mail));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]
