@@ -644,7 +644,7 @@ namespace CA.Options
                 return;
             }
             CWrapManager.Set("PBX_Chkbox", chk_PBXSysAlarm.Checked);
-            CWrapManager.Set("PBX_Email", txt_EmailAddress.Text.Trim());
+            CWrapManager.Set("PBX_Email", txt_EmailAddress.Text);
             CWrapManager.Set("PBX_MailTitle", txt_EmailTitle.Text);
             // The save loads CDataBuffer.dtblOption again, where the alarm reads them.
             CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_option);
@@ -845,7 +845,7 @@ namespace CA.Options
             if (chk_MacroEnable.Checked)
             {
                 string strErrMsg = null;
-                string strPath = txt_MacroPath.Text.Trim();
+                string strPath = txt_MacroPath.Text;
                 try
                 {
                     if (strPath.Length == 0)
@@ -875,7 +875,6 @@ namespace CA.Options
                     CMessageBox.GetInstances().showMsg(strErrMsg, CMessageBox.buttontype.OK, CConstant.GetInstance.OP_MACRO, CMessageBox.iconType.Error);
                     return false;
                 }
-                txt_MacroPath.Text = strPath;
             }
 
             if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
