@@ -13,6 +13,7 @@ namespace PbxServer
             "  answer <callId|number> the call is picked up where it rings (the far end, or the extension's phone)\n" +
             "  hangup <callId|number> the far end (that number, else the outside party) hangs up\n" +
             "  park <ext> <area>      the extension's phone parks its call at the park area\n" +
+            "  alarm <text>           the phone system raises a local alarm to every client\n" +
             "  calls | clients | help | quit";
 
         /// <summary>
@@ -39,6 +40,9 @@ namespace PbxServer
                         break;
                     case "park":
                         Park(words.Length > 1 ? words[1] : string.Empty, words.Length > 2 ? words[2] : string.Empty);
+                        break;
+                    case "alarm":
+                        Alarm(line.Trim().Substring(words[0].Length).Trim());
                         break;
                     case "calls":
                         foreach (CCall call in m_Calls)
