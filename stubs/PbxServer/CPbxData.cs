@@ -31,6 +31,10 @@ namespace PbxServer
         public bool ExtFwdStatus;
         public bool RemoteLock;
         public CDataStrucMain.PortType PortType;
+        /// <summary>
+        /// The numbers that left a message waiting for this extension, oldest first.
+        /// </summary>
+        public List<string> MessageWaiting = new List<string>();
     }
 
     class CNamedNumber
@@ -160,6 +164,7 @@ namespace PbxServer
                     ext.ExtFwdStatus = Attr(e, "extFwdStatus", "false") == "true";
                     ext.RemoteLock = Attr(e, "remoteLock", "false") == "true";
                     ext.PortType = (CDataStrucMain.PortType)Enum.Parse(typeof(CDataStrucMain.PortType), Attr(e, "portType", "SPECIAL_CDT"));
+                    ext.MessageWaiting = Attr(e, "messageWaiting", "").Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     data.Extensions.Add(ext);
                 }
             }
@@ -270,6 +275,7 @@ namespace PbxServer
                 e.SetAttributeValue("extFwdNumber", ext.ExtFwdNumber);
                 e.SetAttributeValue("extFwdStatus", ext.ExtFwdStatus ? "true" : "false");
                 e.SetAttributeValue("remoteLock", ext.RemoteLock ? "true" : "false");
+                e.SetAttributeValue("messageWaiting", ext.MessageWaiting.Count == 0 ? null : string.Join(" ", ext.MessageWaiting.ToArray()));
             }
             foreach (XElement sd in root.Elements("speedDial").ToList())
                 sd.Remove();

@@ -396,6 +396,7 @@ namespace PbxServer
                 reply.PhoneProperty = new L.PhoneProperty();
                 reply.PhoneProperty.portType = ext.PortType;
                 reply.FwdDnd = FwdDnd(ext);
+                reply.listMessageWaiting = MessageWaitingList(ext);
                 Reply(s, r, reply);
             });
 

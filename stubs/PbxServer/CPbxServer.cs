@@ -72,6 +72,7 @@ namespace PbxServer
             AddConfGroupHandlers();
             AddServerHandlers();
             AddCallHandlers();
+            AddMessageWaitingHandlers();
         }
 
         public void Start(int port)
