@@ -11,8 +11,9 @@ namespace CA.Functionlist
 {
     /// <summary>
     /// The message waiting list: the numbers that left a message for the own extension, as
-    /// CDataBuffer.lstMessageWaiting holds them. Call Back dials the selected number; Delete asks
-    /// the phone system to clear that message and takes it off the list.
+    /// CDataBuffer.lstMessageWaiting holds them. Call Back dials the selected number, whose message
+    /// is deleted once it answers; Delete asks the phone system to clear that message and takes it
+    /// off the list.
     /// </summary>
     internal class MSWManager : CMediumDialog
     {
@@ -63,7 +64,12 @@ namespace CA.Functionlist
             {
                 string number = m_lstMessage.SelectedItem.ToString();
                 this.Close();
-                CA.CallControl.CClsCallControl.GetCallControlInstance().CClsCallControl_MakeCallWithFollowMe(number);
+                // Once the number answers, the call control deletes its message (bIsCallBack).
+                if (CA.CallControl.CClsCallControl.GetCallControlInstance().CClsCallControl_MakeCallWithFollowMe(number) == 0)
+                {
+                    CDataBuffer.bIsCallBack = true;
+                    CDataBuffer.strCallBackNumber = number;
+                }
             }
         }
 
