@@ -182,20 +182,11 @@ namespace CA.Login
         }
 
         /// <summary>
-        /// Before the download has started there is no reply that could stop it, so the program
-        /// is closed; once it runs, the next reply stops it and the login panel comes back.
+        /// The next reply stops the download and the login panel comes back; before the queue
+        /// exists, that is the reply to the device data request (CMain.Response_GetExtDevData).
         /// </summary>
         private void btn_Cancel_Click(object sender, EventArgs e)
         {
-            if (m_AcqHelper == null)
-            {
-                CDebugLog.writeInfo("[AcqInfoFrmPBX] Cancel before the acquisition started, close.");
-                if (logoutEvent != null)
-                {
-                    logoutEvent(this, e);
-                }
-                return;
-            }
             CDebugLog.writeInfo("[AcqInfoFrmPBX] Cancel the acquisition.");
             boStopAcqPBXInfo = true;
             btn_Cancel.Enabled = false;
