@@ -115,6 +115,11 @@ namespace TALVINIX.Shared.ChatEngine
         private Dictionary<string, Party> m_Parties = new Dictionary<string, Party>();
         private object m_lockParties = new object();
         /// <summary>
+        /// The conference port requests whose answer came, keyed as the parties; each is the
+        /// request's own connection, which the caller releases with UnprepareConnection.
+        /// </summary>
+        private List<string> m_PortRequests = new List<string>();
+        /// <summary>
         /// Frames leave one at a time in this order, so a party gets them in the order sent.
         /// </summary>
         private Queue<Frame> m_Outgoing = new Queue<Frame>();
@@ -207,6 +212,7 @@ namespace TALVINIX.Shared.ChatEngine
             lock (m_lockParties)
             {
                 m_Parties.Clear();
+                m_PortRequests.Clear();
             }
             lock (m_Outgoing)
             {
@@ -234,9 +240,18 @@ namespace TALVINIX.Shared.ChatEngine
 
         /// <summary>
         /// Forgets the party; the chat instance first tells the party that the session closed.
+        /// After a conference port answer from the party, only that request's connection is
+        /// released, so a chat with the party stays open.
         /// </summary>
         public void UnprepareConnection(string extNumber, bool bIsMainConnection, string serverIP)
         {
+            lock (m_lockParties)
+            {
+                if (m_PortRequests.Remove(PartyKey(extNumber, bIsMainConnection, serverIP)))
+                {
+                    return;
+                }
+            }
             Party party = RemoveParty(extNumber, bIsMainConnection, serverIP);
             if (party != null && !m_bIsConference)
             {
@@ -487,6 +502,12 @@ namespace TALVINIX.Shared.ChatEngine
                 case REQUEST_CONFERENCE_PORT:
                     Enqueue((int)MessageType.CONFRecipientPortNum, m_ConferencePort.ToString(), extNumber, bIsOwnServer, serverIP, ipAddress, port);
                     return;
+                case (int)MessageType.CONFRecipientPortNum:
+                    lock (m_lockParties)
+                    {
+                        m_PortRequests.Add(PartyKey(extNumber, bIsOwnServer, serverIP));
+                    }
+                    break;
                 case (int)MessageType.ChatMessageSessionOpen:
                 case (int)MessageType.ChatMessageNormal:
                 case (int)MessageType.ConfRequestAck:
