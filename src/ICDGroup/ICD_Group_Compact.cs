@@ -233,24 +233,32 @@ namespace CA.ICDGroup
         }
 
         /// <summary>
-        /// Remembers compact mode for the next time the ICD group window opens.
+        /// Remembers compact mode and the window's place for the next time the ICD group window
+        /// opens; a minimized window keeps the place it is restored to.
         /// </summary>
         public void SavePosition()
         {
-            CWrapManager.GridViewSetting("ICD_Group", null, -1, -1, null, -1, -1, -1, -1, false, true, -1);
+            Rectangle bounds = this.WindowState == FormWindowState.Minimized ? this.RestoreBounds : this.Bounds;
+            CWrapManager.GridViewSetting("ICD_Group", null, -1, -1, null, bounds.X, bounds.Y, bounds.Width, bounds.Height, false, true, -1);
         }
 
         private void ICD_Group_Compact_VisibleChanged(object sender, EventArgs e)
         {
             if (this.Visible)
             {
-                SavePosition();
+                // Opens where the ICD group window was saved, as the full window does.
                 Point location = this.Location;
+                if (CWrapManager.Find("ICD_Group", CEnum.DBTBL_INTEGER.db_gridviewsetting) && CWrapManager.Get("X_Location") != DBNull.Value
+                    && CWrapManager.Get("Y_Location") != DBNull.Value)
+                {
+                    location = new Point((int)CWrapManager.Get("X_Location"), (int)CWrapManager.Get("Y_Location"));
+                }
                 if (m_FunctionKey != null && m_FunctionKey.Visible)
                 {
                     m_FunctionKey.AdjustPositionForFunctionKey(ref location, this.Size);
-                    this.Location = location;
                 }
+                this.Location = location;
+                SavePosition();
                 UpdateICDGroupStatus();
             }
         }
