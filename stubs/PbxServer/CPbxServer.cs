@@ -73,6 +73,7 @@ namespace PbxServer
             AddServerHandlers();
             AddCallHandlers();
             AddEventHandlers();
+            AddMessageWaitingHandlers();
         }
 
         public void Start(int port)
