@@ -47,7 +47,8 @@ namespace CA.Function_Key
         }
 
         /// <summary>
-        /// Lists the system's paging groups by their two-digit number.
+        /// Lists the system's paging groups by their two-digit number: the low byte of the group's
+        /// device number plus one, as the call control reads a paging group.
         /// </summary>
         public void SetGroupDisplayPageNumber()
         {
@@ -56,7 +57,7 @@ namespace CA.Function_Key
             {
                 foreach (ClientEngine.DataStructure.CDataStructGetListMember.PagingGroup group in CDataBuffer.lstPagingGroup)
                 {
-                    m_cbboxGroup.Items.Add(string.Format("{0:D2}", group.deviceNumber));
+                    m_cbboxGroup.Items.Add(string.Format("{0:D2}", (group.deviceNumber & 0xFF) + 1));
                 }
             }
         }

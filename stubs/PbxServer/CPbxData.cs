@@ -125,6 +125,12 @@ namespace PbxServer
         public List<CNamedNumber> ParkAreas = new List<CNamedNumber>();
         public List<COtherServer> OtherServers = new List<COtherServer>();
         public List<CConfGroup> ConfGroups = new List<CConfGroup>();
+        /// <summary>
+        /// Door phones (No: the door phone number, Number: its device number) and paging groups
+        /// (No: the group number that the paging code dials, Number: its device number).
+        /// </summary>
+        public List<CNamedNumber> Doorphones = new List<CNamedNumber>();
+        public List<CNamedNumber> PagingGroups = new List<CNamedNumber>();
         public Dictionary<string, object> Lists = new Dictionary<string, object>();
 
         public static CPbxData Load(string fileName)
@@ -218,6 +224,8 @@ namespace PbxServer
             data.SpeedDials = root.Elements("speedDial").Select(Named).ToList();
             data.Features = root.Elements("feature").Select(Named).ToList();
             data.ParkAreas = root.Elements("parkArea").Select(Named).ToList();
+            data.Doorphones = root.Elements("doorphone").Select(Named).ToList();
+            data.PagingGroups = root.Elements("pagingGroup").Select(Named).ToList();
             foreach (XElement s in root.Elements("otherServer"))
             {
                 COtherServer server = new COtherServer();

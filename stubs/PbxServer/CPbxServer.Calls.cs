@@ -31,7 +31,8 @@ namespace PbxServer
     /// A call between its parties. A call that a conference group made to one of its members
     /// carries the group's number, and how that member takes part (Flow). A call that joined a
     /// running conference (Joiner, the extension that dialled the join code) carries the number
-    /// to the initiator only: for the joiner it is a plain call to the initiator.
+    /// to the initiator only: for the joiner it is a plain call to the initiator. A call that
+    /// failed (Failed: busy, do not disturb ...) keeps its caller until the caller hangs up.
     /// </summary>
     class CCall
     {
@@ -42,6 +43,7 @@ namespace PbxServer
         public string Joiner;
         public CDataStrucMain.ConfFlowStatus Flow = CDataStrucMain.ConfFlowStatus.NORMAL;
         public List<CParty> Parties = new List<CParty>();
+        public E.CallStatus Failed;
 
         public CParty Party(string device)
         {
@@ -145,26 +147,8 @@ namespace PbxServer
                 CCall active = FindCall(r.Arg<string>("callId"));
                 bool ok = held != null && active != null && held != active && held.Party(ext) != null && active.Party(ext) != null;
                 ReplyResult(s, r, ok);
-                if (!ok)
-                    return;
-                List<string> before = Devices(held).Union(Devices(active)).ToList();
-                List<string> heldParties = held.Parties.Where(p => p.Device != ext).Select(p => p.Device).ToList();
-                List<string> consulted = active.Parties.Where(p => p.Device != ext).Select(p => p.Device).ToList();
-                held.Parties.RemoveAll(p => p.Device == ext);
-                active.Parties.RemoveAll(p => p.Device == ext);
-                foreach (CParty p in held.Parties)
-                {
-                    p.State = p.State == PartyState.Held ? PartyState.Connected : p.State;
-                    active.Parties.Add(p);
-                }
-                m_Calls.Remove(held);
-                // Each party hears of the transfer under the call id it knew, with its new partner.
-                SendEvent(ext, "CallStatusTransferred", Transferred(ext, consulted, held.Id, active.Id, active.Id, consulted));
-                foreach (string device in consulted.Where(d => m_Data.FindExtension(d) != null))
-                    SendEvent(device, "CallStatusTransferred", Transferred(ext, consulted, active.Id, held.Id, active.Id, heldParties));
-                foreach (string device in heldParties.Where(d => m_Data.FindExtension(d) != null))
-                    SendEvent(device, "CallStatusTransferred", Transferred(ext, consulted, held.Id, active.Id, active.Id, consulted));
-                LineStatusChanged(before);
+                if (ok)
+                    Transfer(ext, held, active);
             });
 
             // The held call and the consultation call become one conference.
@@ -300,6 +284,7 @@ namespace PbxServer
                     C.CallInfo info = new C.CallInfo();
                     info.CallID = call.Id;
                     info.deviceCallNo = ext;
+                    info.localCallState = LocalState(call.Party(ext).State);
                     list.Add(info);
                 }
                 reply.listCallInfo = list;
@@ -308,6 +293,24 @@ namespace PbxServer
         }
 
         #region call steps
+
+        /// <summary>
+        /// The state of the extension's own end of a call, as GetCallInfo reports it.
+        /// </summary>
+        private static CDataStrucMain.LocalConnectionState LocalState(PartyState state)
+        {
+            switch (state)
+            {
+                case PartyState.Initiated:
+                    return CDataStrucMain.LocalConnectionState.Connected;
+                case PartyState.Alerting:
+                    return CDataStrucMain.LocalConnectionState.Ringing;
+                case PartyState.Held:
+                    return CDataStrucMain.LocalConnectionState.Held;
+                default:
+                    return CDataStrucMain.LocalConnectionState.Established;
+            }
+        }
 
         private CCall FindCall(string callId)
         {
@@ -351,7 +354,9 @@ namespace PbxServer
         /// code (feature 6) followed by a 3-digit speed dial number dials that speed dial's
         /// number; an unknown speed dial fails. A UT phone (UnifiedTel port) is released at once from
         /// a call to an invalid number. The conference code starts a conference instead
-        /// (DialConference), or fails.
+        /// (DialConference), or fails. A call to an extension in do not disturb fails as DND; the
+        /// paging code dials a paging group (PagingNumber), which answers at once unless it pages
+        /// already (busy).
         /// </summary>
         private void Dial(CCall call, string ext, string dest)
         {
@@ -367,6 +372,8 @@ namespace PbxServer
                 CNamedNumber speedDial = m_Data.SpeedDials.FirstOrDefault(x => x.No.ToString("000") == dest.Substring(speedDialCode.Number.Length));
                 dest = speedDial == null ? string.Empty : speedDial.Number;
             }
+            dest = PagingNumber(dest);
+            bool paging = m_Data.PagingGroups.Any(g => g.Number == dest);
             call.Called = dest;
             call.Party(ext).State = PartyState.Connected;
             E.OriginatedEvent o = Blank<E.OriginatedEvent>();
@@ -376,19 +383,21 @@ namespace PbxServer
             o.confGroupNo = ConfGroupNo(call, ext);
             SendEvent(ext, "CallStatusOriginated", o);
             CExtension target = m_Data.FindExtension(dest);
-            bool busy = target != null && m_Calls.Any(c => c != call && (c.ConfGroupNo == 0 || c.ConfGroupNo != call.ConfGroupNo) && c.Party(dest) != null && c.Party(dest).State != PartyState.Held);
-            if (string.IsNullOrEmpty(dest) || dest == ext || busy)
+            bool busy = (target != null || paging) && m_Calls.Any(c => c != call && (c.ConfGroupNo == 0 || c.ConfGroupNo != call.ConfGroupNo) && c.Party(dest) != null && c.Party(dest).State != PartyState.Held);
+            bool dnd = !busy && target != null && target.IntFwdStatus && target.IntFwdType == (int)CDataStrucMain.IntFwdDNDType.DND;
+            if (string.IsNullOrEmpty(dest) || dest == ext || busy || dnd)
             {
                 E.FailedEvent f = Blank<E.FailedEvent>();
                 f.failedConnectCallID = call.Id;
-                f.callStatus = busy ? E.CallStatus.Busy : E.CallStatus.InvalidAddress;
+                f.callStatus = busy ? E.CallStatus.Busy : dnd ? E.CallStatus.DND : E.CallStatus.InvalidAddress;
                 f.calledDevice = dest;
                 f.callingDeive = ext;
                 f.faillingDevice = dest;
-                f.eventCause = busy ? E.EventCause.BUSY : E.EventCause.DestinationNotObtainable;
+                f.eventCause = busy ? E.EventCause.BUSY : dnd ? E.EventCause.NotAccepted : E.EventCause.DestinationNotObtainable;
+                call.Failed = f.callStatus;
                 SendEvent(ext, "CallStatusFailed", f);
                 CExtension caller = m_Data.FindExtension(ext);
-                if (!busy && caller != null && (caller.PortType == CDataStrucMain.PortType.UnifiedTel_MLT3B_P || caller.PortType == CDataStrucMain.PortType.UnifiedTel_MLT5B_P))
+                if (!busy && !dnd && caller != null && (caller.PortType == CDataStrucMain.PortType.UnifiedTel_MLT3B_P || caller.PortType == CDataStrucMain.PortType.UnifiedTel_MLT5B_P))
                     Drop(call, call.Party(ext));
                 LineStatusChanged(new List<string> { ext });
                 return;
@@ -399,6 +408,8 @@ namespace PbxServer
             called.State = PartyState.Alerting;
             call.Parties.Add(called);
             SendDelivered(call, called, E.EventCause.NewCall);
+            if (paging)
+                Answer(call, called, E.EventCause.AnswerCall);
         }
 
         private void SendDelivered(CCall call, CParty alerting, E.EventCause cause)
@@ -408,6 +419,7 @@ namespace PbxServer
             d.callStatus = E.CallStatus.Ringing;
             d.alertingDevice = alerting.Device;
             d.callingDevice = call.Calling;
+            d.callingDeviceNumber = DoorphoneDevice(call.Calling);
             d.calledDevice = call.Called;
             d.eventCause = cause;
             foreach (string device in Devices(call).Distinct())
@@ -416,6 +428,13 @@ namespace PbxServer
                 SendEvent(device, "CallStatusDelivered", d);
             }
             LineStatusChanged(Devices(call));
+            // A phone that only rings now (no other call) plays its ring.
+            if (!alerting.Outside && LineState(alerting.Device) == CDataStrucMain.LineStatus.Ringing)
+            {
+                CDataStrucPBXEvent.RingStatusEvent ring = new CDataStrucPBXEvent.RingStatusEvent();
+                ring.callID = call.Id;
+                SendEvent(alerting.Device, "RingStatus", ring);
+            }
         }
 
         private void Answer(CCall call, CParty party, E.EventCause cause)
@@ -427,6 +446,7 @@ namespace PbxServer
             e.callStatus = E.CallStatus.Talking;
             e.answeringDevice = party.Device;
             e.callingDevice = call.Calling;
+            e.callingDeviceNumber = DoorphoneDevice(call.Calling);
             e.calledDevice = call.Called;
             e.eventCause = cause;
             foreach (string device in Devices(call).Distinct())
@@ -575,6 +595,32 @@ namespace PbxServer
                 Dial(consult, ext, r.Arg<string>("dest"));
         }
 
+        /// <summary>
+        /// The other parties of the held call join the consultation call (active); the extension
+        /// leaves both.
+        /// </summary>
+        private void Transfer(string ext, CCall held, CCall active)
+        {
+            List<string> before = Devices(held).Union(Devices(active)).ToList();
+            List<string> heldParties = held.Parties.Where(p => p.Device != ext).Select(p => p.Device).ToList();
+            List<string> consulted = active.Parties.Where(p => p.Device != ext).Select(p => p.Device).ToList();
+            held.Parties.RemoveAll(p => p.Device == ext);
+            active.Parties.RemoveAll(p => p.Device == ext);
+            foreach (CParty p in held.Parties)
+            {
+                p.State = p.State == PartyState.Held ? PartyState.Connected : p.State;
+                active.Parties.Add(p);
+            }
+            m_Calls.Remove(held);
+            // Each party hears of the transfer under the call id it knew, with its new partner.
+            SendEvent(ext, "CallStatusTransferred", Transferred(ext, consulted, held.Id, active.Id, active.Id, consulted));
+            foreach (string device in consulted.Where(d => m_Data.FindExtension(d) != null))
+                SendEvent(device, "CallStatusTransferred", Transferred(ext, consulted, active.Id, held.Id, active.Id, heldParties));
+            foreach (string device in heldParties.Where(d => m_Data.FindExtension(d) != null))
+                SendEvent(device, "CallStatusTransferred", Transferred(ext, consulted, held.Id, active.Id, active.Id, consulted));
+            LineStatusChanged(before);
+        }
+
         private static E.TransferredEvent Transferred(string ext, List<string> consulted, string primary, string secondary, string newCallId, List<string> partners)
         {
             E.TransferredEvent e = Blank<E.TransferredEvent>();
@@ -623,6 +669,18 @@ namespace PbxServer
                 foreach (CSession session in m_Sessions.Where(x => x.Devices.Contains(device)))
                     SendLineStatus(session, device);
             }
+            CallBacksDue();
+        }
+
+        /// <summary>
+        /// Idle without a call, Ringing while each of its calls only rings at it, else Busy.
+        /// </summary>
+        private CDataStrucMain.LineStatus LineState(string device)
+        {
+            List<CParty> parties = m_Calls.Select(c => c.Party(device)).Where(p => p != null).ToList();
+            if (parties.Count == 0)
+                return CDataStrucMain.LineStatus.EXT_IDLE;
+            return parties.All(p => p.State == PartyState.Alerting) ? CDataStrucMain.LineStatus.Ringing : CDataStrucMain.LineStatus.BUSY;
         }
 
         private void SendLineStatus(CSession session, string device)
@@ -630,7 +688,7 @@ namespace PbxServer
             CDataStrucPBXEvent.LineStatusEventMember member = new CDataStrucPBXEvent.LineStatusEventMember();
             member.extNumber = device;
             member.deviceID = m_Data.Extensions.FindIndex(x => x.Number == device) + 1;
-            member.lineStatusInfo = m_Calls.Any(c => c.Party(device) != null) ? CDataStrucMain.LineStatus.BUSY : CDataStrucMain.LineStatus.EXT_IDLE;
+            member.lineStatusInfo = LineState(device);
             CDataStrucPBXEvent.DeviceLineStatusEvent e = new CDataStrucPBXEvent.DeviceLineStatusEvent();
             e.listLineStatusEvent = new List<CDataStrucPBXEvent.LineStatusEventMember> { member };
             SendEvent(session, "DeviceLineStatus", e);

@@ -9,7 +9,7 @@ namespace PbxServer
     {
         public const string Help =
             "commands:\n" +
-            "  ring <ext> [from]      an outside number (default 0311112222) calls extension ext\n" +
+            "  ring <ext> [from]      an outside number (default 0311112222) or a door phone (its device number) calls extension ext\n" +
             "  answer <callId|number> the call is picked up where it rings (the far end, or the extension's phone)\n" +
             "  hangup <callId|number> the far end (that number, else the outside party) hangs up\n" +
             "  calls | clients | help | quit";

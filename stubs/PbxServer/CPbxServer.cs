@@ -72,6 +72,7 @@ namespace PbxServer
             AddConfGroupHandlers();
             AddServerHandlers();
             AddCallHandlers();
+            AddFeatureHandlers();
         }
 
         public void Start(int port)
