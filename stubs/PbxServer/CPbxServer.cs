@@ -74,6 +74,7 @@ namespace PbxServer
             AddCallHandlers();
             AddEventHandlers();
             AddMessageWaitingHandlers();
+            AddFeatureHandlers();
         }
 
         public void Start(int port)
