@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using CA.CallControl;
 using CA.Common;
 using CA.Contact_List;
 using CA.DataBase;
@@ -10,14 +13,19 @@ using Components.CCustomItems;
 using Components.CDialog;
 using Components.CForm;
 using GlobalData.DataStructure;
+using ClientEngine.Controller;
 using LoggerIF;
 
 namespace CA.Options
 {
     /// <summary>
-    /// The Options dialog: the user's own contact on the CA server (server mode), the key
-    /// assignments, the centralized voice mail and the MS Exchange keyword mapping (server mode).
-    /// Nothing is saved before OK, except the centralized voice mail, which its own dialog saves.
+    /// The Options dialog, one page for each of CEnum.CAOptions: display, the user's own contact
+    /// on the CA server (server mode), preferences, the key assignments, sounds, voice mail (with
+    /// the centralized voice mail), dial modification, the MS Exchange keyword mapping (server
+    /// mode), Outlook integration and about. Each page reads its settings when the dialog opens
+    /// and OK stores them where the program reads them; nothing is saved before OK, except the
+    /// centralized voice mail, which its own dialog saves, and the folders the Browse buttons
+    /// remember.
     /// </summary>
     public partial class COption : CABaseForm
     {
@@ -27,8 +35,8 @@ namespace CA.Options
         private const string GLOBAL_KEYNAME = "Copy & Call <Global Key>";
 
         /// <summary>
-        /// Raised after the options changed the program's language. This dialog has no language
-        /// page, so it does not raise it.
+        /// Raised after OK changed the program's language (Display page), once the program's
+        /// texts are in the new language.
         /// </summary>
         public static event EventHandler LanguageUpdated;
 
@@ -50,8 +58,9 @@ namespace CA.Options
         public bool bClose = true;
 
         /// <summary>
-        /// The local settings the dialog leaves in force. This dialog edits none of them, so they
-        /// are the current ones (search or dial box first).
+        /// The local settings as the dialog opened: iSearchFormat is the search/dial format then
+        /// in force, which the owner compares with the stored one (CDataBuffer.iSearchDial) after
+        /// the dialog closed to lay the main window out again.
         /// </summary>
         public CEnum.CALocalSetting v_localSetting;
 
@@ -75,10 +84,16 @@ namespace CA.Options
 
             v_localSetting.iSearchFormat = CDataBuffer.iSearchDial;
 
+            InitDisplay();
             InitMyContact();
+            InitPreference();
             InitKeyMapping();
+            InitSounds();
             InitCentralizedVM();
+            InitVoiceMail();
+            InitDialModification();
             InitKeywordMapping();
+            InitOutlookIntegration();
         }
 
         public override void InitLanguage()
@@ -105,6 +120,13 @@ namespace CA.Options
             btn_KeywordMoveDown.Text = CConstant.GetInstance.LBL_MOVEDOWN;
             btn_OK.Text = CConstant.GetInstance.BT_OK;
             btn_Cancel.Text = CConstant.GetInstance.BT_CANCEL;
+            InitDisplayLanguage();
+            InitPreferenceLanguage();
+            InitSoundsLanguage();
+            InitVoiceMailLanguage();
+            InitDialModificationLanguage();
+            InitOutlookIntegrationLanguage();
+            InitAboutLanguage();
         }
 
         #region Called by the owner
@@ -150,6 +172,213 @@ namespace CA.Options
             else
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PASSWORDFAILED, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
+            }
+        }
+
+        #endregion
+
+        #region Stored settings of the pages
+
+        /// <summary>
+        /// The option row (cadb_option) as the program holds it: a page reads its controls from
+        /// it when the dialog opens.
+        /// </summary>
+        private static DataRow OptionRow
+        {
+            get { return CDataBuffer.dtblOption.Rows[0]; }
+        }
+
+        /// <summary>
+        /// The application information row (cadb_appInfo), read as OptionRow.
+        /// </summary>
+        private static DataRow AppInfoRow
+        {
+            get { return CDataBuffer.dtblAppInfo.Rows[0]; }
+        }
+
+        /// <summary>
+        /// Saves the row that CWrapManager.Find chose and Set changed (a page saves with Find(1,
+        /// table), Set for each of its settings, then this). The save loads the table again into
+        /// CDataBuffer; for db_option the dtblOption setter then refreshes the copies it keeps
+        /// (dial modification, search/dial format, pop-ups, voice mail).
+        /// </summary>
+        private static void UpdateSettings(CEnum.DBTBL_INTEGER table)
+        {
+            if (!CWrapManager.UpdateTable(table))
+            {
+                CErrorLog.writeError("[COption - UpdateSettings] The settings were not saved in " + table);
+            }
+        }
+
+        /// <summary>
+        /// Shows the page with a setting that is not valid and its message; false, so a check
+        /// can return it.
+        /// </summary>
+        private bool ShowInvalid(TabPage page, string strMessage)
+        {
+            tc_Option.SelectedTab = page;
+            CMessageBox.GetInstances().showMsg(strMessage, CMessageBox.buttontype.OK, CConstant.GetInstance.FRM_OPTIONS, CMessageBox.iconType.Warning);
+            return false;
+        }
+
+        #endregion
+
+        #region Display
+
+        private void InitDisplayLanguage()
+        {
+            tp_Display.Text = CConstant.GetInstance.OP_DISPLAY;
+            gb_Language.Text = CConstant.GetInstance.GB_LANGUAGE;
+            rdo_PreLanguage.Text = CConstant.GetInstance.RD_PRELANGUAGE;
+            rdo_AddLanguage.Text = CConstant.GetInstance.RD_ADDLANGUAGE;
+            btn_LanguageBrowse.Text = CConstant.GetInstance.OP_BROWSE;
+            gb_MinimiseTo.Text = CConstant.GetInstance.GB_MINAPPTO;
+            rdo_MinTaskbar.Text = CConstant.GetInstance.RD_MINTASKBAR;
+            rdo_MinSysTray.Text = CConstant.GetInstance.RD_MINSYSTRAY;
+            gb_CallPopup.Text = CConstant.GetInstance.GB_CALLPOPUP;
+            gb_CallCtrlPopup.Text = CConstant.GetInstance.GB_CALLCTRLPOPUP;
+            gb_OutlookPopup.Text = CConstant.GetInstance.GB_OUTLOOKPOPUP;
+            gb_SearchFormat.Text = CConstant.GetInstance.GB_SEARCHFORMAT;
+            rdo_CallPopupEnable.Text = rdo_CallCtrlPopupEnable.Text = rdo_OutlookPopupEnable.Text = rdo_SearchDialCombined.Text = CConstant.GetInstance.OP_ENABLE;
+            rdo_CallPopupDisable.Text = rdo_CallCtrlPopupDisable.Text = rdo_OutlookPopupDisable.Text = rdo_SearchDialSeparate.Text = CConstant.GetInstance.OP_DISABLE;
+            gb_CallControlFormat.Text = CConstant.GetInstance.GB_CALLCONTROLFORMAT;
+            rdo_CallControlList.Text = CConstant.GetInstance.RD_LISTVIEW;
+            rdo_CallControlIcon.Text = CConstant.GetInstance.RD_ICONVIEW;
+        }
+
+        /// <summary>
+        /// The pre-installed languages are the files of the language folder; an additional
+        /// language is a language file anywhere, which is used while its path is stored
+        /// (CLanguageHandler.InitLanguage). Call_PopUp and Outlook_PopUp: 0 off, 1 on;
+        /// Option_SearchDial: 1 search and dial in one box, 0 apart.
+        /// </summary>
+        private void InitDisplay()
+        {
+            cmb_Language.DisplayMember = "DESC";
+            object[] languages = CLanguageHandler.GetAvailableLanguage();
+            if (languages != null)
+            {
+                foreach (object language in languages)
+                {
+                    if (language != null)
+                    {
+                        cmb_Language.Items.Add(language);
+                    }
+                }
+            }
+            string strLanguage = AppInfoRow[CEnum.DB_COL.AP_LANGUAGE].ToString();
+            foreach (object language in cmb_Language.Items)
+            {
+                if (((CEnum.LangComboBox)language).ID == strLanguage)
+                {
+                    cmb_Language.SelectedItem = language;
+                }
+            }
+            if (cmb_Language.SelectedIndex < 0 && cmb_Language.Items.Count > 0)
+            {
+                cmb_Language.SelectedIndex = 0;
+            }
+            txt_AddLanguage.Text = AppInfoRow[CEnum.DB_COL.AP_ADD_PATH].ToString();
+            rdo_AddLanguage.Checked = txt_AddLanguage.Text.Length > 0;
+            rdo_PreLanguage.Checked = !rdo_AddLanguage.Checked;
+            rdo_Language_CheckedChanged(this, EventArgs.Empty);
+
+            rdo_MinSysTray.Checked = (OptionRow[CEnum.DB_COL.OP_MIN_APP] as int?) == 1;
+            rdo_MinTaskbar.Checked = !rdo_MinSysTray.Checked;
+            rdo_CallPopupEnable.Checked = GlobalData.CData.iCallPopup != 0;
+            rdo_CallPopupDisable.Checked = !rdo_CallPopupEnable.Checked;
+            rdo_CallCtrlPopupEnable.Checked = CDataBuffer.CallCtrlPopUpEnable;
+            rdo_CallCtrlPopupDisable.Checked = !rdo_CallCtrlPopupEnable.Checked;
+            rdo_OutlookPopupEnable.Checked = (OptionRow[CEnum.DB_COL.OP_OUTLOOK_POPUP] as int?) == 1;
+            rdo_OutlookPopupDisable.Checked = !rdo_OutlookPopupEnable.Checked;
+            rdo_SearchDialCombined.Checked = CDataBuffer.iSearchDial == 1;
+            rdo_SearchDialSeparate.Checked = !rdo_SearchDialCombined.Checked;
+            rdo_CallControlIcon.Checked = (OptionRow[CEnum.DB_COL.OP_CALLCONTROLMODE] as int?) == (int)CEnum.CAContactLstDisp.OP_ICON_VIEW;
+            rdo_CallControlList.Checked = !rdo_CallControlIcon.Checked;
+        }
+
+        private void rdo_Language_CheckedChanged(object sender, EventArgs e)
+        {
+            cmb_Language.Enabled = rdo_PreLanguage.Checked;
+            txt_AddLanguage.Enabled = btn_LanguageBrowse.Enabled = rdo_AddLanguage.Checked;
+        }
+
+        private void btn_LanguageBrowse_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog openFileDialog = new OpenFileDialog())
+            {
+                openFileDialog.InitialDirectory = CLastFileOpenPathHelper.GetInstance.GetLastOpenFilePath(CLastFileOpenPathHelper.eOpenFileBrowser.OptionBrowseLanguageFile);
+                openFileDialog.Filter = CConstant.GetInstance.LB_LANGFILES + " (*.lang)|*.lang|" + CConstant.GetInstance.FT_AllFILES + " (*.*)|*.*";
+                openFileDialog.Title = CConstant.GetInstance.FT_OPEN;
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    CLastFileOpenPathHelper.GetInstance.UpdateLastOpenFilePath(CLastFileOpenPathHelper.eOpenFileBrowser.OptionBrowseLanguageFile, Path.GetDirectoryName(openFileDialog.FileName));
+                    txt_AddLanguage.Text = openFileDialog.FileName;
+                }
+            }
+        }
+
+        /// <summary>
+        /// An additional language must be a language file that exists and keeps the language
+        /// schema.
+        /// </summary>
+        private bool IsDisplayValid()
+        {
+            if (!rdo_AddLanguage.Checked)
+            {
+                return true;
+            }
+            txt_AddLanguage.Text = txt_AddLanguage.Text.Trim();
+            if (!File.Exists(txt_AddLanguage.Text))
+            {
+                return ShowInvalid(tp_Display, CConstant.GetInstance.MBX_INVALIDFILEPATH);
+            }
+            if (CLanguageHandler.ValidateXML(txt_AddLanguage.Text) != null)
+            {
+                return ShowInvalid(tp_Display, CConstant.GetInstance.MBX_VALIDATIONERROR);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A new language is stored in the application information (Language, AddLanguage_Path),
+        /// which CLanguageHandler loads, and in the options that the other readers take
+        /// (SELECTED_LANG 0 pre-installed or 1 additional, PRE_LANG); the program's texts then
+        /// change and LanguageUpdated is raised.
+        /// </summary>
+        private void SaveDisplay()
+        {
+            string strLanguage = (cmb_Language.SelectedItem != null) ? ((CEnum.LangComboBox)cmb_Language.SelectedItem).ID : AppInfoRow[CEnum.DB_COL.AP_LANGUAGE].ToString();
+            string strAddLanguage = rdo_AddLanguage.Checked ? txt_AddLanguage.Text : string.Empty;
+            bool bLanguageChanged = strLanguage != AppInfoRow[CEnum.DB_COL.AP_LANGUAGE].ToString() ||
+                                    strAddLanguage != AppInfoRow[CEnum.DB_COL.AP_ADD_PATH].ToString();
+            if (bLanguageChanged && CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_appInfo))
+            {
+                CWrapManager.Set(CEnum.DB_COL.AP_LANGUAGE, strLanguage);
+                CWrapManager.Set(CEnum.DB_COL.AP_ADD_PATH, strAddLanguage);
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_appInfo);
+            }
+
+            if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
+            {
+                CWrapManager.Set(CEnum.DB_COL.OP_SEL_LANG, strAddLanguage.Length > 0 ? 1 : 0);
+                CWrapManager.Set(CEnum.DB_COL.OP_PRE_LANG, strLanguage);
+                CWrapManager.Set(CEnum.DB_COL.OP_MIN_APP, rdo_MinSysTray.Checked ? 1 : 0);
+                CWrapManager.Set(CEnum.DB_COL.OP_CALL_POPUP, rdo_CallPopupEnable.Checked ? 1 : 0);
+                CWrapManager.Set(CEnum.DB_COL.OP_CALLCTRL_POPUP, rdo_CallCtrlPopupEnable.Checked);
+                CWrapManager.Set(CEnum.DB_COL.OP_OUTLOOK_POPUP, rdo_OutlookPopupEnable.Checked ? 1 : 0);
+                CWrapManager.Set(CEnum.DB_COL.OP_DIALSEARCHOPTION, rdo_SearchDialCombined.Checked ? 1 : 0);
+                CWrapManager.Set(CEnum.DB_COL.OP_CALLCONTROLMODE, (int)(rdo_CallControlIcon.Checked ? CEnum.CAContactLstDisp.OP_ICON_VIEW : CEnum.CAContactLstDisp.OP_LIST_VIEW));
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_option);
+            }
+
+            if (bLanguageChanged)
+            {
+                CLanguageHandler.InitLanguage();
+                if (LanguageUpdated != null)
+                {
+                    LanguageUpdated(this, EventArgs.Empty);
+                }
             }
         }
 
@@ -207,6 +436,57 @@ namespace CA.Options
             }
             myContact.updateDatabase();
             return true;
+        }
+
+        #endregion
+
+        #region Preference
+
+        private void InitPreferenceLanguage()
+        {
+            tp_Preference.Text = CConstant.GetInstance.OP_PREFERENCES;
+            chk_AutoTransfer.Text = CConstant.GetInstance.CH_AUTOTRANSFER;
+            chk_UnscreenedTransfer.Text = CConstant.GetInstance.CH_IMMTRANSFER;
+            chk_SaveICDHistory.Text = CConstant.GetInstance.CH_SAVEICDHISTORY;
+            chk_ContactNameAutoUpdate.Text = CConstant.GetInstance.CH_CONTACTNAMEAUTOUPDATE;
+            chk_RemoveFirstDigit.Text = CConstant.GetInstance.CH_REMOVE_FIRST;
+        }
+
+        /// <summary>
+        /// The unscreened transfer and the contact name update (not in server mode) are read only
+        /// by the operator console, so only the console shows them.
+        /// </summary>
+        private void InitPreference()
+        {
+            bool bConsole = CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial;
+            chk_UnscreenedTransfer.Visible = bConsole;
+            chk_ContactNameAutoUpdate.Visible = bConsole && !CDataBuffer.boIsServerMode;
+
+            chk_AutoTransfer.Checked = true.Equals(OptionRow[CEnum.DB_COL.OP_AUTO_TRANSFER]);
+            chk_UnscreenedTransfer.Checked = true.Equals(OptionRow[CEnum.DB_COL.OP_TRANSFER_IMMEDIATE]);
+            chk_SaveICDHistory.Checked = true.Equals(OptionRow[CEnum.DB_COL.OP_ICD_HISTORY]);
+            chk_ContactNameAutoUpdate.Checked = true.Equals(OptionRow[CEnum.DB_COL.OP_CONTACTNAMEAUTOUPDATE]);
+            chk_RemoveFirstDigit.Checked = true.Equals(OptionRow[CEnum.DB_COL.OP_REMOVEFIRSTDIGIT]);
+        }
+
+        /// <summary>
+        /// A changed contact name update is flagged, so the owner starts or stops its timer.
+        /// </summary>
+        private void SavePreference()
+        {
+            if (chk_ContactNameAutoUpdate.Checked != true.Equals(OptionRow[CEnum.DB_COL.OP_CONTACTNAMEAUTOUPDATE]))
+            {
+                CDataBuffer.bIsContNameAutoUpdateSettingChanged = true;
+            }
+            if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
+            {
+                CWrapManager.Set(CEnum.DB_COL.OP_AUTO_TRANSFER, chk_AutoTransfer.Checked);
+                CWrapManager.Set(CEnum.DB_COL.OP_TRANSFER_IMMEDIATE, chk_UnscreenedTransfer.Checked);
+                CWrapManager.Set(CEnum.DB_COL.OP_ICD_HISTORY, chk_SaveICDHistory.Checked);
+                CWrapManager.Set(CEnum.DB_COL.OP_CONTACTNAMEAUTOUPDATE, chk_ContactNameAutoUpdate.Checked);
+                CWrapManager.Set(CEnum.DB_COL.OP_REMOVEFIRSTDIGIT, chk_RemoveFirstDigit.Checked);
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_option);
+            }
         }
 
         #endregion
@@ -366,6 +646,158 @@ namespace CA.Options
 
         #endregion
 
+        #region Sounds
+
+        /// <summary>
+        /// The rows of the page (outside, intercom, door phone, sensor call), each a check box
+        /// and a sound file, with the columns that CCallControl_IncomingCall.PlaySoundFile reads
+        /// and the folder its Browse remembers.
+        /// </summary>
+        private static readonly string[] SOUND_CHECK_COLUMNS = { CEnum.DB_COL.OP_OUTSIDE_CHKBOX, CEnum.DB_COL.OP_INTERCOM_CHKBOX, CEnum.DB_COL.OP_DOORPHONE_CHKBOX, CEnum.DB_COL.OP_SENSOR_CHKBOX };
+        private static readonly string[] SOUND_FILE_COLUMNS = { CEnum.DB_COL.OP_OUTSIDE, CEnum.DB_COL.OP_INTERCOM, CEnum.DB_COL.OP_DOORPHONE, CEnum.DB_COL.OP_SENSOR };
+        private static readonly CLastFileOpenPathHelper.eOpenFileBrowser[] SOUND_FOLDERS = {
+            CLastFileOpenPathHelper.eOpenFileBrowser.OptionBrowseRingOutsideFile, CLastFileOpenPathHelper.eOpenFileBrowser.OptionBrowseRingIntercomFile,
+            CLastFileOpenPathHelper.eOpenFileBrowser.OptionBrowseRingDoorphoneFile, CLastFileOpenPathHelper.eOpenFileBrowser.OptionBrowseRingSensorFile };
+        private CheckBox[] m_chkSounds;
+        private TextBox[] m_txtSounds;
+        private Button[] m_btnSoundBrowse;
+        private Button[] m_btnSoundPlay;
+
+        /// <summary>
+        /// The row whose sound the page plays, -1 when none.
+        /// </summary>
+        private int m_iPlayingSound = -1;
+
+        private void InitSoundsLanguage()
+        {
+            tp_Sounds.Text = CConstant.GetInstance.OP_SOUNDS;
+            chk_SoundOutside.Text = CConstant.GetInstance.LB_OUTSIDE;
+            chk_SoundIntercom.Text = CConstant.GetInstance.LB_INTERCOM;
+            chk_SoundDoorphone.Text = CConstant.GetInstance.LB_DOORPHONE;
+            chk_SoundSensor.Text = CConstant.GetInstance.LB_SENSOR;
+            btn_SoundOutsideBrowse.Text = btn_SoundIntercomBrowse.Text = btn_SoundDoorphoneBrowse.Text = btn_SoundSensorBrowse.Text = CConstant.GetInstance.BU_BROWSE;
+        }
+
+        private void InitSounds()
+        {
+            m_chkSounds = new CheckBox[] { chk_SoundOutside, chk_SoundIntercom, chk_SoundDoorphone, chk_SoundSensor };
+            m_txtSounds = new TextBox[] { txt_SoundOutside, txt_SoundIntercom, txt_SoundDoorphone, txt_SoundSensor };
+            m_btnSoundBrowse = new Button[] { btn_SoundOutsideBrowse, btn_SoundIntercomBrowse, btn_SoundDoorphoneBrowse, btn_SoundSensorBrowse };
+            m_btnSoundPlay = new Button[] { btn_SoundOutsidePlay, btn_SoundIntercomPlay, btn_SoundDoorphonePlay, btn_SoundSensorPlay };
+            for (int i = 0; i < m_chkSounds.Length; i++)
+            {
+                m_chkSounds[i].Checked = true.Equals(OptionRow[SOUND_CHECK_COLUMNS[i]]);
+                m_txtSounds[i].Text = OptionRow[SOUND_FILE_COLUMNS[i]].ToString();
+            }
+        }
+
+        /// <summary>
+        /// Takes a sound file (wav, mp3 or wma) of at most 256 characters.
+        /// </summary>
+        private void btn_SoundBrowse_Click(object sender, EventArgs e)
+        {
+            int i = Array.IndexOf(m_btnSoundBrowse, sender);
+            StopSound();
+            using (OpenFileDialog openFileDialog = new OpenFileDialog())
+            {
+                openFileDialog.InitialDirectory = CLastFileOpenPathHelper.GetInstance.GetLastOpenRingFilePath(m_txtSounds[i].Text, SOUND_FOLDERS[i]);
+                openFileDialog.Filter = CConstant.GetInstance.FT_SOUND + " (*.wav;*.mp3;*.wma)|*.wav;*.mp3;*.wma|" + CConstant.GetInstance.FT_AllFILES + " (*.*)|*.*";
+                openFileDialog.Title = CConstant.GetInstance.FT_OPEN;
+                if (openFileDialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                string strFile = openFileDialog.FileName;
+                if (strFile.Length > 256)
+                {
+                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FILEPATHTOOLONG);
+                }
+                else if (!Regex.IsMatch(strFile, @"\.(wav|mp3|wma)$", RegexOptions.IgnoreCase))
+                {
+                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SOUNDFILENOTVALID);
+                }
+                else
+                {
+                    CLastFileOpenPathHelper.GetInstance.UpdateLastOpenFilePath(SOUND_FOLDERS[i], Path.GetDirectoryName(strFile));
+                    m_txtSounds[i].Text = strFile;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Plays the row's sound as a call rings it, until the button is pressed again.
+        /// </summary>
+        private void btn_SoundPlay_Click(object sender, EventArgs e)
+        {
+            int i = Array.IndexOf(m_btnSoundPlay, sender);
+            bool bWasPlaying = (m_iPlayingSound == i);
+            StopSound();
+            if (bWasPlaying)
+            {
+                return;
+            }
+            string strFile = m_txtSounds[i].Text.Trim();
+            if (strFile.Length == 0)
+            {
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SOUNDFILEEMPTY);
+            }
+            else if (!File.Exists(strFile))
+            {
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SOUNDFILENOTVALID);
+            }
+            else
+            {
+                CWindowsMediaPlayer.GetPlayerInstance().PlayMedia(strFile, string.Empty);
+                m_iPlayingSound = i;
+                m_btnSoundPlay[i].Image = Properties.Resources.img_StopSound;
+            }
+        }
+
+        private void StopSound()
+        {
+            if (m_iPlayingSound >= 0)
+            {
+                CWindowsMediaPlayer.GetPlayerInstance().StopPlayMedia(string.Empty, true);
+                m_btnSoundPlay[m_iPlayingSound].Image = Properties.Resources.img_PlaySound;
+                m_iPlayingSound = -1;
+            }
+        }
+
+        /// <summary>
+        /// A sound switched on needs a file; a file typed in must exist.
+        /// </summary>
+        private bool IsSoundsValid()
+        {
+            for (int i = 0; i < m_chkSounds.Length; i++)
+            {
+                m_txtSounds[i].Text = m_txtSounds[i].Text.Trim();
+                if (m_chkSounds[i].Checked && m_txtSounds[i].Text.Length == 0)
+                {
+                    return ShowInvalid(tp_Sounds, CConstant.GetInstance.MBX_SOUNDFILEEMPTY);
+                }
+                if (m_txtSounds[i].Text.Length > 0 && m_txtSounds[i].Text != OptionRow[SOUND_FILE_COLUMNS[i]].ToString() && !File.Exists(m_txtSounds[i].Text))
+                {
+                    return ShowInvalid(tp_Sounds, CConstant.GetInstance.MBX_SOUNDFILENOTVALID);
+                }
+            }
+            return true;
+        }
+
+        private void SaveSounds()
+        {
+            if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
+            {
+                for (int i = 0; i < m_chkSounds.Length; i++)
+                {
+                    CWrapManager.Set(SOUND_CHECK_COLUMNS[i], m_chkSounds[i].Checked);
+                    CWrapManager.Set(SOUND_FILE_COLUMNS[i], m_txtSounds[i].Text);
+                }
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_option);
+            }
+        }
+
+        #endregion
+
         #region Centralized VM
 
         private void InitCentralizedVM()
@@ -383,6 +815,268 @@ namespace CA.Options
             centralizedVMSetting.Dispose();
             centralizedVMSetting = null;
             InitCentralizedVM();
+        }
+
+        #endregion
+
+        #region Voice Mail
+
+        /// <summary>
+        /// Seconds of the UM playback timer for each UM_TimerIndex (CA.Outlook.UM_TIMERINDEX);
+        /// the index after the last is Limitless.
+        /// </summary>
+        private static readonly int[] UM_TIMER_SECONDS = { 30, 60, 180, 300, 600, 1800 };
+
+        private VoiceMailController m_VoiceMailController;
+
+        /// <summary>
+        /// The voice mail as the page opened.
+        /// </summary>
+        private string m_strVoiceMail;
+
+        private void InitVoiceMailLanguage()
+        {
+            lbl_VoiceMail.Text = CConstant.GetInstance.LB_VOICEMAIL;
+            gb_TVATVM.Text = CConstant.GetInstance.TVATVM;
+            chk_AutoRecordVM.Text = CConstant.GetInstance.CH_AUTORECORDVM;
+            chk_UseVMA.Text = CConstant.GetInstance.CH_USEVMA;
+            gb_UM.Text = CConstant.GetInstance.UM;
+            lbl_UMIPAddress.Text = CConstant.GetInstance.UM_IPADD;
+            lbl_UMMailbox.Text = CConstant.GetInstance.UM_MAILBOX;
+            lbl_UMPassword.Text = CConstant.GetInstance.TxtBox_Password;
+            lbl_UMWebMCURL.Text = CConstant.GetInstance.UM_WEBMCURL;
+            lbl_UMTimer.Text = CConstant.GetInstance.UM_NOTE;
+            int iTimerIndex = cmb_UMTimer.SelectedIndex;
+            cmb_UMTimer.Items.Clear();
+            foreach (int iSeconds in UM_TIMER_SECONDS)
+            {
+                cmb_UMTimer.Items.Add(iSeconds + " " + CConstant.GetInstance.SECONDS);
+            }
+            cmb_UMTimer.Items.Add(CConstant.GetInstance.UM_LIMITLESS);
+            cmb_UMTimer.SelectedIndex = iTimerIndex;
+        }
+
+        /// <summary>
+        /// The voice mail is one of the voice mail, UM and centralized voice mail groups that the
+        /// program knows, or a number typed in (VM_IsOwnVM, VM_VMGExtension). In server mode the
+        /// group chosen is kept in the user's profile on the CA server, when the profile may be
+        /// changed; otherwise in VM. The UM settings apply to a UM group, the voice mail
+        /// assistant to the others.
+        /// </summary>
+        private void InitVoiceMail()
+        {
+            m_VoiceMailController = new VoiceMailController();
+            cmb_VoiceMail.Items.AddRange(m_VoiceMailController.GetMailsGroupListFormatted().ToArray());
+            cmb_VoiceMail.Text = m_strVoiceMail = clsContactListOperation.m_singleton.GetVMFromOption();
+            cmb_VoiceMail.Enabled = !CDataBuffer.boIsServerMode || CDataBuffer.g_CaServerUserProfile == null || CDataBuffer.g_CaServerUserProfile.blchangeProfile;
+
+            chk_AutoRecordVM.Checked = true.Equals(OptionRow[CEnum.DB_COL.OP_VM_AUTO]);
+            chk_UseVMA.Checked = true.Equals(OptionRow[CEnum.DB_COL.OP_USE_VMA]);
+            txt_UMIPAddress.Text = OptionRow[CEnum.DB_COL.OP_UMIPADDRESS].ToString();
+            txt_UMMailbox.Text = OptionRow[CEnum.DB_COL.OP_UMMAILBOX].ToString();
+            txt_UMPassword.Text = OptionRow[CEnum.DB_COL.OP_UMPWD].ToString();
+            txt_UMWebMCURL.Text = OptionRow[CEnum.DB_COL.OP_UMWEBMCURL].ToString();
+            int iTimerIndex = OptionRow[CEnum.DB_COL.OP_IUMTIMERINDEX] as int? ?? 0;
+            cmb_UMTimer.SelectedIndex = (iTimerIndex >= 0 && iTimerIndex < cmb_UMTimer.Items.Count) ? iTimerIndex : 0;
+        }
+
+        private bool IsUMVoiceMail()
+        {
+            return m_VoiceMailController.GetMailsGroupType(cmb_VoiceMail.Text.Trim()) == VoiceMailController.VoiceMailType.UMGroup;
+        }
+
+        private void cmb_VoiceMail_TextChanged(object sender, EventArgs e)
+        {
+            if (m_VoiceMailController != null)
+            {
+                gb_UM.Enabled = IsUMVoiceMail();
+                chk_UseVMA.Enabled = !gb_UM.Enabled;
+            }
+        }
+
+        /// <summary>
+        /// The group of the voice mail text ("number : name" or the number), null when it is none.
+        /// </summary>
+        private string ListedVoiceMail(string strNumber)
+        {
+            return m_VoiceMailController.GetMailsGroupListFormatted().Find(vm => strNumber.Length > 0 && vm.Split(':')[0].Trim() == strNumber);
+        }
+
+        /// <summary>
+        /// A voice mail typed in must be a number; a UM group's WebMC address, if given, an http
+        /// or https URL.
+        /// </summary>
+        private bool IsVoiceMailValid()
+        {
+            string strNumber = cmb_VoiceMail.Text.Split(':')[0].Trim();
+            if (strNumber.Length > 0 && ListedVoiceMail(strNumber) == null && !Regex.IsMatch(strNumber, "^[0-9*#]+$"))
+            {
+                return ShowInvalid(tp_VoiceMail, CConstant.GetInstance.MBX_INVALIDPHONENUM);
+            }
+            Uri uri;
+            string strUrl = txt_UMWebMCURL.Text.Trim();
+            if (IsUMVoiceMail() && strUrl.Length > 0 &&
+                !(Uri.TryCreate(strUrl, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)))
+            {
+                return ShowInvalid(tp_VoiceMail, CConstant.GetInstance.UM_WEBMCURL_INVALID);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A changed voice mail in server mode is flagged, so the owner updates the voice mail
+        /// assistant's address.
+        /// </summary>
+        private void SaveVoiceMail()
+        {
+            bool bChanged = cmb_VoiceMail.Text.Trim() != m_strVoiceMail;
+            string strNumber = cmb_VoiceMail.Text.Split(':')[0].Trim();
+            string strListed = ListedVoiceMail(strNumber);
+            bool bUM = IsUMVoiceMail();
+            if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
+            {
+                if (bChanged)
+                {
+                    bool bOwnVM = (strListed == null && strNumber.Length > 0);
+                    CWrapManager.Set(CEnum.DB_COL.OP_ISOWNVM, bOwnVM);
+                    CWrapManager.Set(CEnum.DB_COL.OP_VMGEXT, bOwnVM ? strNumber : string.Empty);
+                    if (!CDataBuffer.boIsServerMode)
+                    {
+                        CWrapManager.Set(CEnum.DB_COL.OP_VM, strListed ?? string.Empty);
+                    }
+                }
+                CWrapManager.Set(CEnum.DB_COL.OP_VM_AUTO, chk_AutoRecordVM.Checked);
+                CWrapManager.Set(CEnum.DB_COL.OP_USE_VMA, chk_UseVMA.Checked && !bUM);
+                CWrapManager.Set(CEnum.DB_COL.OP_BUMSELECTED, bUM);
+                CWrapManager.Set(CEnum.DB_COL.OP_UMIPADDRESS, txt_UMIPAddress.Text.Trim());
+                CWrapManager.Set(CEnum.DB_COL.OP_UMMAILBOX, txt_UMMailbox.Text.Trim());
+                CWrapManager.Set(CEnum.DB_COL.OP_UMPWD, txt_UMPassword.Text);
+                CWrapManager.Set(CEnum.DB_COL.OP_UMWEBMCURL, txt_UMWebMCURL.Text.Trim());
+                CWrapManager.Set(CEnum.DB_COL.OP_IUMTIMERINDEX, cmb_UMTimer.SelectedIndex);
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_option);
+            }
+
+            if (bChanged && CDataBuffer.boIsServerMode)
+            {
+                if (strListed != null)
+                {
+                    SetServerVoiceMail(strNumber);
+                }
+                CDataBuffer.bIsVMChange = true;
+            }
+        }
+
+        /// <summary>
+        /// Keeps the voice mail in the user's profile on the CA server: its number (1 the first)
+        /// in the CA server's voice mail list.
+        /// </summary>
+        private static void SetServerVoiceMail(string strNumber)
+        {
+            ClientEngine.DataStructure.CDataStrucServerInfor.GetCAServerUserProfile profile = CDataBuffer.g_CaServerUserProfile;
+            int index = CDataBuffer.lstServerVMInforList.FindIndex(vm => vm.vmNumber == strNumber);
+            if (profile == null || !profile.blchangeProfile || index < 0)
+            {
+                return;
+            }
+            profile.blvmNo = true;
+            profile.vmNo = index + 1;
+            CDataBuffer.g_CaServerUserProfile = profile;
+            if (!CClientEngineClientIF.SetCAServerUserProfile(CDataBuffer.strExt, profile))
+            {
+                CErrorLog.writeError("[COption - SetServerVoiceMail] The voice mail was not sent to the CA server.");
+            }
+        }
+
+        #endregion
+
+        #region Dial Modification
+
+        private void InitDialModificationLanguage()
+        {
+            tp_DialModification.Text = CConstant.GetInstance.OP_DIALMODIFICATION;
+            lbl_PhoneNumModification.Text = CConstant.GetInstance.LB_PHONENUMMODIFICATION;
+            lbl_MinExtDigit.Text = CConstant.GetInstance.LB_MINEXTDIGIT;
+            chk_RemoveZero.Text = CConstant.GetInstance.CH_REMOVEZERO;
+            col_DMNo.HeaderText = CConstant.GetInstance.LB_DMNO;
+            col_LeadNoRemove.HeaderText = CConstant.GetInstance.LB_LEADDIALSTOREMOVE;
+            col_NoAdded.HeaderText = CConstant.GetInstance.LB_ADDEDNUM;
+            btn_DMDelete.Text = CConstant.GetInstance.BT_DELETE;
+            lbl_Other.Text = CConstant.GetInstance.LB_OTHER;
+            gb_DMNotes.Text = CConstant.GetInstance.GB_NOTESTITLE;
+            lbl_DMNotes.Text = CConstant.GetInstance.LB_DMNOTES;
+        }
+
+        /// <summary>
+        /// A public number (at least the minimum digits) that starts with the leading digits of a
+        /// rule has them replaced by the rule's added number, or gets Other in front when no rule
+        /// matches (CDialModifier); the rules are the rows of cadb_dialmodification.
+        /// </summary>
+        private void InitDialModification()
+        {
+            int iMinDigit = OptionRow[CEnum.DB_COL.OP_DM_MIN_DIGIT] as int? ?? (int)nud_MinExtDigit.Value;
+            nud_MinExtDigit.Value = Math.Max(nud_MinExtDigit.Minimum, Math.Min(nud_MinExtDigit.Maximum, iMinDigit));
+            chk_RemoveZero.Checked = true.Equals(OptionRow[CEnum.DB_COL.OP_DM_REMOVE_ZERO]);
+            txt_Other.Text = OptionRow[CEnum.DB_COL.OP_OTHERS].ToString();
+            DataTable dtblRules = CDataBuffer.dtblDialModification;
+            for (int i = 0; i < dtblRules.Rows.Count && i < CConstant.GetInstance.MAXSIZE_TELNUMMAP; i++)
+            {
+                dgv_DialModification.Rows.Add(i + 1, dtblRules.Rows[i][CEnum.DB_COL.DM_LEADNO_REMOVE].ToString(), dtblRules.Rows[i][CEnum.DB_COL.DM_NO_ADDED].ToString());
+            }
+        }
+
+        private void btn_DMDelete_Click(object sender, EventArgs e)
+        {
+            if (dgv_DialModification.CurrentRow != null)
+            {
+                dgv_DialModification.EndEdit();
+                dgv_DialModification.CurrentRow.Cells[col_LeadNoRemove.Index].Value = string.Empty;
+                dgv_DialModification.CurrentRow.Cells[col_NoAdded.Index].Value = string.Empty;
+            }
+        }
+
+        private string DialModificationCell(int iRow, DataGridViewColumn column)
+        {
+            return Convert.ToString(dgv_DialModification.Rows[iRow].Cells[column.Index].Value).Trim();
+        }
+
+        /// <summary>
+        /// Leading digits are digits, with "+" in front for an international number; the added
+        /// number and Other are digits.
+        /// </summary>
+        private bool IsDialModificationValid()
+        {
+            dgv_DialModification.EndEdit();
+            bool bValid = Regex.IsMatch(txt_Other.Text.Trim(), "^[0-9]*$");
+            for (int i = 0; i < dgv_DialModification.Rows.Count; i++)
+            {
+                bValid &= Regex.IsMatch(DialModificationCell(i, col_LeadNoRemove), @"^\+?[0-9]*$") && Regex.IsMatch(DialModificationCell(i, col_NoAdded), "^[0-9]*$");
+            }
+            return bValid || ShowInvalid(tp_DialModification, CConstant.GetInstance.MBX_VALIDATIONERROR);
+        }
+
+        /// <summary>
+        /// The rules go into a copy of the table, whose changed rows CWrapManager writes back.
+        /// </summary>
+        private void SaveDialModification()
+        {
+            if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
+            {
+                CWrapManager.Set(CEnum.DB_COL.OP_DM_MIN_DIGIT, (int)nud_MinExtDigit.Value);
+                CWrapManager.Set(CEnum.DB_COL.OP_DM_REMOVE_ZERO, chk_RemoveZero.Checked);
+                CWrapManager.Set(CEnum.DB_COL.OP_OTHERS, txt_Other.Text.Trim());
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_option);
+            }
+
+            DataTable dtblRules = CDataBuffer.dtblDialModification.Copy();
+            for (int i = 0; i < dgv_DialModification.Rows.Count; i++)
+            {
+                dtblRules.Rows[i][CEnum.DB_COL.DM_LEADNO_REMOVE] = DialModificationCell(i, col_LeadNoRemove);
+                dtblRules.Rows[i][CEnum.DB_COL.DM_NO_ADDED] = DialModificationCell(i, col_NoAdded);
+            }
+            if (!CWrapManager.UpdateTable(dtblRules, CEnum.DBTBL_INTEGER.db_dialmodification))
+            {
+                CErrorLog.writeError("[COption - SaveDialModification] The dial modification was not saved.");
+            }
         }
 
         #endregion
@@ -487,6 +1181,60 @@ namespace CA.Options
 
         #endregion
 
+        #region Outlook Integration
+
+        /// <summary>
+        /// The width of the presence tile that the Outlook add-in asks for, in pixels.
+        /// </summary>
+        private const int MIN_PRESENCEWIDTH = 150;
+        private const int MAX_PRESENCEWIDTH = 1500;
+
+        private void InitOutlookIntegrationLanguage()
+        {
+            tp_OutlookIntegration.Text = CConstant.GetInstance.OP_OUTLOOKINTEGRATION;
+            lbl_PresenceWidth.Text = CConstant.GetInstance.LB_PRESENCEWIDTH;
+        }
+
+        private void InitOutlookIntegration()
+        {
+            txt_PresenceWidth.Text = OptionRow[CEnum.DB_COL.OP_OUTLOOK_PRESENCEWIDTH].ToString();
+        }
+
+        private bool IsOutlookIntegrationValid()
+        {
+            int iWidth;
+            if (!int.TryParse(txt_PresenceWidth.Text.Trim(), out iWidth) || iWidth < MIN_PRESENCEWIDTH || iWidth > MAX_PRESENCEWIDTH)
+            {
+                return ShowInvalid(tp_OutlookIntegration, CConstant.GetInstance.MBX_INVALIDWIDTH);
+            }
+            return true;
+        }
+
+        private void SaveOutlookIntegration()
+        {
+            if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
+            {
+                CWrapManager.Set(CEnum.DB_COL.OP_OUTLOOK_PRESENCEWIDTH, int.Parse(txt_PresenceWidth.Text.Trim()));
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_option);
+            }
+        }
+
+        #endregion
+
+        #region About
+
+        private void InitAboutLanguage()
+        {
+            tp_About.Text = CConstant.GetInstance.OP_ABOUT;
+            gb_SoftwareVersion.Text = CConstant.GetInstance.GB_SOFTWAREVERSION;
+            lbl_SoftwareVersion.Text = CConstant.GetInstance.OP_SOFTWAREVERSION;
+            gb_Notice.Text = CConstant.GetInstance.GB_NOTICE;
+            lbl_Notice.Text = CConstant.GetInstance.LB_NOTICE;
+            lbl_ABNotice.Text = CConstant.GetInstance.LB_ABNOTICE;
+        }
+
+        #endregion
+
         #region OK / Cancel
 
         private void btn_OK_Click(object sender, EventArgs e)
@@ -504,16 +1252,27 @@ namespace CA.Options
         }
 
         /// <summary>
-        /// Saves every page; false when the own contact has a field that is not valid.
+        /// Saves every page; false, with nothing saved, when a page has a setting that is not
+        /// valid (the page is then shown with its message).
         /// </summary>
         private bool SaveOptions()
         {
+            if (!IsDisplayValid() || !IsSoundsValid() || !IsVoiceMailValid() || !IsDialModificationValid() || !IsOutlookIntegrationValid())
+            {
+                return false;
+            }
             if (!SaveMyContact())
             {
                 return false;
             }
+            SavePreference();
             SaveKeyMapping();
+            SaveSounds();
+            SaveVoiceMail();
+            SaveDialModification();
             SaveKeywordMapping();
+            SaveOutlookIntegration();
+            SaveDisplay();
             return true;
         }
 
@@ -548,6 +1307,7 @@ namespace CA.Options
             {
                 MsExchangeKeywordFunctionList.GetInstance().rollBackDataTable();
             }
+            StopSound();
         }
 
         /// <summary>

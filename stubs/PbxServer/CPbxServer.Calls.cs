@@ -415,6 +415,10 @@ namespace PbxServer
                 d.confGroupNo = ConfGroupNo(call, device);
                 SendEvent(device, "CallStatusDelivered", d);
             }
+            // The client of the extension that rings is told to ring the PC too (its ring sound).
+            CDataStrucPBXEvent.RingStatusEvent ring = new CDataStrucPBXEvent.RingStatusEvent();
+            ring.callID = call.Id;
+            SendEvent(alerting.Device, "RingStatus", ring);
             LineStatusChanged(Devices(call));
         }
 
