@@ -212,10 +212,9 @@ namespace CA.Options
             this.tc_Option.Controls.Add(this.tp_About);
             this.tc_Option.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tc_Option.Location = new System.Drawing.Point(0, 0);
-            this.tc_Option.Multiline = true;
             this.tc_Option.Name = "tc_Option";
             this.tc_Option.SelectedIndex = 0;
-            this.tc_Option.Size = new System.Drawing.Size(560, 485);
+            this.tc_Option.Size = new System.Drawing.Size(560, 445);
             this.tc_Option.TabIndex = 0;
             // 
             // tp_MyContact
@@ -1401,7 +1400,7 @@ namespace CA.Options
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(560, 520);
+            this.ClientSize = new System.Drawing.Size(560, 480);
             this.Controls.Add(this.tc_Option);
             this.Controls.Add(this.pnl_Buttons);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -878,6 +878,7 @@ namespace CA.Options
             txt_UMWebMCURL.Text = OptionRow[CEnum.DB_COL.OP_UMWEBMCURL].ToString();
             int iTimerIndex = OptionRow[CEnum.DB_COL.OP_IUMTIMERINDEX] as int? ?? 0;
             cmb_UMTimer.SelectedIndex = (iTimerIndex >= 0 && iTimerIndex < cmb_UMTimer.Items.Count) ? iTimerIndex : 0;
+            cmb_VoiceMail_TextChanged(this, EventArgs.Empty);
         }
 
         private bool IsUMVoiceMail()
