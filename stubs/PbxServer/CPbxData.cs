@@ -62,6 +62,8 @@ namespace PbxServer
         public string Group;
         public string Extension;
         public bool LoggedIn;
+        // In wrap-up (working after call) while the server runs.
+        public bool WrapUp;
     }
 
     /// <summary>

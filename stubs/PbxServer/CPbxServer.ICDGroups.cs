@@ -60,6 +60,8 @@ namespace PbxServer
 
             On("ICDGroupLogin", (s, r) => AgentLogin(s, r, true));
             On("ICDGroupLogout", (s, r) => AgentLogin(s, r, false));
+            On("SetWrapUp", (s, r) => WrapUp(s, r, true));
+            On("CancelWrapUp", (s, r) => WrapUp(s, r, false));
 
             // A supervisor may watch every group; the list carries their dialling numbers and
             // answers None, as the phone system does.
@@ -146,6 +148,27 @@ namespace PbxServer
             LineStatusChanged(Devices(call));
             if (takeOver)
                 Drop(call, call.Party(dest));
+        }
+
+        /// <summary>
+        /// A logged-in agent of the group starts or ends its wrap-up (working after call); every
+        /// client hears of the agent's new state.
+        /// </summary>
+        private void WrapUp(CSession s, CstaMessage r, bool start)
+        {
+            string ext = r.Arg<string>("ext");
+            CAgent agent = m_Data.Agents.FirstOrDefault(x => x.Extension == ext && x.Group == r.Arg<string>("group"));
+            bool ok = agent != null && agent.LoggedIn;
+            ReplyResult(s, r, ok);
+            if (!ok)
+                return;
+            agent.WrapUp = start;
+            // The agent states as the client counts them: 0 ready, 1 not ready, 2 busy, 3 working after call.
+            CDataStrucPBXEvent.AllAgentLoginStatusEvent e = new CDataStrucPBXEvent.AllAgentLoginStatusEvent();
+            e.htAgentState = new Hashtable();
+            e.htAgentState[ext] = start ? 3 : m_Calls.Any(c => c.Party(ext) != null) ? 2 : 0;
+            foreach (CSession other in m_Sessions.Where(x => x.Extension != null))
+                SendEvent(other, "AllAgentLoginStatus", e);
         }
 
         /// <summary>
