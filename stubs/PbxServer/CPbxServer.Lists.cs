@@ -408,6 +408,21 @@ namespace PbxServer
                 Reply(s, r, reply);
             });
 
+            // Every extension's lock, as the extension settings list them.
+            On("GetAllRemoteLock", (s, r) =>
+            {
+                L.GetAllRemoteLockResult reply = Ok<L.GetAllRemoteLockResult>();
+                foreach (CExtension ext in m_Data.Extensions)
+                {
+                    CDataStrucServerInfor.GetSystemDataInfoRemoteLock one = Ok<CDataStrucServerInfor.GetSystemDataInfoRemoteLock>();
+                    one.extNumber = ext.Number;
+                    one.bLock = ext.RemoteLock;
+                    reply.RemoteLockList.Add(one);
+                }
+                Reply(s, r, reply);
+            });
+
+            // Saves the lock and tells every client (device data RemoteHoldStatus: the lock).
             On("SetSystemDataInfoRemoteLock", (s, r) =>
             {
                 CExtension ext = m_Data.FindExtension(r.Arg<string>("ext"));
@@ -417,6 +432,14 @@ namespace PbxServer
                     m_Data.Save();
                 }
                 ReplyResult(s, r, ext != null);
+                if (ext == null)
+                    return;
+                CDataStrucPBXEvent.SystemDataChangedEvent e = new CDataStrucPBXEvent.SystemDataChangedEvent();
+                e.changedType = CDataStrucMain.SystemDataChangedType.DeviceData;
+                e.deviceData = CDataStrucMain.DeviceDatatype.RemoteHoldStatus;
+                e.dialingNumber = ext.Number;
+                foreach (CSession other in m_Sessions.Where(x => x.Extension != null))
+                    SendEvent(other, "SystemDataChanged", e);
             });
 
             On("GetSystemDataInfoWakeUp", (s, r) =>
