@@ -6,12 +6,13 @@ namespace ClientEngine
     public class ClientEngine
     {
         /// <summary>
-        /// Phone buttons that CClientEngineClientIF.ButtonPress can press on the extension's phone.
+        /// Phone buttons that CClientEngineClientIF.ButtonPress can press on the extension's phone,
+        /// by the key codes that the phone's ButtonPress event reports (CMain.Event_ButtonPressEvent).
         /// </summary>
         public enum BUTTON_PRESS
         {
-            TRANSFER_BUTTON = 1,
-            CONFERENCE_BUTTON = 2,
+            TRANSFER_BUTTON = 43,
+            CONFERENCE_BUTTON = 38,
         }
     }
 }

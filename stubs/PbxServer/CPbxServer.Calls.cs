@@ -42,6 +42,7 @@ namespace PbxServer
         public string Joiner;
         public CDataStrucMain.ConfFlowStatus Flow = CDataStrucMain.ConfFlowStatus.NORMAL;
         public List<CParty> Parties = new List<CParty>();
+        public DateTime Started = DateTime.Now;
 
         public CParty Party(string device)
         {
@@ -165,6 +166,7 @@ namespace PbxServer
                 foreach (string device in heldParties.Where(d => m_Data.FindExtension(d) != null))
                     SendEvent(device, "CallStatusTransferred", Transferred(ext, consulted, held.Id, active.Id, active.Id, consulted));
                 LineStatusChanged(before);
+                TellOriginator(active, heldParties);
             });
 
             // The held call and the consultation call become one conference.
@@ -393,6 +395,8 @@ namespace PbxServer
                 LineStatusChanged(new List<string> { ext });
                 return;
             }
+            if (FeatureNotAvailable(call, ext, dest))
+                return;
             CParty called = new CParty();
             called.Device = dest;
             called.Outside = target == null;
@@ -477,6 +481,7 @@ namespace PbxServer
 
         private void SendCleared(CCall call, CParty party)
         {
+            KeepMissedCall(call, party);
             E.ConnectionClearedEvent e = Blank<E.ConnectionClearedEvent>();
             e.dropCallID = call.Id;
             e.dropDeviceNumber = party.Device;

@@ -13,6 +13,11 @@ namespace PbxServer
             "  answer <callId|number> the call is picked up where it rings (the far end, or the extension's phone)\n" +
             "  hangup <callId|number> the far end (that number, else the outside party) hangs up\n" +
             "  alarm <text>           the phone system raises a local alarm to every client\n" +
+            "  pbx down|up            the CA server loses its phone system / gets it back\n" +
+            "  restart                the CA server restarts: clients are told, their links close\n" +
+            "  outofservice <device>  an extension's phone or an outside line goes out of service\n" +
+            "  inservice <device>     ... and comes back\n" +
+            "  calendar <ext> <word>  a calendar entry with keyword word starts for extension ext\n" +
             "  calls | clients | help | quit";
 
         /// <summary>
@@ -39,6 +44,25 @@ namespace PbxServer
                         break;
                     case "alarm":
                         Alarm(line.Trim().Substring(words[0].Length).Trim());
+                        break;
+                    case "pbx":
+                        if (words.Length > 1 && (words[1] == "down" || words[1] == "up"))
+                            PbxLink(words[1] == "down");
+                        else
+                            Console.WriteLine(Help);
+                        break;
+                    case "restart":
+                        Restart();
+                        break;
+                    case "outofservice":
+                    case "inservice":
+                        Service(words.Length > 1 ? words[1] : string.Empty, words[0].ToLowerInvariant() == "inservice");
+                        break;
+                    case "calendar":
+                        if (words.Length < 3)
+                            Console.WriteLine(Help);
+                        else
+                            Calendar(words[1], words[2]);
                         break;
                     case "calls":
                         foreach (CCall call in m_Calls)

@@ -104,6 +104,68 @@ namespace PbxServer
             });
 
             On("LoginComplete", (s, r) => { });
+
+            // The calls that rang unanswered at the extension while no client of it was logged in.
+            On("GetCAServerMissedCall", (s, r) =>
+            {
+                CDataStrucServerInfor.GetCAServerMissedCall reply = Ok<CDataStrucServerInfor.GetCAServerMissedCall>();
+                reply.listMissedCall = MissedCalls(r.Arg<string>("ext"));
+                Reply(s, r, reply);
+            });
+        }
+
+        private List<CDataStrucServerInfor.ServerMissedCall> MissedCalls(string extension)
+        {
+            object stored;
+            m_Data.Lists.TryGetValue("MissedCall:" + extension, out stored);
+            return stored as List<CDataStrucServerInfor.ServerMissedCall> ?? new List<CDataStrucServerInfor.ServerMissedCall>();
+        }
+
+        /// <summary>
+        /// A call leaves party: when it rang there unanswered and no client of that extension is
+        /// logged in, it is kept as the extension's missed call (condition no answer, a received
+        /// voice call) until the client takes the list at its next login.
+        /// </summary>
+        private void KeepMissedCall(CCall call, CParty party)
+        {
+            CExtension ext = m_Data.FindExtension(party.Device);
+            if (party.Outside || party.State != PartyState.Alerting || ext == null || IsLoggedIn(ext.Number))
+                return;
+            CDataStrucServerInfor.ServerMissedCall missed = new CDataStrucServerInfor.ServerMissedCall();
+            CExtension caller = m_Data.FindExtension(call.Calling);
+            DateTime end = DateTime.Now;
+            missed.kind = 1;
+            missed.callCondition = 2;
+            missed.callerNumber = call.Calling;
+            missed.blcallerNumber = true;
+            missed.callerName = caller == null ? string.Empty : caller.Name;
+            missed.blcallerName = caller != null;
+            missed.callFor = ext.Number;
+            missed.blcallFor = true;
+            missed.connectionStart = TimeInfo(call.Started);
+            missed.connectionEnd = TimeInfo(end);
+            missed.ringingTime = (int)(end - call.Started).TotalSeconds;
+            missed.blringingTime = true;
+            missed.memo = new CDataStrucServerInfor.MissedCallMemo();
+            missed.memo.additionalData = new CDataStrucServerInfor.MissedCallAdditionalData();
+            missed.memo.additionalData.CallType = caller == null ? CDataStrucServerInfor.ContactType.Outside : CDataStrucServerInfor.ContactType.Extension;
+            missed.blmemo = true;
+            List<CDataStrucServerInfor.ServerMissedCall> list = MissedCalls(ext.Number);
+            list.Add(missed);
+            m_Data.Lists["MissedCall:" + ext.Number] = list;
+            m_Data.Save();
+        }
+
+        private static CDataStrucMain.CATimeInfo TimeInfo(DateTime time)
+        {
+            CDataStrucMain.CATimeInfo info = new CDataStrucMain.CATimeInfo();
+            info.year = time.Year;
+            info.month = time.Month;
+            info.day = time.Day;
+            info.hour = time.Hour;
+            info.minute = time.Minute;
+            info.second = time.Second;
+            return info;
         }
 
         private bool IsLoggedIn(string extension)

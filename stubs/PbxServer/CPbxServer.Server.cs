@@ -87,6 +87,7 @@ namespace PbxServer
                 m_Data.Lists["UserProfile:" + r.Arg<string>("ext")] = r.Args["profile"];
                 m_Data.Save();
                 ReplyResult(s, r, true);
+                TellDataChanged(s, r.Arg<string>("ext"), S.CAServerDataChanged_UserDataType.ExtensionData);
             });
 
             On("GetCAServerComContactList", (s, r) =>
@@ -133,6 +134,7 @@ namespace PbxServer
             {
                 Store(s, r, "FunctionList:" + r.Arg<string>("ext"), r.Args["functions"]);
                 TellAvailability(r.Arg<string>("ext"));
+                TellDataChanged(s, r.Arg<string>("ext"), S.CAServerDataChanged_UserDataType.ExtensionFunction);
             });
             // Keywords are saved as the client sends them and answered in the form it reads.
             On("SetExchangeScheduleKeywordList", (s, r) => Store(s, r, "ScheduleKeyword:" + r.Arg<string>("ext"), r.Args["keywords"]));
@@ -186,7 +188,12 @@ namespace PbxServer
 
             On("StartConfGroupMonitor", (s, r) => ReplyConfGroup(s, r, true));
             On("StopConfGroupMonitor", (s, r) => ReplyConfGroup(s, r, true));
-            On("DeleteMissedCall", (s, r) => { });
+            // The client has taken its missed calls into its history.
+            On("DeleteMissedCall", (s, r) =>
+            {
+                if (s.Extension != null && m_Data.Lists.Remove("MissedCall:" + s.Extension))
+                    m_Data.Save();
+            });
             On("GetCAServerLdapInfo", (s, r) => Reply(s, r, Ok<S.LdapInfoListResult>()));
         }
 

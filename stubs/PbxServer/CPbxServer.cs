@@ -141,6 +141,8 @@ namespace PbxServer
             }
             if (m_Handlers.TryGetValue(request.Name, out handler))
                 handler(session, request);
+            else if (ReplyType(request.Name) == null && request.ReqId > 0)
+                SendAPIError(session, request);
             else
                 ReplyResult(session, request, true);
         }
