@@ -1,4 +1,4 @@
-// Stand-in for the phone system: its incoming-call (ICD) groups, their agents, the agents' group login and logout, and the supervisor's watch of a group and joining an agent's call.
+// Stand-in for the phone system: its incoming-call (ICD) groups, their agents, the agents' group login and logout and wrap-up, and the supervisor's watch of a group and joining an agent's call.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the phone system and its CA server: login, logout, password change, login states and the monitoring requests.
+// Stand-in for the phone system and its CA server: login, logout, password change, login states, the monitoring requests and the calls missed while logged out.
 using System;
 using System.Collections.Generic;
 using System.Linq;
