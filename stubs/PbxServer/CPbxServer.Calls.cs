@@ -44,6 +44,7 @@ namespace PbxServer
         public CDataStrucMain.ConfFlowStatus Flow = CDataStrucMain.ConfFlowStatus.NORMAL;
         public List<CParty> Parties = new List<CParty>();
         public E.CallStatus Failed;
+        public DateTime Started = DateTime.Now;
 
         public CParty Party(string device)
         {
@@ -405,6 +406,8 @@ namespace PbxServer
                 LineStatusChanged(new List<string> { ext });
                 return;
             }
+            if (FeatureNotAvailable(call, ext, dest))
+                return;
             CParty called = new CParty();
             called.Device = dest;
             called.Outside = target == null;
@@ -500,6 +503,7 @@ namespace PbxServer
 
         private void SendCleared(CCall call, CParty party)
         {
+            KeepMissedCall(call, party);
             E.ConnectionClearedEvent e = Blank<E.ConnectionClearedEvent>();
             e.dropCallID = call.Id;
             e.dropDeviceNumber = party.Device;
@@ -622,6 +626,7 @@ namespace PbxServer
             foreach (string device in heldParties.Where(d => m_Data.FindExtension(d) != null))
                 SendEvent(device, "CallStatusTransferred", Transferred(ext, consulted, held.Id, active.Id, active.Id, consulted));
             LineStatusChanged(before);
+            TellOriginator(active, heldParties);
         }
 
         private static E.TransferredEvent Transferred(string ext, List<string> consulted, string primary, string secondary, string newCallId, List<string> partners)
