@@ -122,8 +122,7 @@ namespace CA.Outside_Line_Setting
             // LastSelectedGroup before assigning this list.
             set {
                     m_lstOutsideLineGroupMember = value;
-                    // Tables.Add throws a DuplicateNameException if a table with this group number
-                    // is still in the DataSet, so the old table must be removed first.
+                    // The group's table from an earlier load is replaced (InitDataTable).
                     InitDataTable();
                     CreateDataTableOutsideLineMember();
                 }
@@ -197,6 +196,10 @@ namespace CA.Outside_Line_Setting
         {
             //in order to store a separate Data table into dataset, 
             //the return value needs to be declared again as DataTable
+            if (ds.Tables.Contains(LastSelectedGroup.ToString()))
+            {
+                ds.Tables.Remove(LastSelectedGroup.ToString());
+            }
             m_DtOutsideLineGroupMember = ds.Tables.Add(LastSelectedGroup.ToString());
 
             m_DtOutsideLineGroupMember.Columns.Add("OutsideLineNumber", typeof(System.String));

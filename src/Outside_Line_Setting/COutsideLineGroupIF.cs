@@ -77,8 +77,6 @@ namespace CA.Outside_Line_Setting
                 // Setting this builds the member table; the service states must be applied before
                 // the call states so OUS is kept.
                 COutsideLineGroupDataManager.GetInstance.OutsideLineGroupMember = outsideLineGroupMember;
-                // This setter adds a new table and throws if the group's table already exists; the
-                // catch logs the error and the screen does not open.
                 COutsideLineGroupDataManager.GetInstance.UpdateServiceStatusForOutsideLine();
                 COutsideLineGroupDataManager.GetInstance.UpdateCallStatusForOutsideLine();
                 OpenOutsideLineScreen();
