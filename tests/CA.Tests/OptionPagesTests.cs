@@ -184,7 +184,8 @@ namespace CA.Tests
             Field<CScreen>(m_Main, "myCA").AutoTransferOrConfByOffhook("+44 (0)20 7946 0000", false, true, false);
             try
             {
-                Assert.True(Wait(() => CClsCallControl.dtblActiveCall.Rows.Count > 0));
+                // The call's row is added at once; its number once the phone system has it.
+                Assert.True(Wait(() => CClsCallControl.dtblActiveCall.Rows.Count > 0 && CClsCallControl.dtblActiveCall.Rows[0]["dcCallExtension"].ToString() != string.Empty));
                 Assert.Equal("02079460000", CClsCallControl.dtblActiveCall.Rows[0]["dcCallExtension"]);
             }
             finally
