@@ -196,8 +196,11 @@ namespace CA.ExtensionSetting
 
                     // Five list replies follow the member list: fwd/dnd, absent message, wake-up,
                     // remote lock and call lock log. ContAPICallReturn compares against this
-                    // count, so it must change together with the branches there.
+                    // count, so it must change together with the branches there. The chain counts
+                    // from zero: a reply counted outside a load (device data after the download)
+                    // would skip a step.
                     m_TotalContAPICall = 5;
+                    m_TotalAPIReturn = 0;
 
                     // An empty group has nothing to fetch, so the screen opens at once and the
                     // five list requests are never sent.

@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CA.ExtensionSetting;
+using CA.Login;
+using CA.Main;
+using ClientEngine.Controller;
+using ClientEngine.DataStructure;
+using Xunit;
+using static CA.Tests.ProgramInProcess;
+
+namespace CA.Tests
+{
+    /// <summary>
+    /// The operator console's Extension Setting window (CExtensionSettingIF) of the program (CMain,
+    /// fresh data folder) against the stand-in phone system, when it loads again after the program
+    /// logged in again. The console begins behind its licence check in the mode an accepted licence
+    /// leaves, from basic (no licence needed) as in StandInEventTests. Needs xvfb-run.
+    /// </summary>
+    public class ExtensionSettingReconnectTests : IDisposable
+    {
+        private readonly StandIn m_Server = new StandIn(WaitMs);
+        private readonly ProgramInProcess m_Program = new ProgramInProcess("rdo_Basic");
+
+        public void Dispose()
+        {
+            m_Program.Dispose();
+            m_Server.Dispose();
+            // What a restart of the server leaves in the program's process.
+            CMain.bIsCAServerRestart = false;
+            CMain.bByPassLANDisconnEvent = false;
+        }
+
+        // The device data the download asks for again at its end comes back after the download;
+        // the window loaded after that still asks for and shows the absent messages.
+        [Fact]
+        public void AbsentMessageShowsWhenTheWindowLoadsAfterALoginAgain()
+        {
+            m_Program.LogIn("101", m_Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.console));
+            CScreen screen = Field<CScreen>(m_Program.Main, "myCA");
+            CClientEngineClientIF.SetAbsentMessage("102", CDataStrucMain.CharacterType.ASCII, "In a meeting", -1);
+            // Go To > Extension Setting (back once its wait dialog has closed).
+            screen.m_ExtensionSettingIF.OpenExtensionSetting();
+            Assert.Equal("In a meeting", Absent(screen.m_ExtensionSettingIF.m_ExtSettingScreen, "102"));
+            screen.m_ExtensionSettingIF.m_ExtSettingScreen.Close();
+
+            // A server restart: the program logs in again (from basic, as at its first login).
+            CLogin.CAUserMode = CEnum.CAMode.basic;
+            CDataBuffer.ReconnectionInterval = 1;
+            m_Server.Console("restart");
+            Assert.True(Wait(() => CMain.bIsCAServerRestart && !CMain.bIsload));
+            Assert.True(Wait(() => CMain.bIsload && !m_Program.Login.getConnectionStatus()));
+            // The device data asked for again at the end of the download has come back.
+            Assert.True(Wait(() => m_Server.Printed.Count(l => l.Contains("Reply GetExtDevData")) == 4));
+            Wait(() => false, 1000);
+
+            screen.m_ExtensionSettingIF.OpenExtensionSetting();
+            Assert.Equal("In a meeting", Absent(screen.m_ExtensionSettingIF.m_ExtSettingScreen, "102"));
+            screen.m_ExtensionSettingIF.m_ExtSettingScreen.Close();
+        }
+
+        private static string Absent(CExtensionSetting window, string ext)
+        {
+            DataGridView extensions = (DataGridView)Forms.Field(window, "dataGridView");
+            return extensions.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Number"].Value.ToString().Trim() == ext).Cells["AbsentMessage"].Value.ToString();
+        }
+    }
+}
