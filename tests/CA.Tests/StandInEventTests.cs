@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using CA.CallControl;
 using CA.Common;
 using CA.ExtensionSetting;
 using CA.ICDGroup;
@@ -19,8 +20,8 @@ namespace CA.Tests
     /// <summary>
     /// The program (CMain, from a fresh data folder) against the stand-in phone system
     /// (stubs/PbxServer, free loopback port, stopped by its process id): the agent's wrap-up,
-    /// the calls missed while logged out, and the events that come from outside (typed at the
-    /// stand-in's console). Tests that need a licence begin behind its check in the mode an
+    /// the calls missed while logged out, the events that come from outside (typed at the
+    /// stand-in's console) and those that the calls give rise to. Tests that need a licence begin behind its check in the mode an
     /// accepted licence leaves. Needs xvfb-run.
     /// </summary>
     public class StandInEventTests : IDisposable
@@ -29,6 +30,7 @@ namespace CA.Tests
         private ProgramInProcess m_Program;
         private readonly CEnum.ICDStatus m_Status = CDataBuffer.CurrentStatus;
         private readonly CEnum.ICDStatus m_AgentStatus = CDataBuffer.AllAgentStatus;
+        private readonly CEnum.CallMode m_CallMode = CDataBuffer.iCallMode;
 
         public void Dispose()
         {
@@ -37,6 +39,7 @@ namespace CA.Tests
             m_Server.Dispose();
             CDataBuffer.CurrentStatus = m_Status;
             CDataBuffer.AllAgentStatus = m_AgentStatus;
+            CDataBuffer.iCallMode = m_CallMode;
             // What a restart of the server leaves in the program's process.
             CMain.bIsCAServerRestart = false;
             CMain.bByPassLANDisconnEvent = false;
@@ -178,6 +181,69 @@ namespace CA.Tests
             m_Server.Console("calendar 101 Holiday");
             ToolStripItem function = Field<ToolStripItem>(screen, "dmFunctionList");
             Assert.True(Wait(() => function.Text == "Gone Home"));
+        }
+
+        [Fact]
+        public void FeatureCodeThatRingsNowhereIsNotAvailable()
+        {
+            LogIn("101", "rdo_Basic", CEnum.CAMode.basic);
+            // Read as the program's message box shows (the test's data base closes it soon after).
+            CMessageBox box = CMessageBox.GetInstances();
+            string told = null;
+            box.VisibleChanged += delegate { told = box.Visible ? Field<Label>(box, "m_Text").Text : told; };
+
+            // Dialled as the program dials a number: *6 with two digits is no speed dial.
+            Assert.Equal(0, CClsCallControl.GetCallControlInstance().MakeCall("*612", string.Empty));
+            Assert.True(Wait(() => told != null));
+            Assert.Equal(CConstant.GetInstance.MBX_FEATURENOTAVAILABLE, told);
+        }
+
+        [Fact]
+        public void CallTransferredWhileRingingShowsTheOriginator()
+        {
+            LogIn("102", "rdo_Pro", CEnum.CAMode.protrial);
+            m_Server.Console("ring 101 0312345678");
+            m_Server.Console("answer 101");
+            string rings = null;
+            Assert.True(Wait(() => (rings = m_Server.Printed.FirstOrDefault(l => l.EndsWith("rings 101"))) != null));
+            string held = rings.Split(' ', ':')[1];
+
+            // 101's phone consults 102 and transfers the call while 102 still rings.
+            Assert.True(CClientEngineClientIF.PrepareTransfer("101", held, "102"));
+            Assert.True(Wait(() => CClsCallControl.dtblIncomingCall.Rows.Count == 1));
+            string ringing = CClsCallControl.dtblIncomingCall.Rows[0]["id"].ToString();
+            Assert.True(Wait(() => CMain.htIncomingCalls.ContainsKey(ringing)));
+            Assert.True(CClientEngineClientIF.TransferCall("101", held, "101", ringing));
+
+            // 102's ringing call window shows the caller in place of 101.
+            Label caller = Field<Label>(CMain.htIncomingCalls[ringing], "lblCallExtension");
+            Assert.True(Wait(() => caller.Text == "0312345678"));
+            m_Server.Console("hangup 0312345678");
+            Assert.True(Wait(() => CMain.htIncomingCalls.Count == 0));
+        }
+
+        [Fact]
+        public void TransferButtonPressedSetsTheTransferMode()
+        {
+            LogIn("101", "rdo_Basic", CEnum.CAMode.basic);
+            CDataBuffer.iCallMode = CEnum.CallMode.CALLMODE_NONE;
+
+            // As the call window's retrieve presses it on a CSTA phone.
+            Assert.True(CClientEngineClientIF.ButtonPress(CDataBuffer.strExt, (int)ClientEngine.ClientEngine.BUTTON_PRESS.TRANSFER_BUTTON));
+            Assert.True(Wait(() => CDataBuffer.iCallMode == CEnum.CallMode.CALLMODE_TRANSFER));
+        }
+
+        [Fact]
+        public void SiteCutOffReadsTheDeviceDataAgain()
+        {
+            LogIn("101", "rdo_Basic", CEnum.CAMode.basic);
+            Func<int> reads = () => m_Server.Printed.Count(l => l.StartsWith("<- ") && l.Contains(" GetExtDevData "));
+            int before = reads();
+
+            // Every outside line of the site (501, 502) is out of service.
+            m_Server.Console("outofservice 501");
+            m_Server.Console("outofservice 502");
+            Assert.True(Wait(() => reads() > before));
         }
     }
 }
