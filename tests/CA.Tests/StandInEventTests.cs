@@ -120,12 +120,10 @@ namespace CA.Tests
             m_Server.Console("pbx down");
             Assert.True(Wait(() => GlobalData.CData.bIsDisconnected && !CMain.bIsload));
 
+            // Read as the program's message box shows (the test's data base closes it soon after).
+            CMessageBox box = CMessageBox.GetInstances();
             string told = null;
-            Forms.WhenOpen<CMessageBox>(box =>
-            {
-                told = Field<Label>(box, "m_Text").Text;
-                box.DialogResult = DialogResult.OK;
-            });
+            box.VisibleChanged += delegate { told = box.Visible ? Field<Label>(box, "m_Text").Text : told; };
             m_Server.Console("pbx up");
             Assert.True(Wait(() => told != null && CMain.bIsload && !GlobalData.CData.bIsDisconnected));
             Assert.Equal(CConstant.GetInstance.MBX_PBXCONNECTED, told);
