@@ -21,8 +21,8 @@ namespace CA.Tests
     /// The program (CMain, from a fresh data folder) against the stand-in phone system
     /// (stubs/PbxServer, free loopback port, stopped by its process id): the agent's wrap-up,
     /// the calls missed while logged out, the events that come from outside (typed at the
-    /// stand-in's console) and those that the calls give rise to. Tests that need a licence begin behind its check in the mode an
-    /// accepted licence leaves. Needs xvfb-run.
+    /// stand-in's console) and those that the calls give rise to. Tests that need a licence begin
+    /// behind its check in the mode an accepted licence leaves. Needs xvfb-run.
     /// </summary>
     public class StandInEventTests : IDisposable
     {
