@@ -128,6 +128,9 @@ namespace CA.Tests
         public void CallBackOnABusyExtensionIsPlacedWhenItIsFree()
         {
             Console("ring 102");
+            // Bob answers once his phone rings: the program applies each line status event on a
+            // thread of its own, so Ringing and Busy sent at once may land in either order.
+            Assert.True(Wait(() => PhoneOf("102") == CDataStrucMain.LineStatus.Ringing));
             Console("answer 102");
             Assert.True(Wait(() => PhoneOf("102") == CDataStrucMain.LineStatus.Busy));
             Assert.True(CClientEngineClientIF.MakeCall("101", "102", "", ""));
