@@ -51,31 +51,39 @@ namespace CA.Login
             return m_strPassword;
         }
 
+        /// <summary>
+        /// The message of the first check a new password fails (empty, not verified, mismatch,
+        /// invalid, not complex where the licence asks for it); null when it passes them all.
+        /// </summary>
+        internal static string PasswordError(string strNewPassword, string strVerifyPassword, string strMismatchMsg)
+        {
+            if (strNewPassword.Length == 0)
+            {
+                return CConstant.GetInstance.ErrMsg_EmptyForcedNewPass;
+            }
+            if (strVerifyPassword.Length == 0)
+            {
+                return CConstant.GetInstance.ErrMsg_EmptyForcedVerifyPass;
+            }
+            if (strNewPassword != strVerifyPassword)
+            {
+                return strMismatchMsg;
+            }
+            if (!new global::LoginValidation().IsValidPassword(strNewPassword, CLogin.REGEXP_LOGINPASSWORD))
+            {
+                return CConstant.GetInstance.ErrMsg_InvalidPassword;
+            }
+            if (CDataBuffer.strSubKey == 1 && !ComplexityPassword.GetInstance.IsComplexPassword(strNewPassword, CDataBuffer.strExt))
+            {
+                return CConstant.GetInstance.MBX_PASSWORDCOMPLEXITY;
+            }
+            return null;
+        }
+
         private void btn_OK_Click(object sender, EventArgs e)
         {
             string strNewPassword = txt_NewPassword.Text;
-            string strErrMsg = null;
-
-            if (strNewPassword.Length == 0)
-            {
-                strErrMsg = CConstant.GetInstance.ErrMsg_EmptyForcedNewPass;
-            }
-            else if (txt_VerifyPassword.Text.Length == 0)
-            {
-                strErrMsg = CConstant.GetInstance.ErrMsg_EmptyForcedVerifyPass;
-            }
-            else if (strNewPassword != txt_VerifyPassword.Text)
-            {
-                strErrMsg = CConstant.GetInstance.ErrMsg_MismatchNewVerifyPass;
-            }
-            else if (!new global::LoginValidation().IsValidPassword(strNewPassword, CLogin.REGEXP_LOGINPASSWORD))
-            {
-                strErrMsg = CConstant.GetInstance.ErrMsg_InvalidPassword;
-            }
-            else if (CDataBuffer.strSubKey == 1 && !ComplexityPassword.GetInstance.IsComplexPassword(strNewPassword, CDataBuffer.strExt))
-            {
-                strErrMsg = CConstant.GetInstance.MBX_PASSWORDCOMPLEXITY;
-            }
+            string strErrMsg = PasswordError(strNewPassword, txt_VerifyPassword.Text, CConstant.GetInstance.ErrMsg_MismatchNewVerifyPass);
 
             if (strErrMsg != null)
             {

@@ -1451,28 +1451,7 @@ namespace CA.Options
         private void btn_ChangePwd_Click(object sender, EventArgs e)
         {
             string strNewPassword = txt_NewPwd.Text;
-            string strErrMsg = null;
-
-            if (strNewPassword.Length == 0)
-            {
-                strErrMsg = CConstant.GetInstance.ErrMsg_EmptyForcedNewPass;
-            }
-            else if (txt_VerifyPwd.Text.Length == 0)
-            {
-                strErrMsg = CConstant.GetInstance.ErrMsg_EmptyForcedVerifyPass;
-            }
-            else if (strNewPassword != txt_VerifyPwd.Text)
-            {
-                strErrMsg = CConstant.GetInstance.MBX_PASSWORDMISMATCH;
-            }
-            else if (!new global::LoginValidation().IsValidPassword(strNewPassword, CA.Login.CLogin.REGEXP_LOGINPASSWORD))
-            {
-                strErrMsg = CConstant.GetInstance.ErrMsg_InvalidPassword;
-            }
-            else if (CDataBuffer.strSubKey == 1 && !CA.Login.ComplexityPassword.GetInstance.IsComplexPassword(strNewPassword, CDataBuffer.strExt))
-            {
-                strErrMsg = CConstant.GetInstance.MBX_PASSWORDCOMPLEXITY;
-            }
+            string strErrMsg = CA.Login.ForcedPasswordEntry.PasswordError(strNewPassword, txt_VerifyPwd.Text, CConstant.GetInstance.MBX_PASSWORDMISMATCH);
 
             if (strErrMsg != null)
             {
