@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using CA.Main;
 using ClientEngine.Controller;
-using ClientEngine.DataStructure;
 using Components.CDialog;
 
 namespace CA.Function_Key
@@ -59,29 +58,9 @@ namespace CA.Function_Key
             }
         }
 
-        /// <summary>
-        /// The tenant of the first group in the group list that the own extension belongs to, as
-        /// CFunctionKeyActions.SetTimeService_Validation finds it; -1 without one.
-        /// </summary>
-        private static int OwnTenantNo()
-        {
-            CDataStructGetListMember.ExtensionGroupMember extGrpMember;
-            if (GlobalData.CAcqInfo.ExtensionGroupMemberDictionary.TryGetValue(CDataBuffer.strExt, out extGrpMember) && extGrpMember != null)
-            {
-                foreach (CDataStructGetListMember.ExtensionGroupList data in CDataBuffer.lstGetExtensionGroupList)
-                {
-                    if (data.extGroupNo == extGrpMember.extGroupNo)
-                    {
-                        return data.tenantNo;
-                    }
-                }
-            }
-            return -1;
-        }
-
         private void m_btnOk_Click(object sender, EventArgs e)
         {
-            int tenantNo = OwnTenantNo();
+            int tenantNo = CA.Login.AcqInfoFrmPBX.OwnTenantNo();
             if (m_cbboxMode.SelectedIndex >= 0 && tenantNo >= 0)
             {
                 CClientEngineClientIF.SetTimeService(tenantNo, m_cbboxMode.SelectedIndex);

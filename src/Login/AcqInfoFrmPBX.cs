@@ -386,6 +386,21 @@ namespace CA.Login
         /// </summary>
         public static bool callGetTimeService()
         {
+            int tenantNo = OwnTenantNo();
+            if (tenantNo >= 0)
+            {
+                return CClientEngineClientIF.GetTimeService(tenantNo);
+            }
+            CErrorLog.writeError("[AcqInfoFrmPBX][callGetTimeService] No extension group for " + CDataBuffer.strExt);
+            return false;
+        }
+
+        /// <summary>
+        /// The tenant of the first group in the group list that the own extension belongs to, as
+        /// CFunctionKeyActions.SetTimeService_Validation finds it; -1 without one.
+        /// </summary>
+        public static int OwnTenantNo()
+        {
             CDataStructGetListMember.ExtensionGroupMember ownMember;
             if (GlobalData.CAcqInfo.ExtensionGroupMemberDictionary != null &&
                 CDataBuffer.lstGetExtensionGroupList != null &&
@@ -395,12 +410,11 @@ namespace CA.Login
                 {
                     if (extGroup.extGroupNo == ownMember.extGroupNo)
                     {
-                        return CClientEngineClientIF.GetTimeService(extGroup.tenantNo);
+                        return extGroup.tenantNo;
                     }
                 }
             }
-            CErrorLog.writeError("[AcqInfoFrmPBX][callGetTimeService] No extension group for " + CDataBuffer.strExt);
-            return false;
+            return -1;
         }
 
         /// <summary>
