@@ -1362,12 +1362,9 @@ namespace CA.Options
         /// </summary>
         private void InitPBXSystemAlarm()
         {
-            DataRow option = CDataBuffer.dtblOption.Rows[0];
-            bool bAlarm;
-            bool.TryParse(option["PBX_Chkbox"].ToString(), out bAlarm);
-            chk_PBXSysAlarm.Checked = bAlarm;
-            txt_EmailAddress.Text = option["PBX_Email"].ToString();
-            txt_EmailTitle.Text = option["PBX_MailTitle"].ToString();
+            chk_PBXSysAlarm.Checked = true.Equals(OptionRow["PBX_Chkbox"]);
+            txt_EmailAddress.Text = OptionRow["PBX_Email"].ToString();
+            txt_EmailTitle.Text = OptionRow["PBX_MailTitle"].ToString();
             chk_PBXSysAlarm_CheckedChanged(chk_PBXSysAlarm, EventArgs.Empty);
         }
 
@@ -1389,12 +1386,9 @@ namespace CA.Options
 
         private bool IsPBXSystemAlarmChanged()
         {
-            DataRow option = CDataBuffer.dtblOption.Rows[0];
-            bool bAlarm;
-            bool.TryParse(option["PBX_Chkbox"].ToString(), out bAlarm);
-            return chk_PBXSysAlarm.Checked != bAlarm ||
-                   txt_EmailAddress.Text != option["PBX_Email"].ToString() ||
-                   txt_EmailTitle.Text != option["PBX_MailTitle"].ToString();
+            return chk_PBXSysAlarm.Checked != true.Equals(OptionRow["PBX_Chkbox"]) ||
+                   txt_EmailAddress.Text != OptionRow["PBX_Email"].ToString() ||
+                   txt_EmailTitle.Text != OptionRow["PBX_MailTitle"].ToString();
         }
 
         private void SavePBXSystemAlarm()
@@ -1407,7 +1401,7 @@ namespace CA.Options
             CWrapManager.Set("PBX_Email", txt_EmailAddress.Text);
             CWrapManager.Set("PBX_MailTitle", txt_EmailTitle.Text);
             // The save loads CDataBuffer.dtblOption again, where the alarm reads them.
-            CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_option);
+            UpdateSettings(CEnum.DBTBL_INTEGER.db_option);
         }
 
         #endregion
@@ -1421,10 +1415,8 @@ namespace CA.Options
         /// </summary>
         private void InitLogonSecurity()
         {
-            bool bAutoMin;
-            bool.TryParse(CDataBuffer.dtblOption.Rows[0]["AutoMin"].ToString(), out bAutoMin);
-            chk_AutoLogin.Checked = CDataBuffer.dtblAppInfo.Rows[0]["Auto_Login"].ToString() == "1";
-            chk_AutoMinAfterLogin.Checked = bAutoMin;
+            chk_AutoLogin.Checked = AppInfoRow["Auto_Login"].ToString() == "1";
+            chk_AutoMinAfterLogin.Checked = true.Equals(OptionRow["AutoMin"]);
             chk_AutoLogin_CheckedChanged(chk_AutoLogin, EventArgs.Empty);
         }
 
@@ -1472,10 +1464,8 @@ namespace CA.Options
 
         private bool IsLogonSecurityChanged()
         {
-            bool bAutoMin;
-            bool.TryParse(CDataBuffer.dtblOption.Rows[0]["AutoMin"].ToString(), out bAutoMin);
-            return chk_AutoLogin.Checked != (CDataBuffer.dtblAppInfo.Rows[0]["Auto_Login"].ToString() == "1") ||
-                   chk_AutoMinAfterLogin.Checked != bAutoMin;
+            return chk_AutoLogin.Checked != (AppInfoRow["Auto_Login"].ToString() == "1") ||
+                   chk_AutoMinAfterLogin.Checked != true.Equals(OptionRow["AutoMin"]);
         }
 
         private void SaveLogonSecurity()
@@ -1487,12 +1477,12 @@ namespace CA.Options
             if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_appInfo))
             {
                 CWrapManager.Set("Auto_Login", chk_AutoLogin.Checked ? 1 : 0);
-                CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_appInfo);
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_appInfo);
             }
             if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
             {
                 CWrapManager.Set("AutoMin", chk_AutoMinAfterLogin.Checked);
-                CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_option);
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_option);
             }
         }
 
@@ -1507,14 +1497,10 @@ namespace CA.Options
         /// </summary>
         private void InitMacro()
         {
-            DataRow option = CDataBuffer.dtblOption.Rows[0];
-            bool bEnable;
-            bool bILink;
-            bool.TryParse(option["bMacroEnable"].ToString(), out bEnable);
-            bool.TryParse(option["iLink"].ToString(), out bILink);
-            chk_MacroEnable.Checked = bEnable;
-            cmb_MacroFormat.SelectedIndex = (option["iMacroWriteType"] != DBNull.Value) ? (int)option["iMacroWriteType"] : (int)CA.CRM.writeMode.CSV;
-            txt_MacroPath.Text = option["strMacroPath"].ToString();
+            bool bILink = true.Equals(OptionRow["iLink"]);
+            chk_MacroEnable.Checked = true.Equals(OptionRow["bMacroEnable"]);
+            cmb_MacroFormat.SelectedIndex = MacroWriteType();
+            txt_MacroPath.Text = OptionRow["strMacroPath"].ToString();
             rdo_ILinkEnable.Checked = bILink;
             rdo_ILinkDisable.Checked = !bILink;
             chk_MacroEnable_CheckedChanged(chk_MacroEnable, EventArgs.Empty);
@@ -1554,20 +1540,22 @@ namespace CA.Options
 
         private bool IsCallInfoFileChanged()
         {
-            DataRow option = CDataBuffer.dtblOption.Rows[0];
-            bool bEnable;
-            bool.TryParse(option["bMacroEnable"].ToString(), out bEnable);
-            int iWriteType = (option["iMacroWriteType"] != DBNull.Value) ? (int)option["iMacroWriteType"] : (int)CA.CRM.writeMode.CSV;
-            return chk_MacroEnable.Checked != bEnable ||
-                   cmb_MacroFormat.SelectedIndex != iWriteType ||
-                   txt_MacroPath.Text != option["strMacroPath"].ToString();
+            return chk_MacroEnable.Checked != true.Equals(OptionRow["bMacroEnable"]) ||
+                   cmb_MacroFormat.SelectedIndex != MacroWriteType() ||
+                   txt_MacroPath.Text != OptionRow["strMacroPath"].ToString();
+        }
+
+        /// <summary>
+        /// The stored format of the call information file, CSV when none is stored.
+        /// </summary>
+        private static int MacroWriteType()
+        {
+            return (OptionRow["iMacroWriteType"] != DBNull.Value) ? (int)OptionRow["iMacroWriteType"] : (int)CA.CRM.writeMode.CSV;
         }
 
         private bool IsMacroChanged()
         {
-            bool bILink;
-            bool.TryParse(CDataBuffer.dtblOption.Rows[0]["iLink"].ToString(), out bILink);
-            return IsCallInfoFileChanged() || rdo_ILinkEnable.Checked != bILink;
+            return IsCallInfoFileChanged() || rdo_ILinkEnable.Checked != true.Equals(OptionRow["iLink"]);
         }
 
         /// <summary>
@@ -1623,7 +1611,7 @@ namespace CA.Options
                 CWrapManager.Set("iMacroWriteType", cmb_MacroFormat.SelectedIndex);
                 CWrapManager.Set("strMacroPath", txt_MacroPath.Text);
                 CWrapManager.Set("iLink", rdo_ILinkEnable.Checked);
-                CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_option);
+                UpdateSettings(CEnum.DBTBL_INTEGER.db_option);
             }
             return true;
         }
