@@ -34,28 +34,10 @@ namespace CA.Tests
         /// phone system (stubs/PbxServer) on a free loopback port, stopped by its process id.
         /// Needs xvfb-run.
         /// </summary>
-        public sealed class LoggedIn : IDisposable
+        public sealed class LoggedIn : LoggedInFixture
         {
-            internal readonly StandIn Server = new StandIn(WaitMs);
-            internal readonly ProgramInProcess Program = new ProgramInProcess("rdo_Basic");
-
-            public LoggedIn()
+            public LoggedIn() : base("rdo_Basic", delegate { })
             {
-                try
-                {
-                    Program.LogIn("101", Server.Port, delegate { });
-                }
-                catch
-                {
-                    Dispose();
-                    throw;
-                }
-            }
-
-            public void Dispose()
-            {
-                Program.Dispose();
-                Server.Dispose();
             }
         }
 

@@ -156,4 +156,35 @@ namespace CA.Tests
             CMain.bIsload = false;
         }
     }
+
+    /// <summary>
+    /// A class fixture: the program (first-time setting userMode) logged in as 101 to its own
+    /// stand-in; accepted runs on the accepted login. A fixture that fails is not disposed by
+    /// xunit: the program ends here then.
+    /// </summary>
+    public abstract class LoggedInFixture : IDisposable
+    {
+        internal readonly StandIn Server = new StandIn(ProgramInProcess.WaitMs);
+        internal readonly ProgramInProcess Program;
+
+        protected LoggedInFixture(string userMode, Action<CLogin> accepted)
+        {
+            Program = new ProgramInProcess(userMode);
+            try
+            {
+                Program.LogIn("101", Server.Port, accepted);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        public void Dispose()
+        {
+            Program.Dispose();
+            Server.Dispose();
+        }
+    }
 }

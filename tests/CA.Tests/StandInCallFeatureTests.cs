@@ -37,29 +37,10 @@ namespace CA.Tests
         /// leaves the refused trial as basic: the fixture begins behind it with its own call, the
         /// mode of an accepted Pro trial.
         /// </summary>
-        public sealed class ProTrial : IDisposable
+        public sealed class ProTrial : LoggedInFixture
         {
-            internal readonly StandIn Server = new StandIn(WaitMs);
-            internal readonly ProgramInProcess Program = new ProgramInProcess("rdo_Pro");
-
-            public ProTrial()
+            public ProTrial() : base("rdo_Pro", login => login.setDownGradeStatus(false, CEnum.CAMode.protrial))
             {
-                try
-                {
-                    Program.LogIn("101", Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.protrial));
-                }
-                catch
-                {
-                    // A fixture that fails is not disposed by xunit: the program ends here.
-                    Dispose();
-                    throw;
-                }
-            }
-
-            public void Dispose()
-            {
-                Program.Dispose();
-                Server.Dispose();
             }
         }
 
