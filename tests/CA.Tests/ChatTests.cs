@@ -20,6 +20,7 @@ namespace CA.Tests
         private readonly ChatController m_Bob = new ChatController();
         private readonly BlockingCollection<string> m_BobGot = new BlockingCollection<string>();
         private CCAChatController m_Chat;
+        private readonly int m_BobPort;
 
         public ChatTests()
         {
@@ -28,16 +29,16 @@ namespace CA.Tests
             // Any free port, as a second client gets when the configured one is taken.
             CDataBuffer.iChatPort = 0;
 
-            int bobPort = 0;
+            // Bob's conference port is 4321.
             Assert.Equal(ChatController.ChatControllerErrorCode.NoError,
-                m_Bob.InitializeChatController("102", "127.0.0.1", ref bobPort, 4, false, "Bob", "127.0.0.1", "9", 0, 0));
+                m_Bob.InitializeChatController("102", "127.0.0.1", ref m_BobPort, 4, false, "Bob", "127.0.0.1", "9", 4321, 0));
             m_Bob.MessageRecieveEvent += (type, ext, message, otherServer, name, serverIP, serverPort) =>
             {
                 m_BobGot.Add(type + " " + ext + " " + message);
             };
 
             m_Chat = new CCAChatController();
-            m_Chat.OpenNewChatSession("102", "127.0.0.1", bobPort, true, "127.0.0.1", 0);
+            m_Chat.OpenNewChatSession("102", "127.0.0.1", m_BobPort, true, "127.0.0.1", 0);
         }
 
         public void Dispose()
@@ -71,6 +72,26 @@ namespace CA.Tests
             RichTextBox conversation = window.Controls.OfType<RichTextBox>().Single();
             ProgramInProcess.Wait(() => conversation.Text.Contains("Hi Alice"), WaitMs);
             Assert.Contains("Hi Alice", conversation.Text);
+        }
+
+        /// <summary>
+        /// The program asks 102 for its conference port while a chat with 102 is open.
+        /// </summary>
+        [Fact]
+        public void ChatStaysOpenAcrossAConferencePortRequest()
+        {
+            Assert.Equal("ChatMessageSessionOpen 101 ", WaitForBob());
+            int port = 0;
+            m_Chat.Register_CheckConferencePortDelegate((ext, confPort) => port = confPort);
+
+            m_Chat.SendConferencePortRequest("102", "127.0.0.1", m_BobPort, true, "127.0.0.1");
+            Assert.True(ProgramInProcess.Wait(() => port == 4321, WaitMs));
+
+            CCAChatFm window = Application.OpenForms.OfType<CCAChatFm>().Single();
+            window.Controls.OfType<TextBox>().Single().Text = "Still here";
+            window.Controls.OfType<Button>().Single(b => b.Text == CConstant.GetInstance.CHAT_BTN_SEND).PerformClick();
+            Assert.Equal("OPRPartyTyping 101 ", WaitForBob());
+            Assert.Equal("ChatMessageNormal 101 Still here", WaitForBob());
         }
     }
 }
