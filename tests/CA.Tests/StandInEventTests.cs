@@ -67,6 +67,9 @@ namespace CA.Tests
             ICD_Group group = null;
             Assert.True(Wait(() => (group = Field<ICD_Group>(screen, "ICDGroup")) != null));
             screen.AutoDisplayICDGroup();
+            // The buttons act on the selected group, which the window selects once the agents'
+            // login states have come.
+            Assert.True(Wait(() => Field<DataGridView>(group, "m_GripView").SelectedRows.Count == 1));
             Field<Button>(group, "button2").PerformClick();
             Assert.True(Wait(() => CDataBuffer.CurrentStatus == CEnum.ICDStatus.Wrap_Up));
             Field<Button>(group, "Button3").PerformClick();
