@@ -71,6 +71,9 @@ namespace CA.Tests
             CDBSetting.DS_COMMON = new System.Data.DataSet();
             CDBSetting.DS_TEMP = new System.Data.DataSet();
             CMain.bIsload = false;
+            // An agent's state as a started program has it, whatever calls earlier tests left.
+            CDataBuffer.CurrentStatus = CEnum.ICDStatus.Ready;
+            CDataBuffer.AllAgentStatus = CEnum.ICDStatus.Ready;
             Main = new CMain();
             Main.Show();
             Find<RadioButton>(userMode).Checked = true;
