@@ -804,7 +804,9 @@ namespace CA.CAConsole.ConsoleCallControl
                 newItem.TabStop = false;
             }
             // HT201 CP4.2 Conference Pickup
-            newItem.ConfGroupNo = Convert.ToInt32(dr[CDataBuffer.CAcqDataPrivateUserCall.dcConfGroupNo.ToString()].ToString());          
+            int iConfGroupNo = 0;
+            int.TryParse(dr[CDataBuffer.CAcqDataPrivateUserCall.dcConfGroupNo.ToString()].ToString(), out iConfGroupNo);
+            newItem.ConfGroupNo = iConfGroupNo;
             newItem.CallFor = dr[CDataBuffer.CAcqDataPrivateUserCall.dcConfGroupName.ToString()].ToString();
             CheckAndDisplayCallItem(newCallItem, CEnum.UpdatePositionType.New);
         }
@@ -1325,7 +1327,7 @@ namespace CA.CAConsole.ConsoleCallControl
             {
                 foreach (CDataStructGetListMember.VMGroupMember wdata in GlobalData.CData.lstVMGroupMember)
                 {
-                    if (wdata.dialingNumber.Equals(strCallingNum) || wdata.grpDialingNumber.Equals(strCallingNum))
+                    if (strCallingNum.Equals(wdata.dialingNumber) || strCallingNum.Equals(wdata.grpDialingNumber))
                     {
                         return true;
                     }
