@@ -264,6 +264,10 @@ namespace CA.CRM
             Int32 iDefault = 0;
             RegistryKey optionKey = Registry.CurrentUser;
             optionKey = optionKey.OpenSubKey(REGISTRY_RECOVERYMODE_SubKey);
+            if (optionKey == null)
+            {
+                return false;
+            }
 
             // A value of 1 means recovery mode. Any other value, or no value at all, counts as
             // normal mode.
