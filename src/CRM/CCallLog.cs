@@ -667,9 +667,9 @@ namespace CA.CRM
                 callInfoString += callInfo.DDI;
                 callInfoString += strCSVSeperator;
                 // The fixed formats give, for example, "05/03/2024" and "14:07:09".
-                callInfoString += callInfo.StartDateTime.ToString(this.strDateFormat);
+                callInfoString += callInfo.StartDateTime.ToString(this.strDateFormat, System.Globalization.CultureInfo.InvariantCulture);
                 callInfoString += strCSVSeperator;
-                callInfoString += callInfo.StartDateTime.ToString(this.strTimeFormat);
+                callInfoString += callInfo.StartDateTime.ToString(this.strTimeFormat, System.Globalization.CultureInfo.InvariantCulture);
                 callInfoString += strCSVLineBreak;
             }
 
@@ -759,10 +759,10 @@ namespace CA.CRM
                     xmlWriter.WriteString(callInfo.DDI);
                     xmlWriter.WriteEndElement();
                     xmlWriter.WriteStartElement("Date");
-                    xmlWriter.WriteString(callInfo.StartDateTime.ToString(this.strDateFormat));
+                    xmlWriter.WriteString(callInfo.StartDateTime.ToString(this.strDateFormat, System.Globalization.CultureInfo.InvariantCulture));
                     xmlWriter.WriteEndElement();
                     xmlWriter.WriteStartElement("Time");
-                    xmlWriter.WriteString(callInfo.StartDateTime.ToString(this.strTimeFormat));
+                    xmlWriter.WriteString(callInfo.StartDateTime.ToString(this.strTimeFormat, System.Globalization.CultureInfo.InvariantCulture));
                     xmlWriter.WriteEndElement();
                     xmlWriter.WriteEndElement();
                 }
