@@ -81,7 +81,7 @@ namespace CA.CRM
 
         /// <summary>
         /// Only one incoming notification may be outstanding; cleared when one is sent and set
-        /// again when the add-in answers.
+        /// again when the add-in answers or disconnects.
         /// </summary>
         private bool bHasIncomingResponseReturn = true;
 
@@ -359,6 +359,7 @@ namespace CA.CRM
         void crmMsg_crmDisconnect(object sender, EventArgs e)
         {
             bCRMEnable = false;
+            bHasIncomingResponseReturn = true;
         }
 
         /// <summary>
@@ -960,8 +961,8 @@ namespace CA.CRM
                         CErrorLog.writeError(string.Format("[CoutlookCRM-readSharedMemory2]- {0}", ex.Message));
                     }
 
-                    // Byte 0's decimal text is parsed as hex, so a byte value of 16 yields 22.
-                    crm2caData.functionNumber = Int32.Parse(strFunctionNumber, System.Globalization.NumberStyles.HexNumber);
+                    // Byte 0's decimal text is parsed as decimal, so a byte value of 16 yields 16.
+                    crm2caData.functionNumber = Int32.Parse(strFunctionNumber);
                     crm2caData.StartTime = dtStartTime;
                     crm2caData.EndTime = dtEndTime;
 
