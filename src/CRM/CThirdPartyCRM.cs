@@ -788,11 +788,8 @@ namespace CA.CRM
                     {
                         // Each BeginRead's callback starts the next read, so there is always one
                         // read chain per connection.
-                        do
-                        {
-                            Array.Clear(readBuffer, 0, readBuffer.Length);
-                            s.BeginRead(readBuffer, 0, readBuffer.Length, new AsyncCallback(ReadCallBack), s);
-                        } while (s.DataAvailable);
+                        Array.Clear(readBuffer, 0, readBuffer.Length);
+                        s.BeginRead(readBuffer, 0, readBuffer.Length, new AsyncCallback(ReadCallBack), s);
 
                     }
                 }
@@ -837,10 +834,13 @@ namespace CA.CRM
             try
             {                              
                 NetworkStream s = (NetworkStream)ar.AsyncState;
-                // The number of bytes read is not checked. A whole message is assumed to arrive in
-                // one read, and the message type is taken from the cleared 256-byte buffer. A read
-                // of zero bytes (peer closed) still goes on to parsing, and byte 2 will then be 0.
-                s.EndRead(ar);
+                // Only a zero count is checked. A whole message is assumed to arrive in one read,
+                // and the message type is taken from the cleared 256-byte buffer. A read of zero
+                // bytes (peer closed) is handled as a lost connection.
+                if (s.EndRead(ar) == 0)
+                {
+                    throw new System.IO.IOException("Connection closed by remote side.");
+                }
 
                 LoggerIF.CDebugLog.writeInfo("[CThirdPartyCRM] ReadCallBack. ");
 
@@ -852,11 +852,8 @@ namespace CA.CRM
                 // Process the handling on received message using Async method.   
                 if (tcpClient.Connected && s.CanRead)
                 {
-                    do
-                    {
-                        Array.Clear(readBuffer, 0, readBuffer.Length);
-                        s.BeginRead(readBuffer, 0, readBuffer.Length, new AsyncCallback(ReadCallBack), s);
-                    } while (s.DataAvailable);
+                    Array.Clear(readBuffer, 0, readBuffer.Length);
+                    s.BeginRead(readBuffer, 0, readBuffer.Length, new AsyncCallback(ReadCallBack), s);
                 }
             }
             catch (System.IO.IOException ex)
