@@ -10,7 +10,12 @@ namespace CA.CRM
     public class WinAPI
     {
         [DllImport("Kernel32.dll", EntryPoint = "CreateFileMapping")]
-        public static extern IntPtr CreateFileMapping(uint hFile, IntPtr lpFileMappingAttributes, uint flProtect, uint dwMaximumSizeHigh, uint dwMaximumSizeLow, string lpname);
+        private static extern IntPtr CreateFileMappingNative(IntPtr hFile, IntPtr lpFileMappingAttributes, uint flProtect, uint dwMaximumSizeHigh, uint dwMaximumSizeLow, string lpname);
+
+        public static IntPtr CreateFileMapping(uint hFile, IntPtr lpFileMappingAttributes, uint flProtect, uint dwMaximumSizeHigh, uint dwMaximumSizeLow, string lpname)
+        {
+            return CreateFileMappingNative(new IntPtr(unchecked((int)hFile)), lpFileMappingAttributes, flProtect, dwMaximumSizeHigh, dwMaximumSizeLow, lpname);
+        }
 
         [DllImport("Kernel32.dll", EntryPoint = "OpenFileMapping")]
         public static extern IntPtr OpenFileMapping(UInt32 dwDesiredAccess, bool bInheritHandle, string name);
