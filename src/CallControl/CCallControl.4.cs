@@ -570,6 +570,8 @@ namespace CA.CallControl
             if (CDataBuffer.bCloseCallControl)
             {
                 e.Cancel = true;
+                CDataBuffer.bCloseCallControl = false;
+                return;
             }
 
             // Stop monitor for non consult call.	MPR#2450
