@@ -237,14 +237,16 @@ namespace CA.CallControl
                     #region Update Main table
 
                     // The status change is sent to the primary window before the lookup below. If
-                    // primaryOldCallID is not in htActiveCalls, the cast throws and the catch logs
-                    // it, so nothing else in this branch runs.
+                    // primaryOldCallID is not in htActiveCalls, no status change is sent.
                     CCallControl.CallIDConnection strCallIDConnection = new CCallControl.CallIDConnection();
                     strCallIDConnection.newCallId = result.ConferenceCallID;
                     strCallIDConnection.primaryCallId = result.primaryOldCallID;
                     strCallIDConnection.secondaryCallId = result.secondaryOldCallID;
                     strCallIDConnection.callStatus = CDataBuffer.CALL_STATE_CONFERENCED;
-                    ((CCallControl)CMain.htActiveCalls[result.primaryOldCallID]).InvokeCallStatusChangedEvent(strCallIDConnection);
+                    if (CMain.htActiveCalls.Contains(result.primaryOldCallID))
+                    {
+                        ((CCallControl)CMain.htActiveCalls[result.primaryOldCallID]).InvokeCallStatusChangedEvent(strCallIDConnection);
+                    }
 
                     //Primary -------------
                     if (CMain.htActiveCalls.Contains(primaryOldCallId))
