@@ -11,6 +11,7 @@ using LoggerIF;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace CA.CallControl
@@ -926,7 +927,7 @@ namespace CA.CallControl
          */
         public static bool IsICDGroupCall(string strCallNumber)
         {
-            return (GlobalData.CAcqInfo.IncomingGroupMemberDictionary != null && GlobalData.CAcqInfo.IncomingGroupMemberDictionary.Values.Equals(strCallNumber)) ? true : false;
+            return (GlobalData.CAcqInfo.IncomingGroupMemberDictionary != null && GlobalData.CAcqInfo.IncomingGroupMemberDictionary.Values.Any(v => v.Contains(strCallNumber))) ? true : false;
         }
         public static DataRow GetLatestMemo(int strHistoryID)
         {
