@@ -169,7 +169,7 @@ namespace CA.CallControl
                     }
 
                     //close all callback window
-                    if (CMain.htCallBack.Count > 0)
+                    if (CMain.htCallBack != null && CMain.htCallBack.Count > 0)
                     {
                         foreach (CCallControl_CallBack cCallBack in CMain.htCallBack.Values)
                         {
