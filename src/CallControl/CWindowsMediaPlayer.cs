@@ -237,7 +237,8 @@ namespace CA.CallControl
                     {
                         // Only the group that was displayed is dropped: the incoming rows if they
                         // were shown, otherwise all the callback rows.
-                        if (waitingIncomingCall.Length > 0)
+                        if ((waitingIncomingCall.Length > 0) &&
+                            (CDataBuffer.CurrentCAMode != CEnum.CAMode.console && CDataBuffer.CurrentCAMode != CEnum.CAMode.consoletrial))
                         {
                             for (int i = dtblIncomingQueue.Rows.Count - 1; i >= 0; i--)
                             {
