@@ -99,7 +99,7 @@ namespace CA.Common
                 doc.XmlResolver = null;
                 doc.Load(strXML);
                 
-                String xmlFrag = doc.InnerXml;
+                String xmlFrag = doc.DocumentElement.OuterXml;
                 XmlParserContext context = new XmlParserContext(null, null, "", XmlSpace.None);
                 // The loaded document is reparsed as a fragment, because the validating reader
                 // takes a string and not a document.
