@@ -246,9 +246,12 @@ namespace CA.Common
                 DataRow dr = dtNetWork.Rows.Find(strExt);
                 if (dr != null)
                 {
-                    // Unlike GetAllContactStatus, this casts with no type check, so a null value
-                    // in the column throws.
-                    caStatus = (CDataStrucMain.ExtensionStatus)dr["CAStatus"];
+                    // The column holds an ExtensionStatus once the login states arrive; a null
+                    // value leaves the default status.
+                    if (dr["CAStatus"] != DBNull.Value)
+                    {
+                        caStatus = (CDataStrucMain.ExtensionStatus)dr["CAStatus"];
+                    }
                 }
             }
             return caStatus;
