@@ -15,7 +15,7 @@ namespace CA.Common
         const char CHAR_EMAIL_SUBFIELD_SEPERATOR = '*';
         const string STR_MAPIPROCESS_NAME = "CA_Mailer";
 
-        String m_StrMAPIApp = Environment.CurrentDirectory + "\\" + MAPIEXE;
+        String m_StrMAPIApp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, MAPIEXE);
         String STR_CHATHISTORY_TEMPFILE = Path.GetTempPath() + "\\CAChatHistory.html";
         String STR_CHATBODY_TEMPFILE = Path.GetTempPath() + "\\CAMailerBodyTemp.txt";
 
