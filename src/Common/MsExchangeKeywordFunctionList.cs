@@ -316,9 +316,8 @@ namespace CA.Common
                 {
                     for (int i = 0; i < drSelectedFunctionLocationNo.Length; i++)
                     {
-                        // Looks the row up again by priority - 1, which relies on priority
-                        // matching row position as set at save time.
-                        _dtblExchangeScheduleList.Rows[(int)drSelectedFunctionLocationNo[i]["priority"] - 1]["locationNo"] = iAnotherRow;
+                        // Updates the matched row directly.
+                        drSelectedFunctionLocationNo[i]["locationNo"] = iAnotherRow;
                     }
                 }
             }
@@ -328,7 +327,7 @@ namespace CA.Common
                 {
                     for (int i = 0; i < drAnotherFunctionLocationNo.Length; i++)
                     {
-                        _dtblExchangeScheduleList.Rows[(int)drAnotherFunctionLocationNo[i]["priority"] - 1]["locationNo"] = iSelectedRow;
+                        drAnotherFunctionLocationNo[i]["locationNo"] = iSelectedRow;
                     }
                 }
             }
@@ -354,7 +353,7 @@ namespace CA.Common
 
                 for (int i = 0; i < affectedFunctionName.Length; i++)
                 {
-                    _dtblExchangeScheduleList.Rows[(int)affectedFunctionName[i]["priority"] - 1]["Function Name"] = newFunctionName;
+                    affectedFunctionName[i]["Function Name"] = newFunctionName;
                 }
 
                 LoggerIF.CDebugLog.writeInfo(String.Format("[MsExchangeKeywordFunctionList - updateFunctionName] New Function Name :{0}", newFunctionName));
@@ -537,6 +536,10 @@ namespace CA.Common
                     // The selected row's values are copied out first, because they are overwritten
                     // before being written to the other row.
                     tempRow.ItemArray = second.ItemArray;
+                    second["blscheduleKeyword"] = first["blscheduleKeyword"];
+                    second["bllocationNo"] = first["bllocationNo"];
+                    first["blscheduleKeyword"] = tempRow["blscheduleKeyword"];
+                    first["bllocationNo"] = tempRow["bllocationNo"];
                     second["Schedule Keyword"] = first["Schedule Keyword"];
                     second["locationNo"] = first["locationNo"];
                     second["Function Name"] = first["Function Name"];
@@ -570,6 +573,10 @@ namespace CA.Common
                     DataRow first = _dtblExchangeScheduleList.Rows[rowSelection.Index - 1];
                     DataRow second = _dtblExchangeScheduleList.Rows[rowSelection.Index];
                     tempRow.ItemArray = second.ItemArray;
+                    second["blscheduleKeyword"] = first["blscheduleKeyword"];
+                    second["bllocationNo"] = first["bllocationNo"];
+                    first["blscheduleKeyword"] = tempRow["blscheduleKeyword"];
+                    first["bllocationNo"] = tempRow["bllocationNo"];
                     second["Schedule Keyword"] = first["Schedule Keyword"];
                     second["locationNo"] = first["locationNo"];
                     second["Function Name"] = first["Function Name"];
