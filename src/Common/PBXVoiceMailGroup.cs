@@ -12,8 +12,7 @@ namespace CA.Common
     internal class PBXVoiceMailGroup : VoiceMailGroupBase
     {
         /// <summary>
-        /// Static and shared by all instances; each initialize call appends, so calling it twice
-        /// duplicates entries.
+        /// Static and shared by all instances; each initialize call clears and rebuilds it.
         /// </summary>
         private static List<VoiceMailGroup> _vmGroupList;
 
@@ -26,6 +25,7 @@ namespace CA.Common
         {
             // The order is user groups, base list, centralized voicemail; index 0 becomes the
             // default when the stored selection is not valid.
+            _vmGroupList.Clear();
             _vmGroupList.AddRange(LoadUMGroupList());
             _vmGroupList.AddRange(base.LoadVMGroupList()); //LoadVMGroupList
             _vmGroupList.AddRange(LoadCVMGroupList());
