@@ -26,8 +26,8 @@ namespace CA.Common
         private const int UmMaxIndex = 41;
 
         /// <summary>
-        /// Static, so every instance shares one list; InitializeVoiceMailGroupList appends to it
-        /// without clearing, and a second call repeats every entry.
+        /// Static, so every instance shares one list; InitializeVoiceMailGroupList clears it
+        /// before refilling, so a second call rebuilds it.
         /// </summary>
         private static List<VoiceMailGroup> _vmGroupList;
 
@@ -104,6 +104,7 @@ namespace CA.Common
 
             // The order is user groups, then the base list, then centralized voicemail, so index 0
             // is the first user group when one exists.
+            _vmGroupList.Clear();
             _vmGroupList.AddRange(umGroupList);
             _vmGroupList.AddRange(base.LoadVMGroupList()); //LoadVMGroupList
             _vmGroupList.AddRange(cvmGroupList);
