@@ -82,7 +82,7 @@ namespace CA.Common
 
             foreach (VoiceMailMember member in _vmMemberList)
             {
-                if (member.DialingNumber.Equals(extensionNumber))
+                if (extensionNumber.Equals(member.DialingNumber))
                 {
                     voiceMailMember = member;
                     return true; 
