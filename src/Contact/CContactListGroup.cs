@@ -59,7 +59,7 @@ namespace CA.Contact
         #region Methods
         /// <summary>
         /// Called from the constructor before the grid is bound. In that call the row loop sees no
-        /// rows, and the default names are swapped in by dgvContactList_DataSourceChanged.
+        /// rows, and the default names are shown translated by dgvContactList_CellFormatting.
         /// </summary>
         public override void InitLanguage()
         {
@@ -118,13 +118,29 @@ namespace CA.Contact
                 {
                     if ((int)dgv_ContactList["ID", i].Value == 1 && dgv_ContactList["Group_Name", i].Value.ToString().Equals(CEnum.Contact_Group.Business))
                     {
-                        dgv_ContactList["Group_Name", i].Value = CConstant.GetInstance.CB_BUSINESS;                       
+                        dgv_ContactList.InvalidateCell(dgv_ContactList["Group_Name", i]);
                     }
                     else if ((int)dgv_ContactList["ID", i].Value == 2 && dgv_ContactList["Group_Name", i].Value.ToString().Equals(CEnum.Contact_Group.Private))
                     {
-                        dgv_ContactList["Group_Name", i].Value = CConstant.GetInstance.CB_PRIVATE;                       
+                        dgv_ContactList.InvalidateCell(dgv_ContactList["Group_Name", i]);
                     }
                 }
+            }
+        }
+
+        private void dgvContactList_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (currMode != Mode.ContactListGroup || e.RowIndex < 0 || e.Value == null || dgv_ContactList.Columns[e.ColumnIndex].Name != "Group_Name")
+                return;
+            if ((int)dgv_ContactList["ID", e.RowIndex].Value == 1 && e.Value.ToString().Equals(CEnum.Contact_Group.Business))
+            {
+                e.Value = CConstant.GetInstance.CB_BUSINESS;
+                e.FormattingApplied = true;
+            }
+            else if ((int)dgv_ContactList["ID", e.RowIndex].Value == 2 && e.Value.ToString().Equals(CEnum.Contact_Group.Private))
+            {
+                e.Value = CConstant.GetInstance.CB_PRIVATE;
+                e.FormattingApplied = true;
             }
         }
 
@@ -207,7 +223,7 @@ namespace CA.Contact
                     // The direct cast needs Group_Name to be a string and ID to be an int. Any
                     // other type throws, and the catch below only logs it. With MultiSelect off,
                     // there is at most one selected row.
-                    name = (string)dgv_ContactList.SelectedRows[0].Cells["Group_Name"].Value;
+                    name = (string)dgv_ContactList.SelectedRows[0].Cells["Group_Name"].FormattedValue;
                     contact_group_id = (int)dgv_ContactList.SelectedRows[0].Cells["ID"].Value;
                     
                     if (_contactListAddNew == null || _contactListAddNew.IsDisposed)
@@ -467,6 +483,7 @@ namespace CA.Contact
             this.dgv_ContactList.StandardTab = true;
             this.dgv_ContactList.TabIndex = 0;
             this.dgv_ContactList.DataSourceChanged += new System.EventHandler(this.dgvContactList_DataSourceChanged);
+            this.dgv_ContactList.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvContactList_CellFormatting);
             // 
             // btn_new
             // 
