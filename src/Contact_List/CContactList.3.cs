@@ -398,6 +398,10 @@ namespace CA.Contact_List
 					{
 						CDataBuffer.SetCommonContact.bldepartment  =  true;
 					}
+					else
+					{
+						CDataBuffer.SetCommonContact.bldepartment =  bIsEmpty;
+					}
 					CDataBuffer.SetCommonContact.department     = this.Department.Text;
 
                     if (!String.IsNullOrEmpty(this.Section.Text))
