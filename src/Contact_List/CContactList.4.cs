@@ -227,8 +227,8 @@ namespace CA.Contact_List
             if (tst != ((TextBox)sender).Text.Length)
             {
                 // The shift assumes the removed characters were before the caret. A result below 0
-                // would make the SelectionStart assignment throw.
-                pos -= tst - ((TextBox)sender).Text.Length;
+                // is held at 0, since the SelectionStart assignment would throw.
+                pos = Math.Max(0, pos - (tst - ((TextBox)sender).Text.Length));
             }
 
             ((TextBox)sender).SelectionStart = pos;            
