@@ -652,6 +652,7 @@ namespace CA.Contact_List
             this.ShowInTaskbar = false;
 
             this.m_intKeys = -1;
+            this.InitVoiceMailCombo(this.m_intKeys);
 
             // this control is only use for playing sound
             // should be hide from form
