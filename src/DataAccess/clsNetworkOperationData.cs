@@ -114,7 +114,7 @@ namespace CA.DataAccess
             {
                 if (pbx.AscId != CDataBuffer.OwnServerAscId)
                 {
-                    List<CDataStructGetListMember.ExtensionGroupMember> list = CBaseNetworkDataInfo.m_Singleton.Get(ascId, CstaAPICallType.ExtensionGroupMember) as List<CDataStructGetListMember.ExtensionGroupMember>;
+                    List<CDataStructGetListMember.ExtensionGroupMember> list = CBaseNetworkDataInfo.m_Singleton.Get(pbx.AscId, CstaAPICallType.ExtensionGroupMember) as List<CDataStructGetListMember.ExtensionGroupMember>;
                     if (list != null)
                     {
                         clsExtensionGroupMembers egm = new clsExtensionGroupMembers(list);
@@ -205,7 +205,7 @@ namespace CA.DataAccess
 
             foreach (CDataStrucServerInfor.OtherCAServersInfo pbx in CDataBuffer.g_lstOtherCAServersInfoList)
             {
-                if (pbx.AscId != CDataBuffer.OwnServerAscId || pbx.Status == CDataStrucServerInfor.NetworkStatus.Connected)
+                if (pbx.AscId != CDataBuffer.OwnServerAscId && pbx.Status == CDataStrucServerInfor.NetworkStatus.Connected)
                 {
                     List<CDataStructGetListMember.ExtensionGroupMember> list = (List<CDataStructGetListMember.ExtensionGroupMember>)CBaseNetworkDataInfo.m_Singleton.Get(pbx.AscId, CstaAPICallType.ExtensionGroupMember);
                     if (list != null)
