@@ -21,7 +21,10 @@ namespace CA.DataBase
                 // RecreateDatabase is called with boRecreate false, so when the connection is open
                 // it first copies the old rows into DS_TEMP and drops the tables, and only then
                 // builds the new schema.
-                RecreateDatabase(strDatabaseNo, m_path, false);
+                if (!RecreateDatabase(strDatabaseNo, m_path, false))
+                {
+                    return false;
+                }
 
                 // get all table name   
                 for (int i = 0; i < m_AllTablesName.Rows.Count; ++i)
@@ -86,9 +89,8 @@ namespace CA.DataBase
                         {
                             foreach (DataRow dr in commonTable.Rows)
                             {
-                                // ToggleFunction maps "0" to true and "1" to false, so any other
-                                // stored text, including "True" or "False" already written by the
-                                // copy above, ends up false.
+                                // ToggleFunction maps "0" or "False" to true and "1" or "True" to
+                                // false, so any other stored text ends up false.
                                 dr["FD_Mode"] = ToggleFunction(dr["FD_Mode"].ToString());
                                 dr["FN_Mode"] = ToggleFunction(dr["FN_Mode"].ToString());
                             }
@@ -159,7 +161,7 @@ namespace CA.DataBase
 
         /// <summary>
         /// Converts a stored flag from the old meaning into the new one by inverting it. Values
-        /// other than "0" and "1" become false.
+        /// other than "0", "1", "False" and "True" become false.
         /// </summary>
         private static bool ToggleFunction(string str)
         {
@@ -167,9 +169,11 @@ namespace CA.DataBase
             switch (str)
             {
                 case "0":
+                case "False":
                     blReturn = true;
                     break;
                 case "1":
+                case "True":
                     blReturn = false;
                     break;
                 default:
@@ -361,9 +365,8 @@ namespace CA.DataBase
                     if (CA.Main.CDataBuffer.CurrentCAMode.Equals(CA.Main.CEnum.CAMode.basic))
                     {
                         CA.Main.CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactbasic";
-                        // Index 6 of strSQLtable is the contact table's entry. Only the basic
-                        // branch sets it, so after switching to non-basic it keeps
-                        // "cadb_contactbasic".
+                        // Index 6 of strSQLtable is the contact table's entry and is set in
+                        // both branches.
                         strSQLtable[6] = "cadb_contactbasic";
                         // The basic edition allows 10 contacts and 10 history entries, while the
                         // other editions allow 1000 of each.
@@ -374,6 +377,7 @@ namespace CA.DataBase
                     else
                     {
                         CA.Main.CEnum.DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
+                        strSQLtable[6] = "cadb_contactNbasic";
                         CDB_SETTING.m_MaxLimit = 1000;
                         CDB_SETTING.m_MaxLimitHistory = 1000;
                         CDB_SETTING.m_Filter = CDB_SETTING.QUERY_CA_MODE.NONBASIC;
