@@ -225,7 +225,7 @@ namespace CA.DataBase
                         // get filled, so the loop below stops at iRowTime and not at the array
                         // length.
                         DataRow[] draftRow = new DataRow[currentTable.Rows.Count];
-                        foreach (DataRow currentRow in currentTable.Rows)
+                        foreach (DataRow currentRow in strDataTable.Rows)
                         {
                             if (currentRow.RowState == DataRowState.Added ||
                                 currentRow.RowState == DataRowState.Deleted ||
@@ -310,10 +310,10 @@ namespace CA.DataBase
 
                     //GUI M452 
                     case CEnum.DBTBL_INTEGER.db_myList:
-                        for (int i = 0; i < CDataBuffer.dtblMyList.Rows.Count; i++)
+                        for (int i = CDataBuffer.dtblMyList.Rows.Count - 1; i >= 0; i--)
                         {
-                            // The cast requires Tab_Group to hold a boxed int. Delete only marks
-                            // the row, so Rows.Count stays the same while the loop runs.
+                            // The cast requires Tab_Group to hold a boxed int. Delete removes an
+                            // Added row at once, so the loop runs backwards to keep indices valid.
                             if ((int)CDataBuffer.dtblMyList.Rows[i]["Tab_Group"] == iTabIndex)
                                 CDataBuffer.dtblMyList.Rows[i].Delete();
                         }
