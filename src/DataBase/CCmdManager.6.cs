@@ -148,11 +148,15 @@ namespace CA.DataBase
             {
                 string strQuery = CDB_SETTING.QUERY_SELECTALL.STR_MYLISTTAB + "cadb_MyListTab";
                 SQLiteDataAdapter SQDataSet = new SQLiteDataAdapter(strQuery, CDB_SETTING.USER_SQCONN);
-                // If the data set already holds a table with this name, the buffer field stays
-                // null here, and Fill then receives a null table.
+                // If the data set already holds a table with this name, that table is used for
+                // the fill.
                 if (!CDB_SETTING.DS_COMMON.Tables.Contains("cadb_MyListTab"))
                 {
                     CDataBuffer.dtblMYListTab = CDB_SETTING.DS_COMMON.Tables.Add("cadb_MyListTab");
+                }
+                else
+                {
+                    CDataBuffer.dtblMYListTab = CDB_SETTING.DS_COMMON.Tables["cadb_MyListTab"];
                 }
                 SQDataSet.Fill(CDataBuffer.dtblMYListTab);
 
