@@ -105,6 +105,7 @@ namespace CA.DataBase
                         cmd.CommandText = "DELETE FROM cadb_ConferenceGroupMember WHERE GroupID = " + GroupID.ToString() + " AND ExtNo = @ExtNo";
                         cmd.Parameters.AddWithValue("@ExtNo", CA.Main.CDataBuffer.strExt.Trim());
                         cmd.ExecuteNonQuery();
+                        bResult = true;
                     }
                 }
             }
