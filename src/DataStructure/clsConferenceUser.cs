@@ -309,8 +309,8 @@ namespace CA.DataStructure
         }
 
         /// <summary>
-        /// The selection is not checked against the list here. If phone fields were cleared after
-        /// selecting, m_SelectedIndex can pass the end and the array read throws.
+        /// The selection is checked against the list here. If phone fields were cleared after
+        /// selecting and m_SelectedIndex passes the end, the first entry is used.
         /// </summary>
         public string GetSelectedExt(bool ShowTitle)
         {
@@ -319,13 +319,15 @@ namespace CA.DataStructure
             if (exts.Length == 0)
                 return string.Empty;
 
+            int index = (m_SelectedIndex >= 0 && m_SelectedIndex < exts.Length) ? m_SelectedIndex : 0;
+
             if (ShowTitle)
             {
-                return exts[m_SelectedIndex];
+                return exts[index];
             }
             else
             {
-                return FilterExt(exts[m_SelectedIndex]);
+                return FilterExt(exts[index]);
             }
         }
 
