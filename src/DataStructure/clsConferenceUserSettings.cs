@@ -98,11 +98,11 @@ namespace CA.DataStructure
         public System.Data.DataTable DataTable
         {
             get { return m_dt; }
-            // An empty or null table leaves the earlier row in place. Reads then still return the
-            // previous table's values.
+            // An empty or null table clears the row. Reads then return empty strings.
             set
             {
                 m_dt = value;
+                m_dr = null;
                 if (m_dt != null && m_dt.Rows.Count > 0)
                     m_dr = m_dt.Rows[0];
             }
