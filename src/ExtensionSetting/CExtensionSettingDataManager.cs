@@ -184,6 +184,11 @@ namespace CA.ExtensionSetting
                 m_lstExtensionGroupMember = null;
             }
 
+            if (ds != null)
+            {
+                foreach (DataTable dtGroup in ds.Tables) dtGroup.Clear();
+            }
+
             if (m_DtExtGroupMember != null) m_DtExtGroupMember.Clear();
         }
 
