@@ -258,7 +258,10 @@ namespace CA.ExtensionSetting
                 }
 
                 CExtensionSettingDataManager.GetInstance.UpdateExtInfor(extNumber, fwdDnd, absentMessage, messageWaitingOnFlg);
-                ContAPICallReturn();
+                if (UpdateData == false)
+                {
+                    ContAPICallReturn();
+                }
             }
             catch (Exception Err)
             {
@@ -661,8 +664,7 @@ namespace CA.ExtensionSetting
         /// </summary>
         private void ContAPICallReturn()
         {
-            // Also reached from the single-extension UpdateExtInfor, which adds to the same
-            // counter whatever UpdateData holds.
+            // Also reached from the single-extension UpdateExtInfor while UpdateData is false.
             m_TotalAPIReturn = m_TotalAPIReturn + 1;
             if (ShowProgressBar != null)
             {
@@ -768,6 +770,8 @@ namespace CA.ExtensionSetting
             // show, and SuccessGetData is cleared so a failure can roll back.
             SuccessGetData = false;
             m_bFailGetData = false;
+            UpdateData = false;
+            CExtensionSettingDataManager.GetInstance.m_UpdateData = UpdateData;
             OpenExtGroupMember();
         }
 
