@@ -266,7 +266,10 @@ namespace CA.ExtensionSetting
                         _state =  State.Fail;
                         break;
                     case ResultType.Mismatch:
-                        _state = State.WaitingResponse;
+                        if (_state != State.Fail && _state != State.End)
+                        {
+                            _state = State.WaitingResponse;
+                        }
                         break;
                 }
             }
