@@ -301,9 +301,10 @@ namespace CA.Function_Key
         //Time Service
         public static void SetTimeService_Validation()
         {
-            // The dictionary indexer throws if the current extension has no entry. The null check
-            // below only covers an entry stored as null.
-            ClientEngine.DataStructure.CDataStructGetListMember.ExtensionGroupMember objExtGroupMemberData = GlobalData.CAcqInfo.ExtensionGroupMemberDictionary[Main.CDataBuffer.strExt];
+            // A missing entry for the current extension leaves the value null, so the null check
+            // below covers it as well as an entry stored as null.
+            ClientEngine.DataStructure.CDataStructGetListMember.ExtensionGroupMember objExtGroupMemberData;
+            GlobalData.CAcqInfo.ExtensionGroupMemberDictionary.TryGetValue(Main.CDataBuffer.strExt, out objExtGroupMemberData);
             if (objExtGroupMemberData != null)
             {
                 //Loop through current ext group member data
