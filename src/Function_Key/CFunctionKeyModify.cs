@@ -216,10 +216,9 @@ namespace CA.Function_Key
                                     // If the stored text holds no colon, IndexOf returns -1 and
                                     // Substring throws, which the catch below logs.
                                     string extNumber = keyParam.m_Parameter.Substring(0, keyParam.m_Parameter.IndexOf(":"));
-                                    // FindString matches on a prefix, so extension "10" also
-                                    // matches an entry "100: ..." when that entry comes first in
-                                    // the list.
-                                    extId = m_cbboxParameter.FindString(extNumber);
+                                    // FindString matches on a prefix, so the colon is included to
+                                    // keep extension "10" from matching an entry "100: ...".
+                                    extId = m_cbboxParameter.FindString(extNumber + ":");
                                     if (extId != -1)
                                     {
                                         m_cbboxParameter.SelectedIndex = extId;
