@@ -170,10 +170,9 @@ namespace CA.Function_Key
                     {
                         return;
                     }
-                    // This check and the ones for AccountCode and TRSChange do not test
-                    // IsDisposed, so a closed and disposed dialog stays referenced and its Show
-                    // can throw.
-                    if (GroupPage_Dialog == null)
+                    // This check and the ones for AccountCode and TRSChange also test
+                    // IsDisposed, so a closed and disposed dialog is created again.
+                    if (GroupPage_Dialog == null || GroupPage_Dialog.IsDisposed == true)
                     {
                         GroupPage_Dialog = new Group_Page();
                         // The group page number is forwarded to m_DelMakeCall, which must be
@@ -194,7 +193,7 @@ namespace CA.Function_Key
                     
                     break;
                 case "AccountButton":
-                    if (AccountCode_Dialog == null)
+                    if (AccountCode_Dialog == null || AccountCode_Dialog.IsDisposed == true)
                     {
                         AccountCode_Dialog = new Account_Code();
                         AccountCode_Dialog.Show();
@@ -234,7 +233,7 @@ namespace CA.Function_Key
                     if (CDataBuffer.strCallState.Equals(CCallStateID.Talking) ||
                     CClsCallControl.FindSpecificCallType(CCallStateID.Hold) != "")
                     {
-                        if (TRSChange_Dialog == null)
+                        if (TRSChange_Dialog == null || TRSChange_Dialog.IsDisposed == true)
                         {
                             TRSChange_Dialog = new TRS_Level();
                             TRSChange_Dialog.Show();
@@ -297,13 +296,13 @@ namespace CA.Function_Key
         }
 
         /// <summary>
-        /// The dictionary indexer throws if the extension has no entry; otherwise the first group
-        /// list item matching the extension's group decides which tenant's time service is
-        /// requested.
+        /// An extension with no entry requests nothing; otherwise the first group list item
+        /// matching the extension's group decides which tenant's time service is requested.
         /// </summary>
         private static void SetTimeService_Validation()
         {
-            CDataStructGetListMember.ExtensionGroupMember extGrpMember = GlobalData.CAcqInfo.ExtensionGroupMemberDictionary[CDataBuffer.strExt];
+            CDataStructGetListMember.ExtensionGroupMember extGrpMember;
+            GlobalData.CAcqInfo.ExtensionGroupMemberDictionary.TryGetValue(CDataBuffer.strExt, out extGrpMember);
             if (extGrpMember != null)
             {
                 foreach (CDataStructGetListMember.ExtensionGroupList data in CDataBuffer.lstGetExtensionGroupList)
