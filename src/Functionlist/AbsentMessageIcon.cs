@@ -146,7 +146,13 @@ namespace CA.Functionlist
             else if (File.Exists(path))
             {
                 // Image.FromFile keeps the file open until the image is disposed.
-                img = Image.FromFile(path);
+                Image src = Image.FromFile(path);
+                img = resizeImage(src, imageSize);
+                if (!ReferenceEquals(img, src))
+                {
+                    src.Dispose();
+                }
+                return img;
             }
 
             return resizeImage(img, imageSize);
@@ -197,7 +203,12 @@ namespace CA.Functionlist
             if(path != null)
             {
                 btnCell.StyleAlignment = DataGridViewContentAlignment.MiddleLeft;
-                btnCell.Image = resizeImage(Image.FromFile(path), imageSize);
+                Image src = Image.FromFile(path);
+                btnCell.Image = resizeImage(src, imageSize);
+                if (!ReferenceEquals(btnCell.Image, src))
+                {
+                    src.Dispose();
+                }
             }
             else
             {
@@ -251,7 +262,12 @@ namespace CA.Functionlist
             FunctionPresetOption.fwdDndImagePath = path;
             if(path != null && File.Exists(path))
             {
-                pb.Image = resizeImage(Image.FromFile(path), imageSize);
+                Image src = Image.FromFile(path);
+                pb.Image = resizeImage(src, imageSize);
+                if (!ReferenceEquals(pb.Image, src))
+                {
+                    src.Dispose();
+                }
             }
             else
             {
@@ -279,7 +295,7 @@ namespace CA.Functionlist
             if (iconNo != -1)
             {
                 AbsentMsgIconData amIconData = GetAbsentMsgIcon(iconNo);
-                return amIconData.Image;
+                return amIconData != null ? amIconData.Image : Properties.Resources.transparent;
             }
             else
             {
@@ -318,7 +334,7 @@ namespace CA.Functionlist
             if (iconNo != -1)
             {
                 AbsentMsgIconData amIconData = GetAbsentMsgIcon(iconNo);
-                return amIconData.Image;
+                return amIconData != null ? amIconData.Image : null;
             }
             else
             {
