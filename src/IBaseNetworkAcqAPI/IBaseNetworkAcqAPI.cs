@@ -89,14 +89,14 @@ namespace CA.IBaseNetworkAcqAPI
         }
 
         /// <summary>
-        /// This always reports 1, even when the monitor request failed to send and base returned
-        /// -1.
+        /// This reports the request id from base, or -1 when the monitor request failed to
+        /// send.
         /// </summary>
         public override int CallGenericPBXAPI()
         {
-            base.CallGenericPBXAPI();
+            int result = base.CallGenericPBXAPI();
             
-            return 1;
+            return result;
         }
 
         protected override void UpdateLabel()
