@@ -300,8 +300,8 @@ namespace CA.ICDGroup
             {
                 m_GripView.Rows.Clear();
                 // Rows are pre-allocated to the member count and filled in list order. If the
-                // status list holds fewer member groups than the count, the trailing rows stay
-                // empty.
+                // status list holds fewer member groups than the count, the trailing rows are
+                // removed after filling.
                 m_GripView.Rows.Add(iTotal);
 
                 if (ICD_Group.listAgentStatus != null && ICD_Group.listAgentStatus.Count > 0)
@@ -333,6 +333,10 @@ namespace CA.ICDGroup
                             iTemp++;
                         }
                     }
+                }
+                while (m_GripView.Rows.Count > iTemp)
+                {
+                    m_GripView.Rows.RemoveAt(iTemp);
                 }
 
                 // The default ascending sort by extension applies only when no sort order was
@@ -614,7 +618,10 @@ namespace CA.ICDGroup
             // BugID 40794
             if (iTotal <= 0)
             {
-                InitGripColumns();
+                if (m_GripView.Columns.Count == 0)
+                {
+                    InitGripColumns();
+                }
                 setupICDGroupList();
             }
             iTotal = m_GripView.Rows.Count;
