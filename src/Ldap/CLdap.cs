@@ -533,15 +533,16 @@ namespace CA.Ldap
                 }
             }
 
-            // The make-call handle is released when the profiles are saved, and the field is set
-            // to null. After that, MakeCallResult finds no handle to signal.
-            if (m_MakeCallEventHandle != null && m_MakeCallEventHandle.SafeWaitHandle != null)
-            {
-                m_MakeCallEventHandle.Close();
-                m_MakeCallEventHandle = null;
-            }
-
             m_isLdapOpen = false;
+
+            // The waiting make-call worker is released and its handle closed when the profiles are
+            // saved, and the field is set to null. After that, MakeCallResult finds no handle to signal.
+            EventWaitHandle savedMakeCallEventHandle = Interlocked.Exchange(ref m_MakeCallEventHandle, null);
+            if (savedMakeCallEventHandle != null && savedMakeCallEventHandle.SafeWaitHandle != null)
+            {
+                savedMakeCallEventHandle.Set();
+                savedMakeCallEventHandle.Close();
+            }
         }
         /// <summary>
         /// This does a linear search by ID and returns null when no row matches. The ID column must
@@ -593,7 +594,7 @@ namespace CA.Ldap
             if (m_Parent != null && m_MakeCall != null)
             {
                 // A new thread is created for every dial. Each new call replaces the shared wait
-                // handle that an earlier call might still be waiting on.
+                // handle and releases an earlier call that might still be waiting on it.
                 makeCallThreadParam = new ParameterizedThreadStart(OnStartMakeCallThread);
                 makeCallThread = new Thread(makeCallThreadParam);
                 StartMakeClassParam param = new StartMakeClassParam();
@@ -614,7 +615,13 @@ namespace CA.Ldap
             m_CallId = string.Empty;
             m_isCallSuccessful = false;
             // Instantiate an event wait handle
-            m_MakeCallEventHandle = new EventWaitHandle(false, EventResetMode.ManualReset);
+            EventWaitHandle makeCallEventHandle = new EventWaitHandle(false, EventResetMode.ManualReset);
+            EventWaitHandle previousMakeCallEventHandle = Interlocked.Exchange(ref m_MakeCallEventHandle, makeCallEventHandle);
+            if (previousMakeCallEventHandle != null)
+            {
+                previousMakeCallEventHandle.Set();
+                previousMakeCallEventHandle.Close();
+            }
             // BeginInvoke hands the dial to the UI thread that owns the parent window, and the
             // wait below then parks only this worker thread. The UI thread stays free to run CMain
             // and call MakeCallResult, which ends the wait.
@@ -623,12 +630,16 @@ namespace CA.Ldap
             // until the make call process succeeds or fails
 
             // event wait handle WaitOne, without timeout
-            m_MakeCallEventHandle.WaitOne(-1, false);
+            makeCallEventHandle.WaitOne(-1, false);
+            if (Interlocked.CompareExchange(ref m_MakeCallEventHandle, null, makeCallEventHandle) == makeCallEventHandle)
+            {
+                makeCallEventHandle.Close();
+            }
             // The end-of-call notice goes to the client library only while the window is still
             // open. OnSaveServerProfile clears this flag when the window's profiles are saved.
             if (m_isLdapOpen)
             {
-                CLdapInterface.OnEndMakeCall(false);
+                CLdapInterface.OnEndMakeCall(m_isCallSuccessful);
             }
         }
         /// <summary>
