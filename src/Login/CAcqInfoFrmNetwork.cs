@@ -194,9 +194,13 @@ namespace CA.Login
                         // the contact list.
                         if (CDataBuffer.lstTempGetExtensionGroupList.Count > 0)
                         {
-                            // -1 is passed as the group argument. Unlike the other steps, this
-                            // send result is not checked.
-                            CClientEngineClientIF.GetExtensionGroupMember(-1, CDataStrucServerInfor.serverType.networkServer);
+                            // -1 is passed as the group argument.
+                            if (!CClientEngineClientIF.GetExtensionGroupMember(-1, CDataStrucServerInfor.serverType.networkServer))
+                            {
+                                LoggerIF.CDebugLog.writeInfo("[CAcqInfoFrmNetwork - NextNetworkAcqInforAPICall] - " + currentAPI.ToString() + " Param Checking Fail");
+                                AcquisitionFail();
+                                break;
+                            }
                             GetInstance.NetworkProgress.UpdateLabel("Retrieving GetExtensionGroupMember");
                         }
                         else
@@ -263,6 +267,7 @@ namespace CA.Login
             }
             catch (Exception ex)
             {
+                AcquisitionFail();
                 LoggerIF.CErrorLog.writeError("[NextNetworkAcqInforAPICall] " + currentAPI.ToString() + ex.Message.ToString());
             }
         }
@@ -374,6 +379,10 @@ namespace CA.Login
         private int IsExitsComContactExtension(string strExt)
         {
             int intExtFlag = 1;
+            if (CDataBuffer.lstTempGetExtensionGroupMember == null)
+            {
+                return intExtFlag;
+            }
             foreach (CDataStructGetListMember.ExtensionGroupMember extGrpMember in CDataBuffer.lstTempGetExtensionGroupMember)
             {
                 if (strExt == extGrpMember.deviceNumber)
@@ -449,7 +458,7 @@ namespace CA.Login
                                     // member's deviceNumber. Any other target is shown as the
                                     // generic "Forward".
                                     String strExtPopup = "Forward";
-                                    foreach(CDataStructGetListMember.ExtensionGroupMember egm in CDataBuffer.lstTempGetExtensionGroupMember)
+                                    foreach(CDataStructGetListMember.ExtensionGroupMember egm in CDataBuffer.lstTempGetExtensionGroupMember ?? new List<CDataStructGetListMember.ExtensionGroupMember>())
                                     {
                                         if (egm.deviceNumber == fwdDND.intFwdDiallingNo)
                                         {
@@ -513,7 +522,10 @@ namespace CA.Login
             // The progress form is closed before the device extensions are registered and before
             // subscribers are told the chain succeeded.
             NetworkProgress.ProgressBar_FormClosing(true);
-            CClientEngineClientIF.RegisterDeviceExtension(CDataBuffer.lstTempGetExtensionGroupMember, CDataStrucServerInfor.serverType.networkServer);
+            if (CDataBuffer.lstTempGetExtensionGroupMember != null)
+            {
+                CClientEngineClientIF.RegisterDeviceExtension(CDataBuffer.lstTempGetExtensionGroupMember, CDataStrucServerInfor.serverType.networkServer);
+            }
             NetworkAcquiredSuccess(null, new Components.CCustomItems.EventArgs<bool>(true));
         }
 
@@ -550,7 +562,7 @@ namespace CA.Login
             }
             catch (Exception ex)
             {
-                AcquisitionFail();
+                CDataBuffer.boIsNetworkAcq = false;
                 LoggerIF.CErrorLog.writeError("[CAcqInfoFrmNetwork - NetworkAcquisitionFail]  " + ex.Message.ToString());
             }
         }
