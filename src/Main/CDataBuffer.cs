@@ -1550,8 +1550,8 @@ namespace CA.Main
 		{
 			try
 			{
-				// The same failure path applies to the user database. Errors after it are only
-				// logged, and the method still returns true.
+				// The same failure path applies to the user database. Errors after it are
+				// logged, and the method returns false.
 				if (!CCmdManager.Database("DatabaseUser", CEnum.DB_INTEGER.DB_USER))
 				{
 					Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_DBLOADINGERR, Components.CDialog.CMessageBox.buttontype.OK,
@@ -1612,6 +1612,7 @@ namespace CA.Main
             catch (Exception ex)
             {
                 LoggerIF.CErrorLog.writeError("[CDataBuffer - InitUserDatabase]" + ex.Message.ToString());
+                return false;
             }
             return true;
 		}
