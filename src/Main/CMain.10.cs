@@ -75,7 +75,7 @@ namespace CA.Main
         {
             try
             {
-                if (((ClientEngine.DataStructure.CDataStrucMain.CommonReturn)result).reqResult.Equals((RequestCommonResult)0) && mySupervisor != null)
+                if (((ClientEngine.DataStructure.CDataStrucMain.CommonReturn)result).reqResult.Equals((RequestCommonResult)2) && mySupervisor != null)
                 {
                     mySupervisor.UpdateSupervisorReport(result);
                 }
