@@ -100,7 +100,7 @@ namespace CA.Main
         #region ServerKeywordList
         public void Response_GetExchangeScheduleKeywordList(ClientEngine.DataStructure.CDataStrucServerInfor.GetExchangeScheduleKeywordList result)
         {
-            if (boAcquisitionPBXInfo)
+            if (boAcquisitionPBXInfo && result != null)
             {
                 bool BoError = false;
                 // The server acquisition step is reported before the list is applied, so a failure
@@ -111,7 +111,7 @@ namespace CA.Main
                     CAProgressingBar_acquiredFail();
                 }
             }
-            if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success && result != null)
+            if (result != null && result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
             {
                 Common.MsExchangeKeywordFunctionList.GetInstance().SetupMsExchangeKeywordFunctionList(result);
             }
@@ -477,7 +477,8 @@ namespace CA.Main
                             // number.
                             for (int i = 0; i < CDataBuffer.dtblParkedCall.Rows.Count; i++)
                             {
-                                if (CDataBuffer.dtblParkedCall.Rows[i][1].ToString() == deviceCallStatus.deviceNumber.ToString ())
+                                if (CDataBuffer.dtblParkedCall.Rows[i].RowState != DataRowState.Deleted &&
+                                    CDataBuffer.dtblParkedCall.Rows[i][1].ToString() == deviceCallStatus.deviceNumber.ToString ())
                                 {
                                     CDataBuffer.dtblParkedCall.Rows[i].Delete();
                                 }
