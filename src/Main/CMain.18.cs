@@ -243,7 +243,7 @@ namespace CA.Main
 
                         // The call ID is reassigned after the member data is loaded, so the stored
                         // member takes the new connection's call ID.
-                        ConfUser.CallInfo.CallID = result.connectionCallID;
+                        ConfUser.CallInfo.CallID = result.connectionCallID.Trim();
                         ConfUser.DisplayName = displayName;
 
                         CDataBuffer.m_ConferenceData.ConferenceRoomData.UpdateCurrentConfGroupMember(CA.DataStructure.clsConferenceUser.OPERATION.PRIORITYNO, ConfUser);
