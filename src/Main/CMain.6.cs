@@ -159,17 +159,18 @@ namespace CA.Main
                 //sprint 3 new feature: LDAP feature
                 CLdapInterface.EndLdapClient();
 
-                if (myCA.sd != null && !(myCA.sd.IsDisposed))
+                if (myCA != null && myCA.sd != null && !(myCA.sd.IsDisposed))
                 {
                     // The speed dial location is saved only while its form still exists. A
                     // disposed form keeps the previously stored location.
                     CDataBuffer.dtblLoginInfo.Rows[0]["SpeedDialXLocation"] = myCA.sd.Location.X;
                     CDataBuffer.dtblLoginInfo.Rows[0]["SpeedDialYLocation"] = myCA.sd.Location.Y;
                 }
-                myCA.ICDGSavePosition();
+                if (myCA != null)
+                    myCA.ICDGSavePosition();
 
                 //Save into database if CA is not logged in.
-                if (myCA.Visible == true && bIsAcqSuccess)
+                if (myCA != null && myCA.Visible == true && bIsAcqSuccess)
                 {
                     int iMainDisplayMode = 0;
                     if (m_CACurrDisplayMode == CEnum.CAMainUI.LeftWindow)
