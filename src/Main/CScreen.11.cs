@@ -628,7 +628,7 @@ namespace CA.Main
 
                         if (iLen != cbDialBox.Text.Length)
                         {
-                            nStart = nStart - (iLen - cbDialBox.Text.Length);
+                            nStart = Math.Max(0, nStart - (iLen - cbDialBox.Text.Length));
                         }
 
                         cbDialBox.SelectionStart = nStart;
