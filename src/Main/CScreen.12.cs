@@ -801,15 +801,11 @@ namespace CA.Main
         }
         public DataTable FilterServerComContact(DataTable dtbl_CommonContact)
         {
-            List<string> lstKeyEqual = new List<string>();
+            List<DataRow> lstRowEqual = new List<DataRow>();
             try
             {
                 if (dtbl_CommonContact != null)
                 {
-                    // The office phone becomes the primary key. Duplicate or null office numbers
-                    // make this throw, the catch logs it, and the table is returned without the
-                    // filtering.
-                    dtbl_CommonContact.PrimaryKey = new DataColumn[] { dtbl_CommonContact.Columns["phoneOffice"] };
                     //Filter First
                     for (int i = 0; i < dtbl_CommonContact.Rows.Count; i++)
                     {
@@ -818,22 +814,24 @@ namespace CA.Main
                         IsAvailableComContact(dtbl_CommonContact.Rows[i]);
                         if (IsExistComContact(dtbl_CommonContact.Rows[i]))
                         {
-                            lstKeyEqual.Add(dtbl_CommonContact.Rows[i]["phoneOffice"].ToString());
+                            lstRowEqual.Add(dtbl_CommonContact.Rows[i]);
                         }
                     }
                 }
                 //Remove Duplicate
-                if (lstKeyEqual.Count > 0)
+                if (lstRowEqual.Count > 0)
                 {
-                    DataRow dr;
-                    foreach (string key in lstKeyEqual)
+                    foreach (DataRow dr in lstRowEqual)
                     {
-                        dr = dtbl_CommonContact.Rows.Find(key);
-                        if (dr != null)
-                        {
-                            dtbl_CommonContact.Rows.Remove(dr);
-                        }
+                        dtbl_CommonContact.Rows.Remove(dr);
                     }
+                }
+                if (dtbl_CommonContact != null)
+                {
+                    // The office phone becomes the primary key. Duplicate or null office numbers
+                    // make this throw, the catch logs it, and the filtered table is returned
+                    // without the key.
+                    dtbl_CommonContact.PrimaryKey = new DataColumn[] { dtbl_CommonContact.Columns["phoneOffice"] };
                 }
 
             }
