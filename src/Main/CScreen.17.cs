@@ -1095,9 +1095,9 @@ namespace CA.Main
 
                 case "Pick Up":
                     // Pickup by shortcut is allowed only in the Idle call state and on a ringing
-                    // contact. This reads currentContact without the null check that
-                    // UpdatePickUpCallMenu makes.
-                    if (CDataBuffer.strCallState == "Idle" && (CDataStrucMain.LineStatus)currentContact["ExtStatus"] == CDataStrucMain.LineStatus.RINGING)
+                    // contact. With no selected contact the shortcut is refused, as in
+                    // UpdatePickUpCallMenu.
+                    if (CDataBuffer.strCallState == "Idle" && currentContact != null && (CDataStrucMain.LineStatus)currentContact["ExtStatus"] == CDataStrucMain.LineStatus.RINGING)
                     {
                         ExecuteOperation(3);
                         bIsValid = true;
