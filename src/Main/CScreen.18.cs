@@ -447,8 +447,8 @@ namespace CA.Main
                 }
             }
 
-            // This compares ServerType with OwnServerAscId, not the contact's PBXAssocId.
-            cfu.IsOwnServer = cfu.ServerType == CDataBuffer.OwnServerAscId ? true : false;
+            // This compares the contact's PBXAssocId with OwnServerAscId.
+            cfu.IsOwnServer = (int)dr["PBXAssocId"] == CDataBuffer.OwnServerAscId ? true : false;
             cfu.OfficePhone = dr["Phone_Office"].ToString();
             // When Ext_Flag is "1" the office number goes through the same modifier as the mobile
             // and home numbers. Otherwise the access code is simply put in front of it.
