@@ -321,7 +321,8 @@ namespace CA.Main
                         // The office number is used as the primary key, so two contacts with the
                         // same office number make Rows.Add throw, and the rest of the rebuild is
                         // only logged.
-                        newdr["contactID"] = drOld["phoneOffice"];
+                        int contactId;
+                        newdr["contactID"] = int.TryParse(Convert.ToString(drOld["phoneOffice"]), out contactId) ? contactId : 0;
                         newdr["ExtFlag"] = 0;
                         newdr["PhoneType"] = 0;
                         newdr["PhoneMobile"] = drOld["phoneMobile"];
@@ -430,6 +431,8 @@ namespace CA.Main
             }
             catch (Exception Ex)
             {
+                CDataBuffer.dtblMyList.RowChanging -= new DataRowChangeEventHandler(dtblMyList_RowChanging);
+                CDataBuffer.dtblMyList.RowChanging += new DataRowChangeEventHandler(dtblMyList_RowChanging);
                 LoggerIF.CErrorLog.writeError("[CScreen][SetupMyListContactToMasterTable] Error: " + Ex.Message);
             }
         }
