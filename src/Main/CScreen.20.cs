@@ -272,10 +272,10 @@ namespace CA.Main
                             List<CDataStrucServerInfor.ServerDepartment> networkDepartmentList = (List<CDataStrucServerInfor.ServerDepartment>)CA.NetworkDataStorage.CBaseNetworkDataInfo.m_Singleton.Get(tab_MyList.ActiveTab.Index, NetworkDataStorage.CstaAPICallType.NetworkDepartmentList);
                             if (networkDepartmentList != null)
                             {
-                                // This index lines up with the list only while every department
-                                // has a name, because InitNetworkContactGroupComboBox skips
-                                // departments whose name is empty.
-                                iGroup = networkDepartmentList[cb_ContactListGroup.CommitedIndex - 1].iLocation;
+                                // Departments whose name is empty are skipped here as in
+                                // InitNetworkContactGroupComboBox, so this index lines up with
+                                // the combo items.
+                                iGroup = networkDepartmentList.Where(d => !string.IsNullOrEmpty(d.departmentName)).ElementAt(cb_ContactListGroup.CommitedIndex - 1).iLocation;
                                 strGroupQuery = string.Format("ContactGroup = '{0}'", iGroup);
                             }
                             break;
