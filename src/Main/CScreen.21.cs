@@ -893,6 +893,7 @@ namespace CA.Main
                                 }
                                 else
                                 {
+                                    bEnableBtn = true;
                                     callDoorphoneToolStripMenuItem.Visible = false;
                                     openDoorToolStripMenuItem1.Visible = false;
                                     toolStripSeparator3.Visible = false;
