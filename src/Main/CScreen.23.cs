@@ -385,7 +385,7 @@ namespace CA.Main
       {
         LoggerIF.CDebugLog.writeInfo(string.Format("[CScreen - UpdateGridViewDisplayName] Update display name in datagridview"));
         ArrayList selectedID = new ArrayList();
-        if (this.dgvContactList.SelectedRows.Count > 0 && dgvContactList.SortedColumn.Name.Equals("Contact"))
+        if (this.dgvContactList.SelectedRows.Count > 0 && dgvContactList.SortedColumn != null && dgvContactList.SortedColumn.Name.Equals("Contact"))
         {
           foreach (DataGridViewRow row in this.dgvContactList.SelectedRows)
           {
