@@ -576,10 +576,10 @@ AbsentMessageIcon.GetInstance.GetAbsentMsgIconContact(CAphone, null, strFwdDnd);
                     m_saveFileDialog.InitialDirectory = m_saveFileDialog.FileName;
                     CDataBuffer.bIsExporting = true;
                     m_contact = ExportDataTable();
-                    // An empty selection shows a message and ends the export. bIsExporting stays
-                    // true on this path.
+                    // An empty selection shows a message and ends the export.
                     if (m_contact == null || m_contact.Rows.Count == 0)
                     {
+                        CDataBuffer.bIsExporting = false;
                         CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_NoAvailableContactExport,
                                                            CMessageBox.buttontype.OK,
                                                            CConstant.GetInstance.TN_CONTACT,
@@ -772,13 +772,14 @@ AbsentMessageIcon.GetInstance.GetAbsentMsgIconContact(CAphone, null, strFwdDnd);
                         }
                         dtRowSelected = dtblTable.Select(strFilter);
                         dtblMyListSelected = CDataBuffer.dtblMyList.Clone();
+                        dtblTable = dtblMyListSelected;
 
                         foreach (DataRow drIndivisualDataRow in dtRowSelected)
                         {
                             dtblMyListSelected.ImportRow(drIndivisualDataRow);
                             // The result table is rebuilt after every import, so after the loop it
                             // holds all selected rows. With no matching rows, dtblTable stays the
-                            // full My List copy.
+                            // empty selection table.
                             dtblTable = dtblMyListSelected.DefaultView.ToTable().Copy();
 
                             if ((bool)drIndivisualDataRow["BIsReqRequired"])
@@ -858,6 +859,7 @@ AbsentMessageIcon.GetInstance.GetAbsentMsgIconContact(CAphone, null, strFwdDnd);
                     foreach (DataRow drowDt in dtbl_Contact.Rows)
                     {
                         drowDt.BeginEdit();
+                        drow = null;
                         iGroupCode = (int)drowDt["Contact_Group"];
                         strVoicemail = drowDt["Voice_Mail"].ToString().Trim();
                         if (!string.IsNullOrEmpty(strVoicemail))
@@ -882,8 +884,8 @@ AbsentMessageIcon.GetInstance.GetAbsentMsgIconContact(CAphone, null, strFwdDnd);
                                 drow = CDataBuffer.dtblMyListContactGroup.Rows.Find(iGroupCode);
                                 break;
                         }
-                        // drow is not reset between rows, so a row whose group is not found keeps
-                        // the previous row's group name.
+                        // drow is reset for each row, so a row whose group is not found gets no
+                        // group name.
                         if (drow != null)
                         {
                             drowDt["Group\n  Type: Character\n  Max: 128 chars"] = drow["Group_Name"].ToString();
