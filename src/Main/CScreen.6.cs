@@ -152,9 +152,13 @@ namespace CA.Main
             }
             catch (Exception e)
             {
-                // Errors are only logged, and the progress dialog and export state are left as
-                // they were.
+                // Errors are logged. During an export step the export is cancelled so the
+                // progress dialog and export state are cleared.
                 LoggerIF.CErrorLog.writeError("[CScreen - Response_CommonContactInfo]" + e.Message.ToString());
+                if (CDataBuffer.bIsExporting && i_MyListId != reqId)
+                {
+                    ExportFail();
+                }
             }
         }
 
