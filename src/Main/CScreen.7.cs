@@ -894,7 +894,7 @@ namespace CA.Main
                         }
                         
                         procVMA.StartInfo = pde;
-                        // On success the process handle and the registered message id are kept.
+                        // On success the main window handle and the registered message id are kept.
                         // The next call uses them to tell the running helper to close before a new
                         // one starts.
                         if (!procVMA.Start())
@@ -905,7 +905,8 @@ namespace CA.Main
                         else
                         {
                             //VMA app launched. Get the VMA handle.
-                            CAVMAHandle = procVMA.Handle;
+                            procVMA.WaitForInputIdle();
+                            CAVMAHandle = procVMA.MainWindowHandle;
                             // Get VMA register windows message
                             WM_VMA = RegisterWindowMessage("VMA_Login");
                         }
