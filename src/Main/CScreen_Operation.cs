@@ -161,9 +161,9 @@ namespace CA.Main
 			UpdateFilteredContactListView();
 			tbSearchBox_UpdateSearchGridViewMainMenu(sender, e);
 
-			// Setting this throws when the grid has no rows, so it relies on the grid not being
-			// empty.
-			dgvContactList.FirstDisplayedScrollingRowIndex = 0;
+			// Setting this throws when the grid has no rows, so it is set only when rows exist.
+			if (dgvContactList.Rows.Count > 0)
+				dgvContactList.FirstDisplayedScrollingRowIndex = 0;
 			if (!tbSearchBox.Focused && CDataBuffer.iSearchDial.Equals(0))
 			{
 				CDebugLog.writeInfo("[Main-Search] Search box lost focused");
