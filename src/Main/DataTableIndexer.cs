@@ -75,6 +75,7 @@ namespace CA.Main
                     "keyColumnName must be specified and can't be null or emptpy");
 
             _table = table;
+            this._key1 = _key1;
             _keyColumn2 = table.Columns[keyColumnName2];
 
             SubscribeToTableChanges();
@@ -294,7 +295,8 @@ namespace CA.Main
         {
             lock (_tableSyncLock)			// (1) Removing the element from the HashTable(s).
             {
-                if (System.DBNull.Value != e.Row[_keyColumn2])
+                if (System.DBNull.Value != e.Row[_keyColumn2]
+                    && (_keyColumn1 == null || System.DBNull.Value != e.Row[_keyColumn1]))
                 {
                     TKey1 key1 = _key1;
                     if (_keyColumn1 != null)
@@ -305,6 +307,8 @@ namespace CA.Main
                         && (e.Row == _singleKeyRowMap[key1][key2]))
                     {
                         _singleKeyRowMap[key1].Remove((TKey2)e.Row[_keyColumn2]);
+                        if (_singleKeyRowMap[key1].Count == 0)
+                            _singleKeyRowMap.Remove(key1);
                     }
                     // (2.b) MULTIPLE ENTRIES
                     else if (_multiKeyRowMap.ContainsKey(key1) && _multiKeyRowMap[key1].ContainsKey(key2)
@@ -319,6 +323,8 @@ namespace CA.Main
                                 _singleKeyRowMap[key1] = new Dictionary<TKey2, TRow>();
                             _singleKeyRowMap[key1][key2] = _multiKeyRowMap[key1][key2][0];
                             _multiKeyRowMap[key1].Remove(key2);
+                            if (_multiKeyRowMap[key1].Count == 0)
+                                _multiKeyRowMap.Remove(key1);
                         }
                     }
                 }
@@ -497,10 +503,13 @@ namespace CA.Main
             // same key1.
             List<TKey2> rel = new List<TKey2>();
 
-            if (_singleKeyRowMap.ContainsKey(key1))
-                rel.AddRange(_singleKeyRowMap[key1].Keys);
-            if (_multiKeyRowMap.ContainsKey(key1))
-                rel.AddRange(_multiKeyRowMap[key1].Keys);
+            lock (_tableSyncLock)
+            {
+                if (_singleKeyRowMap.ContainsKey(key1))
+                    rel.AddRange(_singleKeyRowMap[key1].Keys);
+                if (_multiKeyRowMap.ContainsKey(key1))
+                    rel.AddRange(_multiKeyRowMap[key1].Keys);
+            }
 
             return rel;
         }
@@ -513,8 +522,11 @@ namespace CA.Main
             get
             {
                 List<TKey1> rel = new List<TKey1>();
-                rel.AddRange(_singleKeyRowMap.Keys);
-                rel.AddRange(_multiKeyRowMap.Keys);
+                lock (_tableSyncLock)
+                {
+                    rel.AddRange(_singleKeyRowMap.Keys);
+                    rel.AddRange(_multiKeyRowMap.Keys);
+                }
                 return rel;
             }
         }
@@ -530,9 +542,12 @@ namespace CA.Main
             {
                 return false;
             }
-            if (_singleKeyRowMap.ContainsKey(ascId) || _multiKeyRowMap.ContainsKey(ascId))
+            lock (_tableSyncLock)
             {
-                return true;
+                if (_singleKeyRowMap.ContainsKey(ascId) || _multiKeyRowMap.ContainsKey(ascId))
+                {
+                    return true;
+                }
             }
             return false;
         }
