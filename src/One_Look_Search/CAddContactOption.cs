@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,6 +10,7 @@ namespace CA.One_Look_Search
     public partial class CAddContactOption : Form
     {
         private int i_TabIndex=0;
+        private readonly List<int> l_GroupIDs = new List<int>();
         /// <param name="iIndex">To remove current selected user`s contact group from combobox </param>
         public CAddContactOption(int iIndex)
         {
@@ -27,7 +29,10 @@ namespace CA.One_Look_Search
                 foreach (DataRowView row in CDataBuffer.dtblMYListTab.DefaultView)
                 {
                     if (iIndex != (int)row["ID"])
+                    {
                         this.cboAddToContact.Items.Add(row["Group_Name"].ToString());
+                        this.l_GroupIDs.Add((int)row["ID"]);
+                    }
                 }
                 this.cboAddToContact.Items.Add(CDataBuffer.OwnServerName);
                 this.cboAddToContact.SelectedIndex = 0;
@@ -42,14 +47,14 @@ namespace CA.One_Look_Search
         {
             this.i_TabIndex = this.cboAddToContact.SelectedIndex;
             // The last item, the own server, is returned as -1 in iTabIndex. Any other position is
-            // turned into a group ID through the sorted default view.
+            // turned into a group ID through the IDs recorded when the combobox was filled.
             if (i_TabIndex == this.cboAddToContact.Items.Count - 1)
             {
                 i_TabIndex = -1;
             }
             else
             {
-                i_TabIndex = (int)CA.Main.CDataBuffer.dtblMYListTab.DefaultView[i_TabIndex]["ID"];
+                i_TabIndex = this.l_GroupIDs[i_TabIndex];
 
             }
 
