@@ -261,7 +261,7 @@ namespace CA.One_Look_Search
 
                             if (communicationsBlock.m_ServerProfile[i].m_IsServerSelected == true)
                             {
-                                cboLdapForContact.SelectedIndex = i;
+                                cboLdapForContact.SelectedIndex = cboLdapForContact.Items.Count - 1;
                             }
                         }
 
@@ -1007,7 +1007,9 @@ namespace CA.One_Look_Search
                 // on, so no new input arrives mid-search.
                 this.Enabled = false;
 
-                int selectedIndex = cboLdapForContact.SelectedIndex;
+                // The combo lists only the named profiles, so its index is not the slot number when an
+                // empty slot comes first: the slot is found by the chosen profile's name.
+                int selectedIndex = Array.FindIndex(m_ServerProfile, p => p.m_ProfileName == (string)cboLdapForContact.SelectedItem);
 
                 //change the mouse pointer to busy
                 Cursor = Cursors.WaitCursor;
@@ -1198,7 +1200,7 @@ namespace CA.One_Look_Search
                     // that is at most 100 entries.
                     m_PageResult = CLdapClientWrapper.SortResultsList(CLdapClientWrapper.GetResultPage(1), 0, true);
 
-                    int selectedIndex = cboLdapForContact.SelectedIndex;
+                    int selectedIndex = Array.FindIndex(m_ServerProfile, p => p.m_ProfileName == (string)cboLdapForContact.SelectedItem);
                     // The profile name identifies the source server to the search engine.
                     string searchLdapName = m_ServerProfile[selectedIndex].m_ProfileName;
 
