@@ -15,6 +15,8 @@ namespace CA.One_Look_Search
         /// </summary>
         private System.Data.DataTable _Table;
 
+        private readonly object _TableLock = new object();
+
         /// <summary>
         /// this data table used to get return when Multi-thread complete
         /// </summary>
@@ -219,8 +221,9 @@ namespace CA.One_Look_Search
                             {
                                 item["PBXAssocId"] = ascId;
                                 // A networked contact has no own contact id, so the office number
-                                // stands in as its identifier.
-                                item["contactID"] = item["PhoneOffice"];
+                                // stands in as its identifier when it is numeric.
+                                int contactId;
+                                item["contactID"] = int.TryParse(Convert.ToString(item["PhoneOffice"]), out contactId) ? contactId : 0;
                                 item["PhoneType"] = (int)CA.Main.CEnum.PhoneType.PhoneNumber;
                                 item["ContactType"] = _contactType;
                                 item["Location"] = locationName;
@@ -377,6 +380,8 @@ namespace CA.One_Look_Search
 
 
                 // Save Result
+                lock (_TableLock)
+                {
                 if (_Table == null || _Table.Rows.Count == 0)
                 {
                     _Table = dtblTemp;
@@ -391,6 +396,7 @@ namespace CA.One_Look_Search
                 // The sort is on the view only, so readers must use Table.DefaultView to see rows
                 // ordered by name.
                 Table.DefaultView.Sort = "DisplayName ASC";
+                }
                 dtbl.Dispose();
                 dtblTemp.Dispose();
 
