@@ -62,20 +62,20 @@ namespace CA.One_Look_Search
 		/// <summary>
 		/// String byte array of Name (Constants.MAX_NAME_ATTRIBUTE_LEN).
 		/// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = AttributeConstants.MAX_NAME_ATTRIBUTE_LEN + 1)]
+        [MarshalAs(UnmanagedType.Struct)]
 		public Name m_Name;
 
 		/// <summary>
 		/// String byte array of Telephone Number (Constants.MAX_TELEPHONENUMBER_ATTRIBUTE_LEN).
 		/// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = AttributeConstants.MAX_TELEPHONENUMBER_ATTRIBUTE_LEN + 1)]
+        [MarshalAs(UnmanagedType.Struct)]
 
         public PhoneNumber m_PhoneNumber;
 
 		/// <summary>
 		/// String byte array of Email Address (Constants.MAX_EMAILADDRESS_ATTRIBUTE_LEN).
 		/// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = AttributeConstants.MAX_EMAILADDRESS_ATTRIBUTE_LEN + 1)]
+        [MarshalAs(UnmanagedType.Struct)]
         public EmailAddress m_EmailAddress;
 	}
 }
