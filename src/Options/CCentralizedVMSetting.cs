@@ -131,9 +131,10 @@ namespace CA.Options
             }
             catch (Exception ex)
             {
-                // A failure is logged only. The user sees no message, and the result is whatever
-                // IsDifference held when the exception was thrown.
+                // A failure is logged and shown to the user, and the result is false.
                 CErrorLog.writeError("[CCentralizedVMSetting -CheckAndSave] " + ex.Message.ToString());
+                IsDifference = false;
+                CMessageBox.GetInstances().showMsg(ex.Message, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
             }
             return IsDifference;
         }
@@ -201,7 +202,7 @@ namespace CA.Options
                 // Moves the caret back by the number of characters the filter removed, so it stays
                 // after the last kept character. For example, typing "a" into "12|3" gives "12a|3"
                 // (caret at 3); the filter leaves "123" and the caret moves to 2.
-                selStart -= length - ((TextBox)sender).Text.Length;
+                selStart = Math.Max(0, selStart - (length - ((TextBox)sender).Text.Length));
             }
             ((TextBox)sender).SelectionStart = selStart;
         }
