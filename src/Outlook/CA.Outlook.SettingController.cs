@@ -55,7 +55,7 @@ namespace CA.Outlook
         public void InvokeLanguageUpdatedEvent()
         {
             // When disconnected, no notification is attempted and nothing is logged.
-            if (OIAPI.ConnectionState.Equals(ConnectionState.Disconnected)) return;
+            if (OIAPI == null || OIAPI.ConnectionState.Equals(ConnectionState.Disconnected)) return;
 
             try
             {
