@@ -58,11 +58,15 @@ namespace CA.Outside_Line_Setting
             COutsideLineGroupDataManager.GetInstance.OutsideLineGroupList = outsideLineGroupList;
             m_bSuccessGetOutsideLineData = true;
 
-            // An empty group list sends no member request, so the screen never opens on this path.
+            // An empty group list sends no member request, so the screen is opened directly on this path.
             if (outsideLineGroupList.Count > 0)
             {
                 // The user may change the selection before loading finishes, so request data for LastSelectedGroup
                 CClientEngineClientIF.GetTrunkGroupMember(COutsideLineGroupDataManager.GetInstance.LastSelectedGroup);
+            }
+            else
+            {
+                OpenOutsideLineScreen();
             }
         }
 
@@ -265,7 +269,10 @@ namespace CA.Outside_Line_Setting
                         m_OutsideLineGroupScreen.Activate();
                         // Removed so the next load of this group can add its table under the same
                         // name again.
-                        COutsideLineGroupDataManager.GetInstance.DtSetOutsideLineGroup.Tables.Remove(COutsideLineGroupDataManager.GetInstance.LastSelectedGroup.ToString());
+                        if (COutsideLineGroupDataManager.GetInstance.DtSetOutsideLineGroup.Tables.Contains(COutsideLineGroupDataManager.GetInstance.LastSelectedGroup.ToString()))
+                        {
+                            COutsideLineGroupDataManager.GetInstance.DtSetOutsideLineGroup.Tables.Remove(COutsideLineGroupDataManager.GetInstance.LastSelectedGroup.ToString());
+                        }
                     }
                     else
                     {
