@@ -271,9 +271,9 @@ namespace CA
 
             foreach (String file_name in fList)
             {
-                // Relative names are resolved against the current working directory, not the
-                // folder of the executable.
-                bResult = !File.Exists(file_name);
+                // Names are resolved against the folder of the executable, not the current
+                // working directory.
+                bResult = !File.Exists(Path.Combine(Application.StartupPath, file_name));
                 if(bResult == true)
                 {
                     // The log holds the list index, for example ID 0 for the first entry, not the
