@@ -254,7 +254,7 @@ namespace CA.SpeedDial
         {
             int i = 0;
             // The label order, Call, Modify, Add New, Delete, must match the item order of both
-            // menus; indexes 4 and 5 fill the search combo box.
+            // menus; indexes 4 to 6 fill the search combo box.
             foreach (ToolStripItem target in m_MainMenu.Items)
             {
                 target.Text = strlabel[i++];
@@ -266,10 +266,10 @@ namespace CA.SpeedDial
             }
 
             #region Init combo box items.
-            // The combo box is refilled with two entries, Name and Phone Number, and reset to the
-            // first one, which also triggers a re-filter.
+            // The combo box is refilled with three entries, Name, Phone Number and Speed Dial
+            // Number, and reset to the first one, which also triggers a re-filter.
             cb_search.Items.Clear();
-            for (int t = 4; t < 6; t++)
+            for (int t = 4; t < 7; t++)
             {
                 cb_search.Items.Add(strlabel[t]);
             }
