@@ -268,7 +268,7 @@ namespace CA.CallControl {
             m_IsSupportMPR4_1 = CDataBuffer.IsNewMPR4_1;
             m_DelUpdateStartChatButton = new Delegate_UpdateStartChatButton(UpdateStartChatButton);
             //如果回话组ID不为0，则说明包含回话组
-            m_ConfGroupID = Convert.ToInt32(dr["dcConfGroupNo"].ToString());
+            int.TryParse(dr["dcConfGroupNo"].ToString(), out m_ConfGroupID);
             lblCallFor.Text = dr["dcConfGroupName"].ToString();
 
             // Zero means the call belongs to no conference group. Any other value turns on
