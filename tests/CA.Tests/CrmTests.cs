@@ -89,6 +89,39 @@ namespace CA.Tests
         }
 
         [Fact]
+        public void ThirdPartyCrmLetsGoOfTheLinkWhenTheCrmCloses()
+        {
+            TcpListener crm = new TcpListener(IPAddress.Loopback, 0);
+            crm.Start();
+            RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ilink\CRM Extensions");
+            key.SetValue("CRMListenPort", ((IPEndPoint)crm.LocalEndpoint).Port);
+            key.Close();
+            CMain main = (CMain)FormatterServices.GetUninitializedObject(typeof(CMain));
+            GC.SuppressFinalize(main);
+            // The texts of the connector's messages exist before it runs, as in the program.
+            Assert.NotNull(CConstant.GetInstance);
+            CThirdPartyCRM connector = new CThirdPartyCRM(main, "5.1.2.3");
+            System.Reflection.FieldInfo link = typeof(CThirdPartyCRM).GetField("tcpClient", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            try
+            {
+                using (TcpClient peer = crm.AcceptTcpClient())
+                {
+                    peer.GetStream().ReadTimeout = 5000;
+                    Assert.Equal(new byte[] { 7, 0, 0, 5, 1, 2, 3 }, Read(peer.GetStream(), 7));
+                }
+
+                // The CRM closed its side: the connector closes the link instead of reading on.
+                Assert.True(WaitFor(() => link.GetValue(connector) == null));
+            }
+            finally
+            {
+                connector.Dispose();
+                crm.Stop();
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\ilink");
+            }
+        }
+
+        [Fact]
         public void TspBridgeAnswersOnLoopbackPort33331()
         {
             string ext = CDataBuffer.strExt;
