@@ -227,5 +227,46 @@ namespace CA.Tests
             CClsCallControl.dtblActiveCall.Rows.Remove(row);
             options.SetValue(null, saved);
         }
+
+        [Fact]
+        public void CallWindowKeepsItsButtonsWhenAltF4IsRefused()
+        {
+            System.Reflection.FieldInfo options = typeof(CA.Main.CDataBuffer).GetField("DtblOption", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object saved = options.GetValue(null);
+            DataTable option = new DataTable();
+            option.Columns.Add("CC_DiplayMode", typeof(int));
+            option.Rows.Add(0);
+            options.SetValue(null, option);
+            CClsCallControl.GetCallControlInstance();
+            DataRow row = CClsCallControl.dtblActiveCall.NewRow();
+            row["id"] = "9002";
+            row["dcCallState"] = "Talking";
+            row["dcCallExtension"] = "102";
+            row["dcConfGroupNo"] = "0";
+            row["dcConfGroupName"] = "";
+            CClsCallControl.dtblActiveCall.Rows.Add(row);
+
+            using (Form main = new Form())
+            using (CCallControl window = new CCallControl("9002", main))
+            {
+                window.Show();
+                window.UpdateCallControlWin(row, true, false);
+                Application.DoEvents();
+                ToolStrip buttons = (ToolStrip)window.Controls.Find("tsOpCallControl", true)[0];
+                int count = buttons.Items.Count;
+
+                // Alt+F4 closes no call window: the close is refused and the window stays as it was.
+                Message key = new Message();
+                typeof(CCallControl).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(window, new object[] { key, Keys.Alt | Keys.F4 });
+                window.Close();
+                Application.DoEvents();
+
+                Assert.True(window.Visible);
+                Assert.NotEqual(0, count);
+                Assert.Equal(count, buttons.Items.Count);
+            }
+            CClsCallControl.dtblActiveCall.Rows.Remove(row);
+            options.SetValue(null, saved);
+        }
     }
 }
