@@ -268,5 +268,26 @@ namespace CA.Tests
             CClsCallControl.dtblActiveCall.Rows.Remove(row);
             options.SetValue(null, saved);
         }
+
+        [Fact]
+        public void DivertingDeviceOfAnIncomingGroupIsAGroupCall()
+        {
+            Dictionary<string, List<string>> saved = GlobalData.CAcqInfo.IncomingGroupMemberDictionary;
+            // 101 and 102 are agents of group 600, as the stand-in's data file has them.
+            GlobalData.CAcqInfo.IncomingGroupMemberDictionary = new Dictionary<string, List<string>>
+            {
+                { "101", new List<string> { "600" } },
+                { "102", new List<string> { "600" } },
+            };
+            try
+            {
+                Assert.True(CClsCallControl.IsICDGroupCall("600"));
+                Assert.False(CClsCallControl.IsICDGroupCall("102"));
+            }
+            finally
+            {
+                GlobalData.CAcqInfo.IncomingGroupMemberDictionary = saved;
+            }
+        }
     }
 }
