@@ -68,6 +68,16 @@ namespace CA.Tests
         }
 
         [Fact]
+        public void PhoneNumberSetWithOtherCharactersKeepsItsDigits()
+        {
+            using (CContactList editor = new CContactList(-1, ContactListMode.PersonalContact, -1))
+            {
+                Field(editor, "Phone_Office").Text = "(201) 555";
+                Assert.Equal("201555", Field(editor, "Phone_Office").Text);
+            }
+        }
+
+        [Fact]
         public void ContactGroupIsMadeRenamedAndRemoved()
         {
             CustomizeGroupCtrl groups = CustomizeGroupCtrl.m_singleton;

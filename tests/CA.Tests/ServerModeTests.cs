@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using CA.Common;
 using CA.Main;
 using CA.Options;
 using ClientEngine.Controller;
+using ClientEngine.DataStructure;
 using Xunit;
 using static CA.Tests.Forms;
 using static CA.Tests.ProgramInProcess;
@@ -135,6 +137,34 @@ namespace CA.Tests
                     .Concat(keywords.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Schedule Keyword"].Value + " " + r.Cells["locationNo"].Value)).ToArray();
             });
             Assert.Equal(new[] { "Schedule Keyword", "Function Name", "Holiday 6" }, shown);
+        }
+
+        [Fact]
+        public void FunctionMovedAfterAKeywordIsDeletedTakesItsKeywordAlong()
+        {
+            DataTable saved = MsExchangeKeywordFunctionList.dtblExchangeScheduleList;
+            try
+            {
+                CDataStrucServerInfor.GetExchangeScheduleKeywordList list = new CDataStrucServerInfor.GetExchangeScheduleKeywordList();
+                list.getExchangeScheduleKeywordList = new List<CDataStrucServerInfor.GetExchangeScheduleKeyword>
+                {
+                    new CDataStrucServerInfor.GetExchangeScheduleKeyword { priority = 1, scheduleKeyword = "Lunch", blscheduleKeyword = true, locationNo = 2, bllocationNo = true },
+                    new CDataStrucServerInfor.GetExchangeScheduleKeyword { priority = 2, scheduleKeyword = "Holiday", blscheduleKeyword = true, locationNo = 6, bllocationNo = true }
+                };
+                MsExchangeKeywordFunctionList.GetInstance().SetupMsExchangeKeywordFunctionList(list);
+                DataTable keywords = MsExchangeKeywordFunctionList.dtblExchangeScheduleList;
+                // As the Delete button of the keyword page does.
+                keywords.Rows[0].Delete();
+                keywords.AcceptChanges();
+
+                // The sixth function moved up in the function list.
+                MsExchangeKeywordFunctionList.GetInstance().updateLocationNo(6, true);
+                Assert.Equal(5, keywords.Rows[0]["locationNo"]);
+            }
+            finally
+            {
+                MsExchangeKeywordFunctionList.dtblExchangeScheduleList = saved;
+            }
         }
 
         /// <summary>
