@@ -214,7 +214,7 @@ namespace CA.Contact
                         case Mode.MyListTab:
                             {
                                 //delete myListTab
-                                for (int i = 0; i < CDataBuffer.dtblMyList.Rows.Count; ++i)
+                                for (int i = CDataBuffer.dtblMyList.Rows.Count - 1; i >= 0; --i)
                                 {
                                         // Deleting a tab deletes every MyList entry that belongs
                                         // to it, not just its grouping.
