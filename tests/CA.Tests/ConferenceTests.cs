@@ -97,5 +97,19 @@ namespace CA.Tests
             }
             return false;
         }
+
+        // A member's mobile phone is chosen, then the mobile phone is cleared: the choice no
+        // longer fits the shorter list, and the first phone is read instead of an error.
+        [Fact]
+        public void SelectedPhoneClearedAfterwardsGivesTheFirstPhone()
+        {
+            CA.DataStructure.clsConferenceUser user = new CA.DataStructure.clsConferenceUser();
+            user.OfficePhone = "101";
+            user.MobilePhone = "0901";
+            user.SetSelectedExt(1);
+            user.MobilePhone = string.Empty;
+
+            Assert.Equal("101", user.GetSelectedExt(false));
+        }
     }
 }

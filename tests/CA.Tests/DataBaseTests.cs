@@ -86,6 +86,23 @@ namespace CA.Tests
             Assert.Equal("202", read["Phone_Office"]);
         }
 
+        // After an update that failed, RollBack gives the table its saved rows back.
+        [Fact]
+        public void RollBackUndoesTheUnsavedChanges()
+        {
+            DataTable contact = new DataTable();
+            contact.Columns.Add("Contact_Name", typeof(string));
+            contact.Rows.Add("Alice");
+            contact.AcceptChanges();
+            contact.Rows[0]["Contact_Name"] = "Bob";
+            contact.Rows.Add("Carol");
+
+            CCmdManager.RollBack(contact);
+
+            DataRow read = Assert.Single(contact.Select());
+            Assert.Equal("Alice", read["Contact_Name"]);
+        }
+
         private HashSet<string> Tables()
         {
             HashSet<string> tables = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
