@@ -178,5 +178,24 @@ namespace CA.Tests
             Assert.True(Printed("SetCAServerFunctionName"));
             Assert.Contains(m_Server.Printed, l => l.Contains("SetCAServerFunctionName") && l.Contains("Gone Home"));
         }
+
+        /// <summary>
+        /// The group page dialog of the function key window, closed once, opens again.
+        /// </summary>
+        [Fact]
+        public void GroupPageDialogClosedOnceOpensAgain()
+        {
+            using (FunctionKey keys = new FunctionKey())
+            {
+                keys.Show();
+                keys.SetFunctionKeyTableEnable(true);
+                Button groupPage = Field<Button>(keys, "GroupPageButton");
+                groupPage.PerformClick();
+                Shown<Group_Page>().Close();
+
+                groupPage.PerformClick();
+                Shown<Group_Page>().Close();
+            }
+        }
     }
 }

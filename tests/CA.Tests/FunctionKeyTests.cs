@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using CA.Function_Key;
+using CA.Main;
 using ClientEngine.DataStructure;
 using GlobalData;
 using Xunit;
@@ -42,6 +44,27 @@ namespace CA.Tests
                 ((ComboBox)dialog.Controls.Find("m_cbboxType", true).Single()).SelectedItem = CFunctionKeyStructures.GetKeyTypeDisplay(FunctionKeyType.ExtensionCall);
                 Assert.Equal(new object[] { "102: Bob" }, parameter.Items.Cast<object>());
                 Assert.Equal("102: Bob", parameter.SelectedItem);
+            }
+        }
+
+        /// <summary>
+        /// An extension that belongs to no extension group asks for no time service.
+        /// </summary>
+        [Fact]
+        public void TimeServiceOfAnExtensionInNoGroupRequestsNothing()
+        {
+            Dictionary<string, CDataStructGetListMember.ExtensionGroupMember> members = CAcqInfo.ExtensionGroupMemberDictionary;
+            string ext = CDataBuffer.strExt;
+            CAcqInfo.ExtensionGroupMemberDictionary = new Dictionary<string, CDataStructGetListMember.ExtensionGroupMember>();
+            CDataBuffer.strExt = "101";
+            try
+            {
+                CFunctionKeyActions.SetTimeService_Validation();
+            }
+            finally
+            {
+                CAcqInfo.ExtensionGroupMemberDictionary = members;
+                CDataBuffer.strExt = ext;
             }
         }
     }
