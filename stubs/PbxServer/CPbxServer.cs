@@ -202,7 +202,7 @@ namespace PbxServer
         {
             "MakeCall", "AnswerCall", "ClearConnection", "HoldCall", "PrepareConference", "ConferenceCall", "ParkCall", "TransferToVM",
             "TwoWayRec", "SendDTMF", "SendFlash", "SplitCall", "CallPickup", "ChangeLoginPassword", "SetAbsentMessage",
-            "GetSupervisorReport", "BusyOverride", "ListenIn", "ParkRetrieve", "RedirectCall", "TakeOver",
+            "BusyOverride", "ListenIn", "ParkRetrieve", "RedirectCall", "TakeOver",
             "DeleteMessageWaiting", "LeaveMessageWaiting", "ICDGroupLogin", "ICDGroupLogout", "SetWrapUp", "CancelWrapUp",
             "StartMonitorICDGroup", "SetCAServerFunctionList", "SetCAServerFunctionName", "SetCAServerUserProfile",
             "SetExchangeScheduleKeywordList", "StartMonitor", "SetTimeService", "TollChange"
