@@ -53,6 +53,24 @@ namespace CA.Tests
         }
 
         /// <summary>
+        /// With the separate dial box, a digit pasted in front of a typed number is kept and the
+        /// whole number is cleaned as a pasted one (CScreen.cbDialBox_TextChanged).
+        /// </summary>
+        [Fact]
+        public void DigitPastedInFrontOfATypedNumberIsCleaned()
+        {
+            Options(options => Check(options, "rdo_SearchDialSeparate"));
+            ComboBox dialBox = (ComboBox)Field(m_Main, "cbDialBox");
+            dialBox.Text = "03-1111-2222";
+            dialBox.Select(0, 0);
+            // As Ctrl+V does: the box tells of the paste, then the text goes in at the caret.
+            typeof(CScreen).GetMethod("cbDialBox_PasteActionReceived", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<CScreen>(m_Main, "myCA"), new object[] { dialBox, EventArgs.Empty });
+            dialBox.SelectedText = "0";
+            Assert.Equal("00311112222", dialBox.Text);
+            dialBox.Text = string.Empty;
+        }
+
+        /// <summary>
         /// The main window minimises to the tray while bMinimizetoSysTray is set (CMain.MinimizeHandler).
         /// </summary>
         [Fact]

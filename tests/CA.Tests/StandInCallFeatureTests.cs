@@ -105,6 +105,19 @@ namespace CA.Tests
             Assert.True(EndCalls("0399998888"));
         }
 
+        /// <summary>
+        /// After a click on the empty space of the contact list no contact is selected: the Pick Up
+        /// shortcut picks up nothing (CScreen.KeyMapping_Function).
+        /// </summary>
+        [Fact]
+        public void PickUpShortcutWithNoContactSelectedDoesNothing()
+        {
+            CScreen screen = Field<CScreen>(m_Fixture.Program.Main, "myCA");
+            typeof(CScreen).GetMethod("dgvContactList_ClickedOnEmptySpace", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+
+            Assert.False(screen.KeyMapping_Function("Pick Up"));
+        }
+
         [Fact]
         public void CallBackOnABusyExtensionIsPlacedWhenItIsFree()
         {
