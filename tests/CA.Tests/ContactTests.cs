@@ -225,5 +225,25 @@ namespace CA.Tests
             row["End_Time"] = DateTime.Now;
             CWrapManager.History(call, -1, false);
         }
+
+        // The index of the contact rows by server and office number, as CDataBuffer.MyListPhoneOfficeIndex
+        // keeps it: a row without a server is deleted, and a server whose only row is deleted has no
+        // rows left in the index.
+        [Fact]
+        public void DeletedContactRowsLeaveTheServerIndex()
+        {
+            DataTable contacts = new DataTable("MYList");
+            contacts.Columns.Add("PBXAssocId", typeof(int));
+            contacts.Columns.Add("PhoneOffice", typeof(string));
+            DataTableIndexer<DataRow, int, string> index = new DataTableIndexer<DataRow, int, string>(contacts, "PBXAssocId", "PhoneOffice");
+
+            contacts.Rows.Add(DBNull.Value, "201").Delete();
+            Assert.Empty(contacts.Rows);
+
+            DataRow row = contacts.Rows.Add(1, "101");
+            Assert.True(index.ContactAscKey(1));
+            row.Delete();
+            Assert.False(index.ContactAscKey(1));
+        }
     }
 }
