@@ -79,14 +79,21 @@ namespace CA.Tests
             Assert.False(File.Exists(Path.Combine(DataFolder, "$FLGIN$")));
         }
 
+        // A start from another folder (a shortcut's working folder) finds the files beside CA.exe.
         [Fact]
-        public void StartOutsideItsFolder_StopsWithTheMissingFileError()
+        public void StartOutsideItsFolder_FindsItsFilesBesideTheProgram()
         {
             Directory.CreateDirectory(m_Home);
             Process program = Start(m_Home);
+            for (int waited = 0; !File.Exists(Path.Combine(DataFolder, "CAappdb.db")) && waited < WaitMs; waited += 200)
+            {
+                Assert.False(program.HasExited, "the program ended during its start: " + ErrorLog());
+                Thread.Sleep(200);
+            }
 
-            Assert.True(program.WaitForExit(WaitMs), "the program kept running without its files");
-            Assert.Contains("Fail to start CA. File missing. File ID: 0", ErrorLog());
+            Assert.False(program.HasExited, "the program ended during its start: " + ErrorLog());
+            Assert.DoesNotContain("File missing", ErrorLog());
+            Assert.True(File.Exists(Path.Combine(DataFolder, "CAappdb.db")));
         }
 
         // Basic-Express and "Use softphone" chosen in the first setting and an automatic login of
