@@ -175,5 +175,22 @@ namespace CA.Tests
                 Assert.Equal(new[] { "001", "002" }, grid.Rows.Cast<DataGridViewRow>().Select(r => painted.GetValue(r.Cells["OutsideLineNumber"])));
             }
         }
+
+        [Fact]
+        public void OutsideLineGroupOpensWhenThereIsNoTrunkGroup()
+        {
+            COutsideLineGroupIF lines = new COutsideLineGroupIF();
+            // A phone system without trunk groups answers the group list with an empty list.
+            CClientEngineClientIF.GetTrunkGroupList_Result(r => OnMain(() => lines.GetOutsideLineGroupListResponse(new System.Collections.Generic.List<CDataStructGetListMember.TrunkGroupList>())));
+
+            // Go To > Outside Line Group.
+            lines.OpenOutsideLineGroup();
+            Assert.True(ProgramInProcess.Wait(() => lines.SuccessGetData, WaitMs));
+            using (COutsideLineGroup window = lines.m_OutsideLineGroupScreen)
+            {
+                Assert.True(window.Visible);
+                Assert.Equal(0, ((DataGridView)Field(window, "dataGridView")).Rows.Count);
+            }
+        }
     }
 }
