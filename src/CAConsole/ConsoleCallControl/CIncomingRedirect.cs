@@ -141,7 +141,7 @@ namespace CA.CAConsole.ConsoleCallControl
                 // pasted with the caret at 15, now 12 long, puts the caret at 12.
                 if (originalLength != cbNum.Text.Length)
                 {
-                    originalSelStart -= originalLength - cbNum.Text.Length;
+                    originalSelStart = Math.Max(0, originalSelStart - (originalLength - cbNum.Text.Length));
                 }
                 cbNum.SelectionStart = originalSelStart;
 
