@@ -196,7 +196,7 @@ namespace CSupervisor
                     // stripped, and it ends at 2.
                     if(countText != ((TextBox)sender).Text.Length)
                     {
-                        CurPositHandler -= (countText - ((TextBox)sender).Text.Length);
+                        CurPositHandler = Math.Max(0, CurPositHandler - (countText - ((TextBox)sender).Text.Length));
                     }
                     ((TextBox)sender).SelectionStart = CurPositHandler;
                     // Entering text in the box selects the typed-number option, so OK uses it
