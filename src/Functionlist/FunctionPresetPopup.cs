@@ -629,7 +629,7 @@ namespace CA.Functionlist
                 {
                     //number of pasted char is different from the displayed char 
                     //then update the caret position
-                    iCurrentCaretPosition -= iLengthBeforeModified - tbExternal.Text.Length;
+                    iCurrentCaretPosition = Math.Max(0, iCurrentCaretPosition - (iLengthBeforeModified - tbExternal.Text.Length));
                 }
 
                 //restore the caret position
@@ -1535,7 +1535,7 @@ namespace CA.Functionlist
                 {
                     //number of pasted char is different from the displayed char 
                     //then update the caret position
-                    iCurrentCaretPosition -= iLengthBeforeModified - tbInternal.Text.Length;
+                    iCurrentCaretPosition = Math.Max(0, iCurrentCaretPosition - (iLengthBeforeModified - tbInternal.Text.Length));
                 }
 
                 //restore the caret position
