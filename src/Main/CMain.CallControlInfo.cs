@@ -150,7 +150,7 @@ namespace CA.Main
                                     this.CALogin.setConnectionStatus(true);
 
                                     LoggerIF.CDebugLog.writeInfo("[LANDisconnectedEvent_Event] Start Reconnection Timer");
-                                    BufferTimer20_Start(ReconInterval20);
+                                    BufferTimer_Start(ReconInterval);
                                     this.CALogin.ReconnectionEvent();
                                 }
                             }

@@ -70,7 +70,7 @@ namespace CA.Main
         string ignoreListenInID = "";
         private int WM_SYSCOMMAND = 0x112;
         private const int SC_MINIMIZE = 0xF020;
-        private System.Windows.Forms.Timer ReconTimer20s = new System.Windows.Forms.Timer();
+        private System.Windows.Forms.Timer ReconTimer = new System.Windows.Forms.Timer();
         private System.Windows.Forms.Timer timerHold1s = new System.Windows.Forms.Timer();
 
         private const int WM_QUERYENDSESSION = 0x0011; //Fire when user select Log Off

@@ -562,10 +562,7 @@ namespace CA.Main
         private static EventHandler gd = null;
 
         public static bool bIsload = false;
-        /// <summary>
-        /// The name says 20 but the value is 15 000 ms; the code uses the value.
-        /// </summary>
-        private static int ReconInterval20 = 15 * 1000; // 15 seconds
+        private static int ReconInterval = 15 * 1000; // 15 seconds
 
         /// <summary>
         /// These tables are static, so they are shared by every instance of the form and outlive

@@ -173,16 +173,16 @@ namespace CA.Main
         /// Restart Findting UAS again & try reconnection
         /// </summary>
         /// <param name="TimerInteval"></param>
-        #region ReconnectionTimer20
-        private void BufferTimer20_Start(int TimerInteval)
+        #region ReconnectionTimer
+        private void BufferTimer_Start(int TimerInteval)
         {
             // A new Tick handler is added on every call. Calling this more than once makes
             // ReconnectionMsgDis run several times per tick.
-            ReconTimer20s.Tick += new System.EventHandler(ReconnectionMsgDis);
+            ReconTimer.Tick += new System.EventHandler(ReconnectionMsgDis);
             // The TimerInteval parameter is not used; the interval always comes from
-            // ReconInterval20.
-            ReconTimer20s.Interval = ReconInterval20;
-            ReconTimer20s.Start(); //hold
+            // ReconInterval.
+            ReconTimer.Interval = ReconInterval;
+            ReconTimer.Start(); //hold
         } 
         #endregion
 
@@ -202,7 +202,7 @@ namespace CA.Main
             }
             else
             {
-                ReconTimer20s.Stop();
+                ReconTimer.Stop();
             }
         }
 

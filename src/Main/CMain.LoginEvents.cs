@@ -57,7 +57,7 @@ namespace CA.Main
                     dt.Rows[0]["X_Width"] = this.GetCurrentContactWidth();
                 }
                 CWrapManager.ApplicationInfo(dt);
-                ReconTimer20s.Stop();
+                ReconTimer.Stop();
                 int iMode = 0;
 
 
@@ -648,7 +648,7 @@ namespace CA.Main
                     CDataBuffer.CurrentCAMode = CEnum.CAMode.pro;
             }
             this.myCA.ShowDisconnected(false);
-            ReconTimer20s.Stop();
+            ReconTimer.Stop();
             bIsMainServerLanDisconnected = false;
             CAProgressingBar.InitAcqFrm();
             CAProgressingBar.Enabled = true;
