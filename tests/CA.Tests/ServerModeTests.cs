@@ -72,9 +72,9 @@ namespace CA.Tests
         }
 
         /// <summary>
-        /// The stored network server is logged in and its contacts listed in its tab (issue 21);
+        /// The stored network server is logged in and its contacts listed in its tab;
         /// lost and back, also after the own server was lost and back, it is logged in again and
-        /// its contacts come back (issue 22). The program retries the own server every
+        /// its contacts come back. The program retries the own server every
         /// ReconnectionInterval seconds and a network server every ReconnectionInterval minutes
         /// (set to 1).
         /// </summary>
