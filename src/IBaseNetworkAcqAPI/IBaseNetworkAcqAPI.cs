@@ -94,9 +94,7 @@ namespace CA.IBaseNetworkAcqAPI
         /// </summary>
         public override int CallGenericPBXAPI()
         {
-            int result = base.CallGenericPBXAPI();
-            
-            return result;
+            return base.CallGenericPBXAPI();
         }
 
         protected override void UpdateLabel()
