@@ -145,17 +145,25 @@ namespace CA.Functionlist
             }
             else if (File.Exists(path))
             {
-                // Image.FromFile keeps the file open until the image is disposed.
-                Image src = Image.FromFile(path);
-                img = resizeImage(src, imageSize);
-                if (!ReferenceEquals(img, src))
-                {
-                    src.Dispose();
-                }
-                return img;
+                return LoadResizedImage(path);
             }
 
             return resizeImage(img, imageSize);
+        }
+
+        /// <summary>
+        /// Image.FromFile keeps the file open until the image is disposed, so the loaded image is
+        /// disposed once resizeImage has made a new one from it.
+        /// </summary>
+        private Image LoadResizedImage(String path)
+        {
+            Image src = Image.FromFile(path);
+            Image img = resizeImage(src, imageSize);
+            if (!ReferenceEquals(img, src))
+            {
+                src.Dispose();
+            }
+            return img;
         }
 
         /// <summary>
@@ -203,12 +211,7 @@ namespace CA.Functionlist
             if(path != null)
             {
                 btnCell.StyleAlignment = DataGridViewContentAlignment.MiddleLeft;
-                Image src = Image.FromFile(path);
-                btnCell.Image = resizeImage(src, imageSize);
-                if (!ReferenceEquals(btnCell.Image, src))
-                {
-                    src.Dispose();
-                }
+                btnCell.Image = LoadResizedImage(path);
             }
             else
             {
@@ -262,12 +265,7 @@ namespace CA.Functionlist
             FunctionPresetOption.fwdDndImagePath = path;
             if(path != null && File.Exists(path))
             {
-                Image src = Image.FromFile(path);
-                pb.Image = resizeImage(src, imageSize);
-                if (!ReferenceEquals(pb.Image, src))
-                {
-                    src.Dispose();
-                }
+                pb.Image = LoadResizedImage(path);
             }
             else
             {
