@@ -355,13 +355,13 @@ namespace CA.Conference
                 }
             }
 
-            // A granted join cancel marks a join as in progress again, which keeps the settings
-            // button disabled.
+            // A granted join cancel ends the join in progress, so the settings button can be
+            // enabled again.
             if (EventType == ConfManagementStruct3.EVENTTYPE.CANCELJOINREQ
                 && Info != null
                 && Info.Token.Result == clsConferenceCommToken.ResultType.OK)
             {
-                SetCurrentProcedure(StartConfProcedure.JoinRequest);
+                SetCurrentProcedure(StartConfProcedure.ResetJoinRequest);
             }
 
             // Solve can't start conference when join event exist.

@@ -111,5 +111,27 @@ namespace CA.Tests
 
             Assert.Equal("101", user.GetSelectedExt(false));
         }
+
+        // The server grants the cancel of a pending join: no join is left in progress, so the
+        // conference window's settings button is usable again.
+        [Fact]
+        public void GrantedJoinCancelLeavesTheSettingsButtonEnabled()
+        {
+            using (new TestDataBase())
+            {
+                TestDataBase.Start();
+                using (ConferenceManagement window = new ConferenceManagement())
+                {
+                    window.Show();
+                    CA.DataStructure.ConfManagementStruct3 cancel = new CA.DataStructure.ConfManagementStruct3();
+                    cancel.GroupNo = 1;
+                    cancel.Token.Result = clsConferenceCommToken.ResultType.OK;
+                    window.UpdateConfManagementWindowOperation(CA.DataStructure.ConfManagementStruct3.EVENTTYPE.CANCELJOINREQ, cancel);
+
+                    Assert.True(Forms.Field(window, "btnEditSetting").Enabled);
+                    window.Close();
+                }
+            }
+        }
     }
 }
