@@ -450,18 +450,18 @@ namespace CA.Conference
             if (CDataBuffer.strExt.Trim().Equals(User.GetSelectedExt(false))) return;
             if (CDataBuffer.m_ConferenceData.ConferenceRoomData.IsCurrentConfGroupMemberExist(User.GetSelectedExt(false))) return;
 
+            // ansi-cr0084 - auto connect not allow if conference has already start
+            if (User.ExtensionFlag == clsUser.EXTFLAG.OTHER && CDataBuffer.m_ConferenceData.ConferenceStatus == clsConferenceData.CONFSTATUS.STARTED)
+            {
+                return;
+            }
+
             // get max no. of participants
             int MemberCount = CDataBuffer.m_ConferenceData.ConferenceRoomData.CurrentConfGroupMode == CDataStrucMain.GroupCallMode.AlertAll ? 31 : 7;
 
             if (CDataBuffer.m_ConferenceData.ConferenceRoomData.CurrentConfGroupMemberCount >= MemberCount)
             {
                 KickInactiveMember(User);
-                return;
-            }
-
-            // ansi-cr0084 - auto connect not allow if conference has already start
-            if (User.ExtensionFlag == clsUser.EXTFLAG.OTHER && CDataBuffer.m_ConferenceData.ConferenceStatus == clsConferenceData.CONFSTATUS.STARTED)
-            {
                 return;
             }
 

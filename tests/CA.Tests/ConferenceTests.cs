@@ -133,5 +133,45 @@ namespace CA.Tests
                 }
             }
         }
+
+        // Room 1's conference has started with its 7 places taken (all off line): an outside
+        // number is not let in after the start, neither into a free place nor in an off-line
+        // member's place.
+        [Fact]
+        public void OutsideNumberTakesNoPlaceInAFullStartedConference()
+        {
+            using (new TestDataBase())
+            {
+                TestDataBase.Start();
+                CA.DataStructure.clsConferenceGroup group = new CA.DataStructure.clsConferenceGroup();
+                group.ID = 1;
+                for (int i = 0; i < 7; i++)
+                {
+                    CA.DataStructure.clsConferenceUser member = new CA.DataStructure.clsConferenceUser();
+                    member.OfficePhone = (102 + i).ToString();
+                    member.ExtensionStatus = ClientEngine.DataStructure.CDataStrucMain.LineStatus.OFFLINE;
+                    group.Members.Add(member);
+                }
+                CDataBuffer.m_ConferenceData.ConferenceRoomData.SetCurrentConfGroup(group);
+                CDataBuffer.m_ConferenceData.ConferenceStatus = CA.DataAccess.clsConferenceData.CONFSTATUS.STARTED;
+                ConferenceRoom room = new ConferenceRoom(1, false);
+                try
+                {
+                    room.Show();
+                    CA.DataStructure.clsConferenceUser outside = new CA.DataStructure.clsConferenceUser();
+                    outside.OfficePhone = "0312345678";
+                    outside.ExtensionFlag = CA.DataStructure.clsUser.EXTFLAG.OTHER;
+                    room.AddMembersToConference(outside);
+
+                    Assert.False(CDataBuffer.m_ConferenceData.ConferenceRoomData.IsCurrentConfGroupMemberExist("0312345678"));
+                    Assert.True(CDataBuffer.m_ConferenceData.ConferenceRoomData.IsCurrentConfGroupMemberExist("102"));
+                }
+                finally
+                {
+                    room.ForceClose();
+                    room.Dispose();
+                }
+            }
+        }
     }
 }
