@@ -2177,6 +2177,10 @@ namespace CA.DataBase
                         }
                         m_dtTempRow["Sort_Position"] = str2;
                     }
+                    if (intWindowState > -1)
+                    {
+                        m_dtTempRow["WindowState"] = intWindowState;
+                    }
                     if (bHistory)
                     {
                         // For history grids, the row is added and saved at this point so the five
@@ -2204,10 +2208,6 @@ namespace CA.DataBase
                             m_dtTempRow["Width_Size"] = intWidth;
                             m_dtTempRow["Height_Size"] = intHeigth;
                         }
-                    }
-                    if (intWindowState > -1)
-                    {
-                        m_dtTempRow["WindowState"] = intWindowState;
                     }
                     if (flag2 && (m_dtTempRow != null))
                     {

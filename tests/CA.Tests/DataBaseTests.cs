@@ -86,6 +86,20 @@ namespace CA.Tests
             Assert.Equal("202", read["Phone_Office"]);
         }
 
+        // A history grid's layout is saved with the window state, as for any other grid.
+        [Fact]
+        public void HistoryGridLayoutKeepsTheWindowState()
+        {
+            TestDataBase.Start();
+
+            Assert.True(CWrapManager.GridViewSetting("History_All", null, -1, -1, null, 10, 20, 300, 200, true, false, 1));
+
+            TestDataBase.Start();
+            DataRow read = Assert.Single(CDBSetting.CA_DTBL.DTBL_GRIDSETTING.Select("Column_Name = 'History_All'"));
+            Assert.Equal(1, read["WindowState"]);
+            Assert.Equal(10, read["X_Location"]);
+        }
+
         // After an update that failed, RollBack gives the table its saved rows back.
         [Fact]
         public void RollBackUndoesTheUnsavedChanges()
