@@ -115,6 +115,7 @@ namespace CA.Main
         {
             _table.RowChanging += Table_RowChanging;
             _table.RowDeleting += TableRowDeleting; ;
+            _table.ColumnChanging += TableColumnChanging;
             _table.Disposed += TableDisposed;
         }
         /// <summary>
@@ -173,6 +174,7 @@ namespace CA.Main
         {
             _table.RowChanging -= Table_RowChanging;
             _table.RowDeleting -= TableRowDeleting; ;
+            _table.ColumnChanging -= TableColumnChanging;
             _table.Disposed -= TableDisposed;
         }
         #endregion
@@ -248,14 +250,14 @@ namespace CA.Main
 
                     // Three cases follow: pair unseen goes to the single map, pair in the single
                     // map is promoted with both rows, pair already in the multi map gets the row
-                    // appended.
+                    // appended. A row already filed under the pair is not added again.
                     if (!keyInSingleKeyRowMap && !keyInMultiKeyRowMap)  // (case 4: new key in neither)
                     {
                         if (!_singleKeyRowMap.ContainsKey(key1))
                             _singleKeyRowMap[key1] = new Dictionary<TKey2, TRow>();
                         _singleKeyRowMap[key1][key2] = row;
                     }
-                    else if (keyInSingleKeyRowMap)	// (case 1: existing key in single key list , but not in the multikey list.)
+                    else if (keyInSingleKeyRowMap && !object.ReferenceEquals(_singleKeyRowMap[key1][key2], row))	// (case 1: existing key in single key list , but not in the multikey list.)
                     {
                         if (!_multiKeyRowMap.ContainsKey(key1))
                             _multiKeyRowMap[key1] = new Dictionary<TKey2, List<TRow>>();
@@ -277,7 +279,8 @@ namespace CA.Main
                     {
                         if (!_multiKeyRowMap[key1].ContainsKey(key2))
                             _multiKeyRowMap[key1][key2] = new List<TRow>();
-                        _multiKeyRowMap[key1][key2].Add(row);
+                        if (!_multiKeyRowMap[key1][key2].Contains(row))
+                            _multiKeyRowMap[key1][key2].Add(row);
                     }
                 }
             }
@@ -332,7 +335,7 @@ namespace CA.Main
         }
         /// <summary>
         /// Moves a row whose key column changes; the entry is found by the values it has before the
-        /// change.
+        /// change, and a row of the table is filed again under the proposed values.
         /// </summary>
         private void TableColumnChanging(object sender, DataColumnChangeEventArgs e)
         {
@@ -340,7 +343,8 @@ namespace CA.Main
             {
                 lock (_tableSyncLock)
                 {
-                    if (System.DBNull.Value != e.Row[_keyColumn2])
+                    if (System.DBNull.Value != e.Row[_keyColumn2]
+                        && (_keyColumn1 == null || System.DBNull.Value != e.Row[_keyColumn1]))
                     {
                         TKey1 key1 = _key1;
                         if (_keyColumn1 != null)
@@ -350,6 +354,8 @@ namespace CA.Main
                             && object.ReferenceEquals(e.Row, _singleKeyRowMap[key1][key2]))
                         {
                             _singleKeyRowMap[key1].Remove(key2);
+                            if (_singleKeyRowMap[key1].Count == 0)
+                                _singleKeyRowMap.Remove(key1);
                         }
                         else if (_multiKeyRowMap.ContainsKey(key1) && _multiKeyRowMap[key1].ContainsKey(key2))
                         {
@@ -358,10 +364,17 @@ namespace CA.Main
                             {		// (case 1: RHS becomes empty)
                                 DataRow row = _multiKeyRowMap[key1][key2][0];
                                 _multiKeyRowMap[key1].Remove(key2);
+                                if (_multiKeyRowMap[key1].Count == 0)
+                                    _multiKeyRowMap.Remove(key1);
                                 AddRow((TKey1)row[_keyColumn1], (TKey2)row[_keyColumn2], (TRow)row);
                             }
                         }
                     }
+                    object newKey1 = _keyColumn1 == null ? (object)_key1 : (e.Column == _keyColumn1 ? e.ProposedValue : e.Row[_keyColumn1]);
+                    object newKey2 = e.Column == _keyColumn2 ? e.ProposedValue : e.Row[_keyColumn2];
+                    if (e.Row.RowState != DataRowState.Detached && null != newKey1 && System.DBNull.Value != newKey1
+                        && null != newKey2 && System.DBNull.Value != newKey2)
+                        AddRow((TKey1)newKey1, (TKey2)newKey2, (TRow)e.Row);
                 }
             }
         }

@@ -245,5 +245,28 @@ namespace CA.Tests
             row.Delete();
             Assert.False(index.ContactAscKey(1));
         }
+
+        // A contact whose office number or server changes is found under its new keys only, and
+        // once, also after the contact list files it again (CScreen.SetupContactList).
+        [Fact]
+        public void ChangedContactRowIsFoundUnderItsNewKeys()
+        {
+            DataTable contacts = new DataTable("MYList");
+            contacts.Columns.Add("PBXAssocId", typeof(int));
+            contacts.Columns.Add("PhoneOffice", typeof(string));
+            contacts.Columns.Add("contactID", typeof(int));
+            DataTableIndexer<DataRow, int, string> index = new DataTableIndexer<DataRow, int, string>(contacts, "PBXAssocId", "PhoneOffice");
+
+            DataRow row = contacts.Rows.Add(1, "101", 7);
+            row["PhoneOffice"] = "102";
+            Assert.Null(index[1, "101"]);
+            Assert.Same(row, index[1, "102"]);
+            index.OnTableNewRow("101", row);
+            Assert.Single(index.FindAllRows(1, "102"));
+
+            row["PBXAssocId"] = 2;
+            Assert.Same(row, index[2, "102"]);
+            Assert.False(index.ContactAscKey(1));
+        }
     }
 }
