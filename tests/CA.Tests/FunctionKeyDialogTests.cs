@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Windows.Forms;
 using CA.CallControl;
@@ -6,6 +7,7 @@ using CA.Function_Key;
 using CA.Functionlist;
 using CA.Main;
 using ClientEngine.Controller;
+using ClientEngine.DataStructure;
 using Xunit;
 using static CA.Tests.Forms;
 using static CA.Tests.ProgramInProcess;
@@ -177,6 +179,31 @@ namespace CA.Tests
 
             Assert.True(Printed("SetCAServerFunctionName"));
             Assert.Contains(m_Server.Printed, l => l.Contains("SetCAServerFunctionName") && l.Contains("Gone Home"));
+        }
+
+        [Fact]
+        public void AdvancedForwardSettingSetsTheTypesItsOptionsName()
+        {
+            WhenOpen<FwdDNDPopup>(dialog =>
+            {
+                Field<CheckBox>(dialog, "cbDNDSame").Checked = false;
+                Field<ComboBox>(dialog, "cbExternalFwdDNDOption").Text = CConstant.GetInstance.FLD_ALWAYSALL;
+                Field<ComboBox>(dialog, "cbExternalFwdDNDNumber").Text = "201";
+                Field<ComboBox>(dialog, "cbInternalFwdDNDOption").Text = CConstant.GetInstance.FLD_BUSY;
+                Field<ComboBox>(dialog, "cbInternalFwdDNDNumber").Text = "102";
+                Field<Button>(dialog, "btnOK").PerformClick();
+            });
+            // The Fwd/DND menu's Advanced setting; Mono's PerformClick does not tell the menu (ItemClicked).
+            typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(Field<ContextMenuStrip>(m_Screen, "fwdDndMenu"), new object[] { new ToolStripItemClickedEventArgs(Field<ToolStripMenuItem>(m_Screen, "advancedSettingToolStripMenuItem")) });
+
+            BlockingCollection<CDataStructGetListMember.GetFwdDnd> replies = new BlockingCollection<CDataStructGetListMember.GetFwdDnd>();
+            CClientEngineClientIF.GetFwdDnd_Result(r => replies.Add(r));
+            CDataStructGetListMember.GetFwdDnd own;
+            Assert.True(CClientEngineClientIF.GetFwdDnd("101"));
+            Assert.True(replies.TryTake(out own, WaitMs));
+            Assert.Equal(CDataStrucMain.ExtFwdDNDType.FwdAll, own.extType);
+            Assert.Equal(CDataStrucMain.IntFwdDNDType.FwdBusy, own.intType);
         }
 
         /// <summary>
