@@ -93,7 +93,7 @@ namespace CA.Common
                     foreach (ClientEngine.DataStructure.CDataStrucServerInfor.GetExchangeScheduleKeyword aExchangeScheduleKeyword in KeywordList.getExchangeScheduleKeywordList)
                     {
                         // add rows
-                        if (String.IsNullOrEmpty(aExchangeScheduleKeyword.scheduleKeyword))
+                        if (String.IsNullOrEmpty(aExchangeScheduleKeyword.scheduleKeyword) && !aExchangeScheduleKeyword.bllocationNo)
                         {
                             //No more data
                             break;

@@ -167,6 +167,32 @@ namespace CA.Tests
             }
         }
 
+        [Fact]
+        public void KeywordMappingWithAFunctionButNoKeywordKeepsTheMappingsAfterIt()
+        {
+            DataTable saved = MsExchangeKeywordFunctionList.dtblExchangeScheduleList;
+            try
+            {
+                CDataStrucServerInfor.GetExchangeScheduleKeywordList list = new CDataStrucServerInfor.GetExchangeScheduleKeywordList();
+                list.getExchangeScheduleKeywordList = new List<CDataStrucServerInfor.GetExchangeScheduleKeyword>
+                {
+                    new CDataStrucServerInfor.GetExchangeScheduleKeyword { priority = 1, scheduleKeyword = "", blscheduleKeyword = false, locationNo = 2, bllocationNo = true },
+                    new CDataStrucServerInfor.GetExchangeScheduleKeyword { priority = 2, scheduleKeyword = "Holiday", blscheduleKeyword = true, locationNo = 6, bllocationNo = true },
+                    // A placeholder of the saved list of MAXKEYWORDMAPPING entries.
+                    new CDataStrucServerInfor.GetExchangeScheduleKeyword { priority = 3, scheduleKeyword = "", blscheduleKeyword = false, locationNo = -1, bllocationNo = false }
+                };
+                MsExchangeKeywordFunctionList.GetInstance().SetupMsExchangeKeywordFunctionList(list);
+
+                DataTable keywords = MsExchangeKeywordFunctionList.dtblExchangeScheduleList;
+                Assert.Equal(new[] { "", "Holiday" }, keywords.Rows.Cast<DataRow>().Select(r => r["Schedule Keyword"].ToString()));
+                Assert.Equal(2, keywords.Rows[0]["locationNo"]);
+            }
+            finally
+            {
+                MsExchangeKeywordFunctionList.dtblExchangeScheduleList = saved;
+            }
+        }
+
         /// <summary>
         /// Opens the options from the Go To menu of the main window, runs act on the MS Exchange
         /// Integration page and closes the options with OK.
