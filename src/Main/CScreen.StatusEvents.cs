@@ -281,9 +281,9 @@ namespace CA.Main
         {
             try
             {
-                // The progress step is counted on the calling thread, before the call is
-                // marshalled to the UI thread.
-                if (CDataBuffer.boUpdateAbsent)
+                // The progress step is counted once, on the UI thread: a call from another thread
+                // counts it when it runs again there.
+                if (CDataBuffer.boUpdateAbsent && !this.InvokeRequired)
                 {
                     UpdateProgressBar(true);
                 }

@@ -119,5 +119,33 @@ namespace CA.Tests
 
             Assert.True(Wait(() => Waiting() == string.Empty));
         }
+
+        /// <summary>
+        /// While the absent messages are loaded again (the progress window of the contact list
+        /// reload), 101 sets its absent message: the event reaches 102 on a worker thread and
+        /// moves the bar one step.
+        /// </summary>
+        [Fact]
+        public void AbsentMessageEventDuringTheReloadMovesTheBarOneStep()
+        {
+            CScreen.ProgressBarDialog = new UpdateProgress(false);
+            CDataBuffer.boUpdateAbsent = true;
+            CDataBuffer.CounterLoginState = 123;
+            try
+            {
+                Request101("SetAbsentMessage", "ext", "101", "message", "Lunch");
+                Assert.True(Wait(() => CA.Common.ContactStatusCtrl.m_singleton.GetAbsentMessage("101") == "Lunch"));
+
+                ProgressBar bar = CScreen.ProgressBarDialog.ProgressBar;
+                Assert.Equal(bar.Minimum + bar.Step, bar.Value);
+            }
+            finally
+            {
+                CDataBuffer.boUpdateAbsent = false;
+                CDataBuffer.CounterLoginState = -123;
+                CScreen.ProgressBarDialog.Dispose();
+                CScreen.ProgressBarDialog = null;
+            }
+        }
     }
 }
