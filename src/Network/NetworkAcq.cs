@@ -262,6 +262,14 @@ namespace CA.Network{
             }
         }
 
+        /// <summary>
+        /// True once the flow has ended, by success or failure.
+        /// </summary>
+        public bool IsEnded
+        {
+            get { return m_NetworkFlow == null; }
+        }
+
         public bool Contain(int reqId)
         {
             bool res = false;

@@ -67,6 +67,11 @@ namespace CA.Network
             handle.NetworkFail += new EventHandler<EventArgs<int>>(handle_NetworkFail);
             handle.NetworkSuccess += new EventHandler<EventArgs<int>>(handle_NetworkSuccess);
             handle.NetworkConflict += new EventHandler(handle_NetworkConflict);
+
+            // A first request that was not sent has failed the flow inside the constructor,
+            // before the handlers above were added.
+            if (handle.IsEnded)
+                handle_NetworkFail(null, new EventArgs<int>(assocId));
         }
 
         void handle_NetworkSuccess(object sender, EventArgs<int> e)

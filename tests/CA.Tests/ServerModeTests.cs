@@ -201,5 +201,24 @@ namespace CA.Tests
             string file = LoggerIF.CALogInfor.LogFolder + "CAErrorLog.txt";
             return File.Exists(file) ? File.ReadAllText(file) : string.Empty;
         }
+
+        /// <summary>
+        /// The network server is lost, and its download starts again before its link is back:
+        /// the first request is not sent, the download fails as one that failed later does, and
+        /// the server is logged in again once it is back.
+        /// </summary>
+        [Fact]
+        public void NetworkDownloadWhoseFirstRequestIsNotSentFailsAndTheServerComesBack()
+        {
+            CDataBuffer.ReconnectionInterval = 1;
+            m_Fixture.Branch.Stop();
+            Assert.True(Wait(() => Tab(m_Main, "Branch") == null));
+            CDataStrucServerInfor.OtherCAServersInfo branch = CDataBuffer.g_lstOtherCAServersInfoList.Single(s => s.CAServerName == "Branch");
+            CA.Network.NetworkAcqCtrl.m_singleton.Enqueue(branch.AscId, branch, CA.IBaseNetworkAcqAPI.Cmd.Reconnect);
+
+            m_Fixture.Branch.Start();
+            Assert.True(Wait(() => Tab(m_Main, "Branch") != null, 3 * WaitMs));
+            Assert.True(Wait(() => new[] { "Erin 301", "Frank 302" }.SequenceEqual(BranchContacts())));
+        }
     }
 }
