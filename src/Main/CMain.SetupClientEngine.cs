@@ -493,7 +493,7 @@ namespace CA.Main
             if (this.boAcquisitionPBXInfo == true)
             {
                 bool success = false;
-                success = CAProgressingBar.AcquisitionResultHandle(CA.Login.CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.GetSystemInformation, result.reqResult, null);
+                success = CAProgressingBar.AcquisitionResultHandle(CA.Login.CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.GetCALoginState, result.reqResult, null);
                 if (success == false)
                 {
                     CAProgressingBar_acquiredFail();
