@@ -1089,9 +1089,13 @@ namespace CA.ExtensionSetting
             if (dataGridView != null)
             {
                 // Combo items have the form "groupNo : groupName"; the number before the colon
-                // selects the table, and a non-numeric prefix makes int.Parse throw.
+                // selects the table. With no item chosen (the rebuilt list lacks the remembered
+                // group) the text is empty and nothing is loaded.
                 string[] textArray = groupNoName.Text.Split(new char[] { ':' });
-                iGroupNo = int.Parse(textArray[0].Trim());
+                if (!int.TryParse(textArray[0].Trim(), out iGroupNo))
+                {
+                    return;
+                }
 
                 if (CExtensionSettingDataManager.GetInstance.DtSetExtGroup.Tables[iGroupNo.ToString()] != null)
                 {

@@ -59,6 +59,33 @@ namespace CA.Tests
             screen.m_ExtensionSettingIF.m_ExtSettingScreen.Close();
         }
 
+        // The group list is built again while a choice of group waits for its timer, and the
+        // group the window remembers (one of another phone system) is not in it: the box is left
+        // with no group, and the window goes on when the timer runs.
+        [Fact]
+        public void GroupChoiceWithoutTheRememberedGroupInTheListLoadsNothing()
+        {
+            m_Program.LogIn("101", m_Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.console));
+            CScreen screen = Field<CScreen>(m_Program.Main, "myCA");
+            screen.m_ExtensionSettingIF.OpenExtensionSetting();
+            CExtensionSetting window = screen.m_ExtensionSettingIF.m_ExtSettingScreen;
+            ComboBox groups = (ComboBox)Forms.Field(window, "groupNoName");
+            groups.SelectedIndex = 1;
+            CExtensionSettingDataManager.GetInstance.LastSelectedGroup = 3;
+            try
+            {
+                window.UpdateComboBoxValue();
+                Assert.Equal("", groups.Text);
+                Wait(() => false, 1000);
+                Assert.Equal(3, CExtensionSettingDataManager.GetInstance.LastSelectedGroup);
+            }
+            finally
+            {
+                CExtensionSettingDataManager.GetInstance.LastSelectedGroup = CExtensionSettingDataManager.DEFAULT_SELECTED_GROUP;
+            }
+            window.Close();
+        }
+
         private static string Absent(CExtensionSetting window, string ext)
         {
             DataGridView extensions = (DataGridView)Forms.Field(window, "dataGridView");
