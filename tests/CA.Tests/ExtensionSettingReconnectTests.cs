@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using CA.ExtensionSetting;
+using CA.Functionlist;
 using CA.Login;
 using CA.Main;
 using ClientEngine.Controller;
@@ -57,6 +58,32 @@ namespace CA.Tests
             screen.m_ExtensionSettingIF.OpenExtensionSetting();
             Assert.Equal("In a meeting", Absent(screen.m_ExtensionSettingIF.m_ExtSettingScreen, "102"));
             screen.m_ExtensionSettingIF.m_ExtSettingScreen.Close();
+        }
+
+        // Forward / DND for two selected extensions, confirmed with OK: each of them is set, and
+        // the window is usable again once the phone system has answered.
+        [Fact]
+        public void DoNotDisturbIsSetForEverySelectedExtension()
+        {
+            m_Program.LogIn("101", m_Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.console));
+            CScreen screen = Field<CScreen>(m_Program.Main, "myCA");
+            screen.m_ExtensionSettingIF.OpenExtensionSetting();
+            CExtensionSetting window = screen.m_ExtensionSettingIF.m_ExtSettingScreen;
+            DataGridView extensions = (DataGridView)Forms.Field(window, "dataGridView");
+            extensions.ClearSelection();
+            foreach (DataGridViewRow row in extensions.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Number"].Value.ToString().Trim() != "101"))
+                row.Selected = true;
+            Forms.WhenOpen<FwdDNDPopup>(dialog =>
+            {
+                ((ComboBox)Forms.Field(dialog, "cbExternalFwdDNDOption")).Text = CConstant.GetInstance.FLD_DONOTDISTURB;
+                ((Button)Forms.Field(dialog, "btnOK")).PerformClick();
+            });
+            ((Button)Forms.Field(window, "FWD_DND")).PerformClick();
+
+            Assert.True(Wait(() => m_Server.Printed.Any(l => l.Contains("Request SetFwdDnd") && l.Contains("ext=102"))
+                && m_Server.Printed.Any(l => l.Contains("Request SetFwdDnd") && l.Contains("ext=103")), 5000));
+            Assert.True(Wait(() => window.Enabled, 5000));
+            window.Close();
         }
 
         // The group list is built again while a choice of group waits for its timer, and the
