@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -147,11 +146,7 @@ namespace CA.Tests
                 ((Button)Field(window, "FWD_DND")).PerformClick();
             }
 
-            BlockingCollection<CDataStructGetListMember.GetFwdDnd> replies = new BlockingCollection<CDataStructGetListMember.GetFwdDnd>();
-            CClientEngineClientIF.GetFwdDnd_Result(r => replies.Add(r));
-            CDataStructGetListMember.GetFwdDnd bob;
-            Assert.True(CClientEngineClientIF.GetFwdDnd("102"));
-            Assert.True(replies.TryTake(out bob, WaitMs));
+            CDataStructGetListMember.GetFwdDnd bob = ProgramInProcess.FwdDndOf("102", WaitMs);
             Assert.Equal(CDataStrucMain.ExtFwdDNDType.ExtDNDDile, bob.extType);
             Assert.Equal(CDataStrucMain.IntFwdDNDType.IntDNDDile, bob.intType);
         }

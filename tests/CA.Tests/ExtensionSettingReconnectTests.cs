@@ -65,10 +65,7 @@ namespace CA.Tests
         [Fact]
         public void DoNotDisturbIsSetForEverySelectedExtension()
         {
-            m_Program.LogIn("101", m_Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.console));
-            CScreen screen = Field<CScreen>(m_Program.Main, "myCA");
-            screen.m_ExtensionSettingIF.OpenExtensionSetting();
-            CExtensionSetting window = screen.m_ExtensionSettingIF.m_ExtSettingScreen;
+            CExtensionSetting window = OpenAsConsole();
             DataGridView extensions = (DataGridView)Forms.Field(window, "dataGridView");
             extensions.ClearSelection();
             foreach (DataGridViewRow row in extensions.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Number"].Value.ToString().Trim() != "101"))
@@ -92,10 +89,7 @@ namespace CA.Tests
         [Fact]
         public void GroupChoiceWithoutTheRememberedGroupInTheListLoadsNothing()
         {
-            m_Program.LogIn("101", m_Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.console));
-            CScreen screen = Field<CScreen>(m_Program.Main, "myCA");
-            screen.m_ExtensionSettingIF.OpenExtensionSetting();
-            CExtensionSetting window = screen.m_ExtensionSettingIF.m_ExtSettingScreen;
+            CExtensionSetting window = OpenAsConsole();
             ComboBox groups = (ComboBox)Forms.Field(window, "groupNoName");
             groups.SelectedIndex = 1;
             CExtensionSettingDataManager.GetInstance.LastSelectedGroup = 3;
@@ -111,6 +105,17 @@ namespace CA.Tests
                 CExtensionSettingDataManager.GetInstance.LastSelectedGroup = CExtensionSettingDataManager.DEFAULT_SELECTED_GROUP;
             }
             window.Close();
+        }
+
+        /// <summary>
+        /// Logs 101 in as an operator console and opens Go To > Extension Setting.
+        /// </summary>
+        private CExtensionSetting OpenAsConsole()
+        {
+            m_Program.LogIn("101", m_Server.Port, login => login.setDownGradeStatus(false, CEnum.CAMode.console));
+            CScreen screen = Field<CScreen>(m_Program.Main, "myCA");
+            screen.m_ExtensionSettingIF.OpenExtensionSetting();
+            return screen.m_ExtensionSettingIF.m_ExtSettingScreen;
         }
 
         private static string Absent(CExtensionSetting window, string ext)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 using System.Windows.Forms;
 using CA.CallControl;
@@ -197,11 +196,7 @@ namespace CA.Tests
             typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Invoke(Field<ContextMenuStrip>(m_Screen, "fwdDndMenu"), new object[] { new ToolStripItemClickedEventArgs(Field<ToolStripMenuItem>(m_Screen, "advancedSettingToolStripMenuItem")) });
 
-            BlockingCollection<CDataStructGetListMember.GetFwdDnd> replies = new BlockingCollection<CDataStructGetListMember.GetFwdDnd>();
-            CClientEngineClientIF.GetFwdDnd_Result(r => replies.Add(r));
-            CDataStructGetListMember.GetFwdDnd own;
-            Assert.True(CClientEngineClientIF.GetFwdDnd("101"));
-            Assert.True(replies.TryTake(out own, WaitMs));
+            CDataStructGetListMember.GetFwdDnd own = FwdDndOf("101");
             Assert.Equal(CDataStrucMain.ExtFwdDNDType.FwdAll, own.extType);
             Assert.Equal(CDataStrucMain.IntFwdDNDType.FwdBusy, own.intType);
         }

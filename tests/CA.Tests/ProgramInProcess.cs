@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -119,6 +120,19 @@ namespace CA.Tests
                 Thread.Sleep(20);
             }
             return done();
+        }
+
+        /// <summary>
+        /// The forwarding and DND setting of ext, as the phone system answers GetFwdDnd.
+        /// </summary>
+        public static CDataStructGetListMember.GetFwdDnd FwdDndOf(string ext, int waitMs = WaitMs)
+        {
+            BlockingCollection<CDataStructGetListMember.GetFwdDnd> replies = new BlockingCollection<CDataStructGetListMember.GetFwdDnd>();
+            CClientEngineClientIF.GetFwdDnd_Result(r => replies.Add(r));
+            CDataStructGetListMember.GetFwdDnd reply;
+            Assert.True(CClientEngineClientIF.GetFwdDnd(ext));
+            Assert.True(replies.TryTake(out reply, waitMs));
+            return reply;
         }
 
         public void Dispose()
